@@ -1,0 +1,4 @@
+internal sealed class ApiResponse : ModelBase
+{
+    public ResponseCode ResponseEnum;
+}

@@ -1,0 +1,17 @@
+namespace Calbedex.Plugins.Core.RPC.Models
+{
+    /// <summary>
+    /// Pairs a boolean key with an int; both properties stay publicly settable after construction.
+    /// </summary>
+    public class KeyValueBooleanNumber
+    {
+        public KeyValueBooleanNumber(bool key, int value)
+        {
+            Key = key;
+            Value = value;
+        }
+
+        public bool Key { get; set; }
+        public int Value { get; set; }
+    }
+}

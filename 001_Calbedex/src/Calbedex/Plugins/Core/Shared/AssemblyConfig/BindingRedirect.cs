@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+namespace Calbedex.Plugins.Core.Shared.AssemblyConfig
+{
+    /// <summary>
+    /// Only newVersion is mapped; any other redirect attributes are ignored on read.
+    /// </summary>
+    [XmlRoot(ElementName = "bindingRedirect", Namespace = "urn:schemas-microsoft-com:asm.v1")]
+    [ComVisible(true)]
+    public class BindingRedirect
+    {
+        [XmlAttribute(AttributeName = "newVersion")]
+        public string NewVersion { get; set; }
+    }
+}

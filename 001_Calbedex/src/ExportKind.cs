@@ -1,0 +1,4 @@
+public enum ExportKind
+{
+    RoomExport = 1,
+}

@@ -1,0 +1,6 @@
+using System.IO;
+
+internal interface IBinaryExporter
+{
+    void Export(Stream stream);
+}

@@ -1,0 +1,4 @@
+internal interface IEnumerableCollection<T> : ISettingsProvider
+{
+    IObjectCursor<T> GetEnumerator();
+}

@@ -1,0 +1,7 @@
+using System;
+
+internal interface IValidationSession : IDisposable
+{
+    bool IsValid();
+    bool HasErrors();
+}

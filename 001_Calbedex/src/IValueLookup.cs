@@ -1,0 +1,4 @@
+internal interface IValueLookup
+{
+    T Lookup<T>(string key);
+}

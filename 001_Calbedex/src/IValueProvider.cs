@@ -1,0 +1,5 @@
+internal interface IValueProvider
+{
+    object GetValue();
+    void SetValue(object value);
+}

@@ -1,0 +1,5 @@
+public interface IViewerLifecycle
+{
+    void Attach(IPluginHost host);
+    void Detach();
+}

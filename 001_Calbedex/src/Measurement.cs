@@ -1,0 +1,5 @@
+public sealed class Measurement
+{
+    public double Value;
+    public Vector3D Unit;
+}

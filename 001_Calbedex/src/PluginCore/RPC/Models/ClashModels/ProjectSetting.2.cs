@@ -1,0 +1,16 @@
+namespace PluginCore.RPC.Models.ClashModels
+{
+    /// <summary>
+    /// IDs are nullable, so a project may have a name but no ID yet.
+    /// </summary>
+    public class ProjectSetting
+    {
+        public string ProjectName;
+
+        public int? ProjectID;
+
+        public int? SiteRightID;
+
+        public int? SiteID;
+    }
+}

@@ -1,0 +1,4 @@
+internal sealed class ProjectContext : ModelBase
+{
+    public ProjectSummary Project;
+}

@@ -1,0 +1,7 @@
+using System;
+
+internal sealed class UserPreferences : ModelBase
+{
+    public long? LatestProjectID;
+    public DateTime? LastLogProjectOpen;
+}

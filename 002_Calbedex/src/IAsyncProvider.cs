@@ -1,0 +1,6 @@
+using System.Threading.Tasks;
+
+internal interface IAsyncProvider<TResult>
+{
+    Task<TResult> GetAsync();
+}

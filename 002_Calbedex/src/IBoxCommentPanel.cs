@@ -1,0 +1,5 @@
+internal interface IBoxCommentPanel
+{
+    void BoxCommentShow(BimBuildingId id);
+    void BoxCommentAdd();
+}

@@ -1,0 +1,6 @@
+internal interface IBoxedValue
+{
+    bool HasValue();
+    object GetValue();
+    void Clear();
+}

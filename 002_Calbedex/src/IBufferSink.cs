@@ -1,0 +1,4 @@
+internal interface IBufferSink
+{
+    void Write(byte[] buffer);
+}

@@ -1,0 +1,6 @@
+internal interface IComparableToken
+{
+    string GetKey();
+    IComparableToken Merge(IComparableToken other);
+    bool IsEmpty();
+}

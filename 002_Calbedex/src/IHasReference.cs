@@ -1,0 +1,4 @@
+public interface IHasReference
+{
+    BimBuildingId GetReference();
+}

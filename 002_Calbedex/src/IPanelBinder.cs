@@ -1,0 +1,5 @@
+internal interface IPanelBinder
+{
+    void Bind(awt panel);
+    void Unbind(string name);
+}

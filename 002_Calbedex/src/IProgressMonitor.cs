@@ -1,0 +1,7 @@
+using System;
+
+internal interface IProgressMonitor : IDisposable
+{
+    bool IsRunning();
+    bool IsComplete();
+}

@@ -1,0 +1,4 @@
+internal interface IScriptInvoker
+{
+    void Invoke(bfu[] scripts, object[] arguments);
+}

@@ -1,0 +1,5 @@
+internal interface IStringSetting
+{
+    string GetValue();
+    void SetValue(string value);
+}

@@ -1,0 +1,4 @@
+internal interface IValueProvider
+{
+    IBoxedValue GetValue();
+}

@@ -1,0 +1,5 @@
+internal interface IVisibilityFilter
+{
+    void Track(ars item);
+    bool IsVisible(ars item, axp filter);
+}

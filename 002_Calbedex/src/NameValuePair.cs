@@ -1,0 +1,5 @@
+internal sealed class NameValuePair
+{
+    public string Key;
+    public string Value;
+}

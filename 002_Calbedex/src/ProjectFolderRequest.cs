@@ -1,0 +1,5 @@
+internal sealed class ProjectFolderRequest : atp<aam>
+{
+    public long ProjectID;
+    public long FolderID;
+}

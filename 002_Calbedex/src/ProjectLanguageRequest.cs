@@ -1,0 +1,4 @@
+internal sealed class ProjectLanguageRequest : atp<LanguageTranslation>
+{
+    public long ProjectID;
+}

@@ -1,0 +1,4 @@
+internal sealed class ProjectQuery : atp<ProjectContext>
+{
+    public long ProjectID;
+}

@@ -1,0 +1,4 @@
+internal sealed class ProjectRequest : atp<cr>
+{
+    public long ProjectID;
+}

@@ -1,0 +1,5 @@
+internal sealed class ResourceEntry
+{
+    public string Key;
+    public string Value;
+}

@@ -1,0 +1,1 @@
+internal delegate object ScriptCallback(bsd context, object[] arguments, float[] values);

@@ -1,0 +1,5 @@
+public sealed class ViewportState
+{
+    public double Scale;
+    public Vector3 Origin;
+}

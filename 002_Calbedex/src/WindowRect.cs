@@ -1,0 +1,7 @@
+internal struct WindowRect
+{
+    public int Left;
+    public int Top;
+    public int Right;
+    public int Bottom;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Validator for BomItem; all rules come from ValidatorBase.
+/// </summary>
+internal sealed class BomValidator : ValidatorBase<BomItem>
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// An untyped loader, so callers cast the object from Load to the type they expect.
+/// </summary>
+internal interface IEntityLoader
+{
+    object Load();
+
+    void Refresh(object entity);
+}

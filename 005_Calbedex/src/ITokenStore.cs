@@ -1,0 +1,9 @@
+/// <summary>
+/// Holds one token, read with GetToken and replaced with SetToken.
+/// </summary>
+internal interface ITokenStore
+{
+    string GetToken();
+
+    void SetToken(string token);
+}

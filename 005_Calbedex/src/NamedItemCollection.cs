@@ -1,0 +1,6 @@
+/// <summary>
+/// All validation comes from ValidatorBase; this type adds no rules.
+/// </summary>
+internal sealed class NamedItemCollection : ValidatorBase<NamedItem>
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Wraps a user profile in a log record.
+/// </summary>
+internal sealed class ProjectEnvelope : LogRecordBase
+{
+    public UserProfile Project;
+}

@@ -1,0 +1,4 @@
+namespace App {
+    public sealed partial class ExportSelectionPage : System.Windows.Controls.UserControl, IWizardPage {
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Builds a project session bound to the given command runner.
+/// </summary>
+public interface ICommandFactory
+{
+    IProjectSession CreateSession(ICommandRunner runner);
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Untyped holder of a single value.
+/// </summary>
+internal interface IValueHolder
+{
+    object GetValue();
+    void SetValue(object value);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Resolves a value by key as the requested type.
+/// </summary>
+internal interface IValueResolver
+{
+    T Resolve<T>(string key);
+}

@@ -1,0 +1,81 @@
+using System;
+
+/// <summary>
+/// Stores plain values and exposes them again through the record and identity interfaces.
+/// </summary>
+public sealed class DocumentInfo : IPropertyRecord, IIdentified
+{
+    private long numericId;
+
+    private string title;
+
+    private DateTime? date;
+
+    private Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString keyValue;
+
+    public long GetNumericId()
+    {
+        return numericId;
+    }
+
+    public void SetNumericId(long value)
+    {
+        numericId = value;
+    }
+
+    public string GetTitle()
+    {
+        return title;
+    }
+
+    public void SetTitle(string value)
+    {
+        title = value;
+    }
+
+    public DateTime? GetDate2()
+    {
+        return date;
+    }
+
+    public void SetDate(DateTime? value)
+    {
+        date = value;
+    }
+
+    public Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString GetKeyValue()
+    {
+        return keyValue;
+    }
+
+    public void SetKeyValue(Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString value)
+    {
+        keyValue = value;
+    }
+
+    /// <summary>
+    /// The numeric id becomes an EntityId through the implicit conversion from long.
+    /// </summary>
+    public EntityId GetKey()
+    {
+        return GetNumericId();
+    }
+
+    public string GetName()
+    {
+        return GetTitle();
+    }
+
+    /// <summary>
+    /// Returns the same value as GetDate2; the nullable date passes through unchanged.
+    /// </summary>
+    public DateTime? GetDate()
+    {
+        return GetDate2();
+    }
+
+    public Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString GetValue()
+    {
+        return GetKeyValue();
+    }
+}

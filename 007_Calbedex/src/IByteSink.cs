@@ -1,0 +1,7 @@
+/// <summary>
+/// Receives raw bytes.
+/// </summary>
+internal interface IByteSink
+{
+    void Write(byte[] data);
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// COM import: the vtable order is fixed, so members must not be reordered.
+/// </summary>
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000600400000")]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComObjectFactory
+{
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+    INativeBuffer GetBuffer(uint index);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Supplies the current project info.
+/// </summary>
+internal interface IContextProvider
+{
+    ProjectInfo GetProjectInfo();
+}

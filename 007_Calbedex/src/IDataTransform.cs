@@ -1,0 +1,7 @@
+[System.CodeDom.Compiler.GeneratedCode("NSwag", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+internal interface IDataTransform
+{
+    yb Transform(yb body);
+
+    System.Threading.Tasks.Task<yb> TransformAsync(yb body, System.Threading.CancellationToken cancellationToken);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Exposes the entity key.
+/// </summary>
+public interface IIdentified
+{
+    EntityId GetKey();
+}

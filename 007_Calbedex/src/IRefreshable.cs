@@ -1,0 +1,7 @@
+/// <summary>
+/// Single refresh operation.
+/// </summary>
+internal interface IRefreshable
+{
+    void Refresh();
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Scale factor paired with a unit vector.
+/// </summary>
+public sealed class MeasurementValue
+{
+    public double Scale;
+
+    public DoubleVector3 Unit;
+}

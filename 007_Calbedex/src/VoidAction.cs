@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless action with no return value.
+/// </summary>
+public delegate void VoidAction();

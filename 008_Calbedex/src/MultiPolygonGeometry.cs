@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
+
+/// <summary>
+/// Geometry with nested coordinate lists, serialised by Newtonsoft.Json under the key
+/// "coordinates".
+/// </summary>
+internal sealed class MultiPolygonGeometry : GeometryBase
+{
+	/// <summary>
+	/// The type string is set from resources before the coordinates are stored; a null list is
+	/// stored as given.
+	/// </summary>
+	public MultiPolygonGeometry(List<List<double[]>> coordinates)
+	{
+		this.wlp = StringResources.tvu(-1362653178);
+		this.Coordinates = coordinates;
+	}
+
+	private List<List<double[]>> coordinates;
+
+	[JsonProperty("coordinates")]
+	public List<List<double[]>> Coordinates
+	{
+		get
+		{
+			MultiPolygonGeometry geometry = this;
+			return geometry.coordinates;
+		}
+		set
+		{
+            coordinates = value;
+        }
+	}
+}

@@ -1,0 +1,10 @@
+[System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+internal enum ProjectRole
+{
+  [System.Runtime.Serialization.EnumMember(Value = "Build_Admin")]
+  Build_Admin = 0,
+
+  [System.Runtime.Serialization.EnumMember(Value = "Build_Service")]
+  Build_Service = 1,
+
+}

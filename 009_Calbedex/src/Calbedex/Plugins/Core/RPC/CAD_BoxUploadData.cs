@@ -1,0 +1,47 @@
+namespace Calbedex.Plugins.Core.RPC
+{
+    /// <summary>
+    /// Bundles the columns, shared properties and already-stored files that an upload works
+    /// against. Any of the three lists may be null until it is assigned.
+    /// </summary>
+    public class CAD_BoxUploadData
+    {
+        private System.Collections.Generic.List<BoxCADColumn> columns;
+        private System.Collections.Generic.List<CAD_BoxProperty> properties;
+        private System.Collections.Generic.List<CAD_BoxFile> existingFiles;
+
+        public System.Collections.Generic.List<BoxCADColumn> Columns
+        {
+            get
+            {
+                return columns;
+            }
+            set
+            {
+                columns = value;
+            }
+        }
+        public System.Collections.Generic.List<CAD_BoxProperty> Properties
+        {
+            get
+            {
+                return properties;
+            }
+            set
+            {
+                properties = value;
+            }
+        }
+        public System.Collections.Generic.List<CAD_BoxFile> ExistingFiles
+        {
+            get
+            {
+                return existingFiles;
+            }
+            set
+            {
+                existingFiles = value;
+            }
+        }
+    }
+}

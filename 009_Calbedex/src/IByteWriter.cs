@@ -1,0 +1,7 @@
+/// <summary>
+/// Writes a raw byte array.
+/// </summary>
+internal interface IByteWriter
+{
+    void WriteBytes(byte[] data);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Exposes the wrapper that enumeration reads from.
+/// </summary>
+internal interface IEnumerableSource
+{
+    IValueWrapper GetSource();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Gives access to the data provider.
+/// </summary>
+internal interface IProvider
+{
+    DataProvider GetProvider();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Release frees whatever the enumerator holds.
+/// </summary>
+internal interface IResettable
+{
+    void Release();
+}

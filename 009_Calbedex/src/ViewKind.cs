@@ -1,0 +1,11 @@
+/// <summary>
+/// Kind of view. Zero is None, the default of an uninitialized field.
+/// </summary>
+public enum ViewKind
+{
+    None = 0,
+    View = 1,
+    Drawing = 2,
+    Model = 3,
+    IFC = 4,
+}

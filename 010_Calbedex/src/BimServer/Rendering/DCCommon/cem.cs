@@ -1,0 +1,1240 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
+
+/// <summary>
+/// Must stay StdCall to match the native caller. The return int is handed straight back to native
+/// code.
+/// </summary>
+[UnmanagedFunctionPointer(CallingConvention.StdCall)]
+internal delegate int NativeCallback2(uint code, ContextPointer context, ref NativeVariant value);
+
+internal interface IConnectionService
+{
+    void AddCompleted(EventHandler<TextEventArgs> handler);
+
+    void RemoveCompleted(EventHandler<TextEventArgs> handler);
+
+    void AddBusyChanged(EventHandler<bool> handler);
+
+    void RemoveBusyChanged(EventHandler<bool> handler);
+
+    TextEventArgs Connect(string address, Func<string, string> tokenProvider, nint ownerHandle, string clientName, Func<string, string> textProvider);
+
+    void Disconnect();
+
+    NetworkCredential GetCredentials();
+}
+
+[VersionAttribute(2)]
+[DataBlob(0)]
+internal sealed class ModelTreeNode
+{
+    public ArchiveHeader Header;
+
+    public ArchiveHeader Texture;
+
+    public long Offset;
+
+    public double Scale;
+
+    public int Width;
+
+    public int Height;
+
+    public int Depth;
+
+    public Node2 Bounds;
+
+    public ModelTreeNode LeftChild;
+
+    public ModelTreeNode RightChild;
+
+    public ModelTreeNode Parent;
+
+    public ModelTreeNode FirstChild;
+
+    public ModelTreeNode NextSibling;
+
+    public ProjectBounds Transform;
+
+    public ItemKey Mesh;
+
+    internal bool IsVisible;
+
+    internal LayerSettings2 Layer;
+}
+
+internal interface IRecordFactory
+{
+    ScriptBuilder CreateRecord(ReplacementMap replacements, List<ElementConfig> elements, List<EntityProperty> properties, int index);
+}
+
+internal sealed class FolderTree : ApiResponse
+{
+    public List<ElementDefinition> Folders;
+}
+
+/// <summary>
+/// The GUID and method order must match the native vtable exactly. Reordering or inserting members
+/// breaks the COM call layout.
+/// </summary>
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000600A00000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeCommandSink
+{
+    /// <summary>
+    /// PreserveSig hands the HRESULT back as the int result instead of throwing, so callers must
+    /// check it themselves.
+    /// </summary>
+    [PreserveSig]
+    int Attach([MarshalAs(UnmanagedType.Interface)] INativeBlob blob, uint flags, [MarshalAs(UnmanagedType.Interface)] INativeIndex index);
+
+    void SetParentWindow(nint handle);
+}
+
+internal sealed class FileExportContext
+{
+    public string Path;
+
+    public List<TypeReference> Items;
+
+    public bool IsIncluded;
+
+    public bool IsRecursive;
+
+    public TypeReference Target;
+
+    public string Label;
+}
+
+/// <summary>
+/// The Description strings are the product names used externally. The numeric values must not be
+/// renumbered.
+/// </summary>
+public enum ProductType
+{
+    Unknown = 0,
+    [Description("CalbedexQA")] CalbedexQa = 1,
+    [Description("CalbedexBV")] CalbedexBv = 2,
+    [Description("CalbedexFM")] CalbedexFm = 3,
+    [Description("CalbedexBP")] CalbedexBp = 4,
+    [Description("CalbedexFreeBIM")] CalbedexFreeBim = 5,
+    PureBim = 666
+}
+
+/// <summary>
+/// The GUID and member order must match the native interface layout.
+/// </summary>
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000600300000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeFileLocator
+{
+    void Register(PropertyId id, nint handle);
+
+    /// <summary>
+    /// The HRESULT comes back as the result without an exception, and the stream is only meaningful
+    /// when the call reports success.
+    /// </summary>
+    [PreserveSig]
+    int GetFileHandle([MarshalAs(UnmanagedType.LPWStr)] string path, [MarshalAs(UnmanagedType.Interface)] out IBlockStream stream);
+}
+
+public sealed class ModelLink
+{
+    public Messages.IMessage Building;
+
+    public int? Level;
+}
+
+internal sealed class ExportOptions
+{
+    public string Name;
+
+    public string Description;
+
+    public bool IsEnabled;
+
+    public bool IsDefault;
+}
+
+internal struct IntRect
+{
+    public int X;
+
+    public int Y;
+
+    public int Width;
+
+    public int Height;
+}
+
+namespace BimServer.Rendering.DCCommon
+{
+    internal enum DataEncoding
+    {
+        None = 0,
+        Int8 = 1,
+        Int16 = 2,
+        Int32 = 3,
+        Int8x4 = 4,
+        Int8x8 = 5,
+        Int16x2 = 6,
+        Int16x3 = 7,
+        Int16x4 = 8,
+        Int32x2 = 9,
+        Float32x2 = 10,
+        Float32x3 = 11,
+        Float32 = 12
+    }
+
+    internal enum DeltaEncodingType
+    {
+        None = 0,
+        Delta8 = 1,
+        Delta16 = 2,
+        Delta32 = 3
+    }
+}
+
+namespace Calbedex.Plugins.Core.Client.Shared.Models
+{
+    public enum CadProgram
+    {
+        Unknown = 0,
+        Revit = 1,
+        ArchiCad = 2,
+        Navisworks = 3,
+        Tekla = 4
+    }
+}
+
+namespace Calbedex.Plugins.Core.Comments.Models
+{
+    internal class ClippingPlane
+    {
+        public Vector33 Location;
+
+        public Vector33 Direction;
+    }
+
+    public class KeyValueShared
+    {
+        public string Key;
+
+        public string Value;
+    }
+
+    public class LocationImage
+    {
+        public List<KeyValueShared> Metadata;
+
+        public byte[] Data;
+
+        public string FileName;
+
+        public string BinaryStoreGuid;
+    }
+}
+
+namespace Calbedex.Plugins.Core.Comments.Models.Clash
+{
+    public enum ClashResultStatus
+    {
+        New = 0,
+        Active = 1,
+        Reviewed = 2,
+        Approved = 3,
+        Resolved = 4
+    }
+
+    public class ClashTestModel
+    {
+        public string TestName;
+
+        public double Tolerance;
+
+        public int TotalClashes;
+
+        public ClashTestType TestType;
+
+        public ClashTestStatus TestStatus;
+
+        public DateTime LastTimeTestRan;
+    }
+
+    internal class ClashTestReferenceModel
+    {
+        public string Name;
+
+        public Guid Guid;
+    }
+
+    public enum ClashTestStatus
+    {
+        New = 0,
+        Old = 1,
+        Partial = 2,
+        Complete = 3
+    }
+
+    public enum ClashTestType
+    {
+        Hard = 0,
+        HardConservative = 1,
+        Clearance = 2,
+        Duplicate = 3,
+        Custom = 4
+    }
+}
+
+namespace Calbedex.Plugins.Core.Config
+{
+    internal enum PluginConfigKey
+    {
+        EnableSDS = 0,
+        EnableIFCExport = 1,
+        EnableLiveLogging = 2,
+        PurePdfState = 3,
+        EnableMatomo = 4,
+        MatomoSampleRate = 5,
+        MatomoAnalyticsUrl = 6,
+        MatomoAnalyticsResourceUrl = 7,
+        MatomoSiteId = 8
+    }
+}
+
+namespace Calbedex.Plugins.Core.Logging
+{
+    /// <summary>
+    /// Ordered by severity, with None as the highest value, so a threshold of None lets no level
+    /// through.
+    /// </summary>
+    internal enum LogLevel
+    {
+        Trace = 0,
+        Debug = 1,
+        Info = 2,
+        Warn = 3,
+        Error = 4,
+        Fatal = 5,
+        None = 6
+    }
+}
+
+namespace Calbedex.Plugins.Core.PointClouds.Frontend.Models
+{
+    internal enum PluginWeb_PointCloudFileStatus
+    {
+        NotUploaded = 0,
+        Uploading = 1,
+        Uploaded = 2,
+        Error = 3
+    }
+
+    internal class PluginWeb_PointCloudProcessingProgressInfo
+    {
+        public string Text;
+
+        public int? Percent;
+    }
+}
+
+namespace Calbedex.Plugins.Core.RPC
+{
+    public enum Environment
+    {
+        None = 0,
+        Prod = 1,
+        Dev = 2,
+        Local = 3,
+        LocalDev = 4,
+        LocalProd = 5,
+        DevSds = 6,
+        Stage = 7,
+        Regression = 8,
+        Hotfix = 9
+    }
+}
+
+namespace Calbedex.Plugins.Core.Upload.Dialog.Components.PropertyMapping
+{
+    /// <summary>
+    /// Negative ids keep these custom mappings apart from real property ids. -1 is user input, then
+    /// -2 downward are name formats.
+    /// </summary>
+    internal enum CustomMappingPropertyId
+    {
+        UserInput = -1,
+        NameFormat0 = -2,
+        NameFormat1 = -3,
+        NameFormat2 = -4,
+        NameFormat3 = -5
+    }
+}
+
+namespace Calbedex.Plugins.Core.Upload.Dialog.Properties
+{
+    /// <summary>
+    /// Values run from -998 up to -985, one step apart. Discipline (-994) is the id hardcoded in
+    /// DisciplinePropertyProvider.
+    /// </summary>
+    public enum CustomPropertyId
+    {
+        IfcModelPropertyConfig = -998,
+        ActiveViewPropertyId = -997,
+        BoxFolderPropertyConfig = -996,
+        CalbedexLevel = -995,
+        Discipline = -994,
+        Subdiscipline = -993,
+        DrawingNumber = -992,
+        FileName = -991,
+        FileVersion = -990,
+        UploadDate = -989,
+        BoxStatus = -988,
+        Title = -987,
+        CalbedexLevelCreation = -986,
+        BoxFileUpdate = -985
+    }
+}
+
+namespace Calbedex.Plugins.Core.Upload.Models
+{
+    /// <summary>
+    /// A flags enum, so more values must be distinct powers of two.
+    /// </summary>
+    [Flags]
+    public enum ModelGeneration
+    {
+        None = 0,
+        UnScaledViews = 1
+    }
+}
+
+namespace Calbedex.Plugins.Core.Upload.RPC.Models
+{
+    /// <summary>
+    /// There is a gap between REFILL_OPTIONS (6) and SUCCESS (10). This enum shares names with
+    /// Navisworks.ExportStatus, but the numbers differ, so do not convert between them by value.
+    /// </summary>
+    public enum ExportStatus
+    {
+        None = 0,
+        FAILED = 1,
+        PROCESSING = 2,
+        EXPORTING = 3,
+        SERVER_REJECTED_AUTHENTICATION = 4,
+        CONNECTION_ERROR = 5,
+        REFILL_OPTIONS = 6,
+        SUCCESS = 10,
+        CRITICAL_FAILURE = 11
+    }
+
+    internal struct PluginWeb_BuildingCommitData
+    {
+        public PluginWeb_Building Building;
+
+        public PluginWeb_BuildingModel BuildingModelFile;
+    }
+
+    public class PluginWeb_DisciplineSelection
+    {
+        public string Discipline;
+
+        public string SubDiscipline;
+
+        public bool BlankDiscipline;
+
+        public bool BlankSubDiscipline;
+
+        public bool ConstantDiscipline;
+
+        public bool ConstantSubDiscipline;
+
+        public string ConstantValueDiscipline;
+
+        public string ConstantValueSubDiscipline;
+    }
+
+    public class PluginWeb_PreviewSelection
+    {
+        public ExportKind Id;
+
+        public bool IsEnabled;
+
+        public bool Selected;
+
+        public string DisplayText;
+    }
+
+    internal class PluginWeb_ProcessingProgressInfo
+    {
+        public string Text;
+
+        public int? Percent;
+    }
+}
+
+namespace Calbedex.Plugins.Navisworks
+{
+    /// <summary>
+    /// Numbers differ from the RPC ExportStatus with the same names, for example
+    /// SERVER_REJECTED_AUTHENTICATION is 2 here and 4 there.
+    /// </summary>
+    public enum ExportStatus
+    {
+        FAILED = 1,
+        SERVER_REJECTED_AUTHENTICATION = 2,
+        CONNECTION_ERROR = 3,
+        REFILL_OPTIONS = 4,
+        SOMEFAILED = 5,
+        CANCELED = 6,
+        SUCCESS = 10
+    }
+}
+
+namespace Calbedex.Shared.Util
+{
+    /// <summary>
+    /// MD5 is 10, out of sequence with the others, so do not treat the values as an ordered range.
+    /// </summary>
+    internal enum OtpAlgorithm
+    {
+        MD5 = 10,
+        SHA1 = 1,
+        SHA256 = 2,
+        SHA512 = 3
+    }
+}
+
+namespace NordeBex.ClientLib.UserService
+{
+    internal class AgentInformation
+    {
+        public string IPAddress;
+
+        public string UserAgent;
+    }
+
+    internal enum AuthenticationMethodReferenceEnum
+    {
+        None = 0,
+        MFA = 1,
+        Password = 2,
+        EmailOneTimePassword = 3,
+        TimebasedOneTimePassword = 4,
+        AzureADMFA = 5
+    }
+
+    internal class AuthenticationPolicy
+    {
+        public string DomainName;
+
+        public bool ForceExternalLogin;
+
+        public int RealmID;
+    }
+
+    internal class AuthorizeBegin
+    {
+        public string Handle;
+
+        public EmailOnetimePasscodeBegin EotpBegin;
+    }
+
+    internal class ClientConfiguration
+    {
+        public List<LoginOptionsLoginModeEnum> SupportedLoginModes;
+    }
+
+    internal class EmailOnetimePasscodeBegin
+    {
+        public string CodeIdentifier;
+
+        public string CodeId;
+
+        public string Recipient;
+    }
+
+    internal class ExternalLoginRedirect
+    {
+        public string ExternalLoginRedirectUrl;
+
+        public string TemporarySessionToken;
+    }
+
+    internal enum ExternalLoginUtilLoginResponseTypeEnum
+    {
+        Code = 1,
+        Poll = 2,
+        Token = 3
+    }
+
+    internal class LoginOptions
+    {
+        public List<LoginOptionsLoginModeEnum> Modes;
+
+        public string ExternalLoginButtonText;
+    }
+
+    internal enum LoginOptionsLoginModeEnum
+    {
+        Password = 1,
+        External = 2,
+        TimebasedOnetimePassword = 3,
+        EmailOnetimePassword = 4
+    }
+
+    internal class Metadata
+    {
+        public ViewUser SuperAdminUser;
+
+        /// <summary>
+        /// This member may be missing from the payload. The list is then left null, not empty.
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public List<PermissionEnum> GrantedPermissions;
+    }
+
+    internal enum PermissionEnum
+    {
+        AdminRead = 1,
+        AdminWrite = 2
+    }
+
+    internal enum RegionEnum
+    {
+        Unknown = 0,
+        EU = 1,
+        US = 2
+    }
+
+    internal class RemoteResponse
+    {
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal enum RemoteResponseExecutionResultEnum
+    {
+        Success = 0,
+        UnknownUser = 1,
+        WrongPassword = 2,
+        Collision = 3,
+        NotValidated = 4,
+        TokenFail = 5,
+        Fail = 6,
+        ServerError = 7,
+        AliasCollision = 8,
+        IllegalOperation = 9,
+        IllegalForRealm = 10,
+        BlacklistedDomain = 11,
+        TooManyFailedAttempts = 12
+    }
+
+    internal class ResponseAuth
+    {
+        public string Auth;
+
+        public bool IsRandomPoolEnabled;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseAuthenticationPolicies
+    {
+        public List<AuthenticationPolicy> Policies;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseAuthorizeBegin
+    {
+        public AuthorizeBegin Value;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseElevatedUser
+    {
+        public ViewElevatedUser User;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseElevatedUsers
+    {
+        public List<ViewElevatedUser> Users;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseExternalLogin
+    {
+        public bool ExternalLoginAllowed;
+
+        public bool ForceExternalLogin;
+
+        public string LoginButtonText;
+
+        public string redirectUrl;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseExternalLoginRedirect
+    {
+        public ExternalLoginRedirect Value;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseInvalidatedUser
+    {
+        public ResponseInvalidatedUserViewInvalidatedUser InvalidatedUser;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseInvalidatedUserViewInvalidatedUser
+    {
+        public int ID;
+
+        public string Guid;
+
+        public string Email;
+
+        public string FirstName;
+
+        public string LastName;
+
+        public string Company;
+    }
+
+    internal class ResponseInvite
+    {
+        public string InviteURL;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseLoginAuthentication
+    {
+        public ViewUser User;
+
+        public Metadata MetaData;
+
+        public string Auth;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseLoginOptions
+    {
+        public LoginOptions Value;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseRealmConfig
+    {
+        public ResponseRealmConfigRealmConfig SSOConfiguration;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseRealmConfigRealmConfig
+    {
+        public int RealmID;
+
+        public string RealmDesription;
+
+        public int ValidatorType;
+
+        public string ValidationCertURL;
+
+        public bool LockedUser;
+
+        public bool UpdateUserFromToken;
+
+        public string ExternalLoginUrl;
+
+        public string ExternalLoginButtonText;
+
+        public string ExternalLoginGreeting;
+
+        public string ExternalLoginHelperText;
+
+        public string ExternalLoginHelperLink;
+
+        public List<string> ValidatedDomains;
+
+        public List<string> LockedDomains;
+
+        public bool ForceExternalLogin;
+    }
+
+    internal class ResponseRegistration
+    {
+        public ViewRegistration Registration;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseSalt
+    {
+        public int ProtocolVersion;
+
+        public int HashCount;
+
+        public string Salt;
+
+        public bool NotValidated;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseSessionClaims
+    {
+        public UserSessionClaims Value;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseString
+    {
+        public string Value;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseUser
+    {
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+
+        public ViewUser User;
+    }
+
+    internal class ResponseUserSession
+    {
+        public UserSession Value;
+
+        /// <summary>
+        /// May be missing from the payload and then stays null.
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public int? RetryAfterSeconds;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class ResponseUsers
+    {
+        public List<ViewUser> Users;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+
+    internal class UserAuthenticationInput
+    {
+        public UserAuthenticationInputTypeEnum CodeType;
+
+        public string Code;
+    }
+
+    /// <summary>
+    /// Values skip 3, so TimebasedOneTimePassword is 4.
+    /// </summary>
+    internal enum UserAuthenticationInputTypeEnum
+    {
+        HashedPassword = 1,
+        EmailOnetimePassword = 2,
+        TimebasedOneTimePassword = 4
+    }
+
+    internal class UserIdentity
+    {
+        public UserIdentityTypeEnum ValueType;
+
+        public string Value;
+    }
+
+    /// <summary>
+    /// Declared out of numeric order. Login is 1, Bearer 2 and LegacyAuth 3.
+    /// </summary>
+    internal enum UserIdentityTypeEnum
+    {
+        Login = 1,
+        LegacyAuth = 3,
+        Bearer = 2
+    }
+
+    internal class UserSession
+    {
+        public UserSessionClaims Claims;
+
+        public string Resource;
+
+        public string AccessToken;
+    }
+
+    internal class UserSessionClaims
+    {
+        public List<AuthenticationMethodReferenceEnum> AuthenticationMethods;
+
+        public ViewUser User;
+
+        public Metadata Meta;
+
+        public DateTime? ValidFrom;
+
+        public DateTime? ValidTo;
+    }
+
+    internal enum UserTypeEnum
+    {
+        EndUser = 0,
+        ApiIdentity = 1
+    }
+
+    internal class ViewElevatedUser
+    {
+        public bool AdminAccess;
+
+        public bool ActorLogin;
+
+        public bool SSOAccess;
+
+        public bool GDPRAccess;
+
+        [DataMember(IsRequired = false)]
+        public bool APIEnableManager;
+
+        [DataMember(IsRequired = false)]
+        public bool APIEnableRole;
+
+        public int ID;
+
+        public int RealmID;
+
+        public string Guid;
+
+        public string EMail;
+
+        public string Login;
+
+        public DateTime Created;
+
+        public DateTime Changed;
+
+        public string FirstName;
+
+        public string LastName;
+
+        public string Phone;
+
+        public string Company;
+
+        public string Language;
+
+        public bool Newsletter;
+
+        public string SSORights;
+
+        public bool IsValidated;
+
+        public bool IsActive;
+
+        public bool IsDeleted;
+
+        /// <summary>
+        /// Missing from older payloads and then left at false.
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public bool EnableEotp;
+
+        /// <summary>
+        /// Missing from the payload leaves this at EndUser (0).
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public UserTypeEnum UserType;
+    }
+
+    internal class ViewRegistration
+    {
+        public Guid Client_ID;
+
+        public string DisplayName;
+
+        public DateTime Created;
+
+        public bool Disabled;
+    }
+
+    internal class ViewUser
+    {
+        public int ID;
+
+        public int RealmID;
+
+        public string Guid;
+
+        public string EMail;
+
+        public string Login;
+
+        public DateTime Created;
+
+        public DateTime Changed;
+
+        public string FirstName;
+
+        public string LastName;
+
+        public string Phone;
+
+        public string Company;
+
+        public string Language;
+
+        public bool Newsletter;
+
+        public string SSORights;
+
+        public bool IsValidated;
+
+        public bool IsActive;
+
+        public bool IsDeleted;
+
+        [DataMember(IsRequired = false)]
+        public bool EnableEotp;
+
+        [DataMember(IsRequired = false)]
+        public UserTypeEnum UserType;
+    }
+}
+
+namespace TalbeZa.Core.SharedClientServices
+{
+    internal class Language
+    {
+        public string LanguageKey;
+
+        public string LanguageValue;
+    }
+}
+
+namespace TalbeZa.Core.SharedCommands
+{
+    internal class WebViewProject
+    {
+        public string Name;
+
+        public bool HasFreeBIM;
+
+        public bool IsFavorited;
+
+        public EntityId ID;
+
+        public string PhotoURL;
+
+        public bool IsBuild;
+    }
+}
+
+internal sealed partial class DisciplinePropertyProvider : FileRuleBase
+{
+    /// <summary>
+    /// The definition id is set in the static constructor, so it is in place before any instance
+    /// member reads it.
+    /// </summary>
+    static DisciplinePropertyProvider()
+    {
+        // The same number as CustomPropertyId.Discipline. GetDisciplineValue below repeats it as a
+        // literal, so both must change together.
+        DisciplinePropertyId = -994;
+    }
+
+    public static string GetDisplayName() => Localizer.TranslateOrFormat(StringResolver.ResolveString(194176179), StringResolver.ResolveString(194176086), Array.Empty<object>());
+
+    [SpecialName]
+    public override string GetName() => GetDisplayName();
+
+    /// <summary>
+    /// The id is negative, which keeps this property apart from server-side property definition
+    /// ids. The int is widened to long before the cast to EntityId.
+    /// </summary>
+    [SpecialName]
+    public override EntityId GetDefinitionId() => (EntityId)(long)DisciplinePropertyId;
+
+    /// <summary>
+    /// Only drawings and views are listed as needing this property.
+    /// </summary>
+    [SpecialName]
+    public override List<DocumentKind> GetAssetTypes() => new List<DocumentKind> { DocumentKind.Drawing, DocumentKind.View };
+
+    [SpecialName]
+    public override int GetPriority() => 100;
+
+    [SpecialName]
+    public override int GetOrder() => 19;
+
+    [SpecialName]
+    public override bool IsEnabled() => true;
+
+    [SpecialName]
+    public override ParentModel GetValueType() => ParentModel.Text;
+
+    [SpecialName]
+    public override string GetDescription() => Messages.Message194156148.Localize();
+
+    /// <summary>
+    /// Each call returns a fresh property with no text or dropdown value. Its name, asset types, id
+    /// and value type come from the overrides above.
+    /// </summary>
+    public override PluginWeb_Property CreateProperty() => new PluginWeb_Property { PropertyName = GetName(), RequiredForAssetTypes = GetAssetTypes(), PropertyDefinitionMasterID = GetDefinitionId(), PropertyType = GetValueType(), TextValue = null, DropdownValue = null };
+
+    /// <summary>
+    /// Returns null when the file is null, the property is missing, or it has no text.
+    /// </summary>
+    public static string GetDisciplineValue(PluginWeb_File file) => file?.GetPropertyIfExists((EntityId)(-994L))?.TextValue;
+
+    /// <summary>
+    /// Always fails with an empty message. Callers can tell this from a real rejection only by that
+    /// empty message.
+    /// </summary>
+    public override bool Validate(ApplicationContext context, PluginWeb_File file, out string message)
+    {
+        message = string.Empty;
+        return false;
+    }
+
+    /// <summary>
+    /// Never required, whatever folders or file are passed.
+    /// </summary>
+    public override bool IsRequiredFor(List<PluginWeb_Folder> folders, PluginWeb_File file) => false;
+
+    /// <summary>
+    /// True as soon as any upload-session file carries a non-blank discipline text; a property that
+    /// is missing, null, empty or whitespace-only on every file, or an empty file list, gives
+    /// false.
+    /// </summary>
+    public override bool IsAvailable(ApplicationContext context)
+    {
+        PluginWeb_Property property = null;
+        foreach (PluginWeb_File file in context.GetUploadSession().Files)
+        {
+            PluginWeb_Property candidate = file.GetPropertyIfExists(GetDefinitionId());
+            // Only the current file's lookup is ever tested, so a value found on an earlier file
+            // never carries over into the null check below.
+            property = candidate;
+            if (property == null) continue;
+            if (!string.IsNullOrWhiteSpace(property.TextValue))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Does nothing when the session has no discipline selection. Files without a discipline
+    /// property are skipped, not given one.
+    /// </summary>
+    public override void ApplyValues(ApplicationContext context, List<PluginWeb_File> files)
+    {
+        PluginWeb_DisciplineSelection selection = context.GetUploadSession().Settings.GetDisciplineSelection();
+        if (selection == null) return;
+        foreach (PluginWeb_File file in files)
+        {
+            PluginWeb_Property property = FindProperty(file);
+            if (property == null) continue;
+            // A constant discipline takes precedence over the mapped one and is written as it
+            // stands, even when the constant value is null or blank, which clears the property.
+            if (selection.ConstantDiscipline)
+            {
+                property.TextValue = selection.ConstantValueDiscipline;
+                continue;
+            }
+            // With no constant and a blank selected discipline, the file's existing text value is
+            // left untouched rather than cleared.
+            if (!string.IsNullOrWhiteSpace(selection.Discipline))
+            {
+                // The mapper gets the file's native GUID together with the selected discipline, so
+                // the same selection can give different values for different files.
+                property.TextValue = context.GetDisciplineMapper().MapDiscipline(file.NativeFileGuid, selection.Discipline);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Writes the value as text through Convert.ToString, so any object is accepted; a null value
+    /// gives an empty string.
+    /// </summary>
+    protected override bool TrySetValue(ApplicationContext context, PluginWeb_File file, PluginWeb_Property property, object value, ref string message)
+    {
+        // Reports which file had no discipline property, using its native CAD name in the message,
+        // instead of throwing.
+        if (property == null)
+        {
+            message = StringResolver.ResolveString(194165250) + file.NativeCadName + StringResolver.ResolveString(194176071);
+            return false;
+        }
+        property.TextValue = Convert.ToString(value);
+        return true;
+    }
+
+    public override string GetFileValue(PluginWeb_File file) => GetDisciplineValue(file);
+
+    /// <summary>
+    /// Always accepted, for any context and file list, even an empty one.
+    /// </summary>
+    public override bool CanApply(ApplicationContext context, List<PluginWeb_File> files) => true;
+}

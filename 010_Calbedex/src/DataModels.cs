@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
+
+internal sealed class ResultItem
+{
+    public string Title;
+    public string Description;
+    public string Hint;
+    public ViewSettings Icon;
+    public SearchFilter Options;
+}
+
+internal sealed class InvocationRecord
+{
+    public string TypeName;
+    public string MethodName;
+    /// <summary>
+    /// Method holds the reflected member. TypeName and MethodName hold the same identity as text,
+    /// so a record can be built without resolving the method first.
+    /// </summary>
+    public MethodBase Method;
+    public object[] Arguments;
+    public bool IsAsync;
+}
+
+internal sealed class RecentProjectState : ApiResponse
+{
+    /// <summary>
+    /// Both values are null when no project has been opened yet.
+    /// </summary>
+    public long? LatestProjectID;
+    public DateTime? LastLogProjectOpen;
+}
+
+internal sealed class ElementDefinition
+{
+    public long ID;
+    /// <summary>
+    /// A null ParentID marks a root element.
+    /// </summary>
+    public long? ParentID;
+    public string Name;
+    public bool CanWrite;
+    /// <summary>
+    /// The ids list the metadata that must be filled in before a drawing or a model can be saved
+    /// under this element.
+    /// </summary>
+    public List<long> RequiredDrawingMetadata;
+    public List<long> RequiredModelMetadata;
+}
+
+internal sealed class ProjectContextState : ApiResponse
+{
+    public UserAccount Project;
+}
+
+internal sealed class BoundingBox4
+{
+    public double MinX;
+    public double MinY;
+    public double MaxX;
+    public double MaxY;
+    /// <summary>
+    /// When IsValid is false the coordinates carry no meaning and should not be used for extents.
+    /// </summary>
+    public bool IsValid;
+}
+
+internal sealed class ProjectQuery : RequestBase<FolderTree>
+{
+    public long ProjectID;
+}
+
+public struct CallbackBundle
+{
+    public Action<string, Exception> OnError;
+    /// <summary>
+    /// Null means the user was not asked, which is different from an explicit false.
+    /// </summary>
+    public bool? Confirmed;
+    public Uri Link;
+}
+
+internal abstract class FileHandlerBase<TSource, TTarget>
+{
+    public abstract PluginWeb_File LoadFile(TSource source);
+    public abstract void SaveFile(PluginWeb_File file, TTarget target);
+    /// <summary>
+    /// A null entityId means the file is applied without tying it to any single entity.
+    /// </summary>
+    public abstract void ApplyFile(PluginWeb_File file, IEntryCollection entries, EntityId? entityId);
+}
+
+internal sealed class NamedPair
+{
+    public string Name;
+    public string Value;
+}
+
+internal sealed class FileRecord2 : ApiEntity
+{
+    public string FileId;
+    public string FileName;
+    public DateTime UpdatedDate;
+    public long DisciplineId;
+}
+
+internal sealed class EnumResponse : ApiResponse
+{
+    public RequestKind ResponseEnum;
+}
+
+internal sealed class ValidationResult2
+{
+    public bool IsValid;
+    public List<ResultItem> Items;
+    public List<ModelGroup> Groups;
+    public string Message;
+}
+
+internal sealed class ElementConfig
+{
+    public string Name;
+    public List<EntityProperty> Items;
+    public bool IsVisible;
+    public bool IsEnabled;
+    public FieldDescriptor Owner;
+    public string Description;
+    public bool IsRequired;
+    public bool IsReadOnly;
+}
+
+internal sealed class DownloadableFile : ApiEntity
+{
+    public string DownloadUrl;
+    public string FileName;
+    public string NativeId;
+    public long DisciplineId;
+    public string CheckSum;
+}
+
+public sealed class ValidationEventArgs : EventArgs
+{
+    public bool IsCancelled;
+    public bool IsHandled;
+    public UploadJob Target;
+    public string Message;
+}
+
+internal sealed class FileListResponse : ApiEntity
+{
+    public List<FileRecord2> FileResponses;
+}
+
+internal sealed class ConnectionInfo
+{
+    public string Name;
+    public string Path;
+    public string Url;
+}
+
+public struct SessionBundle
+{
+    public ISession Session;
+    public Command Context;
+    public List<CommandRegistryBase> Commands;
+}
+
+internal sealed class ProjectLookupRequest : RequestBase<ProjectLookupResult>
+{
+    public long ProjectID;
+}
+
+internal sealed class KeyValuePairString
+{
+    public string Name;
+    public string Value;
+}
+
+public struct PointCloudSettings
+{
+    public string Type;
+    public int Version;
+    public List<ClippingPlane> Planes;
+    /// <summary>
+    /// Null when no oriented box is set; the clipping planes still apply.
+    /// </summary>
+    public TransformData? OrientedBox;
+    public bool Enabled;
+    public bool Linked;
+}
+
+internal sealed class ModelGroup
+{
+    public string Name;
+    public string Label;
+    public string Path;
+    public List<ColorSettings> Colors;
+    public ParentGroup Parent;
+}
+
+internal sealed class StatusEventArgs : EventArgs
+{
+    public bool IsCancelled;
+    /// <summary>
+    /// IsRetry asks for the operation to run again, while IsCancelled stops it.
+    /// </summary>
+    public bool IsRetry;
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Reflection;
+
+internal static class EnumExtensions
+{
+	#region Static Methods
+
+	/// <summary>
+	/// Throws if the value has no matching member or no DescriptionAttribute, including for
+	/// combined flag values.
+	/// </summary>
+	public static string GetDescription(this Enum value)
+	{
+		Type type = value.GetType();
+		string description = type.GetMember(value.ToString())[0].GetCustomAttribute<DescriptionAttribute>().wop;
+
+		return description;
+	}
+
+	#endregion
+}

@@ -1,0 +1,8 @@
+using System.Threading;
+using System.Threading.Tasks;
+
+[System.CodeDom.Compiler.GeneratedCode("NSwag", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+internal interface IDocumentClient {
+    ShardInfo GetRecord(string id);
+    Task<ShardInfo> GetRecordAsync(string id, CancellationToken cancellationToken);
+}

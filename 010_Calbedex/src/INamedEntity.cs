@@ -1,0 +1,7 @@
+/// <summary>
+/// Read-only name and identifier.
+/// </summary>
+public interface INamedEntity {
+    string Name { get; }
+    string Guid { get; }
+}

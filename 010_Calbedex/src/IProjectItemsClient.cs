@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using Newtonsoft.Json;
+using System.Runtime.ExceptionServices;
+#pragma warning disable 108 // Disable "CS0108 '{derivedDto}.ToJson()' hides inherited member '{dtoBase}.ToJson()'. Use the new keyword if hiding was intended."
+#pragma warning disable 114 // Disable "CS0114 '{derivedDto}.RaisePropertyChanged(String)' hides inherited member 'dtoBase.RaisePropertyChanged(String)'. To make the current member override that implementation, add the override keyword. Otherwise add the new keyword."
+#pragma warning disable 472 // Disable "CS0472 The result of the expression is always 'false' since a value of type 'Int32' is never equal to 'null' of type 'Int32?'
+#pragma warning disable 1573 // Disable "CS1573 Parameter '...' has no matching param tag in the XML comment for ...
+#pragma warning disable 1591 // Disable "CS1591 Missing XML comment for publicly visible type or member ..."
+#pragma warning disable 8073 // Disable "CS8073 The result of the expression is always 'false' since a value of type 'T' is never equal to 'null' of type 'T?'"
+#pragma warning disable 3016 // Disable "CS3016 Arrays as attribute arguments is not CLS-compliant"
+#pragma warning disable 8603 // Disable "CS8603 Possible null reference return"
+
+[System.CodeDom.Compiler.GeneratedCode("NSwag", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
+internal interface IProjectItemsClient
+{
+    System.Collections.Generic.ICollection<ProjectItem> GetItems(string acceptLanguage, int? skip, int? take);
+
+    System.Threading.Tasks.Task<System.Collections.Generic.ICollection<ProjectItem>> GetItemsAsync(string acceptLanguage, int? skip, int? take, System.Threading.CancellationToken cancellationToken);
+
+    System.Collections.Generic.ICollection<ProjectItem> PostItems(string acceptLanguage, System.Collections.Generic.IEnumerable<ProjectItem> body, bool? overrideDefault);
+
+    System.Threading.Tasks.Task<System.Collections.Generic.ICollection<ProjectItem>> PostItemsAsync(string acceptLanguage, System.Collections.Generic.IEnumerable<ProjectItem> body, bool? overrideDefault, System.Threading.CancellationToken cancellationToken);
+
+    System.Collections.Generic.ICollection<ProjectItem> DeleteItems(string acceptLanguage, System.Collections.Generic.IEnumerable<string> body);
+
+    System.Threading.Tasks.Task<System.Collections.Generic.ICollection<ProjectItem>> DeleteItemsAsync(string acceptLanguage, System.Collections.Generic.IEnumerable<string> body, System.Threading.CancellationToken cancellationToken);
+
+    ShardInfo GetItem(string acceptLanguage);
+
+    System.Threading.Tasks.Task<ShardInfo> GetItemAsync(string acceptLanguage, System.Threading.CancellationToken cancellationToken);
+}
+
+#pragma warning restore  1591
+#pragma warning restore  1573
+#pragma warning restore  472
+#pragma warning restore  114
+#pragma warning restore  108
+#pragma warning restore 3016
+#pragma warning restore 8603
+#pragma warning restore 8073

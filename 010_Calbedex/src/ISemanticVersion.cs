@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Version made of segments that can step to the next or previous value.
+/// </summary>
+internal interface ISemanticVersion : IEquatable<ISemanticVersion> {
+    string GetVersionText();
+    IReadOnlyList<string> GetSegments();
+    ISemanticVersion GetNext();
+    ISemanticVersion GetPrevious();
+    bool HasValue();
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+internal sealed class ItemList : List<TokenList>
+{
+    public string JoinItems(int py)
+    {
+        string str = string.Empty;
+        // The separator is added after every item, including the last; an empty list gives an
+        // empty string.
+        foreach (TokenList area in (List<TokenList>)this)
+            str = str + area.Join(py) + StringResolver.ResolveString(194123179);
+        return str;
+    }
+}

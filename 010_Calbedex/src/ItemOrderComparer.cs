@@ -1,0 +1,532 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+
+internal struct ItemOrderComparer : IComparer<ImportItem>
+{
+  /// <summary>
+  /// Null items compare equal to anything. Items without a Target sort after those with one; among
+  /// items with Targets, order follows Source.Info.Order.
+  /// </summary>
+  public int Compare(ImportItem x, ImportItem y)
+  {
+    if (x == null)
+      return 0;
+    if (y == null)
+      return 0;
+    if (x.Target == null)
+      return y.Target != null ? 1 : 0;
+    if (y.Target == null)
+      return -1;
+    return x.Source.Info.Order.CompareTo(y.Source.Info.Order);
+  }
+}
+
+/// <summary>
+/// Buffered forward-only reader over a stream, keeping the absolute position across refills.
+/// </summary>
+internal sealed class ByteBuffer
+{
+  private byte[] buffer;
+
+  private uint readPosition;
+
+  private uint dataLength;
+
+  private uint bufferSize;
+
+  private System.IO.Stream stream;
+
+  private bool endOfStream;
+
+  private ulong streamOffset;
+
+  public ByteBuffer(uint size)
+  {
+    buffer = new byte[size];
+    bufferSize = size;
+  }
+
+  public void Attach(System.IO.Stream source)
+  {
+    stream = source;
+    streamOffset = 0uL;
+    dataLength = 0u;
+    readPosition = 0u;
+    endOfStream = false;
+  }
+
+  public bool FillBuffer()
+  {
+    if (endOfStream)
+    {
+      return false;
+    }
+    // The consumed count is added before refilling, so streamOffset plus readPosition stays the
+    // absolute position. This relies on the whole buffer being used up first, which the read
+    // methods ensure by refilling only once readPosition reaches dataLength.
+    streamOffset += readPosition;
+    int num = stream.Read(buffer, 0, (int)bufferSize);
+    readPosition = 0u;
+    dataLength = (uint)num;
+    // A read of zero bytes marks the end for good; later calls return false without touching the
+    // stream again.
+    endOfStream = num == 0;
+    return !endOfStream;
+  }
+
+  public void Detach()
+  {
+    stream = null;
+  }
+
+  /// <summary>
+  /// The byte parameter is passed by value, so the value read never reaches the caller; only the
+  /// bool result and the advanced position are seen.
+  /// </summary>
+  public bool TryReadByte(byte value)
+  {
+    if (readPosition >= dataLength && !FillBuffer())
+    {
+      return false;
+    }
+    value = buffer[readPosition++];
+    return true;
+  }
+
+  public byte ReadByte()
+  {
+    if (readPosition >= dataLength && !FillBuffer())
+    {
+      // At end of stream this returns 255, which cannot be told apart from a real 0xFF byte;
+      // GetPosition does not advance in that case.
+      return byte.MaxValue;
+    }
+    return buffer[readPosition++];
+  }
+
+  public ulong GetPosition()
+  {
+    return streamOffset + readPosition;
+  }
+}
+
+internal sealed class PluginElement : HashedFileElement
+{
+  public override string ElementName
+  {
+    get { return StringResolver.ResolveString(194166686); }
+  }
+
+  public override System.Xml.Linq.XElement ToXml()
+  {
+    return base.ToXml();
+  }
+}
+
+/// <summary>
+/// Loads the two data layers and the buffer, instance and texture lists from one XML element. All
+/// three list elements must exist, and each texture's source attribute must be a key in nameMap, or
+/// the constructor throws.
+/// </summary>
+internal sealed class ViewerBundle : IDisposable
+{
+  public DataBlock primaryLayer;
+
+  public DataBlock secondaryLayer;
+
+  public ResourceHandle ownedResource;
+
+  public List<SectionInfo> sections = new List<SectionInfo>();
+
+  public List<LinkedPairElement> notes = new List<LinkedPairElement>();
+
+  public List<FigureInfo> figures = new List<FigureInfo>();
+
+  public ViewerBundle(System.Xml.Linq.XElement topElement, List<System.IO.Stream> streams, Dictionary<string, System.IO.Stream> nameMap)
+  {
+    primaryLayer = DataBlock.FromElement(streams, topElement, "SSuperData", "SSuperDataInternal");
+    secondaryLayer = DataBlock.FromElement(streams, topElement, "SPointData", "SPointDataInternal");
+    foreach (System.Xml.Linq.XElement item in topElement.Element("BufferLayers").Elements("Buffer"))
+    {
+      SectionInfo section = new SectionInfo(streams, item);
+      sections.Add(section);
+    }
+    foreach (System.Xml.Linq.XElement item2 in topElement.Element("InstanceLayers").Elements("Buffer"))
+    {
+      LinkedPairElement note = new LinkedPairElement(streams, item2);
+      notes.Add(note);
+    }
+    foreach (System.Xml.Linq.XElement item3 in topElement.Element("Textures").Elements("Buffer"))
+    {
+      FigureInfo figure = new FigureInfo(streams, item3, nameMap[item3.Attribute("source").Value]);
+      figures.Add(figure);
+    }
+  }
+
+  public void ApplyTo(BoundingBox2 bounds)
+  {
+    foreach (SectionInfo item in sections)
+    {
+      item.UpdateOutsideFlag(bounds);
+    }
+    foreach (LinkedPairElement item2 in notes)
+    {
+      item2.UpdateOutsideFlag(bounds);
+    }
+    foreach (FigureInfo item3 in figures)
+    {
+      item3.UpdateOutsideFlag(bounds);
+    }
+  }
+
+  /// <summary>
+  /// Children are disposed and the lists cleared before ReleaseResources runs, so only the two
+  /// layers are closed at that point.
+  /// </summary>
+  public void Dispose()
+  {
+    ownedResource?.Dispose();
+    ownedResource = null;
+    foreach (SectionInfo item in sections)
+    {
+      item.Dispose();
+    }
+    sections.Clear();
+    foreach (LinkedPairElement item2 in notes)
+    {
+      item2.Dispose();
+    }
+    notes.Clear();
+    foreach (FigureInfo item3 in figures)
+    {
+      item3.Dispose();
+    }
+    figures.Clear();
+    ReleaseResources();
+  }
+
+  public void ReleaseResources()
+  {
+    primaryLayer?.Close();
+    secondaryLayer?.Close();
+    foreach (SectionInfo item in sections)
+    {
+      item.ReleaseResources();
+    }
+    foreach (LinkedPairElement item2 in notes)
+    {
+      item2.ReleaseResources();
+    }
+    foreach (FigureInfo item3 in figures)
+    {
+      item3.ReleaseResources();
+    }
+  }
+}
+
+internal class LabelMarker : LinkedFile
+{
+  public sealed class MarkerEntry
+  {
+    public double PositionX;
+
+    public double PositionY;
+
+    public string Value;
+
+    public string Link;
+
+    public string Caption;
+  }
+
+  private bool frozen;
+
+  public bool Highlighted;
+
+  public int Scale = 1;
+
+  public string Name;
+
+  public bool Visible = true;
+
+  public string Description;
+
+  public string Category;
+
+  private BoundingBox2 bounds;
+
+  public Vector33 AxisU;
+
+  public Vector33 AxisV;
+
+  public Vector33 Origin;
+
+  public double? Rotation;
+
+  public string Prefix;
+
+  public string Suffix;
+
+  public string Group;
+
+  public List<MarkerEntry> MarkerPoints = new List<MarkerEntry>();
+
+  public string Comment;
+
+  private Vector33 pivot;
+
+  public override string ElementName
+  {
+    get { return "Texture2dView"; }
+  }
+
+  public LabelMarker(string name, string prefix, BoundingBox2 bounds, Vector33 origin, Vector33 axisU, Vector33 axisV, double? rotation)
+    : base(name)
+  {
+    this.bounds = bounds;
+    Origin = origin;
+    AxisU = axisU;
+    AxisV = axisV;
+    Rotation = rotation;
+    Prefix = prefix;
+  }
+
+  public LabelMarker(string name, string prefix, BoundingBox2 bounds, Vector33 origin, Vector33 axisU, Vector33 axisV, double? rotation, Vector33 pivot)
+    : this(name, prefix, bounds, origin, axisU, axisV, rotation)
+  {
+    SetPivot(pivot);
+  }
+
+  public bool IsFrozen()
+  {
+    return frozen;
+  }
+
+  private void SetFrozen(bool value)
+  {
+    frozen = value;
+  }
+
+  public Vector33 GetPivot()
+  {
+    return pivot;
+  }
+
+  private void SetPivot(Vector33 value)
+  {
+    pivot = value;
+  }
+
+  public BoundingBox2 GetBounds()
+  {
+    return bounds;
+  }
+
+  /// <summary>
+  /// Converts feet to metres and reorders the axes (X,Y,Z to Y,Z,X), then expresses the point in
+  /// the plane's axes. Dividing by each axis's squared length gives a result in axis units, so
+  /// scaled axes still map onto the plane. ProjectPoint skips the unit conversion.
+  /// </summary>
+  public Point2D ProjectToPlane(Vector33 point)
+  {
+    Vector33 a = UnitConversion.FeetToMetres(point);
+    a = new Vector33(a.Y, a.Z, a.X);
+    a -= Origin;
+    return new Point2D(AxisU.Dot(a) / AxisU.Dot(AxisU), AxisV.Dot(a) / AxisV.Dot(AxisV));
+  }
+
+  public Point2D ProjectCoords(double x, double y, double z)
+  {
+    return ProjectPoint(new Vector33(x, y, z));
+  }
+
+  public Point2D ProjectPoint(Vector33 point)
+  {
+    point = new Vector33(point.Y, point.Z, point.X);
+    point -= Origin;
+    double item = AxisU.Dot(point) / AxisU.Dot(AxisU);
+    double item2 = AxisV.Dot(point) / AxisV.Dot(AxisV);
+    return new Point2D(item, item2);
+  }
+
+  /// <summary>
+  /// Runs at most once: the frozen flag stops a second call from scaling again. The axes are
+  /// multiplied and the bounds, pivot and markers divided, so Scale 2 doubles AxisU and halves a
+  /// bound of 10 to 5.
+  /// </summary>
+  public void ApplyScale()
+  {
+    if (!IsFrozen())
+    {
+      AxisU *= Scale;
+      AxisV *= Scale;
+      SetPivot(new Vector33(GetPivot().X / Scale, GetPivot().Y / Scale, GetPivot().Z / Scale));
+      bounds = new BoundingBox2(new Point2D(bounds.Min.X / Scale, bounds.Min.Y / Scale), new Point2D(bounds.Max.X / Scale, bounds.Max.Y / Scale));
+      foreach (MarkerEntry item in MarkerPoints)
+      {
+        // An integer Scale widens to double here, so 3 / 2 gives 1.5 rather than 1.
+        item.PositionX = item.PositionX / Scale;
+        item.PositionY = item.PositionY / Scale;
+      }
+      SetFrozen(true);
+    }
+  }
+
+  public override System.Xml.Linq.XElement ToXElementFull(Vector33 offset)
+  {
+    System.Xml.Linq.XElement xElement = base.ToXElementFull(offset);
+    xElement.SetAttributeValue("sourceName", TextSanitizer.Sanitize(Name, "csvData.FileName"));
+    xElement.SetAttributeValue("group", TextSanitizer.Sanitize(Description, "csvData.FileName"));
+    xElement.SetAttributeValue("fullGroup", TextSanitizer.Sanitize(Category, "csvData.FileName"));
+    if (Scale != 1)
+    {
+      xElement.SetAttributeValue("displayScale", Scale);
+    }
+    xElement.SetAttributeValue("renderMode", TextSanitizer.Sanitize(Prefix, "csvData.FileName"));
+    xElement.SetAttributeValue("preMapping", TextSanitizer.Sanitize(Suffix, "csvData.FileName"));
+    xElement.SetAttributeValue("mapping", TextSanitizer.Sanitize(Group, "csvData.FileName"));
+    xElement.SetAttributeValue("premultipliedAlpha", Visible.ToString());
+    xElement.SetAttributeValue("box", string.Format("{0} {1}", bounds.Min.X.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture), bounds.Min.Y.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture)));
+    xElement.SetAttributeValue("patch", string.Format("{0} {1}", bounds.Max.X.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture), bounds.Max.Y.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture)));
+    // The offset is added with swizzled components, matching the axis reordering used in the
+    // projections.
+    Vector33 origin = Origin + offset.Swizzled;
+    xElement.SetAttributeValue("xPatch", string.Format("{0} {1} {2}", AxisU.X.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture), AxisU.Y.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture), AxisU.Z.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture)));
+    xElement.SetAttributeValue("yPatch", string.Format("{0} {1} {2}", AxisV.X.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture), AxisV.Y.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture), AxisV.Z.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture)));
+    xElement.SetAttributeValue("origin", string.Format("{0} {1} {2}", origin.X.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture), origin.Y.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture), origin.Z.ToString(StringResolver.ResolveString(194166579), System.Globalization.CultureInfo.InvariantCulture)));
+    if (Rotation.HasValue)
+    {
+      // The offset's Y component is added to the rotation.
+      xElement.SetAttributeValue("translate", (Rotation.Value + offset.Y).ToString(System.Globalization.CultureInfo.InvariantCulture));
+    }
+    xElement.SetAttributeValue("isDisplayImage", Highlighted.ToString());
+    if (!string.IsNullOrWhiteSpace(Comment))
+    {
+      xElement.SetAttributeValue("namedImage", Comment);
+    }
+    foreach (MarkerEntry item in MarkerPoints)
+    {
+      System.Xml.Linq.XElement xElement2 = new System.Xml.Linq.XElement("control");
+      xElement2.SetAttributeValue("x", item.PositionX);
+      xElement2.SetAttributeValue("y", item.PositionY);
+      xElement2.SetAttributeValue("renderMode", item.Value);
+      if (!string.IsNullOrWhiteSpace(item.Caption))
+      {
+        xElement2.SetAttributeValue("actionTarget", item.Caption);
+      }
+      if (item.Link != null)
+      {
+        xElement2.SetAttributeValue("message", TextSanitizer.Sanitize(item.Link, "csvData.FileName"));
+      }
+      xElement.Add(xElement2);
+    }
+    return xElement;
+  }
+}
+
+internal sealed class XmlDocumentWriter : INavigationHandler
+{
+  private readonly System.Xml.Linq.XElement rootElement;
+
+  private readonly System.Xml.Linq.XDocument document = new System.Xml.Linq.XDocument(new System.Xml.Linq.XDeclaration("1.0", "utf-8", "yes"));
+
+  public System.Xml.Linq.XDocument GetDocument()
+  {
+    return document;
+  }
+
+  public XmlDocumentWriter(PlacedElement element)
+  {
+    rootElement = element.ToXml();
+    GetDocument().Add(rootElement);
+  }
+
+  public void AddNode(IElementNode node)
+  {
+    rootElement.Add(node.ToXml());
+  }
+
+  public void Navigate(string message)
+  {
+    throw new NotSupportedException();
+  }
+}
+
+/// <summary>
+/// Both arrays sit at offset 0, so the byte buffer is read as records without copying. Fields must
+/// stay at these explicit offsets.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Pack = 2)]
+internal sealed class UnionBuffer
+{
+  [FieldOffset(0)]
+  private byte[] bytes;
+
+  [FieldOffset(0)]
+  private NativeStructs.RecordStruct[] records;
+
+  [FieldOffset(8)]
+  private readonly int offset;
+
+  [FieldOffset(12)]
+  public readonly int Count;
+
+  public NativeStructs.RecordStruct this[int index]
+  {
+    get
+    {
+      if (index >= Count || index < 0)
+      {
+        throw new IndexOutOfRangeException(string.Format("The index {0} must be lesser than {1} and not negative", index, Count - 1));
+      }
+      return records[offset + index];
+    }
+  }
+
+  public NativeStructs.RecordStruct this[uint index]
+  {
+    get
+    {
+      if (index >= Count)
+      {
+        throw new IndexOutOfRangeException(string.Format("The index {0} must be lesser than {1} and not negative", index, Count - 1));
+      }
+      return this[(int)index];
+    }
+  }
+
+  public UnionBuffer(in MemoryStream memoryStream)
+  {
+    records = null;
+    bytes = memoryStream?.GetBuffer() ?? new byte[0];
+    // The count uses Length, not the buffer's capacity, and rounds down, so trailing bytes that
+    // make up less than one record are dropped. A null stream gives zero records.
+    Count = (int)((memoryStream?.Length ?? 0) / Marshal.SizeOf<NativeStructs.RecordStruct>());
+  }
+
+  public UnionBuffer(in MemoryStream memoryStream, int offset, int size)
+  {
+    records = null;
+    bytes = memoryStream?.GetBuffer() ?? new byte[0];
+    // Offset and size are given in bytes and turned into whole record indexes by rounding down.
+    this.offset = offset / Marshal.SizeOf<NativeStructs.RecordStruct>();
+    Count = size / Marshal.SizeOf<NativeStructs.RecordStruct>();
+  }
+}
+
+internal sealed class ValueChangeFilter : ValidatorBase<Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_PropertyChanges>
+{
+  private static bool IsValueFilled(Calbedex.Plugins.Core.Client.Shared.Models.KeyValueRpc_IdObject item)
+  {
+    bool result = true;
+    if (item.Value is string text)
+    {
+      // Only string values are checked for emptiness; any other value type, including null, counts
+      // as filled.
+      result = result && !StringChecks.IsNullOrEmpty(text);
+    }
+    return result;
+  }
+}

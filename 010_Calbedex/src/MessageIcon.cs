@@ -1,0 +1,14 @@
+/// <summary>
+/// Values follow the Windows message box icons; names that share a value are aliases.
+/// </summary>
+public enum MessageIcon {
+    None = 0,
+    Error = 16,
+    Hand = 16,
+    Stop = 16,
+    Question = 32,
+    Exclamation = 48,
+    Warning = 48,
+    Asterisk = 64,
+    Information = 64,
+}

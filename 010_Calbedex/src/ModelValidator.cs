@@ -1,0 +1,6 @@
+/// <summary>
+///     The validator for ValidatedModel.
+/// </summary>
+internal sealed class ModelValidator : ValidatorBase<ValidatedModel>
+{
+}

@@ -1,0 +1,11 @@
+using System;
+using App.Export;
+
+public sealed class PluginHost : SettingsBase2
+{
+    [Serializable]
+    private sealed class LazyInstance
+    {
+        public static readonly LazyInstance Instance = new LazyInstance();
+    }
+}

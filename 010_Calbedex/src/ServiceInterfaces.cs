@@ -1,0 +1,454 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Text;
+using Calbedex.Plugins.Core.Client.Shared.Models;
+using Calbedex.Plugins.Core.Comments.Models.Clash;
+using Calbedex.Plugins.Core.Config;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
+using TalbeZa.Core.SharedCommands.MessageBoxCommands;
+
+internal interface IFileMappingService
+{
+    /// <summary>
+    /// All four lists describe the same local files and are combined into one mapping list;
+    /// SplitFileMappings takes such a list apart into upload items and document summaries.
+    /// </summary>
+    List<PluginWeb_LocalFileMappingData> BuildLocalFileMappings(List<BimFileSource> sources, List<AssetEntry2> assets, List<UploadItem> uploadItems, List<DocumentSummary> documents);
+    (List<UploadItem>, List<DocumentSummary>) SplitFileMappings(List<PluginWeb_LocalFileMappingData> mappings);
+    List<UploadItem> GetUploadFiles();
+    List<DocumentSummary> GetUploadFolders();
+}
+
+internal interface ISessionProvider
+{
+    Command GetSessionInfo();
+}
+
+internal interface IStreamCopier
+{
+    /// <summary>
+    /// Copies length bytes starting at offset from source to target; the progress sink receives the
+    /// done and total counts.
+    /// </summary>
+    void CopyChunk(Stream source, Stream target, long offset, long length, IProgressSink progress);
+}
+
+public interface IEntryCollection
+{
+    List<IPropertyGroup> GetPropertyGroups();
+    int GetEntryCount(EntityId entityId);
+    bool HasChanges();
+    List<IDocumentSelection> GetAttachments();
+}
+
+internal interface ILevelMappingBuilder
+{
+    List<PluginWeb_LevelMapping> BuildLevelMappings(List<AssetEntry> assets, List<DocumentRecord> documents);
+    StringBuilder BuildLevelReport(List<PluginWeb_LevelMapping> mappings, List<DocumentRecord> documents, List<KeyValuePair<string, double>> levels);
+}
+
+public interface IToolbarBuilder
+{
+    void AddColumn(PluginWeb_CustomColumn column);
+    void AddButton(ICustomButtonHost button);
+    void SetEnabled(bool enabled);
+}
+
+/// <summary>
+/// The engine is the first argument, so one invoker can serve several engines; arguments and values
+/// are passed positionally.
+/// </summary>
+internal delegate object MethodInvoker(ScriptEngine engine, object[] arguments, float[] values);
+
+internal interface IClashTestService
+{
+    List<ClashTestReferenceModel> GetClashTests();
+    void SelectClashTest();
+    ClashTestModel GetClashTestMetaData(string testRefId);
+    /// <summary>
+    /// Paging is offset-based: limit 100 with offset 200 asks for results 201 to 300.
+    /// </summary>
+    List<ClashResultModel> GetBatchClashResult(string testRefId, int limit, int offset);
+    void OpenImportClashWindow(string clashName, string modelId);
+}
+
+internal interface IDialogService
+{
+    /// <summary>
+    /// Script calls are routed through invoke, which takes a name and its arguments. Callbacks are
+    /// marshalled with dispatch so UI work runs on the dispatcher that owns the view.
+    /// </summary>
+    void RunScript(string script, Func<string, object[], string> invoke, Action<Action> dispatch);
+    void Close();
+    void ShowMessage(string title, string message, MessageBoxIconType2 icon, Action onClosed, MessageBoxRequest[] buttons);
+    void ShowMessage(MessageArgs args);
+    void ShowConfirmBox(string title, string message, MessageBoxIconType2 icon, Action onClosed, MessageBoxRequest[] buttons);
+    /// <summary>
+    /// Nullable result, so a closed dialog can be told apart from an explicit answer.
+    /// </summary>
+    MessageBoxAnswer? ShowDialog(string title, string message, string confirmText, string cancelText, string detail);
+    IImportSession CreateView(Messages.LocalizedMessage message);
+    void RemoveView(Messages.LocalizedMessage message);
+    /// <summary>
+    /// The cancelable flag only matters when busy is true.
+    /// </summary>
+    void SetBusy(bool busy, bool cancelable);
+    void Reset();
+    DialogResult CreateWindow(string title, string message, MessageButtons buttons, MessageIcon icon);
+}
+
+internal interface IServiceLocator
+{
+    T GetService<T>(string name);
+}
+
+public interface ISessionHost : IDisposable
+{
+    void Attach(ISession session);
+    void Detach();
+    /// <summary>
+    /// The endpoint is the address the registered commands are bound to for this session.
+    /// </summary>
+    void RegisterCommands<CommandType>(ISession session, List<CommandType> commands, Uri endpoint) where CommandType : CommandRegistryBase;
+    void Remove(ISession session);
+    ISession GetSession(string id);
+    ISession GetActiveSession();
+    ISession CreateSession();
+    void Clear();
+    /// <summary>
+    /// The new() constraint lets the host create the client service itself before passing it to the
+    /// action.
+    /// </summary>
+    void ExecuteService<ClientServiceType>(ISession session, Action<ClientServiceType> action) where ClientServiceType : Calbedex.Plugins.Core.Shared.Services.BaseClientService, new();
+    bool IsActive(ISession session);
+    void SetName(string name);
+    IntPtr GetHandle();
+}
+
+internal interface IProgressTracker
+{
+    string GetName();
+    EntityId? GetStatus();
+    void Reset();
+    void SetProgress(double progress);
+    bool IsRunning();
+}
+
+internal interface IRefreshable
+{
+    void Refresh();
+}
+
+internal interface INotifier
+{
+    void AddStatusChanged(EventHandler<TextEventArgs> handler);
+    void RemoveStatusChanged(EventHandler<TextEventArgs> handler);
+    void AddVisibleChanged(EventHandler<bool> handler);
+    void RemoveVisibleChanged(EventHandler<bool> handler);
+    bool IsRunning();
+    TextEventArgs CreateStatusArgs(IntPtr handle);
+    void Start();
+}
+
+internal interface IPluginConfig
+{
+    string GetString(PluginConfigKey key);
+    bool GetBool(PluginConfigKey key);
+    int GetInt(PluginConfigKey key);
+    double GetDouble(PluginConfigKey key);
+    IReadOnlyList<PluginVersionKey> GetList(CadProgram program);
+}
+
+internal interface IKeyedRegistry
+{
+    Action<string, Exception> Error { get; set; }
+    Action<string> GetLogWriter();
+    void SetLogWriter(Action<string> writer);
+    string GetDefaultName();
+    void SetDefaultName(string name);
+    NamedPair Find(string name);
+    /// <summary>
+    /// The create delegate takes the name and value; the returned pair becomes the registry entry
+    /// for that name.
+    /// </summary>
+    NamedPair FindOrAdd(string name, string value, Func<string, string, NamedPair> create);
+    string GetKey(NamedPair pair);
+}
+
+public interface IPropertyGroup : IStatusProvider
+{
+    string GetTitle();
+    List<DocumentKind> GetChildren();
+    ParentModel GetKind();
+    bool IsLocked();
+    List<KeyValueStringString> GetProperties();
+}
+
+public interface IToolbarProvider
+{
+    void BuildToolbar(IToolbarBuilder builder, ApplicationContext context, List<FileRuleBase> rules);
+}
+
+public interface ICustomButtonHost
+{
+    PluginWeb_CustomButton GetButton();
+    void Bind(ApplicationContext context, List<string> values);
+}
+
+public interface IHostInfo
+{
+    string GetName();
+    Calbedex.Plugins.Core.RPC.Environment GetEnvironment();
+    bool IsRunning();
+    bool IsEnabled();
+    bool IsVisible();
+    bool SetFeature(ChildItem feature, bool enabled);
+    string GetVersion();
+    string GetLocale();
+}
+
+public interface IWindowHost
+{
+    string Title { get; set; }
+    double GetMinHeight();
+    void SetMinHeight(double height);
+    System.Windows.SizeToContent GetSizeToContent();
+    void SetSizeToContent(System.Windows.SizeToContent sizeToContent);
+    double Width { get; set; }
+    void AddClosing(CancelEventHandler handler);
+    void RemoveClosing(CancelEventHandler handler);
+    bool? GetDialogResult();
+    bool? GetAccepted();
+    void SetDialogResult(bool? result);
+    void Close();
+    WindowOwner GetOwner();
+}
+
+internal interface IRecordResolver
+{
+    UploadSettings2 ResolveVd(SiteRightsRecord record);
+    AccessibleProjectsData ResolveAccessibleProjects(AccessibleProjectsRequest request);
+    ProjectHolder ResolveXp(ProjectHolderRequest request);
+    FolderTree ResolveFolderTree(ProjectQuery query);
+    LanguageEntry ResolveAsz(LanguageRequest request);
+    ProjectEntity ResolveQi(ProjectRecord record);
+    RecentProjectState ResolveFz(RecentProjectRequest request);
+    ProjectModel ResolveBjg(ProjectNotice notice);
+    ResponseData ResolveUploadData(UploadDataRequest request);
+    ProjectLookupResult ResolveBan(ProjectLookupRequest request);
+    ProjectContextState ResolveKg(ProjectRequest request);
+    OperationResult ResolveOa(OperationRequest request);
+    FlowSettings ResolveHh(ProjectContext2 context);
+    ValidationReport ResolveValidationReport(ValidationReportRequest request);
+    EnumResponse ResolveAan(BuildingModelRequest request);
+    FolderListing ResolveLc(FolderRequest request);
+}
+
+public interface IProjectApi
+{
+    /// <summary>
+    /// The limit caps how many names come back for one project.
+    /// </summary>
+    List<string> GetNames(long projectId, SizeLimit limit);
+    SceneLists GetItemByName(long projectId, string name);
+    List<ModelRecord2> GetItems(long projectId);
+    ExportHandle GetExportHandle(long projectId, long? fileId);
+    List<StorageItem> GetAllItems();
+    void DeleteItem(string id);
+    /// <summary>
+    /// The transform places the captured element in project coordinates; captureDate records when
+    /// it was taken, not when it was uploaded.
+    /// </summary>
+    void CreateItem(string name, long projectId, string path, CaptureElementKind kind, DateTime captureDate, AffineTransform transform);
+    NamedCounter GetEntry(long projectId, string name);
+    List<NamedCounter> GetEntries(long projectId);
+    List<ModelRecord2> FindItems(long projectId, string query);
+    List<DocumentRecord> GetDocuments(long projectId, List<ChartLabel> labels);
+    /// <summary>
+    /// Starts a server-side job over the given file ids. Poll GetStatus or GetStatuses with the
+    /// returned job id until the work finishes.
+    /// </summary>
+    AllocationSummary StartJob(string name, List<string> fileIds, string path, long projectId, bool overwrite);
+    FileRecord3 GetStatus(long projectId, string jobId);
+    List<FileRecord3> GetStatuses(long projectId, string jobId);
+    ShareResult CreateFilteredShare(long projectId, ViewFilterState filter, string name);
+    ShareResult CreateShare(long projectId, ShareRequest request);
+    List<ValueHolder> GetAssignments(long projectId);
+}
+
+internal interface ICursor : IDisposable
+{
+    /// <summary>
+    /// Moves to the next row and returns false when none is left; IsEmpty reports whether there was
+    /// data at all.
+    /// </summary>
+    bool TryNext();
+    bool IsEmpty();
+}
+
+internal interface IDisciplineMerger
+{
+    PluginWeb_DisciplineSelection MergeSelection(PluginWeb_DisciplineSelection selection, List<PluginWeb_PropertyChanges> changes, List<KeyValueRpc_IdString> disciplines);
+}
+
+internal interface IModelFactory
+{
+    UserProfile GetCau(ProjectInfo info);
+    ProjectReferenceModel GetRx(ProjectReference reference);
+    ProjectFile GetJb(ProjectFileInfo info);
+    ExistingFileItem GetBrl(ExistingFileRecord record);
+    FileListResponse GetAie(FileListRecord record);
+    FileHashInfo GetBtg(FileHashRecord record);
+    DownloadableFile GetAgu(ProjectFileKey key);
+}
+
+public interface IDatedItem : IStatusProvider
+{
+    string GetLabel();
+    DateTime? GetUpdatedDate();
+    KeyValueStringString GetPair();
+}
+
+internal interface IProgressSink
+{
+    /// <summary>
+    /// done and total are counts in the same unit, so done / total gives the completed fraction.
+    /// </summary>
+    void Report(long done, long total);
+}
+
+internal interface ISerializer<T>
+{
+    string Serialize(T value);
+    T Deserialize(object value);
+}
+
+internal interface INavigationHandler
+{
+    void NavigateToNode(IElementNode node);
+    void Navigate(string url);
+}
+
+internal interface IStreamWriter
+{
+    void WriteStream(Stream stream);
+}
+
+public interface ISession : IDisposable
+{
+    void AddClosed(EventHandler handler);
+    void RemoveClosed(EventHandler handler);
+    string GetId();
+    /// <summary>
+    /// The callbacks struct carries the error handler, an optional confirmation and a link used by
+    /// the opened document.
+    /// </summary>
+    void OpenDocument(SourceKind kind, string path, CallbackBundle callbacks);
+    void ExecuteService<ClientServiceType>(Action<ClientServiceType> action) where ClientServiceType : Calbedex.Plugins.Core.Shared.Services.BaseClientService, new();
+    void Refresh();
+    void RunCommand<ServiceCommandsType>(ServiceCommandsType command) where ServiceCommandsType : CommandRegistryBase;
+    void SetEndpoint(Uri endpoint);
+    void Stop();
+    bool IsActive();
+    IntPtr GetHandle();
+    void SetHandle(IntPtr handle);
+}
+
+public interface IUploader
+{
+    void Upload(byte[] data, string fileName, string fileId, string checkSum);
+    /// <summary>
+    /// For chunked uploads, offset plus data.Length must not exceed totalLength. The checksum lets
+    /// the receiver verify the data.
+    /// </summary>
+    void UploadChunk(byte[] data, string fileName, string fileId, long offset, long totalLength, string checkSum);
+}
+
+internal interface IWizardPage
+{
+    /// <summary>
+    /// The setter is called before Initialize so the page can read its options.
+    /// </summary>
+    DocumentContext Options { set; }
+    string Title { get; }
+    bool NextEnabled { get; }
+    /// <summary>
+    /// A page reporting true is passed over by the wizard rather than shown.
+    /// </summary>
+    bool SkipPage { get; }
+    void Initialize();
+    void Validate();
+}
+
+public interface IRangeSource : INamedEntity
+{
+    Vector33 GetMinimum();
+    Vector33 GetMaximum();
+    double GetScale();
+    bool IsInverted();
+}
+
+internal interface IValueHolder
+{
+    object GetValue();
+    void SetValue(object value);
+}
+
+internal interface IDataSource
+{
+    IDeferredValue GetDeferred();
+}
+
+internal interface ITypedSource<T> : IDataSource
+{
+    IDeferredGetter<T> GetEnumerator();
+}
+
+public interface IAdapterFactory
+{
+    ICadView CreateAdapter(ISessionHost host);
+}
+
+internal interface ITree<TNode, TItem>
+{
+    TNode GetRoot();
+    void AddChild(TNode node, ItemsChangedArgs<TItem> args);
+    void SetItems(ICollection<TItem> items);
+    void Remove(TNode node);
+}
+
+internal interface IClientContext : IDisposable
+{
+    ISessionHost GetSessionHost();
+    bool IsConnected();
+    ICadView GetAdapter();
+    UploadJob GetSettings();
+    void Connect();
+    void Disconnect();
+    bool IsAuthenticated();
+    bool TryRun(ClientRequest request);
+    string GetToken();
+    /// <summary>
+    /// Passed by ref, so the implementation may add to the caller's list or replace it outright.
+    /// </summary>
+    void LoadCommands(ref List<CommandRegistryBase> commands);
+    IntPtr GetNativeHandle();
+}
+
+public interface IStatusProvider
+{
+    EntityId GetStatus();
+}
+
+internal interface IPointCloudProcessor
+{
+    BimServer.Rendering.PointClouds.Contracts.PointCloudProcessingData GetProcessingData(string id);
+    BimServer.Rendering.PointClouds.Contracts.PointCloudProcessingNode GetProcessingNode(string id);
+    /// <summary>
+    /// The buffers are passed by ref so they can be grown and reused across chunks instead of
+    /// allocated for each node; write receives a buffer, an offset and a count.
+    /// </summary>
+    void ProcessChunk(PointCloudNode node, Action<byte[], int, int> write, string path, ref byte[] buffer, ref byte[] compressed);
+}

@@ -1,0 +1,39 @@
+internal sealed class ThresholdRatePolicy : IRecordValidator
+{
+    private int _maxRows = 1000;
+
+    public ThresholdRatePolicy()
+    {
+    }
+
+    public void Validate(EditBuffer buffer)
+    {
+    }
+
+    public int GetThreshold()
+    {
+        var current = this;
+
+        var l = current._maxRows;
+        return l;
+    }
+
+    public void SetThreshold(int maxrows)
+    {
+        _maxRows = maxrows;
+    }
+
+    public bool CheckRule(EditBuffer buffer, GraphEdge edge)
+    {
+        var modelItemsCollection = buffer.GetSubscriptions();
+        // Counts subscriptions minus pending changes, e.g. 1200 subscriptions with 250 changes
+        // gives 950, which passes the default limit of 1000.
+        var selectionRows = modelItemsCollection.Count - buffer.GetChangeCount();
+
+        var current = this;
+
+        // The limit is inclusive: exactly the threshold still passes.
+        var bCheck = selectionRows <= current._maxRows;
+        return bCheck;
+    }
+}

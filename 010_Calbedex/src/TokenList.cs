@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+internal sealed class TokenList : List<Vector2>
+{
+    public string Join(int propertyCategoryHandle)
+    {
+        string text = string.Empty;
+        foreach (Vector2 item in this)
+        {
+            // A separator follows every token, including the last.
+            text = text + item.ToDisplayString(propertyCategoryHandle) + StringResolver.ResolveString(194124230);
+        }
+        return text;
+    }
+}
