@@ -1,0 +1,21 @@
+// Stand-in for the Navisworks host's document model (Autodesk.Navisworks.Api): plain in-memory
+// objects filled by the stand-in host from its model file. Written for this project.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace Autodesk.Navisworks.Api
+{
+    public class Document
+    {
+        public DocumentModels Models { get; } = new DocumentModels();
+    }
+
+    public class DocumentModels : Collection<Model>
+    {
+    }
+
+    public class Model
+    {
+        public string FileName { get; set; }
+    }
+}
