@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Plain data holder for one file; nothing here checks or fills any field.
 /// </summary>
-internal sealed class FileMetadata
+public sealed class FileMetadata
 {
     public string FileId { get; set; }
     public string Filename { get; set; }

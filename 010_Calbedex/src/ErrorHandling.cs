@@ -14,7 +14,7 @@ public static class ErrorHandling
         }
 
         // ask the user whether the runtime should be installed
-        var result = Dispatcher2.ung(Logger.LogWarning(StringResolver.ResolveString(194152760), null).Message, StringResolver.ResolveString(194152592), MessageButtons.YesNo, MessageIcon.Asterisk);
+        var result = Dispatcher2.ShowMessage(Logger.LogWarning(StringResolver.ResolveString(194152760), null).Message, StringResolver.ResolveString(194152592), MessageButtons.YesNo, MessageIcon.Asterisk);
         // A closed dialog with no result counts as going ahead with the install, since only an
         // explicit No stops it.
         if (result.GetValueOrDefault() == DialogResult.No)

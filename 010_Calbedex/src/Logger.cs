@@ -51,7 +51,7 @@ internal sealed class Logger
     }
 
     /// <summary>
-    /// Returns false while ProjectContext.qkd() is false, and initialization is then tried again on
+    /// Returns false while ProjectContext.IsInitialized() is false, and initialization is then tried again on
     /// the next write. Callers hold syncRoot, so Initialize runs at most once.
     /// </summary>
     private bool EnsureInitialized()
@@ -63,7 +63,7 @@ internal sealed class Logger
         }
         else
         {
-            if (!ProjectContext.qkd())
+            if (!ProjectContext.IsInitialized())
             {
                 result = false;
             }
@@ -83,8 +83,8 @@ internal sealed class Logger
     private void Initialize()
     {
         Logger.header = Logger.BuildHeader();
-        Logger.logFilePath = Path.Combine(Logger.GetLogDirectory(StringResolver.ResolveString(194141834)).FullName, StringResolver.ResolveString(194141885) + ProjectContext.qkr() + StringResolver.ResolveString(194141873));
-        Logger.errorLogFilePath = Path.Combine(Logger.GetLogDirectory(StringResolver.ResolveString(194141860)).FullName, StringResolver.ResolveString(194141785) + ProjectContext.qkr() + StringResolver.ResolveString(194141873));
+        Logger.logFilePath = Path.Combine(Logger.GetLogDirectory(StringResolver.ResolveString(194141834)).FullName, StringResolver.ResolveString(194141885) + ProjectContext.GetSessionId() + StringResolver.ResolveString(194141873));
+        Logger.errorLogFilePath = Path.Combine(Logger.GetLogDirectory(StringResolver.ResolveString(194141860)).FullName, StringResolver.ResolveString(194141785) + ProjectContext.GetSessionId() + StringResolver.ResolveString(194141873));
         // WriteAllText overwrites any file already at this path with the header, so each session's
         // log starts fresh.
         File.WriteAllText(Logger.logFilePath, Logger.header);
@@ -105,15 +105,15 @@ internal sealed class Logger
     private static string BuildHeader()
     {
         StringBuilder stringBuilder = new StringBuilder();
-        stringBuilder.AppendLine(StringResolver.ResolveString(194141775) + ProjectContext.qkk());
-        stringBuilder.AppendLine(StringResolver.ResolveString(194141815) + ProjectContext.qki());
-        stringBuilder.AppendLine(StringResolver.ResolveString(194141722) + ProjectContext.qkl());
-        stringBuilder.AppendLine(string.Format(StringResolver.ResolveString(194141758), ProjectContext.qkh()));
-        stringBuilder.AppendLine(StringResolver.ResolveString(194141736) + ProjectContext.qkn());
-        if (ProjectContext.qkm() != null && ProjectContext.qkm().Count > 0)
+        stringBuilder.AppendLine(StringResolver.ResolveString(194141775) + ProjectContext.GetProgramName());
+        stringBuilder.AppendLine(StringResolver.ResolveString(194141815) + ProjectContext.GetProgramId());
+        stringBuilder.AppendLine(StringResolver.ResolveString(194141722) + ProjectContext.GetBuildVersion());
+        stringBuilder.AppendLine(string.Format(StringResolver.ResolveString(194141758), ProjectContext.GetCadProgram()));
+        stringBuilder.AppendLine(StringResolver.ResolveString(194141736) + ProjectContext.GetPluginVersionText());
+        if (ProjectContext.GetAdditionalLoggingHeaderInfo() != null && ProjectContext.GetAdditionalLoggingHeaderInfo().Count > 0)
         {
             stringBuilder.AppendLine(StringResolver.ResolveString(194140630));
-            foreach (var kvp in ProjectContext.qkm())
+            foreach (var kvp in ProjectContext.GetAdditionalLoggingHeaderInfo())
             {
                 stringBuilder.AppendLine(kvp.Key + StringResolver.ResolveString(194122593) + kvp.Value);
             }
@@ -200,7 +200,7 @@ internal sealed class Logger
 
     public static Logger.LogEntry LogWarning(string message, Exception ex)
     {
-        return Logger.Log(message, Calbedex.Plugins.Core.Logging.LogLevel.Warning, ex);
+        return Logger.Log(message, Calbedex.Plugins.Core.Logging.LogLevel.Warn, ex);
     }
 
     public static Logger.LogEntry LogFatal(string message, Exception ex)
@@ -210,7 +210,7 @@ internal sealed class Logger
 
     public static Logger.LogEntry LogTrace(string message, Exception ex)
     {
-        return Logger.Log(message, Calbedex.Plugins.Core.Logging.LogLevel.Critical, ex);
+        return Logger.Log(message, Calbedex.Plugins.Core.Logging.LogLevel.Fatal, ex);
     }
 
     /// <summary>
@@ -327,7 +327,7 @@ internal sealed class Logger
         {
             Logger.liveQueue.Dequeue();
         }
-        bool flag2 = !ConfigStore.iyq();
+        bool flag2 = !ConfigStore.IsLoaded();
         if (!flag2)
         {
             bool flag3 = !Logger.IsLiveLoggingEnabled();
@@ -374,7 +374,7 @@ internal sealed class Logger
 
     private static bool IsLiveLoggingEnabled()
     {
-        return ConfigStore.iyj(Calbedex.Plugins.Core.Config.PluginConfigKey.EnableLiveLogging);
+        return ConfigStore.GetBool(Calbedex.Plugins.Core.Config.PluginConfigKey.EnableLiveLogging);
     }
 
     public static string StripControlCharacters(string text)
@@ -385,7 +385,7 @@ internal sealed class Logger
 
     public static void ShowNotification(Logger.LogEntry entry)
     {
-        Dispatcher2.ung(entry.Message, string.Empty, MessageButtons.OK, MessageIcon.Asterisk);
+        Dispatcher2.ShowMessage(entry.Message, string.Empty, MessageButtons.OK, MessageIcon.Asterisk);
     }
 
     public static void ShowErrorDialog(Logger.LogEntry entry, string title)
@@ -396,7 +396,7 @@ internal sealed class Logger
         {
             title = StringResolver.ResolveString(194140460);
         }
-        Dispatcher2.ung(content, title, MessageButtons.OK, MessageIcon.Error);
+        Dispatcher2.ShowMessage(content, title, MessageButtons.OK, MessageIcon.Error);
     }
 
     /// <summary>
@@ -448,7 +448,7 @@ internal sealed class Logger
     private static DirectoryInfo GetLogDirectory(string subDirName)
     {
         string appDataPath = AppDataHelpers.GetAppDataPath();
-        string cadProgram = ProjectContext.qkh().ToString();
+        string cadProgram = ProjectContext.GetCadProgram().ToString();
         return AppDataHelpers.EnsureDirectory(Path.Combine(new string[]
         {
             appDataPath,
@@ -537,21 +537,21 @@ internal sealed class Logger
             if (flag)
             {
                 stringBuilder.AppendLine(StringResolver.ResolveString(194142135));
-                Calbedex.Plugins.Core.Client.Shared.Models.CadProgram cadProgram = ProjectContext.qkh();
+                Calbedex.Plugins.Core.Client.Shared.Models.CadProgram cadProgram = ProjectContext.GetCadProgram();
                 bool flag2 = !string.IsNullOrWhiteSpace(cadProgram.ToString());
                 if (flag2)
                 {
-                    stringBuilder.AppendLine(StringResolver.ResolveString(194142041) + cadProgram.ToString() + StringResolver.ResolveString(194124230) + ProjectContext.qkj() + StringResolver.ResolveString(194142026));
+                    stringBuilder.AppendLine(StringResolver.ResolveString(194142041) + cadProgram.ToString() + StringResolver.ResolveString(194124230) + ProjectContext.GetLanguage() + StringResolver.ResolveString(194142026));
                 }
-                bool flag3 = !string.IsNullOrWhiteSpace(ProjectContext.qkn());
+                bool flag3 = !string.IsNullOrWhiteSpace(ProjectContext.GetPluginVersionText());
                 if (flag3)
                 {
-                    stringBuilder.AppendLine(StringResolver.ResolveString(194142018) + ProjectContext.qkn() + StringResolver.ResolveString(194142026));
+                    stringBuilder.AppendLine(StringResolver.ResolveString(194142018) + ProjectContext.GetPluginVersionText() + StringResolver.ResolveString(194142026));
                 }
-                bool flag4 = !string.IsNullOrWhiteSpace(ProjectContext.qkr());
+                bool flag4 = !string.IsNullOrWhiteSpace(ProjectContext.GetSessionId());
                 if (flag4)
                 {
-                    stringBuilder.AppendLine(StringResolver.ResolveString(194142058) + ProjectContext.qkr() + StringResolver.ResolveString(194142026));
+                    stringBuilder.AppendLine(StringResolver.ResolveString(194142058) + ProjectContext.GetSessionId() + StringResolver.ResolveString(194142026));
                 }
             }
             bool flag5 = this.Failure != null;

@@ -114,20 +114,6 @@ internal sealed class FileExportContext
     public string Label;
 }
 
-/// <summary>
-/// The Description strings are the product names used externally. The numeric values must not be
-/// renumbered.
-/// </summary>
-public enum ProductType
-{
-    Unknown = 0,
-    [Description("CalbedexQA")] CalbedexQa = 1,
-    [Description("CalbedexBV")] CalbedexBv = 2,
-    [Description("CalbedexFM")] CalbedexFm = 3,
-    [Description("CalbedexBP")] CalbedexBp = 4,
-    [Description("CalbedexFreeBIM")] CalbedexFreeBim = 5,
-    PureBim = 666
-}
 
 /// <summary>
 /// The GUID and member order must match the native interface layout.
@@ -206,14 +192,6 @@ namespace BimServer.Rendering.DCCommon
 
 namespace Calbedex.Plugins.Core.Client.Shared.Models
 {
-    public enum CadProgram
-    {
-        Unknown = 0,
-        Revit = 1,
-        ArchiCad = 2,
-        Navisworks = 3,
-        Tekla = 4
-    }
 }
 
 namespace Calbedex.Plugins.Core.Comments.Models
@@ -297,36 +275,10 @@ namespace Calbedex.Plugins.Core.Comments.Models.Clash
 
 namespace Calbedex.Plugins.Core.Config
 {
-    internal enum PluginConfigKey
-    {
-        EnableSDS = 0,
-        EnableIFCExport = 1,
-        EnableLiveLogging = 2,
-        PurePdfState = 3,
-        EnableMatomo = 4,
-        MatomoSampleRate = 5,
-        MatomoAnalyticsUrl = 6,
-        MatomoAnalyticsResourceUrl = 7,
-        MatomoSiteId = 8
-    }
 }
 
 namespace Calbedex.Plugins.Core.Logging
 {
-    /// <summary>
-    /// Ordered by severity, with None as the highest value, so a threshold of None lets no level
-    /// through.
-    /// </summary>
-    internal enum LogLevel
-    {
-        Trace = 0,
-        Debug = 1,
-        Info = 2,
-        Warn = 3,
-        Error = 4,
-        Fatal = 5,
-        None = 6
-    }
 }
 
 namespace Calbedex.Plugins.Core.PointClouds.Frontend.Models
@@ -349,19 +301,6 @@ namespace Calbedex.Plugins.Core.PointClouds.Frontend.Models
 
 namespace Calbedex.Plugins.Core.RPC
 {
-    public enum Environment
-    {
-        None = 0,
-        Prod = 1,
-        Dev = 2,
-        Local = 3,
-        LocalDev = 4,
-        LocalProd = 5,
-        DevSds = 6,
-        Stage = 7,
-        Regression = 8,
-        Hotfix = 9
-    }
 }
 
 namespace Calbedex.Plugins.Core.Upload.Dialog.Components.PropertyMapping

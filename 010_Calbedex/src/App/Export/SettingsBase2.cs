@@ -1,0 +1,9 @@
+namespace App.Export
+{
+    /// <summary>
+    /// Common base of the plugin's static settings holders (PluginHost, DisplayLimits).
+    /// </summary>
+    public abstract class SettingsBase2
+    {
+    }
+}

@@ -1,0 +1,114 @@
+// Stand-in for the Navisworks host program, written for this project: it does the host's part and
+// no more. It reads a model file into the stand-in document, creates the plug-in's [Plugin]
+// classes as the host does, calls OnLoaded, asks each ribbon command's state, runs the command
+// ids given and prints what comes back, including where a run stops.
+// Usage: mono NavisworksHost.exe MODEL.json [--version MAJOR] [COMMAND_ID ...]
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Autodesk.Navisworks.Api;
+using Autodesk.Navisworks.Api.Plugins;
+using Newtonsoft.Json.Linq;
+
+namespace NavisworksHost
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var rest = new List<string>(args.Skip(1));
+            int v = rest.IndexOf("--version");
+            if (v >= 0)
+            {
+                Autodesk.Navisworks.Api.Application.Version.RuntimeMajor = int.Parse(rest[v + 1]);
+                rest.RemoveRange(v, 2);
+            }
+            ModelFile.Load(args[0], Autodesk.Navisworks.Api.Application.ActiveDocument);
+            Console.WriteLine("host: " + Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Count + " models: "
+                + string.Join(", ", Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Select(m => m.FileName)));
+            var plugins = LoadPlugins(Assembly.Load("Calbedex"));
+            foreach (CommandHandlerPlugin handler in plugins.OfType<CommandHandlerPlugin>())
+            {
+                foreach (CommandAttribute command in handler.GetType().GetCustomAttributes<CommandAttribute>())
+                {
+                    Report("state " + command.Id, () =>
+                    {
+                        CommandState state = handler.CanExecuteCommand(command.Id);
+                        return "enabled=" + state.IsEnabled + " visible=" + state.IsVisible;
+                    });
+                }
+                foreach (string id in rest)
+                {
+                    Report("execute " + id, () => "returned " + handler.ExecuteCommand(id));
+                }
+            }
+            Autodesk.Navisworks.Api.Application.RaiseGuiDestroying();
+            return 0;
+        }
+
+        /// <summary>
+        /// Creates every [Plugin] class as the host does and calls OnLoaded; a dock pane is also asked
+        /// for its control.
+        /// </summary>
+        public static List<Plugin> LoadPlugins(Assembly assembly)
+        {
+            var loaded = new List<Plugin>();
+            foreach (Type type in assembly.GetTypes().Where(t => t.GetCustomAttribute<PluginAttribute>() != null))
+            {
+                string name = type.GetCustomAttribute<PluginAttribute>().DisplayName ?? type.Name;
+                Plugin plugin = null;
+                Report("load " + name, () =>
+                {
+                    plugin = (Plugin)Activator.CreateInstance(type, true);
+                    plugin.OnLoaded();
+                    return "loaded " + type.Name;
+                });
+                if (plugin == null)
+                {
+                    continue;
+                }
+                loaded.Add(plugin);
+                if (plugin is DockPanePlugin pane)
+                {
+                    Report("pane " + name, () => "control " + pane.CreateControlPane()?.GetType().Name);
+                }
+            }
+            return loaded;
+        }
+
+        public static void Report(string what, Func<string> action)
+        {
+            try
+            {
+                Console.WriteLine(what + ": " + action());
+            }
+            catch (Exception ex)
+            {
+                Exception inner = ex;
+                while ((inner is TargetInvocationException || inner is TypeInitializationException) && inner.InnerException != null)
+                {
+                    inner = inner.InnerException;
+                }
+                Console.WriteLine(what + ": stopped: " + inner.GetType().Name + ": " + inner.Message.Split('\n')[0]
+                    + " (at " + (inner.StackTrace ?? string.Empty).Split('\n').FirstOrDefault()?.Trim() + ")");
+            }
+        }
+    }
+
+    /// <summary>
+    /// The model file: {"models": [{"fileName": "a.nwd"}, ...]}.
+    /// </summary>
+    public static class ModelFile
+    {
+        public static void Load(string path, Document document)
+        {
+            JObject root = JObject.Parse(File.ReadAllText(path));
+            foreach (JObject model in root["models"] ?? new JArray())
+            {
+                document.Models.Add(new Model { FileName = (string)model["fileName"] });
+            }
+        }
+    }
+}
