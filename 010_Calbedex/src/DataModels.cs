@@ -93,11 +93,6 @@ internal abstract class FileHandlerBase<TSource, TTarget>
     public abstract void ApplyFile(PluginWeb_File file, IEntryCollection entries, EntityId? entityId);
 }
 
-internal sealed class NamedPair
-{
-    public string Name;
-    public string Value;
-}
 
 internal sealed class FileRecord2 : ApiEntity
 {

@@ -136,10 +136,6 @@ internal interface IProgressTracker
     bool IsRunning();
 }
 
-internal interface IRefreshable
-{
-    void Refresh();
-}
 
 internal interface INotifier
 {
@@ -153,21 +149,6 @@ internal interface INotifier
 }
 
 
-internal interface IKeyedRegistry
-{
-    Action<string, Exception> Error { get; set; }
-    Action<string> GetLogWriter();
-    void SetLogWriter(Action<string> writer);
-    string GetDefaultName();
-    void SetDefaultName(string name);
-    NamedPair Find(string name);
-    /// <summary>
-    /// The create delegate takes the name and value; the returned pair becomes the registry entry
-    /// for that name.
-    /// </summary>
-    NamedPair FindOrAdd(string name, string value, Func<string, string, NamedPair> create);
-    string GetKey(NamedPair pair);
-}
 
 public interface IPropertyGroup : IStatusProvider
 {
@@ -357,15 +338,7 @@ internal interface IValueHolder
     void SetValue(object value);
 }
 
-internal interface IDataSource
-{
-    IDeferredValue GetDeferred();
-}
 
-internal interface ITypedSource<T> : IDataSource
-{
-    IDeferredGetter<T> GetEnumerator();
-}
 
 public interface IAdapterFactory
 {

@@ -1,3 +1,5 @@
+using System.Net;
+using System.Security.Cryptography;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -141,5 +143,15 @@ public static partial class WebView2Installer
             FileName = StringResolver.ResolveString(194229331),
             UseShellExecute = true
         });
+    }
+}
+
+/// <summary>
+/// The browser runtime installer could not be run.
+/// </summary>
+internal sealed class InstallerException : Exception
+{
+    public InstallerException(string message, Exception innerException) : base(message, innerException)
+    {
     }
 }

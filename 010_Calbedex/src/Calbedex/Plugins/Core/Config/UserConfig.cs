@@ -209,7 +209,7 @@ namespace Calbedex.Plugins.Core.Config
         {
             // The file name comes from a resolved string, not from the USER_CONFIG_FILENAME
             // constant.
-            return Path.Combine(AppUtils.GetDataFolder(), StringResolver.ResolveString(194127588));
+            return Path.Combine(AppDataHelpers.GetAppDataPath(), StringResolver.ResolveString(194127588));
         }
     }
 }

@@ -1,0 +1,4 @@
+internal interface IDataSource
+{
+    IDeferredValue GetDeferred();
+}

@@ -1,0 +1,4 @@
+internal interface ITypedSource<T> : IDataSource
+{
+    IDeferredGetter<T> GetEnumerator();
+}

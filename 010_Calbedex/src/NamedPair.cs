@@ -1,0 +1,5 @@
+internal sealed class NamedPair
+{
+    public string Name;
+    public string Value;
+}
