@@ -1,7 +1,7 @@
 using System;
 using App.Export;
 
-public sealed class PluginHost : SettingsBase2
+public sealed partial class PluginHost : SettingsBase2
 {
     [Serializable]
     private sealed class LazyInstance

@@ -14,22 +14,6 @@ using Calbedex.Plugins.Core.Upload.RPC.Models;
 [UnmanagedFunctionPointer(CallingConvention.StdCall)]
 internal delegate int NativeCallback2(uint code, ContextPointer context, ref NativeVariant value);
 
-internal interface IConnectionService
-{
-    void AddCompleted(EventHandler<TextEventArgs> handler);
-
-    void RemoveCompleted(EventHandler<TextEventArgs> handler);
-
-    void AddBusyChanged(EventHandler<bool> handler);
-
-    void RemoveBusyChanged(EventHandler<bool> handler);
-
-    TextEventArgs Connect(string address, Func<string, string> tokenProvider, nint ownerHandle, string clientName, Func<string, string> textProvider);
-
-    void Disconnect();
-
-    NetworkCredential GetCredentials();
-}
 
 [VersionAttribute(2)]
 [DataBlob(0)]
