@@ -2,7 +2,7 @@
 // no more. It reads a model file into the stand-in document, creates the plug-in's [Plugin]
 // classes as the host does, calls OnLoaded, asks each ribbon command's state, runs the command
 // ids given and prints what comes back, including where a run stops.
-// Usage: mono NavisworksHost.exe MODEL.json [--version MAJOR] [COMMAND_ID ...]
+// Usage: mono NavisworksHost.exe MODEL.json [--version MAJOR] [--sign-in TOKEN USER PROJECT] [COMMAND_ID ...]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +24,13 @@ namespace NavisworksHost
             {
                 Autodesk.Navisworks.Api.Application.Version.RuntimeMajor = int.Parse(rest[v + 1]);
                 rest.RemoveRange(v, 2);
+            }
+            int s = rest.IndexOf("--sign-in");
+            if (s >= 0)
+            {
+                // The user signs in in the sign-in program (its stand-in) before the commands run.
+                ReloadifyPluginManager.SignIn(rest[s + 1], rest[s + 2], rest[s + 3]);
+                rest.RemoveRange(s, 4);
             }
             ModelFile.Load(args[0], Autodesk.Navisworks.Api.Application.ActiveDocument);
             Console.WriteLine("host: " + Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Count + " models: "

@@ -1,6 +1,7 @@
 // Stand-in for the outside sign-in program the plug-in drives (ReloadifyPluginManager), written for
 // this project: it shows no window. It answers as a signed-out user until a test or the host
-// stand-in signs in with the user and project it was given; then the sign-in returns that result.
+// stand-in signs in with the user and project it was given; then, as the real program does, it
+// keeps the user's credential in the credential store and the sign-in returns that result.
 using System;
 using System.Reflection;
 
@@ -29,6 +30,7 @@ internal static class ReloadifyPluginManager
     public static void SignIn(string token, string user, string project)
     {
         session = new TextEventArgs(token, user, project);
+        CredentialHelper.Impersonate(Assembly.GetExecutingAssembly().Location, new System.Net.NetworkCredential(user, token));
     }
 
     /// <summary>
@@ -53,6 +55,10 @@ internal static class ReloadifyPluginManager
     /// </summary>
     public static void UnloadLocal(Assembly assembly)
     {
-        session = null;
+        if (session != null)
+        {
+            session = null;
+            CredentialHelper.CheckAccess(assembly.Location);
+        }
     }
 }
