@@ -2,6 +2,7 @@ using Calbedex.Plugins.Core.Shared.Services;
 using System;
 using System.Threading;
 using System.Windows.Controls;
+using TalbeZa.WebView2Services;
 
 namespace App.Export
 {
