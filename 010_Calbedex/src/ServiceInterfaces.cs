@@ -136,10 +136,6 @@ internal interface IProgressTracker
     bool IsRunning();
 }
 
-internal interface IRefreshable
-{
-    void Refresh();
-}
 
 internal interface INotifier
 {
@@ -152,30 +148,7 @@ internal interface INotifier
     void Start();
 }
 
-internal interface IPluginConfig
-{
-    string GetString(PluginConfigKey key);
-    bool GetBool(PluginConfigKey key);
-    int GetInt(PluginConfigKey key);
-    double GetDouble(PluginConfigKey key);
-    IReadOnlyList<PluginVersionKey> GetList(CadProgram program);
-}
 
-internal interface IKeyedRegistry
-{
-    Action<string, Exception> Error { get; set; }
-    Action<string> GetLogWriter();
-    void SetLogWriter(Action<string> writer);
-    string GetDefaultName();
-    void SetDefaultName(string name);
-    NamedPair Find(string name);
-    /// <summary>
-    /// The create delegate takes the name and value; the returned pair becomes the registry entry
-    /// for that name.
-    /// </summary>
-    NamedPair FindOrAdd(string name, string value, Func<string, string, NamedPair> create);
-    string GetKey(NamedPair pair);
-}
 
 public interface IPropertyGroup : IStatusProvider
 {
@@ -246,37 +219,6 @@ internal interface IRecordResolver
     FolderListing ResolveLc(FolderRequest request);
 }
 
-public interface IProjectApi
-{
-    /// <summary>
-    /// The limit caps how many names come back for one project.
-    /// </summary>
-    List<string> GetNames(long projectId, SizeLimit limit);
-    SceneLists GetItemByName(long projectId, string name);
-    List<ModelRecord2> GetItems(long projectId);
-    ExportHandle GetExportHandle(long projectId, long? fileId);
-    List<StorageItem> GetAllItems();
-    void DeleteItem(string id);
-    /// <summary>
-    /// The transform places the captured element in project coordinates; captureDate records when
-    /// it was taken, not when it was uploaded.
-    /// </summary>
-    void CreateItem(string name, long projectId, string path, CaptureElementKind kind, DateTime captureDate, AffineTransform transform);
-    NamedCounter GetEntry(long projectId, string name);
-    List<NamedCounter> GetEntries(long projectId);
-    List<ModelRecord2> FindItems(long projectId, string query);
-    List<DocumentRecord> GetDocuments(long projectId, List<ChartLabel> labels);
-    /// <summary>
-    /// Starts a server-side job over the given file ids. Poll GetStatus or GetStatuses with the
-    /// returned job id until the work finishes.
-    /// </summary>
-    AllocationSummary StartJob(string name, List<string> fileIds, string path, long projectId, bool overwrite);
-    FileRecord3 GetStatus(long projectId, string jobId);
-    List<FileRecord3> GetStatuses(long projectId, string jobId);
-    ShareResult CreateFilteredShare(long projectId, ViewFilterState filter, string name);
-    ShareResult CreateShare(long projectId, ShareRequest request);
-    List<ValueHolder> GetAssignments(long projectId);
-}
 
 internal interface ICursor : IDisposable
 {
@@ -396,15 +338,7 @@ internal interface IValueHolder
     void SetValue(object value);
 }
 
-internal interface IDataSource
-{
-    IDeferredValue GetDeferred();
-}
 
-internal interface ITypedSource<T> : IDataSource
-{
-    IDeferredGetter<T> GetEnumerator();
-}
 
 public interface IAdapterFactory
 {
