@@ -3,6 +3,7 @@
 // classes as the host does, calls OnLoaded, asks each ribbon command's state, runs the command
 // ids given and prints what comes back, including where a run stops.
 // Usage: mono NavisworksHost.exe MODEL.json [--version MAJOR] [--sign-in TOKEN USER PROJECT] [COMMAND_ID ...]
+//        [--page CALL ... | --page @FILE]   (page calls, see PageCalls.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +20,13 @@ namespace NavisworksHost
         public static int Main(string[] args)
         {
             var rest = new List<string>(args.Skip(1));
+            var page = new List<string>();
+            int p = rest.IndexOf("--page");
+            if (p >= 0)
+            {
+                page.AddRange(rest.Skip(p + 1));
+                rest.RemoveRange(p, rest.Count - p);
+            }
             int v = rest.IndexOf("--version");
             if (v >= 0)
             {
@@ -50,6 +58,10 @@ namespace NavisworksHost
                 {
                     Report("execute " + id, () => "returned " + handler.ExecuteCommand(id));
                 }
+            }
+            if (page.Count > 0)
+            {
+                PageCalls.Run(page, Console.Out);
             }
             Autodesk.Navisworks.Api.Application.RaiseGuiDestroying();
             return 0;
