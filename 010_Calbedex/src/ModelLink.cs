@@ -1,0 +1,6 @@
+public sealed class ModelLink
+{
+    public Messages.IMessage Building;
+
+    public int? Level;
+}
