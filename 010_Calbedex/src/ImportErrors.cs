@@ -1,25 +1,49 @@
 using System;
 
 /// <summary>
-/// Errors the server side of an upload raises. No file of the first commit defines them; written
-/// for this project from their callers: ImportException is a refusal that stops an upload
-/// (ChunkedFileProcessor.IsAbortException; Logger prints gyf and gyg, AuthService reads
-/// ErrorCode), ServiceException and LookupException are transient and retried.
+/// Errors of the server calls behind an import or upload, told apart by the callers' catch blocks.
 /// </summary>
-internal static class ImportErrors
+internal static partial class ImportErrors
 {
-    public class ImportException : Exception
+    /// <summary>
+    /// The server refused the request; ErrorCode holds its error code, gyf and gyg the request and
+    /// the server's answer that the log writes out with the error.
+    /// </summary>
+    internal class ImportException : Exception
     {
         public string ErrorCode;
         public string gyf;
         public string gyg;
+
+        public ImportException()
+        {
+        }
+
+        public ImportException(string message, string errorCode, string request, string answer) : base(message)
+        {
+            ErrorCode = errorCode;
+            gyf = request;
+            gyg = answer;
+        }
     }
 
-    public class ServiceException : Exception
+    /// <summary>
+    /// What was asked for is not on the server.
+    /// </summary>
+    internal sealed class LookupException : Exception
     {
+        public LookupException(string message) : base(message)
+        {
+        }
     }
 
-    public class LookupException : Exception
+    /// <summary>
+    /// The service could not be reached or failed.
+    /// </summary>
+    internal sealed class ServiceException : Exception
     {
+        public ServiceException(string message, Exception inner) : base(message, inner)
+        {
+        }
     }
 }

@@ -56,14 +56,18 @@ public class ExportTests
         }
     }
 
-    [Theory]
-    [InlineData(typeof(ImportErrors.ImportException), true, false)]
-    [InlineData(typeof(ImportErrors.ServiceException), false, true)]
-    [InlineData(typeof(ImportErrors.LookupException), false, true)]
-    [InlineData(typeof(IOException), false, false)]
-    public void ServerRefusalsStopTheUploadAndServiceErrorsAreRetried(Type error, bool abort, bool transient)
+    public static IEnumerable<object[]> UploadErrors => new[]
     {
-        var exception = (Exception)Activator.CreateInstance(error);
+        new object[] { new ImportErrors.ImportException(), true, false },
+        new object[] { new ImportErrors.ServiceException("down", null), false, true },
+        new object[] { new ImportErrors.LookupException("missing"), false, true },
+        new object[] { new IOException(), false, false },
+    };
+
+    [Theory]
+    [MemberData(nameof(UploadErrors))]
+    public void ServerRefusalsStopTheUploadAndServiceErrorsAreRetried(Exception exception, bool abort, bool transient)
+    {
         Assert.Equal(abort, ChunkedFileProcessor.IsAbortException(exception));
         Assert.Equal(transient, ChunkedFileProcessor.IsTransient(exception));
     }
