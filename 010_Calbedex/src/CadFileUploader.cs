@@ -17,8 +17,8 @@ internal sealed class CadFileUploader
     private const long MaxFileSize = 8L * 1024L * 1024L * 1024L;
 
     private readonly PointCloudController _controller;
-    private readonly IProjectApi _projectApi = FeatureFlags.GetCurrent().GetProjectApi();
-    private readonly IUploader _uploader = FeatureFlags.GetCurrent().GetUploader();
+    private readonly IProjectApi _projectApi = FeatureFlags.GetCurrent().GetSession();
+    private readonly IUploader _uploader = FeatureFlags.GetCurrent().GetPluginModule();
     /// <summary>
     /// Built once per uploader instance and reused for every item it creates.
     /// </summary>
@@ -43,7 +43,7 @@ internal sealed class CadFileUploader
     /// <returns>true hvis uploaden lykkedes.</returns>
     public bool UploadFile(CadExportPackage package, long folderId, long fileSize)
     {
-        string filePath = Path.Combine(package.ExportFolder, package.archiveFileName);
+        string filePath = Path.Combine(package.WorkingDirectory, package.archiveFileName);
 
         if (!ValidateFile(package.sheetId, filePath))
             return false;

@@ -29,12 +29,12 @@ public sealed class NavisworksModelImporter : PointCloudPluginBase
             // Unsubscribe so a later window instance is not tied to this handler.
             window.Closing -= OnWindowClosing;
         }
-        __n19ad172aed66770b22e1e390();
+        ReleaseResources();
     }
 
-    protected override void __na5725cfdbd5caec8ae474070()
+    protected override void OnExecute()
     {
-        long? defaultPerspectiveID = __nb194ef656d51a63b74449092()?.wog;
+        long? defaultPerspectiveID = GetStartParameter()?.Size;
         // The perspective ID is checked before the window, so a missing ID throws even when no
         // window exists.
         if (!defaultPerspectiveID.HasValue)
@@ -47,13 +47,13 @@ public sealed class NavisworksModelImporter : PointCloudPluginBase
             return;
         }
         
-        string str = __n40e0ce28e35c68e8b8017cbc() + StringResolver.ResolveString(194133493);
-        window.__n28e7fcf824ddd039761955b4(
+        string str = GetSolutionName() + StringResolver.ResolveString(194133493);
+        window.Navigate(
             str,
             "defaultPerspId",
             defaultPerspectiveID.Value.ToString());
         
-        __n15a806245deac49b8ade0596().__n225f118225da4d9dcbf58176(window);
+        GetSessionHost().Attach(window);
     }
 
     protected override void OnInitialized()
@@ -67,7 +67,7 @@ public sealed class NavisworksModelImporter : PointCloudPluginBase
     {
     }
 
-    protected override void CloseWindow()
+    protected internal override void CloseWindow()
     {
         this.window.Close();
     }

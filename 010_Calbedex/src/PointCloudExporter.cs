@@ -28,7 +28,7 @@ internal sealed class PointCloudExporter
         int uploaded = 0;
         // The total is set before validation, so a null list reports zero.
         progress.UpdateProgress(files?.Count ?? 0);
-        progress.ReportStage(ExportStage.Preparing, uploaded);
+        progress.ReportStage(ProgressStage.Starting, uploaded);
         PluginWeb_PointCloudExportResult validation = ValidateInput(files, captureGroup);
         if (validation != null)
         {
@@ -50,7 +50,7 @@ internal sealed class PointCloudExporter
             for (int index = 0; index < files.Count; index++)
             {
                 PluginWeb_PointCloudFile file = files[index];
-                progress.ReportStageDetail(ExportStage.Converting, file.Name, index);
+                progress.ReportStageDetail(ProgressStage.Reading, file.Name, index);
                 CadExportPackage package = pointExporter.CreatePackage(file);
                 if (package == null)
                 {
@@ -59,7 +59,7 @@ internal sealed class PointCloudExporter
                 // Each package is disposed after its upload whether the upload succeeded or not.
                 using (package)
                 {
-                    progress.ReportStageDetail(ExportStage.Uploading, package.ProjectName, index);
+                    progress.ReportStageDetail(ProgressStage.Converting, package.ProjectName, index);
                     if (!uploader.UploadFile(package, projectId, captureGroupId))
                     {
                         return controller.CreateExportResult(uploaded);

@@ -96,7 +96,7 @@ public abstract class PointCloudPluginBase : IServiceHost
 			return false;
 		}
 		// Project id 0 means no project is open, so the dispatcher is closed and start is refused.
-		if (this.GetProjectContext().ProjectId == 0L)
+		if (this.GetProjectContext().Id == 0L)
 		{
 			Logger.LogFatal(string.Format(StringResolver.ResolveString(194135702), this.GetProjectContext()), null);
 			Dispatcher2.Close();
@@ -138,7 +138,7 @@ public abstract class PointCloudPluginBase : IServiceHost
 	{
 		// Each call fetches the groups again and replaces the cached list; the Guid holds the
 		// group counter as text.
-		this.captureGroups = (from captureGroup in FeatureFlags.GetContext().GetCaptureGroupClient().GetCaptureGroups(this.GetProjectContext().ProjectId)
+		this.captureGroups = (from captureGroup in FeatureFlags.GetCurrent().GetSession().GetEntries(this.GetProjectContext().Id)
 		select new PluginWeb_PointCloudCaptureGroup
 		{
 			Guid = captureGroup.GetCounter().ToString(),
@@ -154,6 +154,6 @@ public abstract class PointCloudPluginBase : IServiceHost
 		List<PluginWeb_PointCloudFile> list = (from file in this.files
 		where selectedIds.Contains(file.Guid)
 		select file).ToList();
-		return this.exporter.Export(this.GetProjectContext().ProjectId, list, captureGroup);
+		return this.exporter.Export(this.GetProjectContext().Id, list, captureGroup);
 	}
 }

@@ -331,20 +331,7 @@ namespace Calbedex.Plugins.Core.Logging
 
 namespace Calbedex.Plugins.Core.PointClouds.Frontend.Models
 {
-    internal enum PluginWeb_PointCloudFileStatus
-    {
-        NotUploaded = 0,
-        Uploading = 1,
-        Uploaded = 2,
-        Error = 3
-    }
 
-    internal class PluginWeb_PointCloudProcessingProgressInfo
-    {
-        public string Text;
-
-        public int? Percent;
-    }
 }
 
 namespace Calbedex.Plugins.Core.RPC

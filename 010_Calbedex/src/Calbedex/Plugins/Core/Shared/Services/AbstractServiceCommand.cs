@@ -17,7 +17,7 @@ namespace Calbedex.Plugins.Core.Shared.Services
         /// </summary>
         public void CloseWindow(bool refreshParent = false)
         {
-            _host.GetWebViewWindow().Close();
+            _host.CloseWindow();
         }
     }
 }

@@ -1,0 +1,7 @@
+public sealed partial class CalbedexCommandPlugin
+{
+    private static void UploadPointClouds()
+    {
+        new NavisworksModelImporter().Execute();
+    }
+}
