@@ -13,10 +13,6 @@ public sealed class GroupRecord
 {
 }
 
-public sealed class NamedCounter
-{
-}
-
 public sealed class OwnerRecord
 {
 }
