@@ -30,7 +30,7 @@ public sealed class ClashResultExporter
         List<Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultModel> results = new List<Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultModel>(endIndex - startIndex);
         // SingleOrDefault throws if two tests share the Guid and yields null if none matches; null
         // makes every slot below log and skip.
-        Autodesk.Navisworks.Api.Clash.ClashTest clashTest = ClashTestCollector.GetClashTests(documentClash.TestsData).SingleOrDefault(test => test.Guid.ToString().Equals(testGuid));
+        Autodesk.Navisworks.Api.Clash.ClashTest clashTest = ClashTestExtensions.GetClashTests(documentClash.TestsData).SingleOrDefault(test => test.Guid.ToString().Equals(testGuid));
         if (document.State.IsDisposed) Logger.LogException(Logger.CreateException(ResourceStringCache.GetString(-1250903522), null));
         LogResultCounts(clashTest, startIndex, endIndex);
 
@@ -43,7 +43,7 @@ public sealed class ClashResultExporter
                 Logger.Info(string.Format(ResourceStringCache.GetString(-1250903454), startIndex, item?.DisplayName), null);
             else if (item is Autodesk.Navisworks.Api.Clash.ClashResult clashResult)
             {
-                Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultModel resultModel = ClashReportHelper.AddClashResultToModel(clashResult, document, clashTest, null);
+                Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultModel resultModel = ClashUtilities.AddClashResultLocation(clashResult, document, clashTest, null);
                 FixCameraProjection(resultModel);
                 results.Add(resultModel);
             }
@@ -54,10 +54,10 @@ public sealed class ClashResultExporter
                 Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultModel groupModel = new Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultModel();
 
                 if (group.Children.Count > 1)
-                    groupModel = ClashReportHelper.CreateClashResultModel(group, document, clashTest);
+                    groupModel = ClashUtilities.CreateClashResultModel(group, document, clashTest);
 
                 foreach (Autodesk.Navisworks.Api.SavedItem child in group.Children)
-                    ClashReportHelper.AddClashResultToModel(child as Autodesk.Navisworks.Api.Clash.ClashResult, document, clashTest, groupModel);
+                    ClashUtilities.AddClashResultLocation(child as Autodesk.Navisworks.Api.Clash.ClashResult, document, clashTest, groupModel);
 
                 // Name and Guid are set after the children are added, so the group's own values
                 // are the ones that remain.
@@ -70,7 +70,7 @@ public sealed class ClashResultExporter
 
         // Reading results can change view state; rolling back to the mark restores the document
         // before the models are returned.
-        ClashReportHelper.UndoUntilMark(document, undoMark);
+        ClashUtilities.UndoUntilMarker(document, undoMark);
         return results;
     }
 

@@ -50,7 +50,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 	protected override void OnExecuteComplete()
 	{
 		// Subscribes so that a visibility change of the dock pane tears the session down.
-		_framePlugin.AddDockPaneVisibilityChanged(NavisworksPluginOnDockPaneVisibilityChanged);
+		_framePlugin.AddVisibilityChangedHandler(NavisworksPluginOnDockPaneVisibilityChanged);
 		base.OnExecuteComplete();
 
 	}
@@ -66,7 +66,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 	/// </summary>
 	private void TearDown()
 	{
-		_framePlugin.RemoveDockPaneVisibilityChanged(NavisworksPluginOnDockPaneVisibilityChanged);
+		_framePlugin.RemoveVisibilityChangedHandler(NavisworksPluginOnDockPaneVisibilityChanged);
 		GetSessionHost()?.Dispose();
 		ReleaseResources();
 	}
@@ -91,7 +91,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 	/// </summary>
 	private void ReleasePane()
 	{
-		_framePlugin?.Reset();
+		_framePlugin?.HidePane();
 		Dispose();
 	}
 
@@ -127,7 +127,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 				_framePlugin = mypluginrec.LoadedPlugin as AppFlags;
 				// Kept hidden until OpenPane has loaded content for a folder.
 				_framePlugin.Visible = false;
-				_framePlugin.ApplyTheme();
+				_framePlugin.Refresh();
 				_navisworksPlugin = new ClashPane();
 
 
@@ -196,7 +196,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 			// The pane loads the solution address joined with a fixed suffix, for the given
 			// folder.
 			_navisworksPlugin.Load(folderId.Value, paneUrl, null);
-			_framePlugin.SetContent(_navisworksPlugin);
+			_framePlugin.SelectItem(_navisworksPlugin);
 			_framePlugin.ActivatePane();
 			_framePlugin.Visible = true;
 			GetSessionHost().Attach(_navisworksPlugin);

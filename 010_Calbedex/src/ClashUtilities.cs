@@ -163,8 +163,8 @@ public sealed class ClashUtilities
         // This counts direct children, so a group counts as one here, unlike the per-result total
         // in CountClashResults.
         testModel.TotalClashes = clashTest.Children.Count;
-        testModel.TestType = clashTest.TestType;
-        testModel.TestStatus = clashTest.Status;
+        testModel.TestType = (Calbedex.Plugins.Core.Comments.Models.Clash.ClashTestType)clashTest.TestType;
+        testModel.TestStatus = (Calbedex.Plugins.Core.Comments.Models.Clash.ClashTestStatus)clashTest.Status;
         // The null check comes too late to matter, because clashTest has already been dereferenced
         // above.
         if (clashTest != null && clashTest.LastRun.HasValue)
@@ -197,7 +197,7 @@ public sealed class ClashUtilities
         {
             clashData.CreationDate = clash.CreatedTime.Value;
         }
-        clashData.ClashStatus = clash.Status;
+        clashData.ClashStatus = (Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultStatus)clash.Status;
         // Both AssignedTo and ApprovedBy are dereferenced, so a clash without them throws here.
         clashData.AssingedTo =(clash.AssignedTo.DisplayName);
 
@@ -270,14 +270,14 @@ public sealed class ClashUtilities
         locModel.ElementsDefaultHidden = true; // elements are hidden by default in the 3D analysis view
         // The viewpoint is copied before its vectors are converted below, because the conversion
         // reads the copied values.
-        CollectionHelper.CreateViewpointCopy(locModel, doc.ActiveView.CreateViewpointCopy());
+        CollectionHelper.ApplyViewpoint(locModel, doc.ActiveView.CreateViewpointCopy());
 
         // Convert vectors
-        locModel.UpVector = CollectionHelper.Convert(locModel.UpVector).ToArray();
-        locModel.Direction = CollectionHelper.Convert(locModel.Direction).ToArray();
+        locModel.UpVector = CollectionHelper.SwapYZ(locModel.UpVector);
+        locModel.Direction = CollectionHelper.SwapYZ(locModel.Direction);
 
         // The viewpoint position is scaled from document units to metres.
-        locModel.ViewPoint = CollectionHelper.Convert(CollectionHelper.CreateConvertedViewpoint(locModel.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
+        locModel.ViewPoint = CollectionHelper.SwapYZ(CollectionHelper.Scale(locModel.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
     }
 
     /// <summary>

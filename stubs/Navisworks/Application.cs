@@ -18,12 +18,12 @@ namespace Autodesk.Navisworks.Api
         public IntPtr Handle { get; set; } = new IntPtr(1);
     }
 
-    public class ApplicationGui
+    public partial class ApplicationGui
     {
         public NativeHandle MainWindow { get; } = new NativeHandle();
     }
 
-    public static class Application
+    public static partial class Application
     {
         public static ApplicationVersion Version { get; } = new ApplicationVersion();
         public static Document ActiveDocument { get; set; } = new Document();

@@ -92,5 +92,7 @@ namespace Autodesk.Navisworks.Api.Plugins
         public abstract System.Windows.Forms.Control CreateControlPane();
         public abstract void DestroyControlPane(System.Windows.Forms.Control pane);
         public virtual void OnVisibleChanged() { }
+        /// <summary>Brings the pane to the front: the stand-in shows it.</summary>
+        public void ActivatePane() => Visible = true;
     }
 }

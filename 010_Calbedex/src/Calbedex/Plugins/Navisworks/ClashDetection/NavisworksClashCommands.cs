@@ -10,7 +10,7 @@ using TalbeZa.Core.ViewManagers;
 
 namespace Calbedex.Plugins.Navisworks.ClashDetection
 {
-    internal class NavisworksClashCommands : ClashCommandsBase
+    internal class NavisworksClashCommands : ClashCommandsBase, IClashTestService
     {
         readonly NavisworksViewManager _viewManager;
         readonly ClashDetectionPlugin _host;
@@ -131,11 +131,11 @@ namespace Calbedex.Plugins.Navisworks.ClashDetection
                     }
 
                     BlockingCollection<List<ClashResultModel>> bc = (BlockingCollection<List<ClashResultModel>>)state;
-                    ClashExporter exporter = new ClashExporter();
+                    ClashResultExporter exporter = new ClashResultExporter();
 
                     Logger.LogDebug($"Initializing GetClashResults for clash result with {clashID}.  Index {startIndex} to {endIndex} ", null);
 
-                    bc.Add(exporter.ExportClashResults(clashID, Autodesk.Navisworks.Api.Application.ActiveDocument, (Autodesk.Navisworks.Api.Application.ActiveDocument.Clash as DocumentClash), startIndex, endIndex));
+                    bc.Add(exporter.CollectClashResults(clashID, Autodesk.Navisworks.Api.Application.ActiveDocument, (Autodesk.Navisworks.Api.Application.ActiveDocument.Clash as DocumentClash), startIndex, endIndex));
                 }
                 catch (OperationCanceledException cancelEx)
                 {

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Calbedex.Plugins.Navisworks.Comments
 {
-    public class NavisworksCommentsCommands : CommentsCommandsBase
+    internal class NavisworksCommentsCommands : CommentsCommandsBase, ICommentCreator
     {
         private Viewpoint defaultViewPoint;
         readonly NavisworksViewManager _viewManager;
@@ -40,10 +40,10 @@ namespace Calbedex.Plugins.Navisworks.Comments
                     }
 
                     // Switch to RH coordinate system for the Z Vector (U axis)
-                    model.UpVector = CollectionHelper.ConvertToRHCoordinate(model.UpVector);
+                    model.UpVector = CollectionHelper.ToZUp(model.UpVector);
 
                     // Convert from project units to Navisworks units.
-                    model.ViewPoint = CollectionHelper.ConvertPoint(model.ViewPoint, 1 / UnitConversion2.ToMetres(_viewManager.CurrentDocument.Units));
+                    model.ViewPoint = CollectionHelper.Scale(model.ViewPoint, 1 / UnitConversion2.ToMetres(_viewManager.CurrentDocument.Units));
 
                     var view = NavisworksUtils.ToViewpoint(model);
 
@@ -146,12 +146,12 @@ namespace Calbedex.Plugins.Navisworks.Comments
                     };
 
                     Viewpoint selectedViewPoint = doc.CurrentViewpoint.CreateCopy();
-                    CollectionHelper.SelectMetadataAndAddOppositeVectorOfCameraForRemoteView(result, selectedViewPoint);
-                    result.UpVector = CollectionHelper.ConvertToLHCoordinate(result.UpVector).ToVectorModel();
-                    result.Direction = CollectionHelper.ConvertToLHCoordinate(result.Direction).ToVectorModel();
+                    CollectionHelper.ApplyViewpoint(result, selectedViewPoint);
+                    result.UpVector = CollectionHelper.SwapYZ(result.UpVector);
+                    result.Direction = CollectionHelper.SwapYZ(result.Direction);
 
                     // Converts from the Navisworks camera system (RH m/sec) to the LH Calbedex format in user defined units.
-                    result.ViewPoint = CollectionHelper.ConvertToLHCoordinate(CollectionHelper.ConvertPoint(result.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
+                    result.ViewPoint = CollectionHelper.SwapYZ(CollectionHelper.Scale(result.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
 
                     ProcessCleaner.ResourceLimitTracker limitTracker = new ProcessCleaner.ResourceLimitTracker();
                     BoxCommentLocator.BuildPeelingFromComments(doc, ref result, limitTracker);
