@@ -34,14 +34,8 @@ namespace Autodesk.Navisworks.Api
         public void Dispose() { }
     }
 
-    public partial class Model
-    {
-        public ModelItem RootItem { get; set; }
-    }
-
     public partial class DocumentModels
     {
-        public IEnumerable<ModelItem> RootItems => this.Where(m => m.RootItem != null).Select(m => m.RootItem);
         public ModelItemCollection CreateCollectionFromRootItems() => new ModelItemCollection(RootItems);
         public void SetHidden(IEnumerable<ModelItem> items, bool hidden) { foreach (var i in items) i.IsHidden = hidden; }
         public void ResetAllHidden() { foreach (var i in RootItems.SelectMany(r => r.DescendantsAndSelf)) i.IsHidden = false; }

@@ -75,8 +75,10 @@ namespace Autodesk.Navisworks.Api
         public override int GetHashCode() => value?.GetHashCode() ?? 0;
     }
 
-    public class PropertyCategoryCollection
+    public class PropertyCategoryCollection : IEnumerable<PropertyCategory>
     {
+        public IEnumerator<PropertyCategory> GetEnumerator() => item.FileCategories.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
         private readonly ModelItem item;
         public PropertyCategoryCollection(ModelItem item) { this.item = item; }
 
