@@ -10,7 +10,7 @@ public sealed partial class CalbedexCommandPlugin
         _comments = _comments ?? new ClashDetectionPlugin();
         if (_comments.EnsureReady())
         {
-            _comments.Execute();
+            _comments.Run();
         }
     }
 }

@@ -283,11 +283,11 @@ public sealed class BoxCommentLocator
         List<Calbedex.Plugins.Core.Comments.Models.BoxCommentLocationModelClippingPlane> calbedexPlanes = new();
         foreach (Calbedex.Plugins.Core.Comments.Models.BoxCommentLocationModelClippingPlane sectionPlane in planes)
         {
-            var normal = CollectionHelper.ConvertToXYZ(sectionPlane.Direction);
+            var normal = CollectionHelper.ConvertToRHCoordinate(sectionPlane.Direction);
             // Normals are flipped because the stored direction points the opposite way to the
             // normal the clipping plane uses.
             normal = normal * (-1);
-            var location = CollectionHelper.ConvertToXYZ(sectionPlane.Location);
+            var location = CollectionHelper.ConvertToRHCoordinate(sectionPlane.Location);
             // Locations are stored in metres; dividing by the metres-per-unit factor converts them
             // into document units. With units in millimetres the factor is 0.001, so 2 m becomes
             // 2000.

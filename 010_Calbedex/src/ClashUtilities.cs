@@ -273,11 +273,11 @@ public sealed class ClashUtilities
         CollectionHelper.ApplyViewpoint(locModel, doc.ActiveView.CreateViewpointCopy());
 
         // Convert vectors
-        locModel.UpVector = CollectionHelper.SwapYZ(locModel.UpVector);
-        locModel.Direction = CollectionHelper.SwapYZ(locModel.Direction);
+        locModel.UpVector = CollectionHelper.ConvertToLHCoordinate(locModel.UpVector);
+        locModel.Direction = CollectionHelper.ConvertToLHCoordinate(locModel.Direction);
 
         // The viewpoint position is scaled from document units to metres.
-        locModel.ViewPoint = CollectionHelper.SwapYZ(CollectionHelper.Scale(locModel.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
+        locModel.ViewPoint = CollectionHelper.ConvertToLHCoordinate(CollectionHelper.Scale(locModel.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
     }
 
     /// <summary>

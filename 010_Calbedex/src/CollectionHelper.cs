@@ -2,7 +2,7 @@ using System;
 using Autodesk.Navisworks.Api;
 using Calbedex.Plugins.Core.Comments.Models;
 
-public static class CollectionHelper
+public static partial class CollectionHelper
 {
     /// <summary>
     /// Only items that pass IsValidItem are added. Others are logged and skipped, so col can gain

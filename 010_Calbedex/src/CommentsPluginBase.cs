@@ -4,8 +4,9 @@ using Calbedex.Plugins.Core.Comments;
 
 /// <summary>
 /// Written for this project from its callers (ClashDetectionPlugin, CommentServiceCommands and the
-/// host command sets): the comment plug-in's run. Execute builds the plug-in's services and the
-/// comment commands, then runs OnExecute; the pane closing tears them down.
+/// host command sets): the comment plug-in's run on the web plug-in base. The subclass builds its
+/// session and command sets; the comment commands are added to them, and the session closing ends
+/// the run.
 /// </summary>
 internal abstract class CommentsPluginBase : IServiceHost
 {
@@ -16,8 +17,6 @@ internal abstract class CommentsPluginBase : IServiceHost
     protected abstract ISession BuildServices(ref List<CommandRegistryBase> menuItems);
 
     protected abstract ICommentCreator CreateCommentBackend();
-
-    protected virtual void OnExecute() { }
 
     protected virtual void OnExecuteComplete() { }
 
@@ -31,21 +30,52 @@ internal abstract class CommentsPluginBase : IServiceHost
 
     protected virtual void OnActivated(ValidationEventArgs e) { }
 
-    /// <summary>Warnings the host command sets show in the page.</summary>
+    /// <summary>Notices for the page from the host command sets.</summary>
     public CommentCommandHost CommandHost => new CommentCommandHost(this);
 
-    public void Execute()
+    /// <summary>
+    /// Runs the plug-in; with a session the run completes and ends when the session closes, without
+    /// one (no pane) it ends at once.
+    /// </summary>
+    public void Run()
     {
-        List<CommandRegistryBase> menuItems = new List<CommandRegistryBase>();
-        session = BuildServices(ref menuItems);
+        Execute();
         if (session == null)
         {
+            OnExecuteTaskAsyncComplete();
             return;
         }
-        AddCommands(ref menuItems);
-        OnOnSubscribeApplicationGUIEvents();
-        OnExecute();
         OnExecuteComplete();
+        session.AddClosed((sender, e) => OnExecuteCompleteTaskAsyncComplete());
+    }
+
+    protected sealed override SessionBundle CreateCommandSet()
+    {
+        List<CommandRegistryBase> commands = new List<CommandRegistryBase>();
+        session = BuildServices(ref commands);
+        if (session != null)
+        {
+            AddCommands(ref commands);
+        }
+        return new SessionBundle { Session = session, Commands = commands };
+    }
+
+    protected sealed override void OnInitialized()
+    {
+        if (session != null)
+        {
+            OnOnSubscribeApplicationGUIEvents();
+        }
+    }
+
+    protected sealed override void OnFileAdded(string message, LogSink.FileItem notificationType, int timeout)
+    {
+        GetSessionHost().ExecuteService<CommentClientService>(session, service => service.SendMessage(message, notificationType, timeout));
+    }
+
+    protected internal sealed override void CloseWindow()
+    {
+        session?.Stop();
     }
 
     public override void AddCommands(ref List<CommandRegistryBase> commandList)
@@ -60,26 +90,31 @@ internal abstract class CommentsPluginBase : IServiceHost
         return CalbedexCommandPlugin.IsSignedIn;
     }
 
-    protected void ReleaseResources()
-    {
-        OnOnUnSubscribeApplicationGUIEvents();
-        session = null;
-        commentCommands = null;
-    }
-
+    /// <summary>
+    /// The page asks for a comment: the plug-in's session is made the active one, so that the
+    /// page's location calls reach this plug-in.
+    /// </summary>
     public void OpenCommentWindow(EntityId commentId)
     {
-        GetSessionHost().ExecuteService<CommentClientService>(session, service => service.ReloadPage());
+        GetSessionHost().Attach(session);
     }
 
     public void ShowCommentsDialog()
     {
-        GetSessionHost().ExecuteService<CommentClientService>(session, service => service.ReloadPage());
+        GetSessionHost().Attach(session);
+    }
+
+    protected new void ReleaseResources()
+    {
+        OnOnUnSubscribeApplicationGUIEvents();
+        base.ReleaseResources();
+        session = null;
     }
 }
 
 /// <summary>
-/// Written for this project from its callers: the page's notices for the host command sets.
+/// Written for this project from its callers: the page's notices for the host command sets; their
+/// texts are named entries of the absent resource table.
 /// </summary>
 internal sealed class CommentCommandHost
 {

@@ -179,19 +179,6 @@ internal sealed class KeyValuePairString
     public string Value;
 }
 
-public struct PointCloudSettings
-{
-    public string Type;
-    public int Version;
-    public List<ClippingPlane> Planes;
-    /// <summary>
-    /// Null when no oriented box is set; the clipping planes still apply.
-    /// </summary>
-    public TransformData? OrientedBox;
-    public bool Enabled;
-    public bool Linked;
-}
-
 internal sealed class ModelGroup
 {
     public string Name;

@@ -9,7 +9,7 @@ public sealed class ItemsChangedArgs<T> : EventArgs
 {
     public string Label;
 
-    public ViewpointBase Source;
+    public PluginCore.RPC.Models.BaseProjection Source;
 
     public bool IsEnabled;
 

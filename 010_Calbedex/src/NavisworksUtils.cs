@@ -90,8 +90,8 @@ public static class NavisworksUtils
         // Position is scaled from document units to metres before conversion, while the normal is
         // not scaled because it is a direction.
         double mlu = UnitConversion2.ToMetres(Autodesk.Navisworks.Api.Application.ActiveDocument.Units);
-        Vector33 navLocation = CollectionHelper.ConvertCoordinates(position * mlu);
-        Vector33 navNormal = CollectionHelper.ConvertCoordinates(normal);
+        Vector33 navLocation = CollectionHelper.ConvertToLHCoordinate(position * mlu);
+        Vector33 navNormal = CollectionHelper.ConvertToLHCoordinate(normal);
         // The stored direction is the negated normal, so callers pass the facing direction and
         // receive the opposite one in the model.
         Vector33 localNormal = navNormal.Negate();
@@ -330,15 +330,15 @@ public static class NavisworksUtils
     /// </summary>
     /// <param name="input">The model to convert to a ViewpointBase.</param>
     /// <returns>A viewpoint, or null.</returns>
-    public static ViewpointBase ToViewpoint(this BoxCommentLocationModel input)
+    public static PluginCore.RPC.Models.BaseProjection ToViewpoint(this BoxCommentLocationModel input)
     {
         try
         {
-            ViewpointBase output = null;
+            PluginCore.RPC.Models.BaseProjection output = null;
             // Document units are converted to metres; only the orthographic scale is multiplied by
             // this factor.
             double mlu = UnitConversion2.ToMetres(Autodesk.Navisworks.Api.Application.ActiveDocument.Units);
-            if (input.CameraProjectionType == ProjectionType.Orthographic)
+            if (input.CameraProjectionType == ProjectionType.Orthogonal)
             {
                 Vector33 vpUp = input.UpVector;
                 Vector33 vpPoint = input.ViewPoint;
@@ -347,7 +347,7 @@ public static class NavisworksUtils
                 double vpAspectRatio = input.AspectRatio ?? 1;
                 double vpOrthoScale = mlu * (input.ViewToWorldScale ?? 100);
 
-                output = new OrthographicViewpoint(vpUp, vpPoint, vpDirection, vpAspectRatio, vpOrthoScale);
+                output = new PluginCore.RPC.Models.OrthogonalProjection(vpUp.ToPoint3D().ToVector3D(), vpPoint.ToPoint3D().ToVector3D(), vpDirection.ToPoint3D().ToVector3D(), vpOrthoScale) { AspectRatio = vpAspectRatio };
             }
             else if (input.CameraProjectionType == ProjectionType.Perspective)
             {
@@ -357,7 +357,7 @@ public static class NavisworksUtils
                 double vpAspectRatio = input.AspectRatio ?? 1;
                 double vpFieldOfView = input.FieldOfView;
 
-                output = new PerspectiveViewpoint(vpUp, vpPoint, vpDirection, vpAspectRatio, vpFieldOfView);
+                output = new PluginCore.RPC.Models.PerspectiveProjection(vpUp.ToPoint3D().ToVector3D(), vpPoint.ToPoint3D().ToVector3D(), vpDirection.ToPoint3D().ToVector3D(), vpFieldOfView) { AspectRatio = vpAspectRatio };
             }
             // Returns null when the projection type is neither orthographic nor perspective.
             return output;

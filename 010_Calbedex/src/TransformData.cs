@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using Calbedex.Plugins.Core.Client.Shared.Services;
-using Calbedex.Plugins.Core.Client.Shared.Tools;
-using Calbedex.Plugins.Core.Constraints.Models;
-using xml_constraints = Calbedex.Plugins.Core.Constraints.Models.Plugin_Constraints;
-using xml_constraint_point = Calbedex.Plugins.Core.Constraints.Models.Plugin_ConstraintPoint;
-using xml_box_constraint = Calbedex.Plugins.Core.Constraints.Models.Plugin_ConstraintBox;
 using System.Security.Policy;
 using System.Runtime.ExceptionServices;
 

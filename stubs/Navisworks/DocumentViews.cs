@@ -21,6 +21,9 @@ namespace Autodesk.Navisworks.Api
         public string NextUndo => undoMarks.Count > 0 ? undoMarks.Peek() : null;
         internal readonly Stack<string> undoMarks = new Stack<string>();
         public Transaction BeginTransaction(string name) => new Transaction(this, name);
+        public bool TryUndo() { if (undoMarks.Count == 0) return false; undoMarks.Pop(); return true; }
+        /// <summary>The stand-in opens no files: it answers whether the file exists.</summary>
+        public bool TryOpenFile(string fileName) => System.IO.File.Exists(fileName);
     }
 
     public class DocumentState { public bool IsDisposed { get; set; } }

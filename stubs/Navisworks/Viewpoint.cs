@@ -12,6 +12,7 @@ namespace Autodesk.Navisworks.Api
     {
         public Point3D(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; } public double Y { get; } public double Z { get; }
+        public Vector3D ToVector3D() => new Vector3D(X, Y, Z);
     }
 
     public class Vector3D
@@ -20,6 +21,7 @@ namespace Autodesk.Navisworks.Api
         public double X { get; } public double Y { get; } public double Z { get; }
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public Vector3D Normalize() { var l = Length; return l == 0 ? this : new Vector3D(X / l, Y / l, Z / l); }
+        public Vector3D Multiply(double s) => new Vector3D(X * s, Y * s, Z * s);
         public Vector3D Cross(Vector3D o) => new Vector3D(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
     }
 

@@ -1,11 +1,12 @@
 using System.Linq;
 using Autodesk.Navisworks.Api;
+using PluginCore.RPC.Models;
 
 namespace TalbeZa.Core.ViewManagers
 {
     /// <summary>
     /// Written for this project from its callers: the host view of one document, where a comment's
-    /// view is applied (camera, section planes, selected and hidden items).
+    /// view is applied (camera, hidden and selected items, section planes).
     /// </summary>
     internal sealed class NavisworksViewManager
     {
@@ -29,32 +30,54 @@ namespace TalbeZa.Core.ViewManagers
         }
 
         /// <summary>
-        /// Removed are the comment's selected items, Added its peeling items; IsEnabled (the comment's
-        /// ElementsDefaultHidden) false means the peeling items are the visible ones, true the hidden ones.
+        /// The caller has turned the up vector back to the host frame and scaled the position to host
+        /// units; position and direction are still in the page's frame and are turned here.
+        /// Removed holds the comment's selected items, Added its peeling items; IsEnabled (the
+        /// comment's ElementsDefaultHidden) false means the peeling items are the visible ones.
         /// </summary>
         public void ApplyCalbedexViewAsync(View view, ItemsChangedArgs<ModelItem> data)
         {
+            BaseProjection camera = data.Source;
             Viewpoint viewpoint = CurrentDocument.CurrentViewpoint.CreateCopy();
-            data.Source.ApplyTo(viewpoint);
+            Vector33 position = CollectionHelper.ConvertToRHCoordinate(CollectionHelper.ToVector(camera.CameraViewPoint));
+            Vector33 direction = CollectionHelper.ConvertToRHCoordinate(CollectionHelper.ToVector(camera.CameraDirection));
+            viewpoint.Position = CollectionHelper.ToPoint3D(position);
+            viewpoint.AlignDirection(CollectionHelper.ToPoint3D(direction).ToVector3D());
+            viewpoint.AlignUp(camera.CameraUpVector);
+            viewpoint.AspectRatio = camera.AspectRatio ?? 1;
+            if (camera is OrthogonalProjection orthogonal)
+            {
+                viewpoint.Projection = ViewpointProjection.Orthographic;
+                viewpoint.VerticalExtentAtFocalDistance = orthogonal.ViewToWorldScale;
+            }
+            else if (camera is PerspectiveProjection perspective)
+            {
+                viewpoint.Projection = ViewpointProjection.Perspective;
+                viewpoint.FocalDistance = perspective.FieldOfView;
+            }
             view.CopyViewpointFrom(viewpoint, ViewChange.JumpCut);
-            BoxCommentLocator.WriteClippingPlanes(view, data.ClippingPlanes);
 
             DocumentModels models = CurrentDocument.Models;
             models.ResetAllHidden();
-            if (data.Added.Count > 0)
+            if (data.IsEnabled)
             {
-                if (data.IsEnabled)
+                models.SetHidden(data.Added, true);
+            }
+            else if (data.Added.Count > 0)
+            {
+                ModelItemCollection visible = new ModelItemCollection(data.Added.SelectMany(i => i.DescendantsAndSelf));
+                foreach (ModelItem item in data.Added)
                 {
-                    models.SetHidden(data.Added, true);
+                    for (ModelItem parent = item.Parent; parent != null; parent = parent.Parent)
+                    {
+                        visible.Add(parent);
+                    }
                 }
-                else
-                {
-                    ModelItemCollection others = new ModelItemCollection(data.Added);
-                    others.Invert(CurrentDocument);
-                    models.SetHidden(others.Where(i => !data.Added.Any(a => a.DescendantsAndSelf.Contains(i) || i.DescendantsAndSelf.Contains(a))), true);
-                }
+                models.SetHidden(models.RootItems.SelectMany(r => r.DescendantsAndSelf).Where(i => !visible.Contains(i)), true);
             }
             CurrentDocument.CurrentSelection.CopyFrom(data.Removed);
+
+            BoxCommentLocator.WriteClippingPlanes(view, data.ClippingPlanes);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Calbedex.Plugins.Navisworks.Comments
                     }
 
                     // Switch to RH coordinate system for the Z Vector (U axis)
-                    model.UpVector = CollectionHelper.ToZUp(model.UpVector);
+                    model.UpVector = CollectionHelper.ConvertToRHCoordinate(model.UpVector);
 
                     // Convert from project units to Navisworks units.
                     model.ViewPoint = CollectionHelper.Scale(model.ViewPoint, 1 / UnitConversion2.ToMetres(_viewManager.CurrentDocument.Units));
@@ -147,11 +147,11 @@ namespace Calbedex.Plugins.Navisworks.Comments
 
                     Viewpoint selectedViewPoint = doc.CurrentViewpoint.CreateCopy();
                     CollectionHelper.ApplyViewpoint(result, selectedViewPoint);
-                    result.UpVector = CollectionHelper.SwapYZ(result.UpVector);
-                    result.Direction = CollectionHelper.SwapYZ(result.Direction);
+                    result.UpVector = CollectionHelper.ConvertToLHCoordinate(result.UpVector);
+                    result.Direction = CollectionHelper.ConvertToLHCoordinate(result.Direction);
 
                     // Converts from the Navisworks camera system (RH m/sec) to the LH Calbedex format in user defined units.
-                    result.ViewPoint = CollectionHelper.SwapYZ(CollectionHelper.Scale(result.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
+                    result.ViewPoint = CollectionHelper.ConvertToLHCoordinate(CollectionHelper.Scale(result.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
 
                     ProcessCleaner.ResourceLimitTracker limitTracker = new ProcessCleaner.ResourceLimitTracker();
                     BoxCommentLocator.BuildPeelingFromComments(doc, ref result, limitTracker);
