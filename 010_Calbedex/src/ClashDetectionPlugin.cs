@@ -9,6 +9,7 @@ using App.Export;
 using Calbedex.Plugins.Core.Comments;
 using Calbedex.Plugins.Navisworks.ClashDetection;
 using Calbedex.Plugins.Navisworks.Comments;
+using TalbeZa.Core.ViewManagers;
 
 /// <summary>
 /// Navisworks plugin that opens the clash detection pane and web comment sessions for the folder
@@ -224,7 +225,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 		string relativePath = string.Concat(StringResolver.ResolveString(194186942), viewpointId.ToString(), StringResolver.ResolveString(194186917));
 		// The address is the solution address plus a relative path built around the folder id.
 		Uri uri = new Uri(AppUtils.BuildPath(webApplicationURL, new string[] { relativePath }));
-		GetSessionHost().ShowSession<CommandRegistryBase>(session, pluginMenuItems, uri);
+		GetSessionHost().RegisterCommands<CommandRegistryBase>(session, pluginMenuItems, uri);
 		GetSessionHost().Attach(session);
 	}
 
@@ -259,7 +260,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 			title
 		});
 		Uri uri = new Uri(AppUtils.BuildPath(webApplicationURL, new string[] { relativePath }));
-		GetSessionHost().ShowSession<CommandRegistryBase>(session, pluginMenuItems, uri);
+		GetSessionHost().RegisterCommands<CommandRegistryBase>(session, pluginMenuItems, uri);
 		GetSessionHost().Attach(session);
 	}
 

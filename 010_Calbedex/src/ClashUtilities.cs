@@ -74,7 +74,7 @@ public sealed class ClashUtilities
 
         // Only an explicit Cancel aborts the export. A null dialog result becomes the default
         // value and lets the export continue.
-        if (Dispatcher2.ShowWarning(Messages.CreateWithIntValue(resultCount).GetText(), Messages.Message194146842.GetText(), MessageButtons.OKCancel, MessageIcon.Exclamation).GetValueOrDefault() == DialogResult.Cancel)
+        if (Dispatcher2.ShowMessage(Messages.CreateWithIntValue(resultCount).GetText(), Messages.Message194146842.GetText(), MessageButtons.OKCancel, MessageIcon.Exclamation).GetValueOrDefault() == DialogResult.Cancel)
            throw new OperationCanceledException("User aborted creation of clash '" + clashTest.DisplayName);
     }
 
@@ -110,7 +110,7 @@ public sealed class ClashUtilities
             (var modelItems1, var modelItems2) = GetMostRelevantItems(item, clashTest);
 
             // Create Screenshot of clash
-            locModel.Snapshot = ClashImage.CreateClashGroupScreenshotForPostLocationImage(modelItems1, modelItems2, doc, clashTest,
+            locModel.Snapshot = ClashImage.CreateClashScreenshotForPostLocationImage(new ModelItemCollection { modelItems1.FirstOrDefault(), modelItems2.FirstOrDefault() }, doc, clashTest,
                 item);
 
             // The location uses the items of the whole group, while the description below uses

@@ -85,6 +85,12 @@ internal abstract class CommentsPluginBase : IServiceHost
         commandList.Add(commentCommands);
     }
 
+    /// <summary>The folder the plug-in runs from.</summary>
+    public static string ResolveSolutionPath()
+    {
+        return System.IO.Path.GetDirectoryName(typeof(CommentsPluginBase).Assembly.Location);
+    }
+
     protected bool IsSignedIn()
     {
         return CalbedexCommandPlugin.IsSignedIn;

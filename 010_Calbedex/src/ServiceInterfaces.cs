@@ -62,17 +62,6 @@ public interface IToolbarBuilder
 /// </summary>
 internal delegate object MethodInvoker(ScriptEngine engine, object[] arguments, float[] values);
 
-internal interface IClashTestService
-{
-    List<ClashTestReferenceModel> GetClashTests();
-    void SelectClashTest();
-    ClashTestModel GetClashTestMetaData(string testRefId);
-    /// <summary>
-    /// Paging is offset-based: limit 100 with offset 200 asks for results 201 to 300.
-    /// </summary>
-    List<ClashResultModel> GetBatchClashResult(string testRefId, int limit, int offset);
-    void OpenImportClashWindow(string clashName, string modelId);
-}
 
 internal interface IDialogService
 {

@@ -47,6 +47,9 @@ namespace Autodesk.Navisworks.Api.Clash
         ClashResultStatus Status { get; }
         ClashUser AssignedTo { get; }
         ClashUser ApprovedBy { get; }
+        string Description { get; }
+        double Distance { get; }
+        Point3D Center { get; }
         SavedItem CreateCopy();
     }
 
@@ -79,6 +82,9 @@ namespace Autodesk.Navisworks.Api.Clash
         public ClashResultStatus Status { get; set; }
         public ClashUser AssignedTo { get; set; } = new ClashUser();
         public ClashUser ApprovedBy { get; set; } = new ClashUser();
+        public string Description { get; set; }
+        public double Distance => RepresentativeResult.Distance;
+        public Point3D Center => RepresentativeResult.Center;
     }
 
     public class ClashTest : GroupItem

@@ -26,7 +26,7 @@ namespace Autodesk.Navisworks.Api
         public bool TryOpenFile(string fileName) => System.IO.File.Exists(fileName);
     }
 
-    public class DocumentState { public bool IsDisposed { get; set; } }
+    public class DocumentState : Interop.LcOpState { public bool IsDisposed { get; set; } }
 
     public class Transaction : IDisposable
     {

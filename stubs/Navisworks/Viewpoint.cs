@@ -51,7 +51,7 @@ namespace Autodesk.Navisworks.Api
 
     public enum ViewpointProjection { Perspective, Orthographic }
 
-    public class Viewpoint
+    public class Viewpoint : IDisposable
     {
         public Point3D Position { get; set; } = new Point3D(0, 0, 0);
         public Rotation3D Rotation { get; set; } = new Rotation3D(0, 0, 0, 1);
@@ -63,6 +63,7 @@ namespace Autodesk.Navisworks.Api
         public double HeightField { get; set; }
 
         public Viewpoint CreateCopy() => (Viewpoint)MemberwiseClone();
+        public void Dispose() { }
 
         /// <summary>Turns the camera to look along direction, keeping its up vector as far as it can.</summary>
         public void AlignDirection(Vector3D direction) => Align(direction.Normalize(), Rotation.Rotate(new Vector3D(0, 1, 0)));
