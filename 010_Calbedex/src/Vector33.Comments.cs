@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -8,32 +7,15 @@ using System.Collections.Generic;
 /// </summary>
 public partial struct Vector33 : IEnumerable<double>
 {
-    public double Length() => Math.Sqrt(X * X + Y * Y + Z * Z);
-
     public Vector33 Normalized => Length() == 0.0 ? this : this * (1.0 / Length());
 
     public Vector33 Negate() => -this;
 
     public bool IsZero() => X == 0.0 && Y == 0.0 && Z == 0.0;
 
-    public static Vector33 Normalize(Vector33 v) => v.Normalized;
-
-    public void Normalize() => this = Normalized;
-
-    public static double Dot(Vector33 a, Vector33 b) => ids(a, b);
-
     public static double DotProduct(Vector33 a, Vector33 b) => ids(a, b);
 
     public static Vector33 CrossProduct(Vector33 a, Vector33 b) => idt(a, b);
-
-    /// <summary>Length, under the name the plane code calls.</summary>
-    public double ido() => Length();
-
-    /// <summary>Normalizes in place, under the name the plane code calls.</summary>
-    public void idu() => Normalize();
-
-    /// <summary>Dot product with another vector, under the name the plane code calls.</summary>
-    public double ids(Vector33 b) => ids(this, b);
 
     public IEnumerator<double> GetEnumerator()
     {
