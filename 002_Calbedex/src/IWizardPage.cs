@@ -3,7 +3,7 @@ internal interface IWizardPage
     /// <summary>
     /// Write-only: pages receive options but cannot read them back through this interface.
     /// </summary>
-    bxu Options
+    BoxUpload.ImportOptions Options
     {
         // Setter only; options are pushed in by the wizard.
         set;

@@ -1,4 +1,4 @@
-namespace NavisworksPlugin
+namespace Calbedex.Plugins.Navisworks
 {
     /// <summary>
     /// Numeric values are explicit, so keep them fixed; SUCCESS is 10 and no value is 0, so a

@@ -19,7 +19,7 @@ namespace BoxUpload {
     public sealed partial class BoxCadSummaryPage : System.Windows.Controls.UserControl, IWizardPage, System.ComponentModel.INotifyPropertyChanged {
         
         /// <summary>
-        /// Set by the wizard before RefreshSummary runs; RefreshSummary dereferences it without a
+        /// Set by the wizard before Initialize runs; Initialize dereferences it without a
         /// null check.
         /// </summary>
         private ImportOptions options;
@@ -138,7 +138,7 @@ namespace BoxUpload {
             }
         }
         /// <summary>
-        /// Visibility follows content: true only when RefreshSummary put at least one inline into
+        /// Visibility follows content: true only when Initialize put at least one inline into
         /// the block.
         /// </summary>
         public bool AddVisible {
@@ -160,25 +160,25 @@ namespace BoxUpload {
         /// Rebuilds all three lists from scratch, so it can run again after the selection changes
         /// without duplicating lines.
         /// </summary>
-        public void RefreshSummary() {
+        public void Initialize() {
             this.AddText.Inlines.Clear();
             this.UpdateText.Inlines.Clear();
             // DeleteText is cleared but never filled here, so DeleteVisible is always false after
             // a refresh.
             this.DeleteText.Inlines.Clear();
-            foreach (ImportOptions.SelectionItem entry in this.Options.coh) {
+            foreach (ImportOptions.SelectionItem entry in this.Options.Selections) {
                 ImportOptions.SelectionItem item = entry;
                 string filePath = string.Empty;
                 // Single throws when cpg holds more than one file; an empty cpg leaves only the
                 // cpb text on the line.
-                if (item.cpg.Count > 0) {
-                    Calbedex.Plugins.Core.RPC.BoxCADFile file = System.Linq.Enumerable.Single(item.cpg);
+                if (item.Files.Count > 0) {
+                    Calbedex.Plugins.Core.RPC.BoxCADFile file = System.Linq.Enumerable.Single(item.Files);
                     // Example: Path "Models/A" and Name "x.nwd" give "Models/A/x.nwd".
                     filePath = file.Path + "/" + file.Name;
                 }
-                string line = (item.cpb + (" " + filePath));
+                string line = (item.DisplayName + (" " + filePath));
                 // A nonzero cpd puts the item under updates; zero puts it under new additions.
-                if ((item.cpd != 0)) {
+                if ((item.GeometryId != 0)) {
                     this.AppendText(this.UpdateText, line, true, false);
                 }
                 else {
@@ -199,16 +199,16 @@ namespace BoxUpload {
         }
         
         private void OnCompleted(object sender, System.Windows.RoutedEventArgs e) {
-            this.NotifyCompleted();
+            this.Commit();
         }
 
         /// <summary>
         /// cor is set only when a completed handler exists; with no subscriber the call does
         /// nothing.
         /// </summary>
-        public void NotifyCompleted() {
+        public void Commit() {
             if ((this.completedHandler != null)) {
-                this.Options.cor = true;
+                this.Options.Confirmed = true;
                 this.completedHandler();
             }
         }

@@ -29,19 +29,19 @@ namespace ExportDialog
 		/// Only a non-success result turns the label red and may show a message box; the busy
 		/// animation is hidden on every outcome.
 		/// </summary>
-		public void OnExportFinished(bfs result)
+		public void OnExportFinished(ExportResult2 result)
 		{
-			if (result.oux == Calbedex.Plugins.Navisworks.ExportStatus.SUCCESS)
+			if (result.Status == Calbedex.Plugins.Navisworks.ExportStatus.SUCCESS)
 			{
 				this.SetResult(CommandNamespaces.vhb(899380483), false);
 			}
 			else
 			{
-				if (result.oux == Calbedex.Plugins.Navisworks.ExportStatus.SOMEFAILED)
+				if (result.Status == Calbedex.Plugins.Navisworks.ExportStatus.SOMEFAILED)
 				{
 					this.SetResult(CommandNamespaces.vhb(899380444), true);
 				}
-				else if (result.oux == Calbedex.Plugins.Navisworks.ExportStatus.CANCELED)
+				else if (result.Status == Calbedex.Plugins.Navisworks.ExportStatus.CANCELED)
 				{
 					this.SetResult(CommandNamespaces.vhb(899380529), true);
 				}
@@ -51,9 +51,9 @@ namespace ExportDialog
 				}
 				// A detail message is shown only for failed, partial or cancelled exports, and
 				// only when it is non-empty.
-				if (!string.IsNullOrEmpty(result.ouy))
+				if (!string.IsNullOrEmpty(result.Message))
 				{
-					System.Windows.MessageBox.Show(result.ouy);
+					System.Windows.MessageBox.Show(result.Message);
 				}
 			}
 			this.GetViewModel().ShowAnimation = false;

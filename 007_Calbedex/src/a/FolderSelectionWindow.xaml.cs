@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Calbedex.Plugins.Core.RPC;
+using wt = EntityId;
 
 namespace a
 {

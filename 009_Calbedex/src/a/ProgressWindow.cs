@@ -42,7 +42,7 @@ namespace a
         /// Any status other than SUCCESS, SOMEFAILED or CANCELED is shown as "Export failed". The
         /// message box is modal, so the animation keeps running until it is dismissed.
         /// </summary>
-        public void writeStatus(ExporterStatus t_V_ExporterStatus)
+        public void writeStatus(ExportResult2 t_V_ExporterStatus)
         {
             if (t_V_ExporterStatus.Status != Calbedex.Plugins.Navisworks.ExportStatus.SUCCESS)
             {
@@ -59,8 +59,8 @@ namespace a
                     setStatus("Export failed", true);
                 }
 
-                if (!String.IsNullOrEmpty(t_V_ExporterStatus.ExceptionMessage))
-                    System.Windows.MessageBox.Show(t_V_ExporterStatus.ExceptionMessage);
+                if (!String.IsNullOrEmpty(t_V_ExporterStatus.Message))
+                    System.Windows.MessageBox.Show(t_V_ExporterStatus.Message);
             }
             else
             {

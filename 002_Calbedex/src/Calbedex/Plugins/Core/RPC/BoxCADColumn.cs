@@ -1,6 +1,3 @@
-using Calbedex.Plugins.Core.Collections;
-using Calbedex.Plugins.Core.DataContracts;
-using Calbedex.Plugins.Core.Utility;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Json;
