@@ -47,7 +47,7 @@ namespace App.Wizard
         /// Every status except SUCCESS sets the label red. Only the non-success branch shows
         /// ErrorMessage in a dialog, and the animation is stopped in every case.
         /// </summary>
-        public void ShowExportResult(ExportResult result)
+        public void ShowExportResult(ExportResult2 result)
         {
             if (result.Status != ExportStatus.SUCCESS)
             {
@@ -68,9 +68,9 @@ namespace App.Wizard
 
                 // An empty or null ErrorMessage shows no dialog. MessageBox.Show blocks until the
                 // user closes it, so the animation keeps running until then.
-                if (!string.IsNullOrEmpty(result.ErrorMessage))
+                if (!string.IsNullOrEmpty(result.Message))
                 {
-                    MessageBox.Show(result.ErrorMessage);
+                    MessageBox.Show(result.Message);
                 }
             }
             else
