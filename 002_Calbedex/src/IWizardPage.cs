@@ -1,9 +1,11 @@
+namespace BoxUpload
+{
 internal interface IWizardPage
 {
     /// <summary>
     /// Write-only: pages receive options but cannot read them back through this interface.
     /// </summary>
-    BoxUpload.ImportOptions Options
+    ImportOptions Options
     {
         // Setter only; options are pushed in by the wizard.
         set;
@@ -32,4 +34,5 @@ internal interface IWizardPage
     /// </summary>
     void Initialize();
     void Commit();
+}
 }
