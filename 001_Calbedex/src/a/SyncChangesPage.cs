@@ -1,6 +1,7 @@
 namespace a
 {
     using System;
+    using BoxUpload;
     using System.ComponentModel;
     using System.Linq;
     using System.Threading;
@@ -9,11 +10,11 @@ namespace a
     using System.Windows.Documents;
 
     public sealed partial class SyncChangesPage : UserControl,
-        rr, INotifyPropertyChanged
+        IWizardPage, INotifyPropertyChanged
     {
-        private bcy options;
+        private ImportOptions options;
         private RoutedEventHandler backClicked;
-        private azc confirmed;
+        private VoidCallback confirmed;
 
         /// <summary>
         /// The page binds to itself, so the XAML bindings to AddVisible, UpdateVisible and
@@ -25,7 +26,7 @@ namespace a
             this.DataContext = (object) this;
         }
 
-        public bcy Options
+        public ImportOptions Options
         {
             get
             {
@@ -34,7 +35,7 @@ namespace a
             set => this.options = value;
         }
 
-        public string Title => bef.qgb(-2041460012);
+        public string Title => StringResolver.ResolveString(-2041460012);
 
         public bool SkipPage => false;
 
@@ -72,28 +73,28 @@ namespace a
             } while ((object) current != original);
         }
 
-        public void AddConfirmedHandler(azc handler)
+        public void AddConfirmedHandler(VoidCallback handler)
         {
-            azc current = this.confirmed;
-            azc original;
+            VoidCallback current = this.confirmed;
+            VoidCallback original;
             do
             {
                 original = current;
-                azc combined =
-                    (azc) Delegate.Combine(original, handler);
+                VoidCallback combined =
+                    (VoidCallback) Delegate.Combine(original, handler);
                 current = Interlocked.CompareExchange(ref this.confirmed, combined, original);
             } while ((object) current != original);
         }
 
-        public void RemoveConfirmedHandler(azc handler)
+        public void RemoveConfirmedHandler(VoidCallback handler)
         {
-            azc current = this.confirmed;
-            azc original;
+            VoidCallback current = this.confirmed;
+            VoidCallback original;
             do
             {
                 original = current;
-                azc remaining =
-                    (azc) Delegate.Remove(original, handler);
+                VoidCallback remaining =
+                    (VoidCallback) Delegate.Remove(original, handler);
                 current = Interlocked.CompareExchange(ref this.confirmed, remaining, original);
             } while ((object) current != original);
         }
@@ -155,10 +156,10 @@ namespace a
         }
 
         /// <summary>
-        /// Rebuilds all three lists from Options.pyp. Options must be set before this runs, or it
+        /// Rebuilds all three lists from Options.Selections. Options must be set before this runs, or it
         /// throws NullReferenceException.
         /// </summary>
-        public void Refresh()
+        public void Initialize()
         {
             this.addedTextBlock.Inlines.Clear();
             this.updatedTextBlock.Inlines.Clear();
@@ -166,19 +167,19 @@ namespace a
             // Each item goes to the updated list when pzn is nonzero, and to the added list
             // otherwise. Nothing here ever fills deletedTextBlock, so it stays empty after a
             // refresh.
-            foreach (bcy.bda item in this.Options.pyp)
+            foreach (ImportOptions.SelectionItem item in this.Options.Selections)
             {
                 string fileText = string.Empty;
                 // With no pzq entry the line shows only pzl. Single() throws if pzq holds more
                 // than one file, so at most one entry per item is expected.
-                if (item.pzq.Count > 0)
+                if (item.Files.Count > 0)
                 {
-                    PluginCore.RPC.BoxCADFile file = item.pzq.Single();
-                    fileText = file.Path + bef.qgb(-2041488526) + file.Name;
+                    Calbedex.Plugins.Core.RPC.BoxCADFile file = item.Files.Single();
+                    fileText = file.Path + StringResolver.ResolveString(-2041488526) + file.Name;
                 }
 
-                string text = item.pzl + bef.qgb(-2041460026) + fileText;
-                if (item.pzn != 0)
+                string text = item.DisplayName + StringResolver.ResolveString(-2041460026) + fileText;
+                if (item.GeometryId != 0)
                 {
                     this.AppendText(this.updatedTextBlock, text, true, false);
                 }
@@ -190,9 +191,9 @@ namespace a
 
             // The three notifications re-evaluate the visibility bindings, since the properties
             // have no setters that would notify on their own.
-            this.OnPropertyChanged(bef.qgb(-2041460021));
-            this.OnPropertyChanged(bef.qgb(-2041459976));
-            this.OnPropertyChanged(bef.qgb(-2041460076));
+            this.OnPropertyChanged(StringResolver.ResolveString(-2041460021));
+            this.OnPropertyChanged(StringResolver.ResolveString(-2041459976));
+            this.OnPropertyChanged(StringResolver.ResolveString(-2041460076));
         }
 
         private void OnBackButtonClick(object sender, RoutedEventArgs e)
@@ -205,18 +206,18 @@ namespace a
 
         private void OnConfirmButtonClick(object sender, RoutedEventArgs e)
         {
-            this.Confirm();
+            this.Commit();
         }
 
         /// <summary>
-        /// Options.pyz is only marked when at least one confirmed handler is attached, so an
+        /// Options.Confirmed is only marked when at least one confirmed handler is attached, so an
         /// unhandled confirm changes nothing.
         /// </summary>
-        public void Confirm()
+        public void Commit()
         {
             if (this.confirmed != null)
             {
-                this.Options.pyz = true;
+                this.Options.Confirmed = true;
                 this.confirmed();
             }
         }

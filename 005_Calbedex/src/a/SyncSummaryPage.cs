@@ -4,12 +4,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using PluginCore;
-using PluginCore.RPC;
+using BoxUpload;
+using Calbedex.Plugins.Core.RPC;
 
 namespace a
 {
-	public sealed partial class SyncSummaryPage : UserControl, asd, INotifyPropertyChanged
+	public sealed partial class SyncSummaryPage : UserControl, BoxUpload.IWizardPage, INotifyPropertyChanged
 	{
 		public SyncSummaryPage()
 		{
@@ -18,9 +18,9 @@ namespace a
 			DataContext = this;
 		}
 
-		public it Options { get; set; }
+		public ImportOptions Options { get; set; }
 
-		public string Title => lq.egi(-45832191);
+		public string Title => StringResolver.ResolveString(-45832191);
 
 		public bool SkipPage => false;
 
@@ -63,23 +63,23 @@ namespace a
 		/// <summary>
 		/// Options must be set before this runs, or the loop throws.
 		/// </summary>
-		public void UpdateContent()
+		public void Initialize()
         {
             addedText.Inlines.Clear();
 			updatedText.Inlines.Clear();
 			deletedText.Inlines.Clear();
-			foreach (it.ix entry in Options.dos)
+			foreach (ImportOptions.SelectionItem entry in Options.Selections)
 			{
 				string text = string.Empty;
-				if (entry.dqb.Count > 0)
+				if (entry.Files.Count > 0)
 				{
 					// Single() throws if an entry holds more than one file; with zero files the
 					// line ends in the separator and an empty path.
-					BoxCADFile boxCADFile = entry.dqb.Single();
-					text = boxCADFile.Path + lq.egi(-45860441) + boxCADFile.Name;
+					BoxCADFile boxCADFile = entry.Files.Single();
+					text = boxCADFile.Path + StringResolver.ResolveString(-45860441) + boxCADFile.Name;
 				}
-				string line = entry.dpw + lq.egi(-45832173) + text;
-				if (entry.dpy == 0)
+				string line = entry.DisplayName + StringResolver.ResolveString(-45832173) + text;
+				if (entry.GeometryId == 0)
 				{
 					// Every entry is listed as either added or updated, so deletedText is cleared
 					// but never filled and DeleteVisible stays false after each call.
@@ -92,9 +92,9 @@ namespace a
 			}
 			// The three visibility properties read the inline counts, so these notifications must
 			// come after the text blocks are filled.
-			OnPropertyChanged(lq.egi(-45832162));
-			OnPropertyChanged(lq.egi(-45832147));
-			OnPropertyChanged(lq.egi(-45832127));
+			OnPropertyChanged(StringResolver.ResolveString(-45832162));
+			OnPropertyChanged(StringResolver.ResolveString(-45832147));
+			OnPropertyChanged(StringResolver.ResolveString(-45832127));
         }
 
         private void OnBackClick(object sender, RoutedEventArgs e)
@@ -107,16 +107,16 @@ namespace a
 
         private void OnFinishClick(object sender, RoutedEventArgs e)
         {
-            Finish();
+            Commit();
         }
 
-        public void Finish()
+        public void Commit()
         {
 			if (Finished != null)
 			{
 				// The flag is set only when a Finished handler exists; with none attached, Finish
 				// changes nothing.
-				Options.dpc =  true;
+				Options.Confirmed = true;
 				Finished();
 			}
         }

@@ -1,0 +1,19 @@
+/// <summary>
+/// The site server connection a document context opens: the session token, the product code and
+/// the time-out. Written from its callers; only the members the built code calls.
+/// </summary>
+public class SiteSource
+{
+    protected readonly string Token;
+
+    protected readonly string ProductCode;
+
+    protected readonly int Timeout;
+
+    public SiteSource(string token, string productCode, int timeout)
+    {
+        Token = token;
+        ProductCode = productCode;
+        Timeout = timeout;
+    }
+}
