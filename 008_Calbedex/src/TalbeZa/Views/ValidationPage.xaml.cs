@@ -6,12 +6,14 @@ using System.Windows.Documents;
 
 namespace TalbeZa.Views
 {
-    public sealed partial class ValidationPage : UserControl, IPageView, System.ComponentModel.INotifyPropertyChanged
+    using BoxUpload;
+
+    public sealed partial class ValidationPage : UserControl, IWizardPage, System.ComponentModel.INotifyPropertyChanged
     {
-        private ConfirmationOptions options;
+        private ImportOptions options;
 
         public event System.Windows.RoutedEventHandler OnBackBtnClicked;
-        public event ComponentForwardTrigger OnNext;
+        public event VoidCallback OnNext;
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         public ValidationPage()
@@ -21,7 +23,7 @@ namespace TalbeZa.Views
             DataContext = this;
         }
 
-        public ConfirmationOptions Options
+        public ImportOptions Options
         {
             get
             {
@@ -37,7 +39,7 @@ namespace TalbeZa.Views
         {
             get
             {
-                return StringTable.Get(-1044725693);
+                return StringResolver.ResolveString(-1044725693);
             }
         }
 
@@ -102,32 +104,32 @@ namespace TalbeZa.Views
         }
 
         #region IPageView
-        public void UpdateView()
+        public void Initialize()
         {
-            // Clearing first lets UpdateView run repeatedly without duplicating lines, and it also
+            // Clearing first lets Initialize run repeatedly without duplicating lines, and it also
             // resets the Visible flags that count the inlines.
             addTextBlock.Inlines.Clear();
             updateTextBlock.Inlines.Clear();
             deleteTextBlock.Inlines.Clear();
 
-            // Options must be set before UpdateView; a null Options throws here.
-            foreach (ConfirmationOptions.ConfirmationItem data in Options.Items)
+            // Options must be set before Initialize; a null Options throws here.
+            foreach (ImportOptions.SelectionItem data in Options.Selections)
             {
                 string filePath = string.Empty;
-                ConfirmationOptions.ConfirmationItem current = data;
+                ImportOptions.SelectionItem current = data;
                 // Items with no files still get a line, with an empty path after the display name.
                 if (current.Files.Count > 0)
                 {
                     // Single throws when an item carries more than one file, so this page accepts
                     // only zero or one file per item.
-                    PluginCore.RPC.BoxCADFile first = current.Files.Single();
-                    filePath = $"{first.Path}{StringTable.Get(-1044753947)}{first.Name}";
+                    Calbedex.Plugins.Core.RPC.BoxCADFile first = current.Files.Single();
+                    filePath = $"{first.Path}{StringResolver.ResolveString(-1044753947)}{first.Name}";
                 }
-                string value = $"{current.DisplayName}{ StringTable.Get(-1044725679)}{filePath}";
+                string value = $"{current.DisplayName}{ StringResolver.ResolveString(-1044725679)}{filePath}";
 
-                // ChangeType 0 lists the item under additions; every other value, including
+                // GeometryId 0 lists the item under additions; every other value, including
                 // deletions, goes to the update block, so deleteTextBlock stays empty here.
-                switch (current.ChangeType)
+                switch (current.GeometryId)
                 {
                     case 0:
                         AddText(addTextBlock, value, true, false);
@@ -139,9 +141,9 @@ namespace TalbeZa.Views
             }
             // The notifications must come after the blocks are filled, since the Visible getters
             // read the current inline counts.
-            OnPropertyChanged(StringTable.Get(-1044725668));
-            OnPropertyChanged(StringTable.Get(-1044725649));
-            OnPropertyChanged(StringTable.Get(-1044725757));
+            OnPropertyChanged(StringResolver.ResolveString(-1044725668));
+            OnPropertyChanged(StringResolver.ResolveString(-1044725649));
+            OnPropertyChanged(StringResolver.ResolveString(-1044725757));
         }
 
         private void backBtn_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -154,15 +156,15 @@ namespace TalbeZa.Views
 
         private void confirmBtn_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            Confirm();
+            Commit();
         }
 
-        public void Confirm()
+        public void Commit()
         {
             if (OnNext != null)
             {
                 // Confirmed is set only when a listener exists, so without a subscriber clicking
-                // Confirm leaves Options unchanged.
+                // Commit leaves Options unchanged.
                 Options.Confirmed = true;
                 OnNext();
             }
