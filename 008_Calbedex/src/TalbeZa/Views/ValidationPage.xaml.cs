@@ -164,7 +164,7 @@ namespace TalbeZa.Views
             if (OnNext != null)
             {
                 // Confirmed is set only when a listener exists, so without a subscriber clicking
-                // Commit leaves Options unchanged.
+                // Confirm leaves Options unchanged.
                 Options.Confirmed = true;
                 OnNext();
             }
