@@ -1,5 +1,6 @@
 namespace App
 {
+    using BoxUpload;
     using System.ComponentModel;
     using System.Windows;
     using System.Windows.Controls;
@@ -8,13 +9,13 @@ namespace App
     /// <summary>
     /// Page used for export configuration
     /// </summary>
-    public sealed partial class ExportSettingsControl : UserControl, IWizardPage, INotifyPropertyChanged
+    public sealed partial class ExportSettingsControl : UserControl, BoxUpload.IWizardPage, INotifyPropertyChanged
     {
         RoutedEventHandler m_clicked;
 
         CompletedHandler m_completed;
 
-        ExportOptions m_options;
+        ImportOptions m_options;
 
         /// <summary>Initializes a new instance of the <see cref="ExportSettingsControl"/> class.</summary>
         public ExportSettingsControl()
@@ -25,7 +26,7 @@ namespace App
             this.DataContext = this;
         }
 
-        public ExportOptions Options
+        public ImportOptions Options
         {
             get { return m_options; }
             set { m_options = value; }
@@ -116,7 +117,7 @@ namespace App
         {
             get
             {
-                // This is true once RefreshSummary has written at least one line into addText.
+                // This is true once Initialize has written at least one line into addText.
                 return addText.Inlines.Count > 0;
             }
         }
@@ -133,12 +134,12 @@ namespace App
         {
             get
             {
-                // RefreshSummary only clears deleteText and writes no lines to it.
+                // Initialize only clears deleteText and writes no lines to it.
                 return deleteText.Inlines.Count > 0;
             }
         }
 
-        public void RefreshSummary()
+        public void Initialize()
         {
             // Clearing first stops repeated refreshes from appending duplicate lines.
             addText.Inlines.Clear();
@@ -147,22 +148,22 @@ namespace App
 
             // Options must be assigned before this runs, because it is dereferenced without a
             // check.
-            foreach (ExportOptions.ExportFileItem project in Options.SelectedProjects)
+            foreach (ImportOptions.SelectionItem project in Options.Selections)
             {
                 string fileName = string.Empty;
                 // Single throws when more than one file is selected, so each project may carry at
                 // most one. With no file selected, the line ends in " - " with nothing after it.
-                if (project.SelectedBoxCADFiles.Count > 0)
+                if (project.Files.Count > 0)
                 {
-                    var file = System.Linq.Enumerable.Single(project.SelectedBoxCADFiles);
+                    var file = System.Linq.Enumerable.Single(project.Files);
                     fileName = file.Path + "/" + file.Name;
                 }
 
-                string value = project.ProjectName + " - " + fileName;
+                string value = project.DisplayName + " - " + fileName;
 
-                // A nonzero SelectionType lists the project under Update, and zero lists it under
+                // A nonzero GeometryId lists the project under Update, and zero lists it under
                 // Add.
-                if (project.SelectionType != 0)
+                if (project.GeometryId != 0)
                 {
                     OnValueChange(updateText, value, true, false);
                 }
@@ -189,16 +190,16 @@ namespace App
 
         private void OnNextClicked(object sender, RoutedEventArgs e)
         {
-            CompleteExport();
+            Commit();
         }
 
-        public void CompleteExport()
+        public void Commit()
         {
-            // With no completion handler attached, Export does nothing and ExportViewSettings
+            // With no completion handler attached, Commit does nothing and Confirmed
             // stays unchanged. The flag is set before the handler runs so the handler sees it.
             if (m_completed != null)
             {
-                Options.ExportViewSettings = true;
+                Options.Confirmed = true;
                 m_completed();
             }
         }
