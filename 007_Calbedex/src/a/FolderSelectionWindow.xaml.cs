@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Calbedex.Plugins.Core.RPC;
-using wt = EntityId;
 
 namespace a
 {
