@@ -1,7 +1,4 @@
 // The parts name the wizards' no-argument callback differently; all are VoidCallback.
 global using ImportCompletedHandler = VoidCallback;
 global using CompletedHandler = VoidCallback;
-global using RefreshHandler = VoidCallback;
-global using WizardStepHandler = VoidCallback;
-global using NextPageEventHandler = VoidCallback;
 global using sj = VoidCallback;
