@@ -55,7 +55,17 @@ namespace NavisworksHost
         public static List<Plugin> LoadPlugins(Assembly assembly)
         {
             var loaded = new List<Plugin>();
-            foreach (Type type in assembly.GetTypes().Where(t => t.GetCustomAttribute<PluginAttribute>() != null))
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                // Types over WPF/WebView2 don't load under Mono; the host still finds the others.
+                types = ex.Types.Where(t => t != null).ToArray();
+            }
+            foreach (Type type in types.Where(t => t.GetCustomAttribute<PluginAttribute>() != null))
             {
                 string name = type.GetCustomAttribute<PluginAttribute>().DisplayName ?? type.Name;
                 Plugin plugin = null;
