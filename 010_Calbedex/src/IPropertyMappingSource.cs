@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using Autodesk.Navisworks.Api.DocumentParts;
 
 /// <summary>
 /// Source of files and of source, target and saved property mappings for the mapping dialog.

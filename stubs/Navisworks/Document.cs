@@ -5,16 +5,16 @@ using System.Collections.ObjectModel;
 
 namespace Autodesk.Navisworks.Api
 {
-    public class Document
+    public partial class Document
     {
         public DocumentModels Models { get; } = new DocumentModels();
     }
 
-    public class DocumentModels : Collection<Model>
+    public partial class DocumentModels : Collection<Model>
     {
     }
 
-    public class Model
+    public partial class Model
     {
         public string FileName { get; set; }
     }

@@ -437,13 +437,6 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Models
         CRITICAL_FAILURE = 11
     }
 
-    internal struct PluginWeb_BuildingCommitData
-    {
-        public PluginWeb_Building Building;
-
-        public PluginWeb_BuildingModel BuildingModelFile;
-    }
-
     public class PluginWeb_DisciplineSelection
     {
         public string Discipline;

@@ -9,9 +9,9 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
     [CommandAttribute2]
     internal class BuildingSelectorCommands : CommandRegistryBase, IStagedCommit<PluginWeb_BuildingCommitData, List<PluginWeb_Building>>
     {
-        private readonly IBuildingSelector _instance;
+        private readonly BuildingService _instance;
 
-        internal BuildingSelectorCommands(IBuildingSelector instance) => _instance = instance;
+        internal BuildingSelectorCommands(BuildingService instance) => _instance = instance;
 
         public override string CommandsNamespace => StringResolver.ResolveString(194175932);
 

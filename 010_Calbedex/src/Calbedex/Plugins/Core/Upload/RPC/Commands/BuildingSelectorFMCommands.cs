@@ -10,9 +10,9 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
     [CommandAttribute2]
     internal class BuildingSelectorFMCommands : CommandRegistryBase, IStagedCommit<PluginWeb_BuildingCommitData, List<PluginWeb_FMBuilding>>
     {
-        private readonly BuildingSelectorService _instance;
+        private readonly BuildingService _instance;
 
-        internal BuildingSelectorFMCommands(BuildingSelectorService instance)
+        internal BuildingSelectorFMCommands(BuildingService instance)
         {
             _instance = instance;
         }

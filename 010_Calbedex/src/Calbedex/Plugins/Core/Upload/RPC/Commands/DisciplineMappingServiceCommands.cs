@@ -11,9 +11,9 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
     [CommandAttribute2]
     internal class DisciplineMappingServiceCommands :  CommandRegistryBase, IPropertyMappingSource
     {
-        private readonly CommandBuilder _instance;
+        private readonly DisciplineMappingService _instance;
 
-        internal DisciplineMappingServiceCommands(CommandBuilder instance)
+        internal DisciplineMappingServiceCommands(DisciplineMappingService instance)
         {
             _instance = instance;  
         }
@@ -29,7 +29,7 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
         {
             // Source properties come from a static member, so they do not depend on the injected
             // builder's state.
-            return CommandBuilder.GetSourceProperties();
+            return DisciplineMappingService.GetSourceProperties();
         }
 
         public List<KeyValueRpc_IdString> GetTargetProperties()

@@ -10,9 +10,9 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
     [CommandAttribute2]
     internal class LevelMappingServiceCommands : CommandRegistryBase, IStagedCommit<List<PluginWeb_LevelMapping>, List<PluginWeb_LevelMapping>>
     {
-        private readonly AssetFinder _instance;
+        private readonly LevelMappingService _instance;
 
-        internal LevelMappingServiceCommands(AssetFinder instance)
+        internal LevelMappingServiceCommands(LevelMappingService instance)
         {
             _instance = instance;
         }

@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Navisworks.Api;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
+
+/// <summary>
+/// Written for this project from its callers (BuildingSelectorCommands, BuildingSelectorFMCommands):
+/// the buildings the open models were last uploaded to, kept on each model's root item
+/// (category "Calbedex": BuildingId, BuildingBaseId, BuildingName), the facility-management buildings
+/// the project gave, and the building the user committed.
+/// </summary>
+internal sealed class BuildingService
+{
+    private readonly Document document;
+    private readonly List<ProjectInfo2> fmBuildings;
+
+    public BuildingService(Document document, List<ProjectInfo2> fmBuildings)
+    {
+        this.document = document;
+        this.fmBuildings = fmBuildings ?? new List<ProjectInfo2>();
+    }
+
+    /// <summary>The building committed in the selector; null until then.</summary>
+    public PluginWeb_Building CommittedBuilding { get; private set; }
+
+    public List<PluginWeb_Building> GetPersistedBuildingForSheetLevelAssociation()
+    {
+        var buildings = new List<PluginWeb_Building>();
+        foreach (Model model in document.Models)
+        {
+            string id = model.RootItem == null ? null : ModelProperties.Value(model.RootItem, "Calbedex.BuildingId");
+            if (!long.TryParse(id, out long buildingId) || buildings.Any(b => (long)b.BuildingId == buildingId)) continue;
+            long.TryParse(ModelProperties.Value(model.RootItem, "Calbedex.BuildingBaseId"), out long baseId);
+            buildings.Add(new PluginWeb_Building { BuildingId = buildingId, BuildingBaseId = baseId, Name = ModelProperties.Value(model.RootItem, "Calbedex.BuildingName") });
+        }
+        return buildings;
+    }
+
+    /// <summary>A building can be committed once one with an id is chosen.</summary>
+    public bool CanCommit(PluginWeb_Building building) => building != null && (long)building.BuildingId != 0;
+
+    public void Commit(PluginWeb_Building building) => CommittedBuilding = building;
+
+    public List<PluginWeb_FMBuilding> GetAllBuildings() => fmBuildings.Select(PluginWeb_FMBuilding.From).ToList();
+
+    /// <summary>The page goes on to the property step only with a chosen building.</summary>
+    public bool MustNavigateToProperty(PluginWeb_Building building) => building != null;
+
+    public void NavigateToProperty(PluginWeb_Building building) => Commit(building);
+
+    public long? GetBuildingBaseIdByMasterId(int masterId)
+    {
+        ProjectInfo2 fm = fmBuildings.FirstOrDefault(b => b.GetRevision() == masterId);
+        return fm?.GetSize();
+    }
+
+    public PluginWeb_Building GetBuildingById(long buildingBaseId) =>
+        GetPersistedBuildingForSheetLevelAssociation().FirstOrDefault(b => (long)b.BuildingBaseId == buildingBaseId);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Written for this project from its callers: marks a class as a command set for the web page.
+/// </summary>
+[System.AttributeUsage(System.AttributeTargets.Class)]
+internal sealed class CommandAttribute2 : System.Attribute
+{
+}
