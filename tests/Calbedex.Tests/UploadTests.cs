@@ -90,7 +90,7 @@ public class UploadTests
         Assert.True(s.LevelCreation.CanCommit(created));
 
         List<PluginWeb_LocalFileMappingData> files = s.Files.Initialize();
-        Assert.Equal(new[] { "Architecture.nwc", "Structure.nwc" }, files.Select(f => f.LocalFileName));
+        Assert.Equal(s.Doc.Models.Select(m => m.FileName), files.Select(f => f.LocalFileName));
         Assert.Equal("Tower", s.Files.GetBuildingName());
         Assert.True(s.Files.CanCommit(files));
     }
@@ -135,13 +135,13 @@ public class UploadTests
     }
 
     [Theory]
-    [InlineData(new string[0])]
-    [InlineData(new[] { "A", "" })]
-    [InlineData(new[] { "A", "a " })]
-    public void LevelCreationNeedsDistinctNames(string[] names)
+    [InlineData("")]
+    [InlineData("A|")]
+    [InlineData("A|a ")]
+    public void LevelCreationNeedsDistinctNames(string names)
     {
         var s = new Steps();
-        Assert.False(s.LevelCreation.CanCommit(names.Select(n => new PluginWeb_LevelCreation { Name = n }).ToList()));
+        Assert.False(s.LevelCreation.CanCommit((names == "" ? new string[0] : names.Split('|')).Select(n => new PluginWeb_LevelCreation { Name = n }).ToList()));
     }
 
     [Theory]

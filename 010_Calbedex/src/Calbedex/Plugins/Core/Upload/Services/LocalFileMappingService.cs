@@ -24,7 +24,7 @@ internal sealed class LocalFileMappingService
     {
         return document.Models.Select(m => new PluginWeb_LocalFileMappingData
         {
-            LocalFileName = System.IO.Path.GetFileName(m.FileName),
+            LocalFileName = m.FileName,
             NativeFileGuid = m.Guid.ToString(),
             IsModel = true
         }).ToList();
