@@ -1,7 +1,5 @@
-using Calbedex.Plugins.Core.Comments.Models;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Autodesk.Navisworks.Api.Interop.ComApi;
 using System.Windows;
 
 /// <summary>

@@ -10,5 +10,9 @@ internal static partial class Resources
 
     private static ResourceManager ResourceManager => resourceManager ??= new ResourceManager("Calbedex.Properties.Resources", typeof(Resources).Assembly);
 
+    internal static string STRING_ROOT_PATH => ResourceManager.GetString(nameof(STRING_ROOT_PATH));
+
+    internal static string STRING_DEFAULT_VERSION => ResourceManager.GetString(nameof(STRING_DEFAULT_VERSION));
+
     internal static string STRING_RENDER_FILE_PREFIX => ResourceManager.GetString(nameof(STRING_RENDER_FILE_PREFIX));
 }

@@ -35,13 +35,6 @@ internal interface IStreamCopier
     void CopyChunk(Stream source, Stream target, long offset, long length, IProgressSink progress);
 }
 
-public interface IEntryCollection
-{
-    List<IPropertyGroup> GetPropertyGroups();
-    int GetEntryCount(EntityId entityId);
-    bool HasChanges();
-    List<IDocumentSelection> GetAttachments();
-}
 
 internal interface ILevelMappingBuilder
 {
@@ -169,14 +162,6 @@ internal interface IKeyedRegistry
     string GetKey(NamedPair pair);
 }
 
-public interface IPropertyGroup : IStatusProvider
-{
-    string GetTitle();
-    List<DocumentKind> GetChildren();
-    ParentModel GetKind();
-    bool IsLocked();
-    List<KeyValueStringString> GetProperties();
-}
 
 public interface IToolbarProvider
 {
@@ -265,12 +250,6 @@ internal interface IModelFactory
     DownloadableFile GetAgu(ProjectFileKey key);
 }
 
-public interface IDatedItem : IStatusProvider
-{
-    string GetLabel();
-    DateTime? GetUpdatedDate();
-    KeyValueStringString GetPair();
-}
 
 internal interface IProgressSink
 {
@@ -398,10 +377,6 @@ internal interface IClientContext : IDisposable
     IntPtr GetNativeHandle();
 }
 
-public interface IStatusProvider
-{
-    EntityId GetStatus();
-}
 
 internal interface IPointCloudProcessor
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Navisworks.Api;
 using Calbedex.Plugins.Core.Client.Build.Models.BoxCad;
+using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Upload.RPC.Commands;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 using Xunit;
@@ -93,6 +94,42 @@ public class UploadTests
         Assert.Equal(s.Doc.Models.Select(m => m.FileName), files.Select(f => f.LocalFileName));
         Assert.Equal("Tower", s.Files.GetBuildingName());
         Assert.True(s.Files.CanCommit(files));
+
+        Application.ActiveDocument = s.Doc;
+        var disciplines = new DisciplineMappingServiceCommands(new DisciplineMappingService(s.Doc, Targets()));
+        Assert.Contains(disciplines.GetSourceProperties(), p => p.Value == "Element.Level");
+        List<PluginWeb_File> mapped = disciplines.GetMappingFiles();
+        Assert.True(disciplines.CommitDisciplineMapping(null, new List<KeyValueRpc_IdString> { new KeyValueRpc_IdString(1, "Element.Level") }));
+        Assert.Equal(new[] { "L1", "L2", "L1" }, disciplines.GetPropertyValuesOnFiles(mapped.Select(f => f.NativeFileGuid).ToList(), "Element.Level", 1).Select(v => v.Value));
+    }
+
+    static List<KeyValueRpc_IdString> Targets() => new List<KeyValueRpc_IdString> { new KeyValueRpc_IdString(1, "Discipline") };
+
+    [Theory]
+    [InlineData(2, "Element.Level", false)]
+    [InlineData(1, "Element.Floor", false)]
+    [InlineData(1, "Element.Level", true)]
+    public void PropertyMappingIsRefusedForUnknownTargetsSourcesAndFiles(long target, string source, bool unknownFile)
+    {
+        var s = new Steps();
+        var commands = new PropertyMappingServiceCommands(new PropertyMappingService(s.Doc, Targets()));
+        var changes = new List<PluginWeb_PropertyChanges> { new PluginWeb_PropertyChanges { Guid = unknownFile ? "x" : commands.GetMappingFiles()[0].NativeFileGuid } };
+        Assert.False(commands.CommitPropertyMapping(changes, new List<KeyValueRpc_IdString> { new KeyValueRpc_IdString(target, source) }, 0));
+        Assert.Empty(commands.GetSavedMappings());
+    }
+
+    [Fact]
+    public void TypedValuesWinUntilTheMappingIsReverted()
+    {
+        var s = new Steps();
+        var commands = new PropertyMappingServiceCommands(new PropertyMappingService(s.Doc, Targets()));
+        string file = commands.GetMappingFiles()[1].NativeFileGuid;
+        var typed = new PluginWeb_PropertyChanges { Guid = file, Changes = new List<KeyValueRpc_IdObject> { new KeyValueRpc_IdObject { Key = 1, Value = "Structural" } } };
+        Assert.True(commands.CommitPropertyMapping(new List<PluginWeb_PropertyChanges> { typed }, new List<KeyValueRpc_IdString>(), 2));
+        Assert.Equal("Structural", Assert.Single(commands.GetPropertyValuesOnFiles(new List<string> { file }, "Element.Level", 1)).Value);
+        Assert.Equal("Structural", Assert.Single(commands.GetSavedUserInputMappings()).Value);
+        Assert.True(commands.RevertMappingToInitialState());
+        Assert.Equal("L1", Assert.Single(commands.GetPropertyValuesOnFiles(new List<string> { file }, "Element.Level", 1)).Value);
     }
 
     [Fact]

@@ -395,16 +395,6 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Models
         public string ConstantValueSubDiscipline;
     }
 
-    public class PluginWeb_PreviewSelection
-    {
-        public ExportKind Id;
-
-        public bool IsEnabled;
-
-        public bool Selected;
-
-        public string DisplayText;
-    }
 
     internal class PluginWeb_ProcessingProgressInfo
     {

@@ -135,7 +135,7 @@ public class PluginWeb_BoxData
       // The status group is the property group whose status equals -988. With no such group, the
       // selected code is the first one whose own status is null.
       IPropertyGroup statusGroup = boxData?
-         .PropertyGroups()?
+         .GetPropertyGroups()?
          .FirstOrDefault(w => (long?)w?.GetStatus() == -988L);
 
       IDatedItem selectedStatusCode = boxFile?

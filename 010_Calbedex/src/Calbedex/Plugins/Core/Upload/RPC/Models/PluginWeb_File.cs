@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Calbedex.Plugins.Core.Client.Shared.Models;
 
 namespace Calbedex.Plugins.Core.Upload.RPC.Models;

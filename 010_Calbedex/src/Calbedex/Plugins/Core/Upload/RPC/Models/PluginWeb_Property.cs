@@ -6,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 
 using Client.Build.Models.BoxCad;
-using Client.Shared.Models.PropertyDefinitions;
 
 public class PluginWeb_Property
 {
@@ -21,7 +20,7 @@ public class PluginWeb_Property
 			PropertyName             = propertyDefinition?.GetTitle(),
 			IsEditable               = propertyDefinition?.IsLocked() ?? true,
 			PropertyDefinitionMasterID = propertyDefinition?.GetStatus() ?? default( EntityId ),
-			PropertyType             = (ParentModel)( propertyDefinition?.GetKind() ?? Client.Shared.Models.PropertyDefinitions.PropertyType.Unknown ),
+			PropertyType             = (ParentModel)( propertyDefinition?.GetKind() ?? ParentModel.Unknown ),
 			TextValue                = propertyValue?.GetLabel(),
 			DateTimeValue            = propertyValue?.GetUpdatedDate(),
 			DropdownValue            = CreateBoxPropertyDropdown( propertyDefinition, propertyValue ),
