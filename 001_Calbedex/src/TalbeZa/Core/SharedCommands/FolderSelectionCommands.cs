@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Numerics;
 using TalbeZa.Core.SharedCommands;
+using BaseCoreCommands = CommandRegistryBase;
 
 namespace TalbeZa.Core.SharedCommands
 {

@@ -1,12 +1,17 @@
 using Autodesk.Navisworks.Api;
-using PluginCore.RPC;
-using PluginCore.Shared.Models;
-using PluginCore.Shared.Services;
+using Calbedex.Plugins.Core.Shared.Services;
 using PluginCore.Upload.Internal.Services;
 using System.Collections.Generic;
 
 namespace PluginCore.Upload.Internal.Commands
 {
+    using BoxCADFolder = Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_Folder;
+    using WEB_ClientSetting = System.String;
+    using WEB_CustomButtons = Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_CustomButton;
+    using BuildingModel = Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_BuildingModel;
+    using UploadRecord = Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_UploadComponentInfo;
+    using UploadFile = Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_File;
+
     // CommandsProxyAbstract add ability to call cs commands from WEB
     internal class UploadServiceCommands : AbstractServiceCommand, IUploadServiceCommands
     {

@@ -23,6 +23,9 @@ internal sealed class BuildingService
     /// <summary>The building committed in the selector; null until then.</summary>
     public PluginWeb_Building CommittedBuilding { get; private set; }
 
+    /// <summary>The building model the upload goes to; null until one is known.</summary>
+    public PluginWeb_BuildingModel CommittedBuildingModel { get; set; }
+
     public List<PluginWeb_Building> GetPersistedBuildingForSheetLevelAssociation()
     {
         var buildings = new List<PluginWeb_Building>();

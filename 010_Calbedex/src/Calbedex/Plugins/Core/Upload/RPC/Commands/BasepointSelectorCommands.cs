@@ -11,9 +11,9 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
     [CommandAttribute2]
     internal class BasepointSelectorCommands : CommandRegistryBase, IStagedCommit<PluginWeb_Basepoint, List<PluginWeb_Basepoint>>
     {
-        private readonly IBasepointSelector _instance;
+        private readonly BasepointService _instance;
 
-        internal BasepointSelectorCommands(IBasepointSelector instance) => _instance = instance;
+        internal BasepointSelectorCommands(BasepointService instance) => _instance = instance;
 
         public override string CommandsNamespace => StringResolver.ResolveString(194175974);
 

@@ -1,0 +1,7 @@
+public sealed partial class CalbedexCommandPlugin
+{
+    private static void UploadModel()
+    {
+        new UploadService().Execute();
+    }
+}

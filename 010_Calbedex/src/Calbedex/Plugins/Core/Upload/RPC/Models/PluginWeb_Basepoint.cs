@@ -1,0 +1,12 @@
+namespace Calbedex.Plugins.Core.Upload.RPC.Models
+{
+    /// <summary>
+    /// Written for this project from its caller (BasepointSelectorCommands): a basepoint the upload
+    /// can use, named by its id.
+    /// </summary>
+    internal class PluginWeb_Basepoint
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+    }
+}
