@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
