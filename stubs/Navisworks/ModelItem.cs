@@ -59,13 +59,13 @@ namespace Autodesk.Navisworks.Api
         public List<DataProperty> Properties { get; } = new List<DataProperty>();
     }
 
-    public class DataProperty
+    public partial class DataProperty
     {
         public string Name { get; set; }
         public VariantData Value { get; set; }
     }
 
-    public class VariantData
+    public partial class VariantData
     {
         private readonly object value;
         public VariantData(object value) { this.value = value; }

@@ -9,33 +9,31 @@ using Xunit;
 
 public class UploadTests
 {
-    // Two models on levels L1/L2 of one grid; the first was uploaded to building 7 before.
+    // Two models with their grids (in millimetres); the first was uploaded to building 7 before.
     internal static Document TwoModels()
     {
-        var doc = new Document();
-        var grid = new GridSystem { DisplayName = "Grid" };
-        grid.Levels.Add(new GridLevel { DisplayName = "L1", Elevation = 0 });
-        grid.Levels.Add(new GridLevel { DisplayName = "L2", Elevation = 3.5 });
-        doc.Grids.Systems.Add(grid);
-        doc.Models.Add(Model(@"C:\p\Architecture.nwc", "L1", "L2", ("Calbedex", "BuildingId", "7"), ("Calbedex", "BuildingBaseId", "70"), ("Calbedex", "BuildingName", "Tower")));
-        doc.Models.Add(Model(@"C:\p\Structure.nwc", "L1"));
+        var doc = new Document { Units = Units.Millimeters };
+        doc.Grids.Systems.Add(Grid("Architecture.rvt", ("L1", 0), ("L2", 3500)));
+        doc.Grids.Systems.Add(Grid("Structure.rvt", ("L1", 0)));
+        doc.Models.Add(Model("Architecture.nwc", ("Discipline", "Architectural"), ("BuildingId", "7"), ("BuildingBaseId", "70"), ("BuildingName", "Tower")));
+        doc.Models.Add(Model("Structure.nwc", ("Discipline", "Structural")));
         return doc;
     }
 
-    static Model Model(string file, string level1, string level2 = null, params (string, string, string)[] rootProperties)
+    static GridSystem Grid(string name, params (string, double)[] levels)
     {
-        var model = new Model { FileName = file };
-        foreach (var (c, p, v) in rootProperties) Property(model.RootItem, c, p, v);
-        foreach (string level in new[] { level1, level2 }.Where(l => l != null))
-            Property(model.RootItem.AddChild(new ModelItem { DisplayName = "Wall" }), "Element", "Level", level);
-        return model;
+        var grid = new GridSystem { DisplayName = name };
+        foreach (var (level, elevation) in levels) grid.Levels.Add(new GridLevel { DisplayName = level, Elevation = elevation });
+        return grid;
     }
 
-    static void Property(ModelItem item, string category, string name, string value)
+    static Model Model(string file, params (string, string)[] properties)
     {
-        PropertyCategory c = item.FileCategories.FirstOrDefault(x => x.Name == category);
-        if (c == null) item.FileCategories.Add(c = new PropertyCategory { Name = category });
-        c.Properties.Add(new DataProperty { Name = name, Value = new VariantData(value) });
+        var model = new Model { FileName = file };
+        var category = new PropertyCategory { Name = "Calbedex" };
+        foreach (var (name, value) in properties) category.Properties.Add(new DataProperty { Name = name, Value = new VariantData(value) });
+        model.RootItem.FileCategories.Add(category);
+        return model;
     }
 
     internal sealed class Steps
@@ -87,7 +85,7 @@ public class UploadTests
 
         List<PluginWeb_LevelCreation> created = s.LevelCreation.Initialize();
         Assert.Equal(new[] { "Calbedex L1", "Calbedex L2" }, created.Select(l => l.Name));
-        Assert.Equal("C:\\p\\Architecture.nwc", created[1].SourceModelFileName);
+        Assert.Equal("Architecture.nwc", created[1].SourceModelFileName);
         Assert.True(s.LevelCreation.CanCommit(created));
 
         List<PluginWeb_LocalFileMappingData> files = s.Files.Initialize();
@@ -97,18 +95,18 @@ public class UploadTests
 
         Application.ActiveDocument = s.Doc;
         var disciplines = new DisciplineMappingServiceCommands(new DisciplineMappingService(s.Doc, Targets()));
-        Assert.Contains(disciplines.GetSourceProperties(), p => p.Value == "Element.Level");
+        Assert.Contains(disciplines.GetSourceProperties(), p => p.Value == "Discipline");
         List<PluginWeb_File> mapped = disciplines.GetMappingFiles();
-        Assert.True(disciplines.CommitDisciplineMapping(null, new List<KeyValueRpc_IdString> { new KeyValueRpc_IdString(1, "Element.Level") }));
-        Assert.Equal(new[] { "L1", "L2", "L1" }, disciplines.GetPropertyValuesOnFiles(mapped.Select(f => f.NativeFileGuid).ToList(), "Element.Level", 1).Select(v => v.Value));
+        Assert.True(disciplines.CommitDisciplineMapping(null, new List<KeyValueRpc_IdString> { new KeyValueRpc_IdString(1, "Discipline") }));
+        Assert.Equal(new[] { "Architectural", "Structural" }, disciplines.GetPropertyValuesOnFiles(mapped.Select(f => f.NativeFileGuid).ToList(), "Discipline", 1).Select(v => v.Value));
     }
 
     static List<KeyValueRpc_IdString> Targets() => new List<KeyValueRpc_IdString> { new KeyValueRpc_IdString(1, "Discipline") };
 
     [Theory]
-    [InlineData(2, "Element.Level", false)]
-    [InlineData(1, "Element.Floor", false)]
-    [InlineData(1, "Element.Level", true)]
+    [InlineData(2, "Discipline", false)]
+    [InlineData(1, "Trade", false)]
+    [InlineData(1, "Discipline", true)]
     public void PropertyMappingIsRefusedForUnknownTargetsSourcesAndFiles(long target, string source, bool unknownFile)
     {
         var s = new Steps();
@@ -124,12 +122,12 @@ public class UploadTests
         var s = new Steps();
         var commands = new PropertyMappingServiceCommands(new PropertyMappingService(s.Doc, Targets()));
         string file = commands.GetMappingFiles()[1].NativeFileGuid;
-        var typed = new PluginWeb_PropertyChanges { Guid = file, Changes = new List<KeyValueRpc_IdObject> { new KeyValueRpc_IdObject { Key = 1, Value = "Structural" } } };
+        var typed = new PluginWeb_PropertyChanges { Guid = file, Changes = new List<KeyValueRpc_IdObject> { new KeyValueRpc_IdObject { Key = 1, Value = "Civil" } } };
         Assert.True(commands.CommitPropertyMapping(new List<PluginWeb_PropertyChanges> { typed }, new List<KeyValueRpc_IdString>(), 2));
-        Assert.Equal("Structural", Assert.Single(commands.GetPropertyValuesOnFiles(new List<string> { file }, "Element.Level", 1)).Value);
-        Assert.Equal("Structural", Assert.Single(commands.GetSavedUserInputMappings()).Value);
+        Assert.Equal("Civil", Assert.Single(commands.GetPropertyValuesOnFiles(new List<string> { file }, "Discipline", 1)).Value);
+        Assert.Equal("Civil", Assert.Single(commands.GetSavedUserInputMappings()).Value);
         Assert.True(commands.RevertMappingToInitialState());
-        Assert.Equal("L1", Assert.Single(commands.GetPropertyValuesOnFiles(new List<string> { file }, "Element.Level", 1)).Value);
+        Assert.Equal("Structural", Assert.Single(commands.GetPropertyValuesOnFiles(new List<string> { file }, "Discipline", 1)).Value);
     }
 
     [Fact]

@@ -5,8 +5,8 @@ using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
 /// Written for this project from its callers (BuildingSelectorCommands, BuildingSelectorFMCommands):
-/// the buildings the open models were last uploaded to, kept on each model's root item
-/// (category "Calbedex": BuildingId, BuildingBaseId, BuildingName), the facility-management buildings
+/// the buildings the open models were last uploaded to, kept as properties of each model
+/// (BuildingId, BuildingBaseId, BuildingName), the facility-management buildings
 /// the project gave, and the building the user committed.
 /// </summary>
 internal sealed class BuildingService
@@ -31,10 +31,9 @@ internal sealed class BuildingService
         var buildings = new List<PluginWeb_Building>();
         foreach (Model model in document.Models)
         {
-            string id = model.RootItem == null ? null : ModelProperties.Value(model.RootItem, "Calbedex.BuildingId");
-            if (!long.TryParse(id, out long buildingId) || buildings.Any(b => (long)b.BuildingId == buildingId)) continue;
-            long.TryParse(ModelProperties.Value(model.RootItem, "Calbedex.BuildingBaseId"), out long baseId);
-            buildings.Add(new PluginWeb_Building { BuildingId = buildingId, BuildingBaseId = baseId, Name = ModelProperties.Value(model.RootItem, "Calbedex.BuildingName") });
+            if (!long.TryParse(PropertyExtractor.GetPropertyValue(model, "BuildingId"), out long buildingId) || buildings.Any(b => (long)b.BuildingId == buildingId)) continue;
+            long.TryParse(PropertyExtractor.GetPropertyValue(model, "BuildingBaseId"), out long baseId);
+            buildings.Add(new PluginWeb_Building { BuildingId = buildingId, BuildingBaseId = baseId, Name = PropertyExtractor.GetPropertyValue(model, "BuildingName") });
         }
         return buildings;
     }

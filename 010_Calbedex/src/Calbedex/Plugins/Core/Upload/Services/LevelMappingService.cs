@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Navisworks.Api;
@@ -5,8 +6,8 @@ using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
 /// Written for this project from its caller (LevelMappingServiceCommands): the levels of the open
-/// models' grids, each with the models whose items stand on it (property Element.Level), mapped to a
-/// Calbedex level or to a new one. Commit keeps the mapping for the level-creation step.
+/// models' grids, each mapped to a Calbedex level or to a new one. Commit keeps the mapping for the
+/// level-creation step.
 /// </summary>
 internal sealed class LevelMappingService
 {
@@ -22,16 +23,27 @@ internal sealed class LevelMappingService
     /// <summary>The mapping committed last; null until then and after a revert.</summary>
     public List<PluginWeb_LevelMapping> CommittedMappings { get; private set; }
 
+    /// <summary>
+    /// One entry per level name of the document's grid systems, in metres rounded to millimetres,
+    /// with the models whose grid system has it.
+    /// </summary>
     public List<PluginWeb_LevelMapping> Initialize()
     {
+        double metres = UnitConversion2.ToMetres(document.Units);
         var levels = new List<PluginWeb_LevelMapping>();
-        foreach (GridLevel level in document.Grids.Systems.SelectMany(s => s.Levels))
+        foreach (GridSystem grid in document.Grids.Systems)
         {
-            if (levels.Any(l => l.Name == level.DisplayName)) continue;
-            List<string> sources = document.Models
-                .Where(m => ModelProperties.Items(m).Any(i => ModelProperties.Value(i, "Element.Level") == level.DisplayName))
-                .Select(m => m.Guid.ToString()).ToList();
-            levels.Add(new PluginWeb_LevelMapping(new AssetEntry(level.DisplayName, level.Elevation, sources, null, false)));
+            List<string> sources = ModelProperties.SourcesOf(document, grid);
+            foreach (GridLevel level in grid.Levels)
+            {
+                PluginWeb_LevelMapping known = levels.FirstOrDefault(l => l.Name == level.DisplayName);
+                if (known != null)
+                {
+                    known.SourceGuids = known.SourceGuids.Union(sources).ToList();
+                    continue;
+                }
+                levels.Add(new PluginWeb_LevelMapping(new AssetEntry(level.DisplayName, Math.Round(level.Elevation * metres, 3), sources, null, false)));
+            }
         }
         return levels;
     }

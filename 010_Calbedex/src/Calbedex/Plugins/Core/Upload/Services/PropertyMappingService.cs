@@ -6,7 +6,8 @@ using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
 /// Written for this project from its caller (PropertyMappingServiceCommands): maps the properties of
-/// the open models (source, "Category.Property") to the project's properties (target); values typed
+/// the open models (source: their properties, read as PropertyExtractor reads them) to the project's
+/// properties (target); values typed
 /// by the user per file come as property changes. Commit keeps both for the upload.
 /// </summary>
 internal class PropertyMappingService
@@ -41,7 +42,9 @@ internal class PropertyMappingService
 
     /// <summary>Each property name of the models, numbered from 1 in the order first seen.</summary>
     protected static List<KeyValueRpc_IdString> SourceProperties(Document document) =>
-        ModelProperties.Names(document).Select((name, i) => new KeyValueRpc_IdString(i + 1, name)).ToList();
+        SourceNames(document).Select((name, i) => new KeyValueRpc_IdString(i + 1, name)).ToList();
+
+    private static List<string> SourceNames(Document document) => document.Models.SelectMany(PropertyExtractor.GetDisplayNames).Distinct().ToList();
 
     public List<KeyValueRpc_IdString> GetTargetProperties() => targets;
 
@@ -51,7 +54,7 @@ internal class PropertyMappingService
     /// </summary>
     public bool CommitPropertyMapping(List<PluginWeb_PropertyChanges> propertyChanges, List<KeyValueRpc_IdString> mappings, int nameFormatIndex)
     {
-        List<string> sources = ModelProperties.Names(document);
+        List<string> sources = SourceNames(document);
         if (mappings.Any(m => !targets.Any(t => (long)t.Key == (long)m.Key) || !sources.Contains(m.Value))) return false;
         if ((propertyChanges ?? new List<PluginWeb_PropertyChanges>()).Any(c => ModelProperties.FindModel(document, c.Guid) == null)) return false;
         savedMappings = mappings;
@@ -74,8 +77,8 @@ internal class PropertyMappingService
     }
 
     /// <summary>
-    /// The values of the source property on each file's items (file guid and value), or the value
-    /// the user typed for the target property on that file.
+    /// The value of the source property on each file (file guid and value), or the value the user
+    /// typed for the target property on that file.
     /// </summary>
     public List<KeyValueStringString> GetPropertyValuesOnFiles(List<string> fileGuids, string propertyName, EntityId propertyId)
     {
@@ -84,9 +87,8 @@ internal class PropertyMappingService
         {
             KeyValueRpc_IdObject typed = savedChanges.FirstOrDefault(c => c.Guid == guid)?.Changes?.FirstOrDefault(c => (long)c.Key == (long)propertyId);
             Model model = ModelProperties.FindModel(document, guid);
-            IEnumerable<string> found = typed != null ? new[] { typed.ToString() }
-                : model == null ? Enumerable.Empty<string>() : ModelProperties.Items(model).Select(i => ModelProperties.Value(i, propertyName));
-            values.AddRange(found.Where(v => !string.IsNullOrEmpty(v)).Distinct().Select(v => new KeyValueStringString(guid, v)));
+            string value = typed != null ? typed.ToString() : model == null ? null : PropertyExtractor.GetPropertyValue(model, propertyName);
+            if (!string.IsNullOrEmpty(value)) values.Add(new KeyValueStringString(guid, value));
         }
         return values;
     }
