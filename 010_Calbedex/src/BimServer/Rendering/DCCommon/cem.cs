@@ -246,13 +246,6 @@ namespace Calbedex.Plugins.Core.Upload.Models
 namespace Calbedex.Plugins.Core.Upload.RPC.Models
 {
 
-    internal struct PluginWeb_BuildingCommitData
-    {
-        public PluginWeb_Building Building;
-
-        public PluginWeb_BuildingModel BuildingModelFile;
-    }
-
     public class PluginWeb_DisciplineSelection
     {
         public string Discipline;
@@ -272,16 +265,6 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Models
         public string ConstantValueSubDiscipline;
     }
 
-    public class PluginWeb_PreviewSelection
-    {
-        public ExportKind Id;
-
-        public bool IsEnabled;
-
-        public bool Selected;
-
-        public string DisplayText;
-    }
 
     internal class PluginWeb_ProcessingProgressInfo
     {
