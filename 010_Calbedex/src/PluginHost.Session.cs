@@ -7,15 +7,32 @@ using System;
 public sealed partial class PluginHost
 {
     private readonly IConnectionService connection = new AppBootstrap();
+    private DocumentPanel signIn;
 
     public PluginHost()
     {
-        connection.AddCompleted(OnSignedIn);
+        connection.AddCompleted((sender, result) =>
+        {
+            signIn = result;
+            OnSignedIn(result);
+        });
     }
+
+    partial void OnSignedIn(DocumentPanel result);
+
+    partial void OnSignedOut();
 
     internal bool IsLoggedIn()
     {
         return connection.GetCredentials() != null;
+    }
+
+    /// <summary>
+    /// The last sign-in result (token, user, project), null while signed out.
+    /// </summary>
+    internal DocumentPanel GetSignIn()
+    {
+        return signIn;
     }
 
     /// <summary>
@@ -30,11 +47,7 @@ public sealed partial class PluginHost
     internal void ShowMainPanel()
     {
         connection.Disconnect();
-        CalbedexCommandPlugin.IsSignedIn = false;
-    }
-
-    private void OnSignedIn(object sender, TextEventArgs result)
-    {
-        CalbedexCommandPlugin.IsSignedIn = true;
+        signIn = null;
+        OnSignedOut();
     }
 }
