@@ -35,13 +35,6 @@ internal interface IStreamCopier
     void CopyChunk(Stream source, Stream target, long offset, long length, IProgressSink progress);
 }
 
-public interface IEntryCollection
-{
-    List<IPropertyGroup> GetPropertyGroups();
-    int GetEntryCount(EntityId entityId);
-    bool HasChanges();
-    List<IDocumentSelection> GetAttachments();
-}
 
 internal interface ILevelMappingBuilder
 {
@@ -62,17 +55,6 @@ public interface IToolbarBuilder
 /// </summary>
 internal delegate object MethodInvoker(ScriptEngine engine, object[] arguments, float[] values);
 
-internal interface IClashTestService
-{
-    List<ClashTestReferenceModel> GetClashTests();
-    void SelectClashTest();
-    ClashTestModel GetClashTestMetaData(string testRefId);
-    /// <summary>
-    /// Paging is offset-based: limit 100 with offset 200 asks for results 201 to 300.
-    /// </summary>
-    List<ClashResultModel> GetBatchClashResult(string testRefId, int limit, int offset);
-    void OpenImportClashWindow(string clashName, string modelId);
-}
 
 internal interface IDialogService
 {
@@ -128,14 +110,6 @@ internal interface INotifier
 
 
 
-public interface IPropertyGroup : IStatusProvider
-{
-    string GetTitle();
-    List<DocumentKind> GetChildren();
-    ParentModel GetKind();
-    bool IsLocked();
-    List<KeyValueStringString> GetProperties();
-}
 
 public interface IToolbarProvider
 {
@@ -224,12 +198,6 @@ internal interface IModelFactory
     DownloadableFile GetAgu(ProjectFileKey key);
 }
 
-public interface IDatedItem : IStatusProvider
-{
-    string GetLabel();
-    DateTime? GetUpdatedDate();
-    KeyValueStringString GetPair();
-}
 
 internal interface IProgressSink
 {
@@ -257,21 +225,6 @@ internal interface IStreamWriter
 }
 
 
-internal interface IWizardPage
-{
-    /// <summary>
-    /// The setter is called before Initialize so the page can read its options.
-    /// </summary>
-    DocumentContext Options { set; }
-    string Title { get; }
-    bool NextEnabled { get; }
-    /// <summary>
-    /// A page reporting true is passed over by the wizard rather than shown.
-    /// </summary>
-    bool SkipPage { get; }
-    void Initialize();
-    void Validate();
-}
 
 public interface IRangeSource : INamedEntity
 {
@@ -320,10 +273,6 @@ internal interface IClientContext : IDisposable
     IntPtr GetNativeHandle();
 }
 
-public interface IStatusProvider
-{
-    EntityId GetStatus();
-}
 
 internal interface IPointCloudProcessor
 {

@@ -59,13 +59,13 @@ namespace Autodesk.Navisworks.Api
         public List<DataProperty> Properties { get; } = new List<DataProperty>();
     }
 
-    public class DataProperty
+    public partial class DataProperty
     {
         public string Name { get; set; }
         public VariantData Value { get; set; }
     }
 
-    public class VariantData
+    public partial class VariantData
     {
         private readonly object value;
         public VariantData(object value) { this.value = value; }
@@ -75,8 +75,10 @@ namespace Autodesk.Navisworks.Api
         public override int GetHashCode() => value?.GetHashCode() ?? 0;
     }
 
-    public class PropertyCategoryCollection
+    public class PropertyCategoryCollection : IEnumerable<PropertyCategory>
     {
+        public IEnumerator<PropertyCategory> GetEnumerator() => item.FileCategories.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
         private readonly ModelItem item;
         public PropertyCategoryCollection(ModelItem item) { this.item = item; }
 

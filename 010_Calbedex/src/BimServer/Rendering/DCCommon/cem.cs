@@ -172,85 +172,6 @@ namespace Calbedex.Plugins.Core.Client.Shared.Models
 {
 }
 
-namespace Calbedex.Plugins.Core.Comments.Models
-{
-    internal class ClippingPlane
-    {
-        public Vector33 Location;
-
-        public Vector33 Direction;
-    }
-
-    public class KeyValueShared
-    {
-        public string Key;
-
-        public string Value;
-    }
-
-    public class LocationImage
-    {
-        public List<KeyValueShared> Metadata;
-
-        public byte[] Data;
-
-        public string FileName;
-
-        public string BinaryStoreGuid;
-    }
-}
-
-namespace Calbedex.Plugins.Core.Comments.Models.Clash
-{
-    public enum ClashResultStatus
-    {
-        New = 0,
-        Active = 1,
-        Reviewed = 2,
-        Approved = 3,
-        Resolved = 4
-    }
-
-    public class ClashTestModel
-    {
-        public string TestName;
-
-        public double Tolerance;
-
-        public int TotalClashes;
-
-        public ClashTestType TestType;
-
-        public ClashTestStatus TestStatus;
-
-        public DateTime LastTimeTestRan;
-    }
-
-    internal class ClashTestReferenceModel
-    {
-        public string Name;
-
-        public Guid Guid;
-    }
-
-    public enum ClashTestStatus
-    {
-        New = 0,
-        Old = 1,
-        Partial = 2,
-        Complete = 3
-    }
-
-    public enum ClashTestType
-    {
-        Hard = 0,
-        HardConservative = 1,
-        Clearance = 2,
-        Duplicate = 3,
-        Custom = 4
-    }
-}
-
 namespace Calbedex.Plugins.Core.Config
 {
 }
@@ -325,13 +246,6 @@ namespace Calbedex.Plugins.Core.Upload.Models
 namespace Calbedex.Plugins.Core.Upload.RPC.Models
 {
 
-    internal struct PluginWeb_BuildingCommitData
-    {
-        public PluginWeb_Building Building;
-
-        public PluginWeb_BuildingModel BuildingModelFile;
-    }
-
     public class PluginWeb_DisciplineSelection
     {
         public string Discipline;
@@ -351,16 +265,6 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Models
         public string ConstantValueSubDiscipline;
     }
 
-    public class PluginWeb_PreviewSelection
-    {
-        public ExportKind Id;
-
-        public bool IsEnabled;
-
-        public bool Selected;
-
-        public string DisplayText;
-    }
 
     internal class PluginWeb_ProcessingProgressInfo
     {
