@@ -18,12 +18,6 @@ internal sealed class FileDownloadInfo : RequestBase
     public long DisciplineId;
 }
 
-internal sealed class CloudFileRef
-{
-    public string FileName;
-    public string GUID;
-    public long FolderID;
-}
 
 /// <summary>
 /// UpdatedDate is a System.DateTime, so any time-zone handling depends on the code that fills it.
@@ -47,22 +41,6 @@ internal sealed class ProjectReference : TypedRequest<ProjectFolders>
 
 #region Responses
 
-internal sealed class FolderInfo
-{
-    public long ID;
-    /// <summary>
-    /// Null marks a folder with no parent, which is a root folder.
-    /// </summary>
-    public System.Nullable<long> ParentID;
-    public string Name;
-    public bool CanWrite;
-    /// <summary>
-    /// Metadata ids that have to be supplied before a drawing can go into this folder; the model
-    /// list below works the same way for models.
-    /// </summary>
-    public List<long> RequiredDrawingMetadata;
-    public List<long> RequiredModelMetadata;
-}
 
 internal sealed class ProjectFolders : ResponseBase
 {

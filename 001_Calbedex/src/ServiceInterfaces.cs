@@ -37,11 +37,6 @@ internal interface ICommandBatch
     void Invoke(CommandArgument[] arguments, object[] values);
 }
 
-public interface IFileUploader
-{
-    void SaveFile(byte[] data, string fileName, string folder, string checksum);
-    void SaveChunk(byte[] data, string fileName, string folder, long offset, long total, string checksum);
-}
 
 public interface IProjectRepository
 {
@@ -60,18 +55,7 @@ internal interface IIndexedBuffer : IIndexedSource
     void Select(uint index);
 }
 
-internal interface ICommitWorkflow<TItem, TResult>
-{
-    void Commit(TItem item);
-    bool CanCommit(TItem item);
-    TResult Initialize();
-}
 
-internal interface IExportHandler
-{
-    void ExportFiles(List<string> files, Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_UploadExportSettings settings);
-    bool CustomWindow(string title, List<string> files);
-}
 
 internal interface IPluginConfigReader
 {
@@ -82,16 +66,7 @@ internal interface IPluginConfigReader
     IReadOnlyList<ProgramInfo> GetPrograms(Calbedex.Plugins.Core.Client.Shared.Models.CadProgram program);
 }
 
-internal interface IValueStore
-{
-    string GetValue();
-    void SetValue(string value);
-}
 
-public interface IConfigProvider
-{
-    EntityId GetEntityId();
-}
 
 public interface IDataService
 {
@@ -112,10 +87,6 @@ public interface IDataService
     DetailsResult LoadDetails(EntityId id, List<long> ids);
 }
 
-internal interface IRangeCallback
-{
-    void SetRange(long start, long end);
-}
 
 internal interface IMapperService
 {
@@ -137,14 +108,6 @@ internal interface IMapperService
     FolderResponse ConvertBct(FolderRequest source);
 }
 
-public interface AbstractFileData
-{
-    string NativeCadName { get; }
-    string Title { get; }
-    string FileName { get; }
-    string NativeFileGuid { get; }
-    Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_Property GetPropertyIfExists(EntityId id);
-}
 
 internal interface IMappingService
 {
@@ -250,15 +213,7 @@ internal interface IPointCloudService
     void ProcessData(PointCloudSource source, Action<byte[], int, int> onChunk, string path, ref byte[] header, ref byte[] body);
 }
 
-internal interface IStreamCopier
-{
-    void CopyStreams(Stream source, Stream destination, long offset, long length, IRangeCallback callback);
-}
 
-internal interface IConnectionProvider
-{
-    ConnectionInfo GetConnection();
-}
 
 internal interface IProjectSession : IAppSession, IDisposable
 {
@@ -296,11 +251,6 @@ public interface IDataRepository
     List<HistoryEntry> GetHistory(long projectId);
 }
 
-internal interface IXmlPayloadReader
-{
-    byte[] ReadPayload(XElement element, string name);
-    Stream OpenStream(XElement element, string name);
-}
 
 internal interface IValidator
 {
@@ -320,15 +270,4 @@ internal interface IErrorLogger
     string GetNameOf(KeyPair pair);
 }
 
-internal interface IConverter<T>
-{
-    string Format(T value);
-    T Parse(object value);
-}
 
-internal interface INamedNode
-{
-    string GetName();
-    INamedNode Merge(INamedNode other);
-    bool HasChildren();
-}

@@ -1,14 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 
-public enum ColumnType
-{
-    Unknown = 0,
-    Text = 1,
-    Date = 2,
-    List = 3,
-    Folder = 4
-}
 
 public enum ScanKind
 {
@@ -32,13 +24,6 @@ public enum MessageIcon
     Information = 64
 }
 
-internal enum BimSoftware
-{
-    Revit = 1,
-    ArchiCAD = 2,
-    Navisworks = 3,
-    Tekla = 4
-}
 
 [GeneratedCode("NJsonSchema", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
 internal enum BuildRole
@@ -49,19 +34,7 @@ internal enum BuildRole
     Build_Service = 1
 }
 
-internal enum NodeKind
-{
-    Class = 0,
-    Enum = 1
-}
 
-public enum DialogButtons
-{
-    OK = 0,
-    OKCancel = 1,
-    YesNoCancel = 3,
-    YesNo = 4
-}
 
 public enum ExportKind
 {

@@ -50,21 +50,12 @@ internal interface ICommitter<TTarget, TState>
     TState Initialize();
 }
 
-internal interface IItemCollection<T> : IValueProvider
-{
-    IResettableValue<T> GetEnumerator();
-}
 
 internal interface IMappingResolver
 {
     ae ResolveMapping(ble source, List<jm> items);
 }
 
-public interface INamedItem
-{
-    string Name { get; }
-    string Guid { get; }
-}
 
 [GeneratedCode("NSwag", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
 internal interface IRemoteCollectionClient
@@ -83,11 +74,6 @@ public interface IActionHandler
     void Reset();
 }
 
-internal interface IStringConverter<T>
-{
-    string ToString(T value);
-    T FromObject(object value);
-}
 
 internal interface IPointCloudService
 {
@@ -122,12 +108,6 @@ internal interface IDisciplineMapper
     PluginWeb_DisciplineSelection MapDisciplines(PluginWeb_DisciplineSelection selection, List<PluginWeb_PropertyChanges> changes, List<KeyValueRpc_IdString> properties);
 }
 
-internal abstract class ModelCommandBase
-{
-    public abstract void Register<T>(IValueHolder holder) where T : class, IChangeTracker<T>, new();
-    public abstract T Resolve<T>() where T : class, IChangeTracker<T>, new();
-    public abstract void Update<T>(ref T value) where T : class, IChangeTracker<T>, new();
-}
 
 internal interface IFileMappingService
 {
@@ -223,10 +203,6 @@ internal interface IFileClient
     Task<atw> GetFileAsync(string id, CancellationToken cancellationToken);
 }
 
-internal interface IValueReader
-{
-    T ReadValue<T>(string key);
-}
 
 internal interface IBatchProcessor<TBatch, TItem>
 {
@@ -254,21 +230,7 @@ public interface IDocumentSession : IEnvironmentInfo
     void Reload();
 }
 
-public interface IPluginSettings : IHasReference
-{
-    string GetName();
-    DateTime? GetLastModified();
-    KeyValueStringString GetValue();
-}
 
-internal interface IFilterState
-{
-    string GetLabel();
-    BimBuildingId? GetFilterType();
-    void Reset();
-    void SetThreshold(double threshold);
-    bool IsActive();
-}
 
 internal interface IPluginSession : IAppSession, IDisposable
 {
@@ -303,11 +265,3 @@ public interface IPluginItem
     void SetSelected(bool selected);
 }
 
-public interface IPropertySource
-{
-    string NativeCadName { get; }
-    string Title { get; }
-    string FileName { get; }
-    string NativeFileGuid { get; }
-    PluginWeb_Property GetPropertyIfExists(BimBuildingId propertyId);
-}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+public enum FieldType
+{
+    Unknown = 0,
+    Text = 1,
+    Date = 2,
+    List = 3,
+    Folder = 4
+}

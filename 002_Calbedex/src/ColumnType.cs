@@ -1,0 +1,11 @@
+using System.CodeDom.Compiler;
+using System.Runtime.Serialization;
+
+public enum ColumnType
+{
+    Unknown = 0,
+    Text = 1,
+    Date = 2,
+    List = 3,
+    Folder = 4
+}

@@ -1,0 +1,3 @@
+// Names other parts give classes the build already has (same members and role).
+global using BimBuildingId = EntityId;
+global using Vector3 = Vector33;

@@ -1,0 +1,20 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using Calbedex.Plugins.Core.Client.Shared.Models;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
+using FluentValidation.Results;
+
+internal interface IFilterState
+{
+    string GetLabel();
+    BimBuildingId? GetFilterType();
+    void Reset();
+    void SetThreshold(double threshold);
+    bool IsActive();
+}

@@ -1,0 +1,8 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+
+internal interface IStreamConsumer
+{
+    void SetStream(Stream stream);
+}

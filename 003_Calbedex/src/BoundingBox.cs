@@ -1,0 +1,7 @@
+internal sealed class BoundingBox
+{
+    public double minX;
+    public double minY;
+    public double maxX;
+    public double maxY;
+}

@@ -1,0 +1,5 @@
+internal interface ICommentPanel
+{
+    void BoxCommentShow(EntityId p0);
+    void BoxCommentAdd();
+}

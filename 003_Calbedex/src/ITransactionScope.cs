@@ -1,0 +1,5 @@
+internal interface ITransactionScope : System.IDisposable
+{
+    bool HasChanges();
+    bool IsReadOnly();
+}

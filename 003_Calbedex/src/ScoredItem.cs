@@ -1,0 +1,5 @@
+public sealed class ScoredItem
+{
+    public double score;
+    public Vector3 source;
+}

@@ -1,0 +1,5 @@
+internal sealed class ValidationEventArgs : System.EventArgs
+{
+    public bool isValid;
+    public bool hasErrors;
+}
