@@ -2,13 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
-using Autodesk.Navisworks.Api.DocumentParts;
 using Autodesk.Navisworks.Api.Interop.ComApi;
 using Autodesk.Navisworks.Api.Plugins;
-using Autodesk.Navisworks.Api.Views;
-using CalbedexNavisworksBIM.Core;
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using Calbedex.Plugins.Core.Shared.RestClient.Models;
 using Document = Autodesk.Navisworks.Api.Document;
 
 /// <summary>

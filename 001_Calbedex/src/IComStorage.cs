@@ -2,10 +2,7 @@ using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
 using Autodesk.Navisworks.Api.Interop;
 using Autodesk.Navisworks.Api.Plugins;
-using Autodesk.Navisworks.Api.Views;
-using CalbedexNavisworksBIM.Core;
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using Calbedex.Plugins.Core.Shared.RestClient.Models;
 using System;
 using System.Runtime.InteropServices;
 

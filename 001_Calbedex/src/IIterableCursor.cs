@@ -2,9 +2,6 @@ using System.Windows.Controls;
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
 using Autodesk.Navisworks.Api.Interop.ComApi;
-using Autodesk.Navisworks.Api.Views;
-using CalbedexNavisworksBIM.Core;
-using WorkSpaceProtocol;
 
 /// <summary>
 /// Forward-only cursor: call MoveNext before GetCurrent, and Close when finished.

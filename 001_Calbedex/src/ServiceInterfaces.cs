@@ -201,10 +201,6 @@ internal interface IElementFactory
     FileDownloadInfo CreateDownload(DownloadData data);
 }
 
-internal interface ISettingsProvider
-{
-    IIterableCursor GetSettings();
-}
 
 internal interface IPointCloudService
 {

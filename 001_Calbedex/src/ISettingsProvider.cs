@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+
+internal interface ISettingsProvider
+{
+    IIterableCursor GetSettings();
+}
