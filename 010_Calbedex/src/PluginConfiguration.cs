@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Config;
-using Calbedex.Plugins.Core.Presentation;
 using Calbedex.Plugins.Core.Validation.VersionValidation;
 
 internal sealed class PluginConfiguration : IPluginConfig
@@ -107,7 +106,7 @@ internal sealed class PluginConfiguration : IPluginConfig
         string value = string.Empty;
         List<PluginDefinition> definitions = GetPluginDefinitions();
         IEnumerable<PluginDefinition> matching = from definition in definitions
-                                                 where definition.Type == ProjectContext.qkh()
+                                                 where definition.Type == ProjectContext.GetCadProgram()
                                                  select definition;
         foreach (PluginDefinition definition in matching.ToList())
         {
@@ -141,13 +140,13 @@ internal sealed class PluginConfiguration : IPluginConfig
 
     /// <summary>
     /// Valid when the pair matches its validity kind, e.g. with current version 3: Version 3
-    /// EqualToVersion, Version 2 HigherThanVersion, or Version 4 LowerThanVersion all pass; any
+    /// VersionExactly, Version 2 HigherThanVersion, or Version 4 LowerThanVersion all pass; any
     /// other kind never passes.
     /// </summary>
     private bool IsValidForCurrentVersion(PluginDefinition definition)
     {
-        PluginVersion currentVersion = ProjectContext.qko();
-        if (!(definition.Version == currentVersion && definition.ConfigValidity == PluginDefinition.PluginConfigurationValidity.EqualToVersion) && (!(definition.Version <= currentVersion) || definition.ConfigValidity != PluginDefinition.PluginConfigurationValidity.VersionOrHigher) && (!(definition.Version < currentVersion) || definition.ConfigValidity != PluginDefinition.PluginConfigurationValidity.HigherThanVersion) && (!(definition.Version >= currentVersion) || definition.ConfigValidity != PluginDefinition.PluginConfigurationValidity.VersionOrLower) && (!(definition.Version > currentVersion) || definition.ConfigValidity != PluginDefinition.PluginConfigurationValidity.LowerThanVersion))
+        PluginVersion currentVersion = ProjectContext.GetCurrentVersion();
+        if (!(definition.Version == currentVersion && definition.ConfigValidity == PluginDefinition.PluginConfigurationValidity.VersionExactly) && (!(definition.Version <= currentVersion) || definition.ConfigValidity != PluginDefinition.PluginConfigurationValidity.VersionOrHigher) && (!(definition.Version < currentVersion) || definition.ConfigValidity != PluginDefinition.PluginConfigurationValidity.HigherThanVersion) && (!(definition.Version >= currentVersion) || definition.ConfigValidity != PluginDefinition.PluginConfigurationValidity.VersionOrLower) && (!(definition.Version > currentVersion) || definition.ConfigValidity != PluginDefinition.PluginConfigurationValidity.LowerThanVersion))
         {
             return false;
         }

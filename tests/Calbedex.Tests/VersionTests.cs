@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Validation.VersionValidation;
 using Xunit;
 
@@ -33,5 +37,43 @@ public class VersionTests
         Assert.True(key.Equals(new PluginVersionKey(new PluginVersion("2.0.0"), false)));
         Assert.False(key.Equals(new PluginVersionKey(new PluginVersion("2.0.0"), true)));
         Assert.False(key.Equals(new PluginVersionKey(new PluginVersion("2.0.1"), false)));
+    }
+}
+
+public class VersionCheckTests
+{
+    private static readonly CADVersion Host = new CADVersion(CadProgram.Navisworks, "Navisworks Manage", "21", "21.0 / 1", "en-US", null);
+
+    private static void License(params PluginVersionKey[] keys)
+    {
+        var config = new PluginConfiguration();
+        config.SetCadListsByProgram(new Dictionary<CadProgram, List<PluginVersionKey>> { [CadProgram.Navisworks] = keys.ToList() });
+        ConfigStore.SetConfig(config);
+    }
+
+    [Theory]
+    [InlineData("2.0.0", false, (int)VersionState.Licensed)]
+    [InlineData("2.0.0", true, (int)VersionState.Outdated)]
+    [InlineData("1.9.0", false, (int)VersionState.NotLicensed)]
+    public void ThePluginVersionIsCheckedAgainstTheVersionsLicensedForTheHost(string licensed, bool outdated, int expected)
+    {
+        ProjectContext.SetVersions(Host, new PluginVersion("2.0.0"));
+        License(new PluginVersionKey(new PluginVersion(licensed), outdated));
+        try
+        {
+            Assert.Equal((VersionState)expected, PluginVersionCheck.ResolveState(new PluginVersion("2.0.0")).GetState());
+        }
+        finally
+        {
+            ConfigStore.SetConfig(null);
+        }
+    }
+
+    [Fact]
+    public void TheStartIsRefusedWithoutLicenceData()
+    {
+        Assert.Equal(VersionState.NoLicenseData, PluginVersionCheck.ResolveState(new PluginVersion("2.0.0")).GetState());
+        Assert.ThrowsAny<Exception>(() => ValidationRegistry.VersionValidation(Host, new PluginVersion("2.0.0")));
+        Assert.Equal(CadProgram.Navisworks, ProjectContext.GetCadProgram());
     }
 }
