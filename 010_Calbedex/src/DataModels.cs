@@ -120,13 +120,6 @@ internal sealed class DownloadableFile : ApiEntity
     public string CheckSum;
 }
 
-public sealed class ValidationEventArgs : EventArgs
-{
-    public bool IsCancelled;
-    public bool IsHandled;
-    public UploadJob Target;
-    public string Message;
-}
 
 internal sealed class FileListResponse : ApiEntity
 {

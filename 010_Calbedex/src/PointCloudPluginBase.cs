@@ -115,11 +115,11 @@ public abstract class PointCloudPluginBase : IServiceHost
 			{
 				MessageBoxCommands.MessageBoxRequest request = new MessageBoxCommands.MessageBoxRequest
 				{
-					buttonType = MessageBoxCommands.MessageBoxButtonType.Ok,
-					title = Messages.Message194146934.GetText(),
-					callback = () => { }
+					ButtonKind = MessageBoxCommands.MessageBoxButtonType.okStyle,
+					Text = Messages.Message194146934.GetText(),
+					Callback = () => { }
 				};
-				Dispatcher2.ShowMessageBox(Messages.Message194148751.GetText(), Messages.Message194142973.GetText(), MessageBoxCommands.MessageBoxIconType2.Information, () => { }, new MessageBoxCommands.MessageBoxRequest[]
+				Dispatcher2.ShowMessageBox(Messages.Message194148751.GetText(), Messages.Message194142973.GetText(), MessageBoxCommands.MessageBoxIconType.information, () => { }, new MessageBoxCommands.MessageBoxRequest[]
 				{
 					request
 				});

@@ -167,17 +167,6 @@ public interface ICustomButtonHost
     void Bind(ApplicationContext context, List<string> values);
 }
 
-public interface IHostInfo
-{
-    string GetName();
-    Calbedex.Plugins.Core.RPC.Environment GetEnvironment();
-    bool IsRunning();
-    bool IsEnabled();
-    bool IsVisible();
-    bool SetFeature(ChildItem feature, bool enabled);
-    string GetVersion();
-    string GetLocale();
-}
 
 public interface IWindowHost
 {
