@@ -72,11 +72,6 @@ internal abstract class FileHandlerBase<TSource, TTarget>
     public abstract void ApplyFile(PluginWeb_File file, IEntryCollection entries, EntityId? entityId);
 }
 
-internal sealed class NamedPair
-{
-    public string Name;
-    public string Value;
-}
 
 internal sealed class FileRecord2 : ApiEntity
 {
@@ -137,19 +132,6 @@ internal sealed class KeyValuePairString
 {
     public string Name;
     public string Value;
-}
-
-public struct PointCloudSettings
-{
-    public string Type;
-    public int Version;
-    public List<ClippingPlane> Planes;
-    /// <summary>
-    /// Null when no oriented box is set; the clipping planes still apply.
-    /// </summary>
-    public TransformData? OrientedBox;
-    public bool Enabled;
-    public bool Linked;
 }
 
 internal sealed class ModelGroup

@@ -35,13 +35,6 @@ internal interface IStreamCopier
     void CopyChunk(Stream source, Stream target, long offset, long length, IProgressSink progress);
 }
 
-public interface IEntryCollection
-{
-    List<IPropertyGroup> GetPropertyGroups();
-    int GetEntryCount(EntityId entityId);
-    bool HasChanges();
-    List<IDocumentSelection> GetAttachments();
-}
 
 internal interface ILevelMappingBuilder
 {
@@ -62,17 +55,6 @@ public interface IToolbarBuilder
 /// </summary>
 internal delegate object MethodInvoker(ScriptEngine engine, object[] arguments, float[] values);
 
-internal interface IClashTestService
-{
-    List<ClashTestReferenceModel> GetClashTests();
-    void SelectClashTest();
-    ClashTestModel GetClashTestMetaData(string testRefId);
-    /// <summary>
-    /// Paging is offset-based: limit 100 with offset 200 asks for results 201 to 300.
-    /// </summary>
-    List<ClashResultModel> GetBatchClashResult(string testRefId, int limit, int offset);
-    void OpenImportClashWindow(string clashName, string modelId);
-}
 
 internal interface IDialogService
 {
@@ -114,10 +96,6 @@ internal interface IProgressTracker
     bool IsRunning();
 }
 
-internal interface IRefreshable
-{
-    void Refresh();
-}
 
 internal interface INotifier
 {
@@ -131,30 +109,7 @@ internal interface INotifier
 }
 
 
-internal interface IKeyedRegistry
-{
-    Action<string, Exception> Error { get; set; }
-    Action<string> GetLogWriter();
-    void SetLogWriter(Action<string> writer);
-    string GetDefaultName();
-    void SetDefaultName(string name);
-    NamedPair Find(string name);
-    /// <summary>
-    /// The create delegate takes the name and value; the returned pair becomes the registry entry
-    /// for that name.
-    /// </summary>
-    NamedPair FindOrAdd(string name, string value, Func<string, string, NamedPair> create);
-    string GetKey(NamedPair pair);
-}
 
-public interface IPropertyGroup : IStatusProvider
-{
-    string GetTitle();
-    List<DocumentKind> GetChildren();
-    ParentModel GetKind();
-    bool IsLocked();
-    List<KeyValueStringString> GetProperties();
-}
 
 public interface IToolbarProvider
 {
@@ -232,12 +187,6 @@ internal interface IModelFactory
     DownloadableFile GetAgu(ProjectFileKey key);
 }
 
-public interface IDatedItem : IStatusProvider
-{
-    string GetLabel();
-    DateTime? GetUpdatedDate();
-    KeyValueStringString GetPair();
-}
 
 internal interface IProgressSink
 {
@@ -265,21 +214,6 @@ internal interface IStreamWriter
 }
 
 
-internal interface IWizardPage
-{
-    /// <summary>
-    /// The setter is called before Initialize so the page can read its options.
-    /// </summary>
-    DocumentContext Options { set; }
-    string Title { get; }
-    bool NextEnabled { get; }
-    /// <summary>
-    /// A page reporting true is passed over by the wizard rather than shown.
-    /// </summary>
-    bool SkipPage { get; }
-    void Initialize();
-    void Validate();
-}
 
 public interface IRangeSource : INamedEntity
 {
@@ -295,15 +229,7 @@ internal interface IValueHolder
     void SetValue(object value);
 }
 
-internal interface IDataSource
-{
-    IDeferredValue GetDeferred();
-}
 
-internal interface ITypedSource<T> : IDataSource
-{
-    IDeferredGetter<T> GetEnumerator();
-}
 
 public interface IAdapterFactory
 {
@@ -336,10 +262,6 @@ internal interface IClientContext : IDisposable
     IntPtr GetNativeHandle();
 }
 
-public interface IStatusProvider
-{
-    EntityId GetStatus();
-}
 
 internal interface IPointCloudProcessor
 {

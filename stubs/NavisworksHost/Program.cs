@@ -2,7 +2,8 @@
 // no more. It reads a model file into the stand-in document, creates the plug-in's [Plugin]
 // classes as the host does, calls OnLoaded, asks each ribbon command's state, runs the command
 // ids given and prints what comes back, including where a run stops.
-// Usage: mono NavisworksHost.exe MODEL.json [--version MAJOR] [COMMAND_ID ...]
+// Usage: mono NavisworksHost.exe MODEL.json [--version MAJOR] [--sign-in TOKEN USER PROJECT] [COMMAND_ID ...]
+//        [--page CALL ... | --page @FILE]   (page calls, see PageCalls.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,11 +20,25 @@ namespace NavisworksHost
         public static int Main(string[] args)
         {
             var rest = new List<string>(args.Skip(1));
+            var page = new List<string>();
+            int p = rest.IndexOf("--page");
+            if (p >= 0)
+            {
+                page.AddRange(rest.Skip(p + 1));
+                rest.RemoveRange(p, rest.Count - p);
+            }
             int v = rest.IndexOf("--version");
             if (v >= 0)
             {
                 Autodesk.Navisworks.Api.Application.Version.RuntimeMajor = int.Parse(rest[v + 1]);
                 rest.RemoveRange(v, 2);
+            }
+            int s = rest.IndexOf("--sign-in");
+            if (s >= 0)
+            {
+                // The user signs in in the sign-in program (its stand-in) before the commands run.
+                ReloadifyPluginManager.SignIn(rest[s + 1], rest[s + 2], rest[s + 3]);
+                rest.RemoveRange(s, 4);
             }
             ModelFile.Load(args[0], Autodesk.Navisworks.Api.Application.ActiveDocument);
             Console.WriteLine("host: " + Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Count + " models: "
@@ -44,6 +59,10 @@ namespace NavisworksHost
                     Report("execute " + id, () => "returned " + handler.ExecuteCommand(id));
                 }
             }
+            if (page.Count > 0)
+            {
+                PageCalls.Run(page, Console.Out);
+            }
             Autodesk.Navisworks.Api.Application.RaiseGuiDestroying();
             return 0;
         }
@@ -55,7 +74,17 @@ namespace NavisworksHost
         public static List<Plugin> LoadPlugins(Assembly assembly)
         {
             var loaded = new List<Plugin>();
-            foreach (Type type in assembly.GetTypes().Where(t => t.GetCustomAttribute<PluginAttribute>() != null))
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                // Types over WPF/WebView2 don't load under Mono; the host still finds the others.
+                types = ex.Types.Where(t => t != null).ToArray();
+            }
+            foreach (Type type in types.Where(t => t.GetCustomAttribute<PluginAttribute>() != null))
             {
                 string name = type.GetCustomAttribute<PluginAttribute>().DisplayName ?? type.Name;
                 Plugin plugin = null;

@@ -14,22 +14,6 @@ using Calbedex.Plugins.Core.Upload.RPC.Models;
 [UnmanagedFunctionPointer(CallingConvention.StdCall)]
 internal delegate int NativeCallback2(uint code, ContextPointer context, ref NativeVariant value);
 
-internal interface IConnectionService
-{
-    void AddCompleted(EventHandler<TextEventArgs> handler);
-
-    void RemoveCompleted(EventHandler<TextEventArgs> handler);
-
-    void AddBusyChanged(EventHandler<bool> handler);
-
-    void RemoveBusyChanged(EventHandler<bool> handler);
-
-    TextEventArgs Connect(string address, Func<string, string> tokenProvider, nint ownerHandle, string clientName, Func<string, string> textProvider);
-
-    void Disconnect();
-
-    NetworkCredential GetCredentials();
-}
 
 [VersionAttribute(2)]
 [DataBlob(0)]
@@ -133,12 +117,6 @@ internal interface INativeFileLocator
     int GetFileHandle([MarshalAs(UnmanagedType.LPWStr)] string path, [MarshalAs(UnmanagedType.Interface)] out IBlockStream stream);
 }
 
-public sealed class ModelLink
-{
-    public Messages.IMessage Building;
-
-    public int? Level;
-}
 
 internal sealed class ExportOptions
 {
@@ -192,85 +170,6 @@ namespace BimServer.Rendering.DCCommon
 
 namespace Calbedex.Plugins.Core.Client.Shared.Models
 {
-}
-
-namespace Calbedex.Plugins.Core.Comments.Models
-{
-    internal class ClippingPlane
-    {
-        public Vector33 Location;
-
-        public Vector33 Direction;
-    }
-
-    public class KeyValueShared
-    {
-        public string Key;
-
-        public string Value;
-    }
-
-    public class LocationImage
-    {
-        public List<KeyValueShared> Metadata;
-
-        public byte[] Data;
-
-        public string FileName;
-
-        public string BinaryStoreGuid;
-    }
-}
-
-namespace Calbedex.Plugins.Core.Comments.Models.Clash
-{
-    public enum ClashResultStatus
-    {
-        New = 0,
-        Active = 1,
-        Reviewed = 2,
-        Approved = 3,
-        Resolved = 4
-    }
-
-    public class ClashTestModel
-    {
-        public string TestName;
-
-        public double Tolerance;
-
-        public int TotalClashes;
-
-        public ClashTestType TestType;
-
-        public ClashTestStatus TestStatus;
-
-        public DateTime LastTimeTestRan;
-    }
-
-    internal class ClashTestReferenceModel
-    {
-        public string Name;
-
-        public Guid Guid;
-    }
-
-    public enum ClashTestStatus
-    {
-        New = 0,
-        Old = 1,
-        Partial = 2,
-        Complete = 3
-    }
-
-    public enum ClashTestType
-    {
-        Hard = 0,
-        HardConservative = 1,
-        Clearance = 2,
-        Duplicate = 3,
-        Custom = 4
-    }
 }
 
 namespace Calbedex.Plugins.Core.Config
@@ -346,29 +245,6 @@ namespace Calbedex.Plugins.Core.Upload.Models
 
 namespace Calbedex.Plugins.Core.Upload.RPC.Models
 {
-    /// <summary>
-    /// There is a gap between REFILL_OPTIONS (6) and SUCCESS (10). This enum shares names with
-    /// Navisworks.ExportStatus, but the numbers differ, so do not convert between them by value.
-    /// </summary>
-    public enum ExportStatus
-    {
-        None = 0,
-        FAILED = 1,
-        PROCESSING = 2,
-        EXPORTING = 3,
-        SERVER_REJECTED_AUTHENTICATION = 4,
-        CONNECTION_ERROR = 5,
-        REFILL_OPTIONS = 6,
-        SUCCESS = 10,
-        CRITICAL_FAILURE = 11
-    }
-
-    internal struct PluginWeb_BuildingCommitData
-    {
-        public PluginWeb_Building Building;
-
-        public PluginWeb_BuildingModel BuildingModelFile;
-    }
 
     public class PluginWeb_DisciplineSelection
     {
@@ -389,16 +265,6 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Models
         public string ConstantValueSubDiscipline;
     }
 
-    public class PluginWeb_PreviewSelection
-    {
-        public ExportKind Id;
-
-        public bool IsEnabled;
-
-        public bool Selected;
-
-        public string DisplayText;
-    }
 
     internal class PluginWeb_ProcessingProgressInfo
     {
