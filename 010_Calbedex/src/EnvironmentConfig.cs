@@ -16,7 +16,7 @@ public sealed class EnvironmentConfig
 	private readonly string storageUrl;
 	private readonly string hubUrl;
 	private readonly Environment environment;
-	public Func<ICadDocument> AccessTokenFactory = FeatureFlags.gbh;
+	public Func<ICadDocument> AccessTokenFactory = FeatureFlags.GetCadDocument;
 	/// <summary>
 	/// Each environment case must assign the product list with at least one entry, because the
 	/// first entry becomes the current product once the switch ends.
@@ -101,7 +101,7 @@ public sealed class EnvironmentConfig
 		// None is rejected explicitly, and any value outside the listed cases throws
 		// ArgumentException, so an instance always has a known environment.
 		case Environment.None:
-			throw new bmf(string.Format(StringResolver.ResolveString(194137961), Environment.None));
+			throw new NotSupportedException(string.Format(StringResolver.ResolveString(194137961), Environment.None));
 		default:
 			throw new ArgumentException(StringResolver.ResolveString(194137786));
 		}
@@ -303,8 +303,8 @@ public sealed class EnvironmentConfig
 		{
 			return AppUtils.BuildPath(GetStorageUrl(), new string[] { StringResolver.ResolveString(194136411), StringResolver.ResolveString(194136397) });
 		}
-		string program = ProjectContext.qkh().ToString().ToLower();
-		string version = ProjectContext.qkn().Replace('.', '-');
+		string program = ProjectContext.GetCadProgram().ToString().ToLower();
+		string version = ProjectContext.GetPluginVersionText().Replace('.', '-');
 		return AppUtils.BuildPath(GetStorageUrl(), new string[] { program, version });
 	}
 	/// <summary>

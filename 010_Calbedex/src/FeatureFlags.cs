@@ -61,4 +61,12 @@ internal static partial class FeatureFlags
 	{
 		return view.GetDocumentGateway();
 	}
+
+	/// <summary>
+	/// The signed-in view's document.
+	/// </summary>
+	public static ICadDocument GetCadDocument()
+	{
+		return GetCurrent().GetCadDocument();
+	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
+using FileHeader = PackedFileWriter.FileHeader;
 
 /// <summary>
 /// Holds layout data for one file: its offsets, first and last offset, entries and header.

@@ -1,6 +1,4 @@
-using Autodesk.Navisworks.Api.DocumentParts;
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using Calbedex.Plugins.Core.Tools;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 using System.Collections.Generic;
 using System.Windows;

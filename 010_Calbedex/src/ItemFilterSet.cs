@@ -39,7 +39,7 @@ public sealed class ItemFilterSet : IEntryCollection
         filters = value;
     }
 
-    public List<IPropertyGroup> GetEntries()
+    public List<IPropertyGroup> GetPropertyGroups()
     {
         return GetItems();
     }

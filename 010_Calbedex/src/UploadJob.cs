@@ -121,8 +121,8 @@ public sealed class UploadJob : StorageItem
         // Existing actions keep their order and the record's actions are appended without
         // duplicates.
         Actions = Actions == null
-            ? record.GetActions()
-            : Actions.Concat(record.GetActions().Except(Actions)).ToList();
+            ? record.GetChildren()
+            : Actions.Concat(record.GetChildren().Except(Actions)).ToList();
         // Children is only defaulted when null, so access rights set earlier survive the copy.
         Children = Children ?? new List<ProductType>
         {

@@ -348,31 +348,6 @@ internal sealed class ResourceLoader
     }
 }
 
-public sealed class SessionMarker
-{
-    private EntityId? projectId;
-    private DateTime? lastModified;
-
-    public EntityId? GetProjectId()
-    {
-        return projectId;
-    }
-
-    public void SetProjectId(EntityId? value)
-    {
-        projectId = value;
-    }
-
-    public DateTime? GetLastModified()
-    {
-        return lastModified;
-    }
-
-    public void SetLastModified(DateTime? value)
-    {
-        lastModified = value;
-    }
-}
 
 /// <summary>
 /// Identity is the two characters only; number is left out of both Equals and GetHashCode, so keys

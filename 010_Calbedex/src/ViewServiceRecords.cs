@@ -1,0 +1,43 @@
+// Records named in the signatures of the host view's service interfaces (ICadView, IProjectServices,
+// IModelQueryService) and of CloudInfo, Record, Section2 that no file of the first commit defines;
+// written from their callers, which use none of their members yet.
+
+public sealed class StatusService
+{
+}
+
+public sealed class ModelGroup3
+{
+}
+
+public sealed class CadIdentifier
+{
+}
+
+public sealed class ElementFilter
+{
+}
+
+public sealed class ModelChangeset
+{
+}
+
+public sealed class PropertyUpdate
+{
+}
+
+public sealed class ViewModelItem
+{
+}
+
+public sealed class RecordItem
+{
+}
+
+public sealed class ValidationResult3
+{
+}
+
+public sealed class CloudDescriptor
+{
+}
