@@ -58,7 +58,7 @@ internal sealed class CadFileUploader
                 null);
             _controller.SetFileStatus(
                 package.sheetId,
-                Messages.Message194146864.GetText());
+                Messages.Message194146864.Localize());
             return false;
         }
 
@@ -85,7 +85,7 @@ internal sealed class CadFileUploader
                 ex);
             _controller.SetFileStatus(
                 package.sheetId,
-                Messages.Message194146864.GetText());
+                Messages.Message194146864.Localize());
             return false;
         }
     }
@@ -99,7 +99,7 @@ internal sealed class CadFileUploader
                 null);
             _controller.SetFileStatus(
                 sheetId,
-                Messages.Message194146864.GetText());
+                Messages.Message194146864.Localize());
             return false;
         }
 
@@ -113,7 +113,7 @@ internal sealed class CadFileUploader
                 null);
             _controller.SetFileStatus(
                 sheetId,
-                Messages.Message194142781.GetText());
+                Messages.Message194142781.Localize());
             return false;
         }
         return true;

@@ -25,8 +25,8 @@ internal sealed class PointCloudController
 	{
 		if (count > 0)
 		{
-			return PluginWeb_PointCloudExportResult.Error(Messages.Message194145695.__n73b623348bbe9528a5ef4fa8());
+			return PluginWeb_PointCloudExportResult.Error(Messages.Message194145695.Localize());
 		}
-		return PluginWeb_PointCloudExportResult.Error(Messages.Message194145703.__n73b623348bbe9528a5ef4fa8());
+		return PluginWeb_PointCloudExportResult.Error(Messages.Message194145703.Localize());
 	}
 }

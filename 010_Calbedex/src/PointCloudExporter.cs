@@ -70,7 +70,7 @@ internal sealed class PointCloudExporter
                     uploaded++;
                 }
             }
-            return PluginWeb_PointCloudExportResult.Success(Messages.Message194145788.GetText());
+            return PluginWeb_PointCloudExportResult.Success(Messages.Message194145788.Localize());
         }
         catch (Exception ex)
         {
@@ -87,12 +87,12 @@ internal sealed class PointCloudExporter
         if (files == null || files.Count == 0)
         {
             Logger.LogDebug(StringResolver.ResolveString(194140816), null);
-            return PluginWeb_PointCloudExportResult.Error(Messages.Message194142868.GetText());
+            return PluginWeb_PointCloudExportResult.Error(Messages.Message194142868.Localize());
         }
         if (captureGroup == null || string.IsNullOrWhiteSpace(captureGroup.Name))
         {
             Logger.LogDebug(StringResolver.ResolveString(194140843), null);
-            return PluginWeb_PointCloudExportResult.Error(Messages.Message194142883.GetText());
+            return PluginWeb_PointCloudExportResult.Error(Messages.Message194142883.Localize());
         }
         return null;
     }

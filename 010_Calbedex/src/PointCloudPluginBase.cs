@@ -116,10 +116,10 @@ public abstract class PointCloudPluginBase : IServiceHost
 				MessageBoxCommands.MessageBoxRequest request = new MessageBoxCommands.MessageBoxRequest
 				{
 					ButtonKind = MessageBoxCommands.MessageBoxButtonType.okStyle,
-					Text = Messages.Message194146934.GetText(),
+					Text = Messages.Message194146934.Localize(),
 					Callback = () => { }
 				};
-				Dispatcher2.ShowMessageBox(Messages.Message194148751.GetText(), Messages.Message194142973.GetText(), MessageBoxCommands.MessageBoxIconType.information, () => { }, new MessageBoxCommands.MessageBoxRequest[]
+				Dispatcher2.ShowMessageBox(Messages.Message194148751.Localize(), Messages.Message194142973.Localize(), MessageBoxCommands.MessageBoxIconType.information, () => { }, new MessageBoxCommands.MessageBoxRequest[]
 				{
 					request
 				});
