@@ -48,7 +48,7 @@ public sealed class ItemFilterSet : IEntryCollection
     {
         // Returns the sort order of the first item whose status equals id, or -1 when none
         // matches. The cast through object throws if the match is not a DrawingRecord.
-        return ((DrawingRecord)(object)GetItems().FirstOrDefault(item => (long)item.GetStatus() == (long)id))?.GetSortOrder() ?? -1;
+        return ((DrawingGroups.DrawingRecord)(object)GetItems().FirstOrDefault(item => (long)item.GetStatus() == (long)id))?.GetSortOrder() ?? -1;
     }
 
     /// <summary>
