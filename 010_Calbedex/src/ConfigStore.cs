@@ -20,9 +20,19 @@ internal static class ConfigStore
         return config != null;
     }
 
-    public static bool GetBool(PluginConfigKey key)
+    public static bool GetBooleanValue(PluginConfigKey key)
     {
         return config != null && config.GetBool(key);
+    }
+
+    public static string GetStringValue(PluginConfigKey key)
+    {
+        return config?.GetString(key) ?? string.Empty;
+    }
+
+    public static double GetDoubleValue(PluginConfigKey key)
+    {
+        return config?.GetDouble(key) ?? 0.0;
     }
 
     /// <summary>

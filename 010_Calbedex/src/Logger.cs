@@ -374,7 +374,7 @@ internal sealed class Logger
 
     private static bool IsLiveLoggingEnabled()
     {
-        return ConfigStore.GetBool(Calbedex.Plugins.Core.Config.PluginConfigKey.EnableLiveLogging);
+        return ConfigStore.GetBooleanValue(Calbedex.Plugins.Core.Config.PluginConfigKey.EnableLiveLogging);
     }
 
     public static string StripControlCharacters(string text)

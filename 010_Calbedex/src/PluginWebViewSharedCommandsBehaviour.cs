@@ -16,7 +16,7 @@ internal sealed class PluginWebViewSharedCommandsBehaviour : IViewSettings
     /// </summary>
     public EntityId? GetDefaultTarget()
     {
-        long id = FeatureFlags.GetProject().woi;
+        long id = FeatureFlags.GetProject().Id;
         return id == 0L ? (EntityId?)null : id;
     }
 

@@ -46,7 +46,7 @@ internal sealed class ProjectSelectorHandler : global::ISessionProvider
         {
             // The ID is cast back to long so the comparison uses the same value GetProjects wrote
             // into ID.
-            return job.woi == (long)this.TargetProject.ID;
+            return job.Id == (long)this.TargetProject.ID;
         }
     }
 
@@ -66,7 +66,7 @@ internal sealed class ProjectSelectorHandler : global::ISessionProvider
                 converter = new global::System.Func<global::UploadJob, global::TalbeZa.Core.SharedCommands.WebViewProject>((global::UploadJob job) =>
                 {
                     global::TalbeZa.Core.SharedCommands.WebViewProject project = new global::TalbeZa.Core.SharedCommands.WebViewProject();
-                    project.ID = (global::EntityId)job.woi;
+                    project.ID = (global::EntityId)job.Id;
                     project.Name = job.Name;
                     // Favourite and photo come from GetHidden and GetReference; the page shows
                     // them as the project's favourite flag and photo.
@@ -74,7 +74,7 @@ internal sealed class ProjectSelectorHandler : global::ISessionProvider
                     project.PhotoURL = job.GetReference();
                     // IsBuild is true when the job's product types include either CalbedexQa or
                     // CalbedexFreeBim; other types leave it false.
-                    project.IsBuild = job.woh.Contains(global::ProductType.CalbedexQa) || job.woh.Contains(global::ProductType.CalbedexFreeBim);
+                    project.IsBuild = job.Children.Contains(global::ProductType.CalbedexQa) || job.Children.Contains(global::ProductType.CalbedexFreeBim);
                     return project;
                 });
                 global::ProjectSelectorHandler.ProjectMappingCache.ProjectConverter = converter;

@@ -21,10 +21,6 @@ internal interface IFileMappingService
     List<DocumentSummary> GetUploadFolders();
 }
 
-internal interface ISessionProvider
-{
-    Command GetSessionInfo();
-}
 
 internal interface IStreamCopier
 {

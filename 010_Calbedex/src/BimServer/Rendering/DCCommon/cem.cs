@@ -865,20 +865,6 @@ namespace TalbeZa.Core.SharedClientServices
 
 namespace TalbeZa.Core.SharedCommands
 {
-    internal class WebViewProject
-    {
-        public string Name;
-
-        public bool HasFreeBIM;
-
-        public bool IsFavorited;
-
-        public EntityId ID;
-
-        public string PhotoURL;
-
-        public bool IsBuild;
-    }
 }
 
 internal sealed partial class DisciplinePropertyProvider : FileRuleBase
