@@ -5,6 +5,9 @@ using Calbedex.Plugins.Core.Client.Build.Models.BoxCad;
 using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Upload.RPC.Commands;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using TalbeZa.WebView2Services;
 using Xunit;
 
 public class UploadTests
@@ -66,39 +69,46 @@ public class UploadTests
         }
     }
 
+    // The page's walk through the bridge; the building selector's namespace is a hidden string, so
+    // its list is read directly and the choice is sent through the FM selector.
     [Fact]
-    public void UploadStepsWalkTheOpenModels()
+    public void UploadStepsWalkTheOpenModelsThroughTheBridge()
     {
         var s = new Steps();
-        List<PluginWeb_Building> buildings = s.Building.Initialize();
-        Assert.Equal("Tower", Assert.Single(buildings).Name);
-        var commit = new PluginWeb_BuildingCommitData { Building = buildings[0] };
-        Assert.True(s.Building.CanCommit(commit));
-        s.Building.Commit(commit);
-
-        List<PluginWeb_LevelMapping> levels = s.NamedLevels();
-        Assert.Equal(new[] { "L1", "L2" }, levels.Select(l => l.Name));
-        Assert.Equal(new[] { 2, 1 }, levels.Select(l => l.SourceGuids.Count));
-        Assert.Equal(3.5, levels[1].Elevation);
-        Assert.True(s.LevelMapping.CanCommit(levels));
-        s.LevelMapping.Commit(levels);
-
-        List<PluginWeb_LevelCreation> created = s.LevelCreation.Initialize();
-        Assert.Equal(new[] { "Calbedex L1", "Calbedex L2" }, created.Select(l => l.Name));
-        Assert.Equal("Architecture.nwc", created[1].SourceModelFileName);
-        Assert.True(s.LevelCreation.CanCommit(created));
-
-        List<PluginWeb_LocalFileMappingData> files = s.Files.Initialize();
-        Assert.Equal(s.Doc.Models.Select(m => m.FileName), files.Select(f => f.LocalFileName));
-        Assert.Equal("Tower", s.Files.GetBuildingName());
-        Assert.True(s.Files.CanCommit(files));
-
         Application.ActiveDocument = s.Doc;
-        var disciplines = new DisciplineMappingServiceCommands(new DisciplineMappingService(s.Doc, Targets()));
-        Assert.Contains(disciplines.GetSourceProperties(), p => p.Value == "Discipline");
-        List<PluginWeb_File> mapped = disciplines.GetMappingFiles();
-        Assert.True(disciplines.CommitDisciplineMapping(null, new List<KeyValueRpc_IdString> { new KeyValueRpc_IdString(1, "Discipline") }));
-        Assert.Equal(new[] { "Architectural", "Structural" }, disciplines.GetPropertyValuesOnFiles(mapped.Select(f => f.NativeFileGuid).ToList(), "Discipline", 1).Select(v => v.Value));
+        var bridge = new CommandDispatcher();
+        foreach (CommandRegistryBase commands in new CommandRegistryBase[] { new BuildingSelectorFMCommands(s.Buildings), s.LevelMapping, s.LevelCreation, s.Files,
+            new DisciplineMappingServiceCommands(new DisciplineMappingService(s.Doc, Targets())) })
+            bridge.RegisterCommands(commands, a => a());
+        JToken Call(string set, string method, params object[] args) => JObject.Parse(bridge.Call(set, method, JsonConvert.SerializeObject(args)))["result"];
+
+        PluginWeb_Building building = Assert.Single(s.Building.Initialize());
+        Assert.Equal("Tower", building.Name);
+        Call("UploadUIManager", "Commit", new { Building = new { BuildingId = 7, BuildingBaseId = 70, building.Name } });
+
+        var levels = (JArray)Call("LevelMappingService", "Initialize");
+        Assert.Equal(new[] { "L1", "L2" }, levels.Select(l => (string)l["Name"]));
+        Assert.Equal(new[] { 2, 1 }, levels.Select(l => l["SourceGuids"].Count()));
+        Assert.Equal(3.5, (double)levels[1]["Elevation"]);
+        // PluginWeb_LevelMapping has no constructor the bridge can fill from JSON: committed directly.
+        List<PluginWeb_LevelMapping> named = s.NamedLevels();
+        Assert.True(s.LevelMapping.CanCommit(named));
+        s.LevelMapping.Commit(named);
+
+        var created = (JArray)Call("LevelCreationService", "Initialize");
+        Assert.Equal(new[] { "Calbedex L1", "Calbedex L2" }, created.Select(l => (string)l["Name"]));
+        Assert.Equal("Architecture.nwc", (string)created[1]["SourceModelFileName"]);
+        Assert.True((bool)Call("LevelCreationService", "CanCommit", created));
+
+        var files = (JArray)Call("LocalFileMappingService", "Initialize");
+        Assert.Equal(new[] { "Architecture.nwc", "Structure.nwc" }, files.Select(f => (string)f["LocalFileName"]));
+        Assert.Equal("Tower", (string)Call("LocalFileMappingService", "GetBuildingName"));
+        Assert.True((bool)Call("LocalFileMappingService", "CanCommit", files));
+
+        Assert.Contains("Discipline", Call("DisciplineMappingService", "GetSourceProperties").Select(p => (string)p["Value"]));
+        List<string> guids = Call("DisciplineMappingService", "GetMappingFiles").Select(f => (string)f["NativeFileGuid"]).ToList();
+        Assert.True((bool)Call("DisciplineMappingService", "CommitDisciplineMapping", null, new[] { new { Key = 1, Value = "Discipline" } }));
+        Assert.Equal(new[] { "Architectural", "Structural" }, Call("DisciplineMappingService", "GetPropertyValuesOnFiles", guids, "Discipline", 1).Select(v => (string)v["Value"]));
     }
 
     static List<KeyValueRpc_IdString> Targets() => new List<KeyValueRpc_IdString> { new KeyValueRpc_IdString(1, "Discipline") };
