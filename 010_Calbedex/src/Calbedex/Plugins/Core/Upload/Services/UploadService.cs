@@ -87,10 +87,13 @@ internal sealed class UploadService : IServiceHost, IUploadService
 
     public List<PluginWeb_File> GetUpdatedFiles() => files;
 
-    /// <summary>Hands the files to the Navisworks export handler (the export job's).</summary>
+    /// <summary>
+    /// Hands the files to the Navisworks export handler (the export job's), scaled to metres as the
+    /// other exporters scale; no tolerance is set.
+    /// </summary>
     public void ExportFiles(List<PluginWeb_File> filesToExport)
     {
-        var session = new ExportSession(document, 1d, 0d);
+        var session = new ExportSession(document, UnitConversion2.ToMetres(document.Units), 0d);
         session.Selection.Files.AddRange(filesToExport.Select(f => new IfcFileItem(f)));
         new NavisworksUploadHandler().Export(session, new UploadModel(), new List<CadExportPackage>());
     }
