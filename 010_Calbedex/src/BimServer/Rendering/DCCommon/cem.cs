@@ -191,10 +191,43 @@ namespace Calbedex.Plugins.Core.RPC
 
 namespace Calbedex.Plugins.Core.Upload.Dialog.Components.PropertyMapping
 {
+    /// <summary>
+    /// Negative ids keep these custom mappings apart from real property ids. -1 is user input, then
+    /// -2 downward are name formats.
+    /// </summary>
+    internal enum CustomMappingPropertyId
+    {
+        UserInput = -1,
+        NameFormat0 = -2,
+        NameFormat1 = -3,
+        NameFormat2 = -4,
+        NameFormat3 = -5
+    }
 }
 
 namespace Calbedex.Plugins.Core.Upload.Dialog.Properties
 {
+    /// <summary>
+    /// Values run from -998 up to -985, one step apart. Discipline (-994) is the id hardcoded in
+    /// DisciplinePropertyProvider.
+    /// </summary>
+    public enum CustomPropertyId
+    {
+        IfcModelPropertyConfig = -998,
+        ActiveViewPropertyId = -997,
+        BoxFolderPropertyConfig = -996,
+        CalbedexLevel = -995,
+        Discipline = -994,
+        Subdiscipline = -993,
+        DrawingNumber = -992,
+        FileName = -991,
+        FileVersion = -990,
+        UploadDate = -989,
+        BoxStatus = -988,
+        Title = -987,
+        CalbedexLevelCreation = -986,
+        BoxFileUpdate = -985
+    }
 }
 
 namespace Calbedex.Plugins.Core.Upload.Models
@@ -233,6 +266,12 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Models
     }
 
 
+    internal class PluginWeb_ProcessingProgressInfo
+    {
+        public string Text;
+
+        public int? Percent;
+    }
 }
 
 namespace Calbedex.Plugins.Navisworks
