@@ -16,6 +16,13 @@ internal static class PageCalls
         CommandDispatcher bridge = new CommandDispatcher();
         Action<Action> dispatcher = action => action();
         bridge.RegisterCommands(new MessageBoxCommands(), dispatcher);
+        // The page runs behind the plug-in's start: the sign-in host the start would set is set here
+        // when the start stopped before it.
+        if (ClientServices2.GetHost() == null)
+        {
+            ClientServices2.SetHost(new PluginHost());
+        }
+        bridge.RegisterCommands(new WebViewSharedCommands { WebViewSharedCommandsBehaviour = new PluginWebViewSharedCommandsBehaviour() }, dispatcher);
         return bridge;
     }
 

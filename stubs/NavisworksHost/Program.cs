@@ -127,7 +127,8 @@ namespace NavisworksHost
     }
 
     /// <summary>
-    /// The model file: {"models": [{"fileName": "a.nwd"}, ...]}.
+    /// The model file: {"models": [{"fileName", "properties": {CATEGORY: {NAME: value}},
+    /// "items": [{"name", "properties", "items"}]}], "grids": [{"name", "levels": [{"name", "elevation"}]}]}.
     /// </summary>
     public static class ModelFile
     {
@@ -136,7 +137,36 @@ namespace NavisworksHost
             JObject root = JObject.Parse(File.ReadAllText(path));
             foreach (JObject model in root["models"] ?? new JArray())
             {
-                document.Models.Add(new Model { FileName = (string)model["fileName"] });
+                var loaded = new Model { FileName = (string)model["fileName"], SourceFileName = (string)model["fileName"] };
+                loaded.RootItem.DisplayName = Path.GetFileName(loaded.FileName);
+                Fill(loaded.RootItem, model);
+                document.Models.Add(loaded);
+            }
+            foreach (JObject grid in root["grids"] ?? new JArray())
+            {
+                var system = new GridSystem { DisplayName = (string)grid["name"] };
+                foreach (JObject level in grid["levels"] ?? new JArray())
+                {
+                    system.Levels.Add(new GridLevel { DisplayName = (string)level["name"], Elevation = (double)level["elevation"] });
+                }
+                document.Grids.Systems.Add(system);
+            }
+        }
+
+        private static void Fill(ModelItem item, JObject data)
+        {
+            foreach (JProperty category in ((JObject)data["properties"] ?? new JObject()).Properties())
+            {
+                var properties = new PropertyCategory { Name = category.Name };
+                foreach (JProperty property in ((JObject)category.Value).Properties())
+                {
+                    properties.Properties.Add(new DataProperty { Name = property.Name, Value = new VariantData(((JValue)property.Value).Value) });
+                }
+                item.FileCategories.Add(properties);
+            }
+            foreach (JObject child in data["items"] ?? new JArray())
+            {
+                Fill(item.AddChild(new ModelItem { DisplayName = (string)child["name"], InstanceGuid = Guid.NewGuid() }), child);
             }
         }
     }

@@ -1,3 +1,6 @@
+using Newtonsoft.Json.Linq;
+using TalbeZa.Core.SharedCommands;
+using TalbeZa.WebView2Services;
 using Xunit;
 
 public class SignInTests
@@ -19,5 +22,24 @@ public class SignInTests
 
         host.Disconnect();
         Assert.Null(host.GetCredentials());
+    }
+
+    [Fact]
+    public void ThePageSeesTheSignInStateThroughTheSharedCommands()
+    {
+        ClientServices2.SetHost(new PluginHost());
+        var bridge = new CommandDispatcher();
+        bridge.RegisterCommands(new WebViewSharedCommands { WebViewSharedCommandsBehaviour = new PluginWebViewSharedCommandsBehaviour() }, action => action());
+        JToken IsLoggedIn() => JObject.Parse(bridge.Call("sharedcommands", "IsLoggedIn", "[]"))["result"];
+
+        ClientServices2.GetHost().ShowMainPanel();
+        Assert.False((bool)IsLoggedIn());
+        ReloadifyPluginManager.SignIn("token-2", "bob@example.com", "7");
+        Assert.True((bool)IsLoggedIn());
+        Assert.Equal("token-2", (string)ClientServices2.GetHost().FindPanel(System.IntPtr.Zero).GetKey());
+        Assert.Equal("token-2", (string)JObject.Parse(bridge.Call("sharedcommands", "GetAuth", "[]"))["result"]);
+
+        ClientServices2.GetHost().ShowMainPanel();
+        Assert.False((bool)IsLoggedIn());
     }
 }
