@@ -12,18 +12,6 @@ internal sealed class ResultItem
     public SearchFilter Options;
 }
 
-internal sealed class InvocationRecord
-{
-    public string TypeName;
-    public string MethodName;
-    /// <summary>
-    /// Method holds the reflected member. TypeName and MethodName hold the same identity as text,
-    /// so a record can be built without resolving the method first.
-    /// </summary>
-    public MethodBase Method;
-    public object[] Arguments;
-    public bool IsAsync;
-}
 
 internal sealed class RecentProjectState : ApiResponse
 {
@@ -73,15 +61,6 @@ internal sealed class ProjectQuery : RequestBase<FolderTree>
     public long ProjectID;
 }
 
-public struct CallbackBundle
-{
-    public Action<string, Exception> OnError;
-    /// <summary>
-    /// Null means the user was not asked, which is different from an explicit false.
-    /// </summary>
-    public bool? Confirmed;
-    public Uri Link;
-}
 
 internal abstract class FileHandlerBase<TSource, TTarget>
 {
@@ -149,12 +128,6 @@ internal sealed class FileListResponse : ApiEntity
     public List<FileRecord2> FileResponses;
 }
 
-internal sealed class ConnectionInfo
-{
-    public string Name;
-    public string Path;
-    public string Url;
-}
 
 public struct SessionBundle
 {

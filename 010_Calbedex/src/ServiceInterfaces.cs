@@ -104,28 +104,6 @@ internal interface IServiceLocator
     T GetService<T>(string name);
 }
 
-public interface ISessionHost : IDisposable
-{
-    void Attach(ISession session);
-    void Detach();
-    /// <summary>
-    /// The endpoint is the address the registered commands are bound to for this session.
-    /// </summary>
-    void RegisterCommands<CommandType>(ISession session, List<CommandType> commands, Uri endpoint) where CommandType : CommandRegistryBase;
-    void Remove(ISession session);
-    ISession GetSession(string id);
-    ISession GetActiveSession();
-    ISession CreateSession();
-    void Clear();
-    /// <summary>
-    /// The new() constraint lets the host create the client service itself before passing it to the
-    /// action.
-    /// </summary>
-    void ExecuteService<ClientServiceType>(ISession session, Action<ClientServiceType> action) where ClientServiceType : Calbedex.Plugins.Core.Shared.Services.BaseClientService, new();
-    bool IsActive(ISession session);
-    void SetName(string name);
-    IntPtr GetHandle();
-}
 
 internal interface IProgressTracker
 {
@@ -278,25 +256,6 @@ internal interface IStreamWriter
     void WriteStream(Stream stream);
 }
 
-public interface ISession : IDisposable
-{
-    void AddClosed(EventHandler handler);
-    void RemoveClosed(EventHandler handler);
-    string GetId();
-    /// <summary>
-    /// The callbacks struct carries the error handler, an optional confirmation and a link used by
-    /// the opened document.
-    /// </summary>
-    void OpenDocument(SourceKind kind, string path, CallbackBundle callbacks);
-    void ExecuteService<ClientServiceType>(Action<ClientServiceType> action) where ClientServiceType : Calbedex.Plugins.Core.Shared.Services.BaseClientService, new();
-    void Refresh();
-    void RunCommand<ServiceCommandsType>(ServiceCommandsType command) where ServiceCommandsType : CommandRegistryBase;
-    void SetEndpoint(Uri endpoint);
-    void Stop();
-    bool IsActive();
-    IntPtr GetHandle();
-    void SetHandle(IntPtr handle);
-}
 
 public interface IUploader
 {

@@ -2,7 +2,8 @@
 // no more. It reads a model file into the stand-in document, creates the plug-in's [Plugin]
 // classes as the host does, calls OnLoaded, asks each ribbon command's state, runs the command
 // ids given and prints what comes back, including where a run stops.
-// Usage: mono NavisworksHost.exe MODEL.json [--version MAJOR] [COMMAND_ID ...]
+// Usage: mono NavisworksHost.exe MODEL.json [--version MAJOR] [COMMAND_ID ...] [--page CALL|@FILE ...]
+// (page calls, see PageCalls.cs, are sent after the commands ran)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +26,12 @@ namespace NavisworksHost
                 Autodesk.Navisworks.Api.Application.Version.RuntimeMajor = int.Parse(rest[v + 1]);
                 rest.RemoveRange(v, 2);
             }
+            int page = rest.IndexOf("--page");
+            List<string> pageCalls = page < 0 ? new List<string>() : rest.Skip(page + 1).ToList();
+            if (page >= 0)
+            {
+                rest.RemoveRange(page, rest.Count - page);
+            }
             ModelFile.Load(args[0], Autodesk.Navisworks.Api.Application.ActiveDocument);
             Console.WriteLine("host: " + Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Count + " models: "
                 + string.Join(", ", Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Select(m => m.FileName)));
@@ -44,6 +51,7 @@ namespace NavisworksHost
                     Report("execute " + id, () => "returned " + handler.ExecuteCommand(id));
                 }
             }
+            PageCalls.Run(pageCalls, Console.Out);
             Autodesk.Navisworks.Api.Application.RaiseGuiDestroying();
             return 0;
         }
@@ -55,7 +63,17 @@ namespace NavisworksHost
         public static List<Plugin> LoadPlugins(Assembly assembly)
         {
             var loaded = new List<Plugin>();
-            foreach (Type type in assembly.GetTypes().Where(t => t.GetCustomAttribute<PluginAttribute>() != null))
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                // Types over WPF/WebView2 don't load under Mono; the host still finds the others.
+                types = ex.Types.Where(t => t != null).ToArray();
+            }
+            foreach (Type type in types.Where(t => t.GetCustomAttribute<PluginAttribute>() != null))
             {
                 string name = type.GetCustomAttribute<PluginAttribute>().DisplayName ?? type.Name;
                 Plugin plugin = null;

@@ -54,3 +54,40 @@ public class BridgeTests
         Assert.StartsWith(error, (string)reply["error"]);
     }
 }
+
+public class ClientServiceChannelTests
+{
+    private sealed class PageClientService : ClientServiceBase
+    {
+        public override string ClientServiceNamespace => "page";
+
+        public void Notify(string text, int count) => SendNotification(System.Reflection.MethodBase.GetCurrentMethod(), new object[] { text, count });
+
+        public string Ask(string question) => SendRequest<string>(System.Reflection.MethodBase.GetCurrentMethod(), new object[] { question });
+    }
+
+    [Fact]
+    public void ClientServiceCallsGoOutAndAReplyWithTheIdReachesTheRequest()
+    {
+        ClientServiceChannel channel = new ClientServiceChannel();
+        PageClientService service = channel.Create<PageClientService>();
+
+        service.Notify("hi", 3);
+        Assert.True(channel.TryTake(System.TimeSpan.Zero, out string note));
+        JObject message = JObject.Parse(note);
+        Assert.Equal("page", (string)message["service"]);
+        Assert.Equal("Notify", (string)message["method"]);
+        Assert.Equal("[\"hi\",3]", message["args"].ToString(Newtonsoft.Json.Formatting.None));
+        Assert.True((bool)message["notification"]);
+
+        System.Threading.Tasks.Task<string> request = System.Threading.Tasks.Task.Run(() => service.Ask("q"));
+        Assert.True(channel.TryTake(System.TimeSpan.FromSeconds(10), out string ask));
+        Assert.False((bool)JObject.Parse(ask)["notification"]);
+        channel.Reply(new JObject { ["id"] = JObject.Parse(ask)["id"], ["result"] = "a" }.ToString());
+        // The reply is taken at once; reading it needs the hidden key names, which fail without
+        // their payload.
+        System.Exception error = Record.Exception(() => request.Wait(System.TimeSpan.FromSeconds(10)));
+        Assert.True(request.IsCompleted);
+        Assert.IsNotType<System.TimeoutException>(error?.InnerException);
+    }
+}

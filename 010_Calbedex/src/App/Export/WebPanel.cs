@@ -16,7 +16,7 @@ namespace App.Export
 		public WebPanel(string key)
 		{
 			pageKey = key;
-			ComponentLoader.Load(this, StringResolver.ResolveString(194151564));
+			ComponentLoader.LoadComponent(this, StringResolver.ResolveString(194151564));
 		}
 
 		/// <summary>
