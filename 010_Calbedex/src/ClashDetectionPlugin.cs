@@ -9,6 +9,7 @@ using App.Export;
 using Calbedex.Plugins.Core.Comments;
 using Calbedex.Plugins.Navisworks.ClashDetection;
 using Calbedex.Plugins.Navisworks.Comments;
+using TalbeZa.Core.ViewManagers;
 
 /// <summary>
 /// Navisworks plugin that opens the clash detection pane and web comment sessions for the folder
@@ -50,7 +51,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 	protected override void OnExecuteComplete()
 	{
 		// Subscribes so that a visibility change of the dock pane tears the session down.
-		_framePlugin.AddDockPaneVisibilityChanged(NavisworksPluginOnDockPaneVisibilityChanged);
+		_framePlugin.AddVisibilityChangedHandler(NavisworksPluginOnDockPaneVisibilityChanged);
 		base.OnExecuteComplete();
 
 	}
@@ -66,7 +67,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 	/// </summary>
 	private void TearDown()
 	{
-		_framePlugin.RemoveDockPaneVisibilityChanged(NavisworksPluginOnDockPaneVisibilityChanged);
+		_framePlugin.RemoveVisibilityChangedHandler(NavisworksPluginOnDockPaneVisibilityChanged);
 		GetSessionHost()?.Dispose();
 		ReleaseResources();
 	}
@@ -91,7 +92,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 	/// </summary>
 	private void ReleasePane()
 	{
-		_framePlugin?.Reset();
+		_framePlugin?.HidePane();
 		Dispose();
 	}
 
@@ -127,7 +128,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 				_framePlugin = mypluginrec.LoadedPlugin as AppFlags;
 				// Kept hidden until OpenPane has loaded content for a folder.
 				_framePlugin.Visible = false;
-				_framePlugin.ApplyTheme();
+				_framePlugin.Refresh();
 				_navisworksPlugin = new ClashPane();
 
 
@@ -196,7 +197,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 			// The pane loads the solution address joined with a fixed suffix, for the given
 			// folder.
 			_navisworksPlugin.Load(folderId.Value, paneUrl, null);
-			_framePlugin.SetContent(_navisworksPlugin);
+			_framePlugin.SelectItem(_navisworksPlugin);
 			_framePlugin.ActivatePane();
 			_framePlugin.Visible = true;
 			GetSessionHost().Attach(_navisworksPlugin);
@@ -224,7 +225,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 		string relativePath = string.Concat(StringResolver.ResolveString(194186942), viewpointId.ToString(), StringResolver.ResolveString(194186917));
 		// The address is the solution address plus a relative path built around the folder id.
 		Uri uri = new Uri(AppUtils.BuildPath(webApplicationURL, new string[] { relativePath }));
-		GetSessionHost().ShowSession<CommandRegistryBase>(session, pluginMenuItems, uri);
+		GetSessionHost().RegisterCommands<CommandRegistryBase>(session, pluginMenuItems, uri);
 		GetSessionHost().Attach(session);
 	}
 
@@ -259,7 +260,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 			title
 		});
 		Uri uri = new Uri(AppUtils.BuildPath(webApplicationURL, new string[] { relativePath }));
-		GetSessionHost().ShowSession<CommandRegistryBase>(session, pluginMenuItems, uri);
+		GetSessionHost().RegisterCommands<CommandRegistryBase>(session, pluginMenuItems, uri);
 		GetSessionHost().Attach(session);
 	}
 

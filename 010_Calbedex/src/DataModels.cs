@@ -129,12 +129,6 @@ internal sealed class FileListResponse : ApiEntity
 }
 
 
-public struct SessionBundle
-{
-    public ISession Session;
-    public Command Context;
-    public List<CommandRegistryBase> Commands;
-}
 
 internal sealed class ProjectLookupRequest : RequestBase<ProjectLookupResult>
 {
@@ -145,19 +139,6 @@ internal sealed class KeyValuePairString
 {
     public string Name;
     public string Value;
-}
-
-public struct PointCloudSettings
-{
-    public string Type;
-    public int Version;
-    public List<ClippingPlane> Planes;
-    /// <summary>
-    /// Null when no oriented box is set; the clipping planes still apply.
-    /// </summary>
-    public TransformData? OrientedBox;
-    public bool Enabled;
-    public bool Linked;
 }
 
 internal sealed class ModelGroup

@@ -62,17 +62,6 @@ public interface IToolbarBuilder
 /// </summary>
 internal delegate object MethodInvoker(ScriptEngine engine, object[] arguments, float[] values);
 
-internal interface IClashTestService
-{
-    List<ClashTestReferenceModel> GetClashTests();
-    void SelectClashTest();
-    ClashTestModel GetClashTestMetaData(string testRefId);
-    /// <summary>
-    /// Paging is offset-based: limit 100 with offset 200 asks for results 201 to 300.
-    /// </summary>
-    List<ClashResultModel> GetBatchClashResult(string testRefId, int limit, int offset);
-    void OpenImportClashWindow(string clashName, string modelId);
-}
 
 internal interface IDialogService
 {
@@ -257,31 +246,6 @@ internal interface IStreamWriter
 }
 
 
-public interface IUploader
-{
-    void Upload(byte[] data, string fileName, string fileId, string checkSum);
-    /// <summary>
-    /// For chunked uploads, offset plus data.Length must not exceed totalLength. The checksum lets
-    /// the receiver verify the data.
-    /// </summary>
-    void UploadChunk(byte[] data, string fileName, string fileId, long offset, long totalLength, string checkSum);
-}
-
-internal interface IWizardPage
-{
-    /// <summary>
-    /// The setter is called before Initialize so the page can read its options.
-    /// </summary>
-    DocumentContext Options { set; }
-    string Title { get; }
-    bool NextEnabled { get; }
-    /// <summary>
-    /// A page reporting true is passed over by the wizard rather than shown.
-    /// </summary>
-    bool SkipPage { get; }
-    void Initialize();
-    void Validate();
-}
 
 public interface IRangeSource : INamedEntity
 {

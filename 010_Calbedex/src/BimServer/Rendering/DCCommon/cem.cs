@@ -117,12 +117,6 @@ internal interface INativeFileLocator
     int GetFileHandle([MarshalAs(UnmanagedType.LPWStr)] string path, [MarshalAs(UnmanagedType.Interface)] out IBlockStream stream);
 }
 
-public sealed class ModelLink
-{
-    public Messages.IMessage Building;
-
-    public int? Level;
-}
 
 internal sealed class ExportOptions
 {
@@ -178,85 +172,6 @@ namespace Calbedex.Plugins.Core.Client.Shared.Models
 {
 }
 
-namespace Calbedex.Plugins.Core.Comments.Models
-{
-    internal class ClippingPlane
-    {
-        public Vector33 Location;
-
-        public Vector33 Direction;
-    }
-
-    public class KeyValueShared
-    {
-        public string Key;
-
-        public string Value;
-    }
-
-    public class LocationImage
-    {
-        public List<KeyValueShared> Metadata;
-
-        public byte[] Data;
-
-        public string FileName;
-
-        public string BinaryStoreGuid;
-    }
-}
-
-namespace Calbedex.Plugins.Core.Comments.Models.Clash
-{
-    public enum ClashResultStatus
-    {
-        New = 0,
-        Active = 1,
-        Reviewed = 2,
-        Approved = 3,
-        Resolved = 4
-    }
-
-    public class ClashTestModel
-    {
-        public string TestName;
-
-        public double Tolerance;
-
-        public int TotalClashes;
-
-        public ClashTestType TestType;
-
-        public ClashTestStatus TestStatus;
-
-        public DateTime LastTimeTestRan;
-    }
-
-    internal class ClashTestReferenceModel
-    {
-        public string Name;
-
-        public Guid Guid;
-    }
-
-    public enum ClashTestStatus
-    {
-        New = 0,
-        Old = 1,
-        Partial = 2,
-        Complete = 3
-    }
-
-    public enum ClashTestType
-    {
-        Hard = 0,
-        HardConservative = 1,
-        Clearance = 2,
-        Duplicate = 3,
-        Custom = 4
-    }
-}
-
 namespace Calbedex.Plugins.Core.Config
 {
 }
@@ -267,20 +182,7 @@ namespace Calbedex.Plugins.Core.Logging
 
 namespace Calbedex.Plugins.Core.PointClouds.Frontend.Models
 {
-    internal enum PluginWeb_PointCloudFileStatus
-    {
-        NotUploaded = 0,
-        Uploading = 1,
-        Uploaded = 2,
-        Error = 3
-    }
 
-    internal class PluginWeb_PointCloudProcessingProgressInfo
-    {
-        public string Text;
-
-        public int? Percent;
-    }
 }
 
 namespace Calbedex.Plugins.Core.RPC
@@ -343,22 +245,6 @@ namespace Calbedex.Plugins.Core.Upload.Models
 
 namespace Calbedex.Plugins.Core.Upload.RPC.Models
 {
-    /// <summary>
-    /// There is a gap between REFILL_OPTIONS (6) and SUCCESS (10). This enum shares names with
-    /// Navisworks.ExportStatus, but the numbers differ, so do not convert between them by value.
-    /// </summary>
-    public enum ExportStatus
-    {
-        None = 0,
-        FAILED = 1,
-        PROCESSING = 2,
-        EXPORTING = 3,
-        SERVER_REJECTED_AUTHENTICATION = 4,
-        CONNECTION_ERROR = 5,
-        REFILL_OPTIONS = 6,
-        SUCCESS = 10,
-        CRITICAL_FAILURE = 11
-    }
 
     internal struct PluginWeb_BuildingCommitData
     {

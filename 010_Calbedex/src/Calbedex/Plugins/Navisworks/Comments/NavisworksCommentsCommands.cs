@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Calbedex.Plugins.Navisworks.Comments
 {
-    public class NavisworksCommentsCommands : CommentsCommandsBase
+    internal class NavisworksCommentsCommands : CommentsCommandsBase, ICommentCreator
     {
         private Viewpoint defaultViewPoint;
         readonly NavisworksViewManager _viewManager;
@@ -43,7 +43,7 @@ namespace Calbedex.Plugins.Navisworks.Comments
                     model.UpVector = CollectionHelper.ConvertToRHCoordinate(model.UpVector);
 
                     // Convert from project units to Navisworks units.
-                    model.ViewPoint = CollectionHelper.ConvertPoint(model.ViewPoint, 1 / UnitConversion2.ToMetres(_viewManager.CurrentDocument.Units));
+                    model.ViewPoint = CollectionHelper.Scale(model.ViewPoint, 1 / UnitConversion2.ToMetres(_viewManager.CurrentDocument.Units));
 
                     var view = NavisworksUtils.ToViewpoint(model);
 
@@ -146,12 +146,12 @@ namespace Calbedex.Plugins.Navisworks.Comments
                     };
 
                     Viewpoint selectedViewPoint = doc.CurrentViewpoint.CreateCopy();
-                    CollectionHelper.SelectMetadataAndAddOppositeVectorOfCameraForRemoteView(result, selectedViewPoint);
-                    result.UpVector = CollectionHelper.ConvertToLHCoordinate(result.UpVector).ToVectorModel();
-                    result.Direction = CollectionHelper.ConvertToLHCoordinate(result.Direction).ToVectorModel();
+                    CollectionHelper.ApplyViewpoint(result, selectedViewPoint);
+                    result.UpVector = CollectionHelper.ConvertToLHCoordinate(result.UpVector);
+                    result.Direction = CollectionHelper.ConvertToLHCoordinate(result.Direction);
 
                     // Converts from the Navisworks camera system (RH m/sec) to the LH Calbedex format in user defined units.
-                    result.ViewPoint = CollectionHelper.ConvertToLHCoordinate(CollectionHelper.ConvertPoint(result.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
+                    result.ViewPoint = CollectionHelper.ConvertToLHCoordinate(CollectionHelper.Scale(result.ViewPoint, UnitConversion2.ToMetres(doc.Units)));
 
                     ProcessCleaner.ResourceLimitTracker limitTracker = new ProcessCleaner.ResourceLimitTracker();
                     BoxCommentLocator.BuildPeelingFromComments(doc, ref result, limitTracker);
