@@ -86,7 +86,7 @@ public class ClientServiceChannelTests
         channel.Reply(new JObject { ["id"] = JObject.Parse(ask)["id"], ["result"] = "a" }.ToString());
         // The reply is taken at once; reading it needs the hidden key names, which fail without
         // their payload.
-        System.Exception error = Record.Exception(() => request.Wait(System.TimeSpan.FromSeconds(10)));
+        System.Exception error = Xunit.Record.Exception(() => request.Wait(System.TimeSpan.FromSeconds(10)));
         Assert.True(request.IsCompleted);
         Assert.IsNotType<System.TimeoutException>(error?.InnerException);
     }
