@@ -5,7 +5,7 @@ using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Validation.VersionValidation;
 
 /// <summary>Strongly-typed message catalog.</summary>
-public sealed class Messages
+public sealed partial class Messages
 {
     /// <summary>Localized message base instance.</summary>
     public static readonly LocalizedMessage Message194146934 = (LocalizedMessage)StringResolver.ResolveString(194146934);
@@ -866,7 +866,7 @@ public sealed class Messages
     }
 
     /// <summary>Message identified by a key with optional format arguments.</summary>
-    public sealed class LocalizedMessage : IMessage
+    public sealed partial class LocalizedMessage : IMessage
     {
         private readonly string _key;
         private readonly object[] _args;
