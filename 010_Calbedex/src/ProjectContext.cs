@@ -78,4 +78,20 @@ internal static class ProjectContext
     {
         return sessionId;
     }
+
+    /// <summary>
+    /// The host's version and build, as the start recorded it ("21.0 / 1").
+    /// </summary>
+    public static string GetProgramVersion()
+    {
+        return host?.BuildVersion;
+    }
+
+    /// <summary>
+    /// When this plug-in was built: its assembly file's date.
+    /// </summary>
+    public static string GetBuildDate()
+    {
+        return System.IO.File.GetLastWriteTimeUtc(typeof(ProjectContext).Assembly.Location).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+    }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
+using TalbeZa.Core.SharedCommands;
 
 /// <summary>
 /// Static front of the message-box bridge: the shell handler registered at start-up shows the
@@ -18,6 +21,21 @@ internal static class ServiceRegistry
     {
         return handler?.CreateWindow(caption, text, buttons, icon);
     }
+
+    public static void ShowMessageBox(string text, string title, MessageBoxCommands.MessageBoxIconType icon, Action onClose, MessageBoxCommands.MessageBoxRequest[] buttons)
+    {
+        handler?.ShowMessageBox(text, title, icon, onClose, buttons);
+    }
+
+    public static void Close()
+    {
+        handler?.Close();
+    }
+
+    public static ShellHandler GetBusyIndicator()
+    {
+        return handler;
+    }
 }
 
 /// <summary>
@@ -27,6 +45,12 @@ internal static class ServiceRegistry
 internal sealed class ShellHandler
 {
     private IntPtr mainWindow;
+    private ISession messageWindow;
+
+    /// <summary>
+    /// The message-box page's command set: what the page shows and where its button clicks go.
+    /// </summary>
+    public MessageBoxCommands MessageBox { get; } = new MessageBoxCommands();
 
     public void ChangeMainWindow(IntPtr handle)
     {
@@ -35,7 +59,61 @@ internal sealed class ShellHandler
 
     public DialogResult CreateWindow(string title, string message, MessageButtons buttons, MessageIcon icon)
     {
-        return MessageBox.Show(new WindowHandleWrapper(mainWindow), message, title, (MessageBoxButtons)buttons, (MessageBoxIcon)icon);
+        return System.Windows.Forms.MessageBox.Show(new WindowHandleWrapper(mainWindow), message, title, (MessageBoxButtons)buttons, (MessageBoxIcon)icon);
+    }
+
+    /// <summary>
+    /// Opens the message-box page over the main window; a button click closes it, runs the
+    /// button's callback and then onClose.
+    /// </summary>
+    public void ShowMessageBox(string text, string title, MessageBoxCommands.MessageBoxIconType icon, Action onClose, MessageBoxCommands.MessageBoxRequest[] buttons)
+    {
+        MessageBox.MessageBoxInfo = new MessageBoxCommands.MessageBoxComponentInfo
+        {
+            MessageBoxHeaderText = title,
+            MessageBoxBodyText = text,
+            MessageBoxIconType = icon,
+            MessageBoxButtonInfos = buttons.Select((button, id) => new MessageBoxCommands.MessageBoxComponentButtonInfo { ButtonID = id, ButtonText = button.Text, ButtonType = button.ButtonKind }).ToList()
+        };
+        MessageBox.OnMessageBoxButtonClickAction = id =>
+        {
+            Close();
+            buttons[id].Callback?.Invoke();
+            onClose?.Invoke();
+        };
+        var host = new SessionHost(mainWindow);
+        messageWindow = host.CreateSession();
+        host.RegisterCommands(messageWindow, new List<CommandRegistryBase> { MessageBox }, new Uri(FeatureFlags.GetCadView().GetSettings().GetWebUrl()));
+    }
+
+    public void Close()
+    {
+        messageWindow?.Stop();
+        messageWindow = null;
+    }
+
+    /// <summary>
+    /// Shows the message while the work in the using block runs; disposing closes it.
+    /// </summary>
+    public IDisposable ShowBusy(Messages.LocalizedMessage message)
+    {
+        ShowMessageBox(message.Localize(), string.Empty, MessageBoxCommands.MessageBoxIconType.information, null, new MessageBoxCommands.MessageBoxRequest[0]);
+        return new BusyScope(this);
+    }
+
+    private sealed class BusyScope : IDisposable
+    {
+        private readonly ShellHandler owner;
+
+        public BusyScope(ShellHandler owner)
+        {
+            this.owner = owner;
+        }
+
+        public void Dispose()
+        {
+            owner.Close();
+        }
     }
 }
 
