@@ -118,6 +118,11 @@ internal interface IVisitor
     bool CanVisit(xy p0, au p1);
 }
 
+internal sealed class ValidationEventArgs : System.EventArgs
+{
+    public bool isValid;
+    public bool hasErrors;
+}
 
 internal struct NativeHandle
 {

@@ -1,5 +1,0 @@
-internal sealed class ValidationEventArgs : System.EventArgs
-{
-    public bool isValid;
-    public bool hasErrors;
-}
