@@ -1,0 +1,7 @@
+using System;
+using System.Collections.Generic;
+
+internal sealed class ProjectFolders : ResponseBase
+{
+    public List<FolderInfo> Folders;
+}
