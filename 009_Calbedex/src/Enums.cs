@@ -42,10 +42,6 @@ internal enum AuthMethod : int
   ServiceToken = 2,
 }
 
-public enum ExportKind : int
-{
-  RoomExport = 1,
-}
 
 internal enum CadApplication : int
 {
@@ -55,13 +51,3 @@ internal enum CadApplication : int
   Tekla      = 4,
 }
 
-/// <summary>
-/// There is no member with value 2; the gap is kept so existing numbers stay valid.
-/// </summary>
-public enum MessageButtons : int
-{
-  OK          = 0,
-  OKCancel    = 1,
-  YesNoCancel = 3,
-  YesNo       = 4,
-}

@@ -1,0 +1,4 @@
+public enum ExportKind : int
+{
+  RoomExport = 1,
+}
