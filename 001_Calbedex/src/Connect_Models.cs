@@ -14,4 +14,10 @@ using System.Collections.Generic;
 
 
 
+internal sealed class LanguageEntry : ResponseBase
+{
+    public string LanguageID;
+    public string LanguageValue;
+    public Dictionary<string, string> Translations;
+}
 #endregion

@@ -37,6 +37,11 @@ internal interface ICommandBatch
     void Invoke(CommandArgument[] arguments, object[] values);
 }
 
+public interface IFileUploader
+{
+    void SaveFile(byte[] data, string fileName, string folder, string checksum);
+    void SaveChunk(byte[] data, string fileName, string folder, long offset, long total, string checksum);
+}
 
 public interface IProjectRepository
 {

@@ -63,4 +63,12 @@ public enum ViewType
 }
 
 
+public enum FieldType
+{
+    Unknown = 0,
+    Text = 1,
+    Date = 2,
+    List = 3,
+    Folder = 4
+}
 

@@ -61,7 +61,29 @@ public sealed class TypedValue
 }
 
 
+/// <summary>
+/// Box holds corner points as lists of coordinates. Rotation is a separate list of values.
+/// </summary>
+public struct OrientedBoxData
+{
+    public string Type;
+    public int Version;
+    public bool Enabled;
+    public List<List<double>> Box;
+    public List<double> Rotation;
+}
 
+/// <summary>
+/// A clipping plane is a normal vector plus a distance along it.
+/// </summary>
+public struct PlaneData
+{
+    public string Type;
+    public int Version;
+    public List<double> Normal;
+    public double Distance;
+    public bool Enabled;
+}
 
 internal sealed class ConnectionInfo
 {

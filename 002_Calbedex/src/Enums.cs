@@ -35,6 +35,13 @@ internal enum BuildRole
 }
 
 
+public enum DialogButtons
+{
+    OK = 0,
+    OKCancel = 1,
+    YesNoCancel = 3,
+    YesNo = 4
+}
 
 public enum ExportKind
 {

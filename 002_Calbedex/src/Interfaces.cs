@@ -74,6 +74,11 @@ public interface IActionHandler
     void Reset();
 }
 
+internal interface IStringConverter<T>
+{
+    string ToString(T value);
+    T FromObject(object value);
+}
 
 internal interface IPointCloudService
 {

@@ -22,7 +22,25 @@ internal interface INativeBuffer : IStreamWriter
     void Release(uint count);
 }
 
+/// <summary>
+/// Layout is an id followed by a raw native handle. Field order matters if this crosses into native
+/// code.
+/// </summary>
+internal struct NativeHandle
+{
+    private readonly uint id;
+    private readonly IntPtr handle;
+}
 
+internal interface IStreamWriter
+{
+    void WriteStream(Stream stream);
+    void ReleaseStream();
+    void Reset();
+    byte ReadByte(int index);
+    uint GetMatchLength(int index, uint distance, uint limit);
+    uint GetLength();
+}
 
 
 /// <summary>

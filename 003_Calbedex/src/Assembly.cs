@@ -332,6 +332,13 @@ public sealed class LayerInfo
     public System.Nullable<int> order;
 }
 
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000300010000")]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComBufferReader
+{
+    uint ReadBuffer([System.Runtime.InteropServices.Out] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] p0, uint p1);
+}
 
 internal sealed class BuildingRequest : bmo<ResultResponse>
 {

@@ -1,7 +1,0 @@
-[System.Runtime.InteropServices.ComImport]
-[System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000300010000")]
-[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
-internal interface IComBufferReader
-{
-    uint ReadBuffer([System.Runtime.InteropServices.Out] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] p0, uint p1);
-}
