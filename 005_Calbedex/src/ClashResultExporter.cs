@@ -31,7 +31,7 @@ public sealed class ClashResultExporter
         // SingleOrDefault throws if two tests share the Guid and yields null if none matches; null
         // makes every slot below log and skip.
         Autodesk.Navisworks.Api.Clash.ClashTest clashTest = ClashTestExtensions.GetClashTests(documentClash.TestsData).SingleOrDefault(test => test.Guid.ToString().Equals(testGuid));
-        if (document.State.IsDisposed) Logger.LogException(Logger.CreateException(ResourceStringCache.GetString(-1250903522), null));
+        if (document.State.IsDisposed) Logger.LogError(ResourceStringCache.GetString(-1250903522), null);
         LogResultCounts(clashTest, startIndex, endIndex);
 
         // endIndex is exclusive, so the slice holds endIndex - startIndex items; an endIndex past
@@ -40,7 +40,7 @@ public sealed class ClashResultExporter
         {
             Autodesk.Navisworks.Api.SavedItem item = clashTest?.Children[index];
             if (item == null || item.IsDisposed)
-                Logger.Info(string.Format(ResourceStringCache.GetString(-1250903454), startIndex, item?.DisplayName), null);
+                Logger.LogInfo(string.Format(ResourceStringCache.GetString(-1250903454), startIndex, item?.DisplayName), null);
             else if (item is Autodesk.Navisworks.Api.Clash.ClashResult clashResult)
             {
                 Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultModel resultModel = ClashUtilities.AddClashResultLocation(clashResult, document, clashTest, null);
@@ -81,8 +81,8 @@ public sealed class ClashResultExporter
         int resultCount = (clashTest?.Children.Skip(startIndex).Take(endIndex - startIndex).ToList() ?? new List<Autodesk.Navisworks.Api.SavedItem>()).Count(item => item is Autodesk.Navisworks.Api.Clash.ClashResult);
         List<Autodesk.Navisworks.Api.SavedItem> items = clashTest?.Children.Skip(startIndex).Take(endIndex - startIndex).ToList() ?? new List<Autodesk.Navisworks.Api.SavedItem>();
         int groupCount = items.Count(item => item is Autodesk.Navisworks.Api.Clash.ClashResultGroup);
-        Logger.Info(string.Format(ResourceStringCache.GetString(-1250903408), resultCount), null);
-        Logger.Info(string.Format(ResourceStringCache.GetString(-1250903351), groupCount), null);
+        Logger.LogInfo(string.Format(ResourceStringCache.GetString(-1250903408), resultCount), null);
+        Logger.LogInfo(string.Format(ResourceStringCache.GetString(-1250903351), groupCount), null);
     }
 
     /// <summary>

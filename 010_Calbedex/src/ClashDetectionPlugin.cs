@@ -38,7 +38,7 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 			return true;
 		}
 
-		MessageBox.Show(Messages.Message194144281.GetText(), Messages.Message194144296.GetText(), MessageBoxButton.OK);
+		MessageBox.Show(Messages.Message194144281.Localize(), Messages.Message194144296.Localize(), MessageBoxButton.OK);
 		return false;
 	}
 

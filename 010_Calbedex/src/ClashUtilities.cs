@@ -74,7 +74,7 @@ public sealed class ClashUtilities
 
         // Only an explicit Cancel aborts the export. A null dialog result becomes the default
         // value and lets the export continue.
-        if (Dispatcher2.ShowMessage(Messages.CreateWithIntValue(resultCount).GetText(), Messages.Message194146842.GetText(), MessageButtons.OKCancel, MessageIcon.Exclamation).GetValueOrDefault() == DialogResult.Cancel)
+        if (Dispatcher2.ShowMessage(Messages.CreateWithIntValue(resultCount).Localize(), Messages.Message194146842.Localize(), MessageButtons.OKCancel, MessageIcon.Exclamation).GetValueOrDefault() == DialogResult.Cancel)
            throw new OperationCanceledException("User aborted creation of clash '" + clashTest.DisplayName);
     }
 

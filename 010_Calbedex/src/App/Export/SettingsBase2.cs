@@ -3,7 +3,7 @@ namespace App.Export
     /// <summary>
     /// Common base of the plugin's static settings holders (PluginHost, DisplayLimits).
     /// </summary>
-    public abstract class SettingsBase2
+    public abstract partial class SettingsBase2
     {
     }
 }
