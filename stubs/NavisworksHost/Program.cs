@@ -138,6 +138,7 @@ namespace NavisworksHost
             {
                 document.Models.Add(new Model { FileName = (string)model["fileName"] });
             }
+            ClashModelFile.Load(root, document);
         }
     }
 }
