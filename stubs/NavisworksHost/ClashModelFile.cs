@@ -1,5 +1,5 @@
-// Part of the model file for the comments and clash jobs, written for this project: each model's item
-// tree ("items": name, guid, hidden, children) and the clash tests ("clashTests": name, guid,
+// Part of the model file for the comments and clash jobs, written for this project: the items' guid
+// and hidden flag where the file gives them ("guid", "hidden" beside "name"), and the clash tests ("clashTests": name, guid,
 // tolerance, type, status, lastRun, results; a result has name, guid, status, distance, center and
 // the guids of its two items; {"group": name, "results": [...]} is a group of results).
 using System;
@@ -19,11 +19,7 @@ namespace NavisworksHost
             int i = 0;
             foreach (JObject model in root["models"] ?? new JArray())
             {
-                foreach (JObject item in model["items"] ?? new JArray())
-                {
-                    document.Models[i].RootItem.AddChild(ReadItem(item, byGuid));
-                }
-                i++;
+                Mark(document.Models[i++].RootItem, model, byGuid);
             }
             var tests = ((DocumentClash)document.Clash).TestsData.Value.TestsRoot.Children;
             foreach (JObject test in root["clashTests"] ?? new JArray())
@@ -42,19 +38,19 @@ namespace NavisworksHost
             }
         }
 
-        private static ModelItem ReadItem(JObject json, Dictionary<string, ModelItem> byGuid)
+        private static void Mark(ModelItem item, JObject data, Dictionary<string, ModelItem> byGuid)
         {
-            var item = new ModelItem { DisplayName = (string)json["name"], IsHidden = (bool?)json["hidden"] ?? false };
-            if (json["guid"] != null)
+            if (data["guid"] != null)
             {
-                item.InstanceGuid = Guid.Parse((string)json["guid"]);
-                byGuid[(string)json["guid"]] = item;
+                item.InstanceGuid = Guid.Parse((string)data["guid"]);
+                byGuid[(string)data["guid"]] = item;
             }
-            foreach (JObject child in json["children"] ?? new JArray())
+            item.IsHidden = (bool?)data["hidden"] ?? item.IsHidden;
+            int k = 0;
+            foreach (JObject child in data["items"] ?? new JArray())
             {
-                item.AddChild(ReadItem(child, byGuid));
+                Mark(item.Children[k++], child, byGuid);
             }
-            return item;
         }
 
         private static void ReadResults(JToken results, List<SavedItem> into, Dictionary<string, ModelItem> byGuid)

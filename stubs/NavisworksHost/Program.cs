@@ -151,6 +151,7 @@ namespace NavisworksHost
                 }
                 document.Grids.Systems.Add(system);
             }
+            ClashModelFile.Load(root, document);
         }
 
         private static void Fill(ModelItem item, JObject data)
@@ -168,7 +169,6 @@ namespace NavisworksHost
             {
                 Fill(item.AddChild(new ModelItem { DisplayName = (string)child["name"], InstanceGuid = Guid.NewGuid() }), child);
             }
-            ClashModelFile.Load(root, document);
         }
     }
 }
