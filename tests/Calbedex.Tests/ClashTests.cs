@@ -3,7 +3,6 @@ using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
 using Xunit;
 
-[Collection("Navisworks document")]
 public class ClashTests
 {
     [Fact]

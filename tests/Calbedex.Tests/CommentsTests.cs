@@ -6,7 +6,9 @@ using Calbedex.Plugins.Core.Comments.Models;
 using TalbeZa.Core.ViewManagers;
 using Xunit;
 
-[Collection("Navisworks document")]
+// The stand-in host has one static active document, so test classes that set it must not run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class CommentsTests
 {
     private ModelItem wall, door, doorLeaf;
