@@ -11,11 +11,6 @@ using System.Threading;
 using System.Windows;
 using Microsoft.Win32;
 
-public sealed class DisplayLimits : App.Export.SettingsBase2
-{
-	public static int MaxWindowHeight = (int)Math.Floor(SystemParameters.PrimaryScreenHeight * 0.9);
-	public static int MaxWindowWidth = (int)Math.Floor(SystemParameters.PrimaryScreenWidth * 0.9);
-}
 [GeneratedCode("NSwag", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
 internal class ApiException2 : Exception
 {
