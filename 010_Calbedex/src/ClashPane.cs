@@ -1,19 +1,15 @@
-using System;
-
 /// <summary>
 /// Written for this project from its callers (ClashDetectionPlugin, AppFlags): the comments page
-/// shown inside the "Calbedex Comments" dock pane, a web session panel loaded for a folder.
+/// shown inside the "Calbedex Comments" dock pane, a web session loaded for a folder.
 /// </summary>
-internal sealed class ClashPane : App.Export.WebPanel
+internal sealed class ClashPane : App.Export.SettingsBase2
 {
-    public ClashPane()
-        : base(Guid.NewGuid().ToString())
-    {
-    }
+    /// <summary>The page's panel, which the pane shows.</summary>
+    public object View => Page;
 
     public void Load(EntityId folderId, string paneUrl, string suffix)
     {
-        NavigateToPage(folderId, paneUrl, suffix);
+        ((App.Export.WebPanel)Page).NavigateToPage(folderId, paneUrl, suffix);
     }
 }
 

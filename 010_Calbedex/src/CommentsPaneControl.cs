@@ -7,13 +7,16 @@ using System.Windows.Controls;
 /// </summary>
 public class CommentsPaneControl : UserControl
 {
+    private FormState current;
+
     internal void SelectItem(FormState formState)
     {
-        Content = formState;
+        current = formState;
+        Content = formState?.View;
     }
 
     public void RefreshComments()
     {
-        (Content as FormState)?.Refresh();
+        ((ISession)current)?.Refresh();
     }
 }

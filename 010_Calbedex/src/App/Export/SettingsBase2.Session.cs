@@ -11,7 +11,7 @@ namespace App.Export
     {
         private ISession page;
 
-        private ISession Page => page ?? (page = new WebPanel(GetType().Name));
+        protected ISession Page => page ?? (page = new WebPanel(GetType().Name));
 
         public void AddClosed(EventHandler handler) => Page.AddClosed(handler);
 
