@@ -1,0 +1,2 @@
+// Part 010: one class under several names (callers name these by their other names).
+global using ProgramElement = Calbedex.Plugins.Core.RPC;
