@@ -1,2 +1,3 @@
 // Part 010: one class under several names (callers name these by their other names).
 global using ProgramElement = Calbedex.Plugins.Core.RPC;
+global using ApiResponse = ModelBase;
