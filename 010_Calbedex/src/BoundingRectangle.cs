@@ -1,12 +1,6 @@
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using Calbedex.Plugins.Core.Client.Shared.Services;
-using Calbedex.Plugins.Core.Client.Shared.Tools;
-using Calbedex.Plugins.Core.ExportA.Client.GLOBAL.RPC.Models;
-using Calbedex.Plugins.Core.ExportA.Client.GLOBAL.RPC.Tools;
-using Calbedex.Plugins.Core.Positions.Models;
-using Calbedex.Plugins.Core.Scaling.Models;
 using xml_positions = Calbedex.Plugins.Core.Positions.Models.Plugin_Position;
 using xml_scale = Calbedex.Plugins.Core.Scaling.Models.Plugin_Scale;
 

@@ -1,10 +1,7 @@
 using System.Text.Json;
-using Autodesk.Navisworks.Api.ApplicationParts;
 using Autodesk.Navisworks.Api.ComApi;
 using Autodesk.Navisworks.Api.Plugins;
 using System.Windows.Controls;
-using Autodesk.Navisworks.Api.DocumentParts;
-using Calbedex.Plugins.Core.Shared.Tools;
 using Calbedex.Plugins.Core.Shared.Models;
 
 /// <summary>

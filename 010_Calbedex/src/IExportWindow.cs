@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
-using Autodesk.Navisworks.Api.DocumentParts;
 
 /// <summary>
 /// Exports files with the given settings or opens a custom window for one file's layers.

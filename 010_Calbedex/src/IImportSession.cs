@@ -1,5 +1,4 @@
 using System;
-using Autodesk.Navisworks.Api.CommandSettings;
 using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Shared.Models;
 using System.Runtime.ExceptionServices;

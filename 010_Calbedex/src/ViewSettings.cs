@@ -1,5 +1,4 @@
 using Autodesk.Navisworks.Api;
-using Autodesk.Navisworks.Api.DocumentParts;
 using Autodesk.Navisworks.Api.Interop.ComApi;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using TalbeZa.Core.ClientMessages;
 using Newtonsoft.Json;
 
 namespace TalbeZa.Core.SharedClientServices

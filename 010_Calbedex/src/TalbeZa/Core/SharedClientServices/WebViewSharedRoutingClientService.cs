@@ -1,4 +1,3 @@
-using TalbeZa.Core.ClientMessages;
 
 namespace TalbeZa.Core.SharedClientServices
 {
