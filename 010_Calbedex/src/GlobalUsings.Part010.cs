@@ -1,3 +1,4 @@
 // Part 010: one class under several names (callers name these by their other names).
 global using ProgramElement = Calbedex.Plugins.Core.RPC;
 global using ApiResponse = ModelBase;
+global using ModuleEntry = ModuleKind;
