@@ -122,11 +122,6 @@ public sealed class LinkedItem
     public int? Position;
 }
 
-public sealed class ExtendedPluginData : Plugin_AbstractData
-{
-    public bool IsEnabled;
-    public bool IsReadOnly;
-}
 
 public struct PluginBundle2
 {
@@ -143,26 +138,4 @@ internal sealed class BoundingBox3
     public double MaxY;
 }
 
-internal sealed class MeasurementRecord
-{
-    public string Code;
-    public string Name;
-    public double Left;
-    public double Top;
-    public double Right;
-    public double Bottom;
-    /// <summary>
-    /// These five values are nullable, so an unset one reads as null rather than zero.
-    /// </summary>
-    public double? Scale;
-    public double? Rotation;
-    public double? Elevation;
-    public double? Offset;
-    public double? Threshold;
-}
 
-internal sealed class NameMappingPair
-{
-    public string Source;
-    public string Target;
-}

@@ -10,25 +10,6 @@ public enum ImageKind
     Image2D = 3,
 }
 
-/// <summary>
-/// default(TenantKind) is Unknown, and PureBim carries no TenantCode attribute, so a lookup by that
-/// attribute finds nothing for it.
-/// </summary>
-public enum TenantKind
-{
-    Unknown = 0,
-    [TenantCode("CalbedexQA")]
-    CalbedexQa = 1,
-    [TenantCode("CalbedexBV")]
-    CalbedexBv = 2,
-    [TenantCode("CalbedexFM")]
-    CalbedexFm = 3,
-    [TenantCode("CalbedexBP")]
-    CalbedexBp = 4,
-    [TenantCode("CalbedexFreeBIM")]
-    CalbedexFreeBim = 5,
-    PureBim = 666,
-}
 
 /// <summary>
 /// The numbers jump (5, 20, 30, 40), so the kinds must keep these explicit values rather than be
@@ -48,11 +29,3 @@ public enum DrawingKind
     Document = 40,
 }
 
-public enum RepresentationKind
-{
-    None = 0,
-    View = 1,
-    Drawing = 2,
-    Model = 3,
-    IFC = 4,
-}

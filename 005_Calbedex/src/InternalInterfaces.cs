@@ -37,23 +37,6 @@ internal interface IPluginConfig
     IReadOnlyList<CadProgramInfo> GetProgramInfos(CadProgram program);
 }
 
-internal interface IBinaryBuffer
-{
-    void Read(Stream stream);
-
-    void Reset();
-
-    void Flush();
-
-    byte ReadByte(int offset);
-
-    /// <summary>
-    /// The mask and shift parameters let one call pull a bit field out of the word at offset.
-    /// </summary>
-    uint ReadUInt(int offset, uint mask, uint shift);
-
-    uint GetPosition();
-}
 
 internal interface IStreamMerger
 {
@@ -163,22 +146,6 @@ internal interface IBatchStore<TKey, TItem>
     void Remove(TKey key);
 }
 
-/// <summary>
-/// IEquatable means these nodes are compared by Equals, so implementations should keep GetHashCode
-/// consistent with it.
-/// </summary>
-internal interface IStringNode : IEquatable<IStringNode>
-{
-    string GetKey();
-
-    IReadOnlyList<string> GetPath();
-
-    IStringNode GetParent();
-
-    IStringNode GetRoot();
-
-    bool IsLeaf();
-}
 
 internal interface IBoxCommentView
 {

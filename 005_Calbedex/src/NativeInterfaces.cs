@@ -35,28 +35,7 @@ internal interface IStorageFactory
     int GetStorage([MarshalAs(UnmanagedType.LPWStr)] string name, [MarshalAs(UnmanagedType.Interface)] out INativeBuffer storage);
 }
 
-[ComImport]
-[Guid("23170F69-40C1-278A-0000-000300020000")]
-[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-internal interface INativeWriter
-{
-    /// <summary>
-    /// The HRESULT comes back as an int rather than as an exception, and size gives the array
-    /// length to marshal.
-    /// </summary>
-    [PreserveSig]
-    int WriteBuffer([In] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, uint size, IntPtr processedSize);
-}
 
-[ComImport]
-[Guid("23170F69-40C1-278A-0000-000600100000")]
-[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-internal interface INativeResourceMap
-{
-    void Register(IntPtr key, IntPtr value);
-
-    void Unregister(IntPtr key, IntPtr value);
-}
 
 [ComImport]
 [Guid("23170F69-40C1-278A-0000-000000050000")]
@@ -106,19 +85,6 @@ internal interface INativeSession
     long GetOffset(IntPtr handle);
 }
 
-[ComImport]
-[Guid("23170F69-40C1-278A-0000-000600A00000")]
-[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-internal interface INativeFactory
-{
-    /// <summary>
-    /// Failures come back as the returned int, not as an exception.
-    /// </summary>
-    [PreserveSig]
-    int Attach([MarshalAs(UnmanagedType.Interface)] INativeWriter writer, uint mode, [MarshalAs(UnmanagedType.Interface)] INativeSession session);
-
-    void Detach(IntPtr handle);
-}
 
 [ComImport]
 [Guid("23170F69-40C1-278A-0000-000300040000")]

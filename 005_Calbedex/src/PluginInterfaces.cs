@@ -5,27 +5,6 @@ using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Shared.Models;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
-/// <summary>
-/// Every service the plugin reaches goes through this context, so callers need no direct references
-/// to the concrete services.
-/// </summary>
-public interface IPluginContext
-{
-    IPluginApiService GetPluginApi();
-
-    IProjectService GetProjectService();
-
-    IWorkspaceService GetWorkspaceService();
-
-    IProjectSource GetProjectSource();
-
-    IFileUploader GetFileUploader();
-
-    /// <summary>
-    /// Unlike GetPluginApi, this one picks an API per CAD program and version string.
-    /// </summary>
-    IPluginApiService GetApiForProgram(CadProgram program, string version);
-}
 
 public interface FileDataBase
 {
@@ -118,20 +97,6 @@ public interface ICustomButtonProvider
     void Configure(ElementHandle element, List<string> values);
 }
 
-public interface IFlagSet
-{
-    bool IsSelected();
-
-    void SetSelected(bool value);
-
-    bool IsExpanded();
-
-    void SetExpanded(bool value);
-
-    bool IsVisible();
-
-    void SetVisible(bool value);
-}
 
 public interface IFileEntry
 {
@@ -185,14 +150,6 @@ public interface IValueResolver
     IPluginSession Resolve(IConnectionSession session);
 }
 
-public interface ICustomColumnHost
-{
-    void AddColumn(PluginWeb_CustomColumn column);
-
-    void SetButtonProvider(ICustomButtonProvider provider);
-
-    void SetEnabled(bool enabled);
-}
 
 public interface IProjectService
 {
@@ -233,36 +190,6 @@ public interface IProjectService
     CopyResult CopyFile(EntityId id, List<long> targetIds);
 }
 
-public interface IProjectDataProvider
-{
-    List<SheetInfo2> GetSheets();
-
-    List<PluginOptions> GetLayers();
-
-    List<ModelRecord> GetViewports();
-
-    List<DrawingInfo> GetDrawings();
-
-    List<FileKind> GetModels();
-
-    List<ExtendedPluginData> GetPluginData();
-
-    string GetProjectName();
-
-    List<string> GetNames();
-
-    string GetValue(string section, string key);
-
-    Dictionary<string, string> GetProperties(string name);
-
-    byte[] GetBytes(string name);
-
-    List<SheetInfo2> GetSheetsByName(List<string> names);
-
-    string GetSignature(string name);
-
-    Dictionary<Plugin_AbstractData, string> GetPluginMap();
-}
 
 public interface IPluginApiService
 {

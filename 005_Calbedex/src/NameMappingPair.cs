@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+internal sealed class NameMappingPair
+{
+    public string Source;
+    public string Target;
+}

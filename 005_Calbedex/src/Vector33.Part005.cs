@@ -1,0 +1,32 @@
+using System;
+using System.Globalization;
+
+/// <summary>
+/// Members of Vector33 (= Vector32) that the 005 geometry and archive code calls, written for this
+/// project from those callers; ige/iib/iic/iih/iii/iik are the 005 names of the same operations.
+/// </summary>
+public partial struct Vector33
+{
+    public static Vector33 ige() => Zero();
+
+    public static double iib(Vector33 a, Vector33 b) => ids(a, b);
+
+    public static Vector33 iic(Vector33 a, Vector33 b) => idt(a, b);
+
+    public static Vector33 Cross(Vector33 a, Vector33 b) => idt(a, b);
+
+    /// <summary>Component-wise minimum.</summary>
+    public static Vector33 iih(Vector33 a, Vector33 b) => new Vector33(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Min(a.Z, b.Z));
+
+    /// <summary>Component-wise maximum.</summary>
+    public static Vector33 iii(Vector33 a, Vector33 b) => new Vector33(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y), Math.Max(a.Z, b.Z));
+
+    /// <summary>Reads "x y z" (invariant culture), the form the archive writer puts in its attributes.</summary>
+    public static Vector33 Parse(string text)
+    {
+        string[] parts = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        return new Vector33(double.Parse(parts[0], CultureInfo.InvariantCulture), double.Parse(parts[1], CultureInfo.InvariantCulture), double.Parse(parts[2], CultureInfo.InvariantCulture));
+    }
+
+    public static Vector33 iik(string text) => Parse(text);
+}
