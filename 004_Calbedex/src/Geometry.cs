@@ -1,20 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-internal sealed class ColorValue {
-    public double Red;
-    public double Green;
-    public double Blue;
-    public double Alpha;
-    public bool Visible;
-}
 
-internal struct Viewport {
-    public int X;
-    public int Y;
-    public int Width;
-    public int Height;
-}
 
 /// <summary>
 /// Location is a Double3 and is kept alongside the scale it applies to.

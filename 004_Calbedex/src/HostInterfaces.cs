@@ -36,11 +36,6 @@ internal interface IServiceSource {
     ServiceSettings GetSettings();
 }
 
-internal interface IActionRegistry {
-    void RegisterAction(string name, Action action);
-    void UnregisterAction(string name, Action action);
-    void ClearActions();
-}
 
 internal interface IPluginSession : IPluginContext, IDisposable {
     abo GetDocumentService();
@@ -174,9 +169,6 @@ internal interface IWizardPage {
     void OnLeave();
 }
 
-public interface IUserProvider {
-    EntityId GetCurrentUser();
-}
 
 public interface IPropertySource {
     string NativeCadName {
@@ -201,7 +193,3 @@ public interface IModelInfo : IIdentifiable {
     bool IsEnabled();
 }
 
-internal interface INamedObject {
-    string GetName();
-    void SetName(string name);
-}

@@ -50,13 +50,7 @@ internal interface IStreamCopier {
     void CopyStream(Stream source, Stream target, long offset, long length, IIntervalSink progress);
 }
 
-internal interface IIntervalSink {
-    void Report(long completed, long total);
-}
 
-internal interface IStreamSaver {
-    void Save(Stream stream);
-}
 
 internal interface IByteSink {
     void Write(byte[] data);
@@ -74,8 +68,3 @@ internal interface IBinaryBuffer {
     uint GetChecksum();
 }
 
-internal interface INativeMatrix : IBinaryBuffer {
-    void SetRegion(uint left, uint top, uint right, uint bottom);
-    uint HashBlocks(uint[] blocks);
-    void SetSeed(uint seed);
-}

@@ -46,20 +46,6 @@ internal sealed class StateChangedEventArgs : EventArgs
     public bool IsHandled;
 }
 
-/// <summary>
-/// As a struct, ReportSettings is copied on assignment, so changing a copy leaves the original as
-/// it was.
-/// </summary>
-public struct ReportSettings
-{
-    public Action<string, Exception> ErrorHandler;
-    /// <summary>
-    /// A null value here means no choice was made, which is kept apart from an explicit true or
-    /// false.
-    /// </summary>
-    public bool? ShowDialog;
-    public Uri ReportUri;
-}
 
 internal sealed class PropertyChangeSet
 {
@@ -73,14 +59,6 @@ internal sealed class PropertyChangeSet
     public bool IsReadOnly;
 }
 
-internal sealed class ScriptCallRecord
-{
-    public string TypeName;
-    public string MemberName;
-    public MethodBase Method;
-    public object[] Arguments;
-    public bool IsStatic;
-}
 
 /// <summary>
 /// Version and Marker are declared on the type, so adding, removing or renaming fields should stay
@@ -130,12 +108,5 @@ public struct PluginBundle2
     public List<CommandProviderBase> Elements;
 }
 
-internal sealed class BoundingBox3
-{
-    public double MinX;
-    public double MinY;
-    public double MaxX;
-    public double MaxY;
-}
 
 

@@ -7,17 +7,6 @@ using Calbedex.Plugins.Core.Config;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 using FluentValidation.Results;
 
-internal interface INode
-{
-    string GetName();
-
-    /// <summary>
-    /// Merge returns an INode rather than changing the receiver in place.
-    /// </summary>
-    INode Merge(INode other);
-
-    bool IsValid();
-}
 
 internal interface IPropertyMapper
 {
@@ -38,13 +27,6 @@ internal interface IPluginConfig
 }
 
 
-internal interface IStreamMerger
-{
-    /// <summary>
-    /// Only the range from start for length bytes is merged, and notifier is given that range.
-    /// </summary>
-    void MergeStreams(Stream source, Stream target, long start, long length, IRangeNotifier notifier);
-}
 
 internal interface ICommitHandler<TItem, TState>
 {
@@ -58,10 +40,6 @@ internal interface ICommitHandler<TItem, TState>
     TState Initialize();
 }
 
-internal interface IStreamSink
-{
-    void Write(Stream stream);
-}
 
 internal interface IPropertyConverter
 {
@@ -123,13 +101,6 @@ internal interface IPointCloudReader
     void Clear();
 }
 
-internal interface IRangeNotifier
-{
-    /// <summary>
-    /// start and end are long so that ranges past 2 GB fit.
-    /// </summary>
-    void SetRange(long start, long end);
-}
 
 internal interface IBatchStore<TKey, TItem>
 {
@@ -175,10 +146,6 @@ internal interface IBoxCommentLocator
     bool CanCreate();
 }
 
-internal interface IByteSink
-{
-    void WriteBytes(byte[] data);
-}
 
 internal interface IStateMachine
 {

@@ -37,18 +37,6 @@ internal interface IStorageFactory
 
 
 
-[ComImport]
-[Guid("23170F69-40C1-278A-0000-000000050000")]
-[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-internal interface INativeCounter
-{
-    void AddReference(ulong total);
-
-    /// <summary>
-    /// completed is passed by reference, so the native side reads the caller's variable in place.
-    /// </summary>
-    void Release([In] ref ulong completed);
-}
 
 [ComImport]
 [Guid("23170F69-40C1-278A-0000-000300010000")]
@@ -86,22 +74,6 @@ internal interface INativeSession
 }
 
 
-[ComImport]
-[Guid("23170F69-40C1-278A-0000-000300040000")]
-[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-internal interface INativeBuffered
-{
-    /// <summary>
-    /// Only size bytes of data are marshaled, so size must stay within the array length.
-    /// </summary>
-    [PreserveSig]
-    int WriteChunk([In] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, uint size, IntPtr processedSize);
-
-    void Seek(long offset, uint origin, IntPtr newPosition);
-
-    [PreserveSig]
-    int SetSize(long size);
-}
 
 /// <summary>
 /// StdCall must match the native export's calling convention, or the stack is left unbalanced after

@@ -12,7 +12,7 @@ using System.Threading;
 /// Process-wide logger. File writes run on a background task under syncRoot; entries logged before
 /// the project context is ready wait in pendingQueue and are flushed on first initialization.
 /// </summary>
-internal sealed class Logger
+internal sealed partial class Logger
 {
     private static readonly Logger instance;
     private static readonly Queue<Logger.LogEntry> liveQueue;

@@ -1,0 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+public interface IUserProvider {
+    EntityId GetCurrentUser();
+}
