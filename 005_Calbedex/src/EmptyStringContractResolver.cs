@@ -26,11 +26,11 @@ NullValueHandling.Ignore)
     /// <summary>
     /// JSONシリアル化時にnullを返さないように調整したプロパティクラス。
     /// </summary>
-    private sealed class EmptyStringValueProvider : IValueProvider
+    private sealed class EmptyStringValueProvider : Newtonsoft.Json.Serialization.IValueProvider
     {
-        private IValueProvider innerProvider;
+        private Newtonsoft.Json.Serialization.IValueProvider innerProvider;
 
-        public EmptyStringValueProvider(IValueProvider 元プロパティ)
+        public EmptyStringValueProvider(Newtonsoft.Json.Serialization.IValueProvider 元プロパティ)
         {
             if (元プロパティ == null)
             {

@@ -30,3 +30,12 @@ public partial struct Vector33
 
     public static Vector33 iik(string text) => Parse(text);
 }
+
+public partial struct Vector33
+{
+    /// <summary>True when no component is NaN or infinite.</summary>
+    public bool IsValidCoordinate() => !double.IsNaN(X) && !double.IsNaN(Y) && !double.IsNaN(Z) && !double.IsInfinity(X) && !double.IsInfinity(Y) && !double.IsInfinity(Z);
+
+    /// <summary>Length of the bare components (no unit conversion).</summary>
+    public double GetLengthNoUnit() => ido();
+}
