@@ -21,10 +21,6 @@ internal interface IFileMappingService
     List<DocumentSummary> GetUploadFolders();
 }
 
-internal interface ISessionProvider
-{
-    Command GetSessionInfo();
-}
 
 internal interface IStreamCopier
 {
@@ -122,17 +118,6 @@ public interface ICustomButtonHost
     void Bind(ApplicationContext context, List<string> values);
 }
 
-public interface IHostInfo
-{
-    string GetName();
-    Calbedex.Plugins.Core.RPC.Environment GetEnvironment();
-    bool IsRunning();
-    bool IsEnabled();
-    bool IsVisible();
-    bool SetFeature(ChildItem feature, bool enabled);
-    string GetVersion();
-    string GetLocale();
-}
 
 public interface IWindowHost
 {
