@@ -5,6 +5,27 @@ using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Shared.Models;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
+/// <summary>
+/// Every service the plugin reaches goes through this context, so callers need no direct references
+/// to the concrete services.
+/// </summary>
+public interface IPluginContext
+{
+    IPluginApiService GetPluginApi();
+
+    IProjectService GetProjectService();
+
+    IWorkspaceService GetWorkspaceService();
+
+    IProjectSource GetProjectSource();
+
+    IFileUploader GetFileUploader();
+
+    /// <summary>
+    /// Unlike GetPluginApi, this one picks an API per CAD program and version string.
+    /// </summary>
+    IPluginApiService GetApiForProgram(CadProgram program, string version);
+}
 
 public interface FileDataBase
 {
@@ -91,6 +112,14 @@ public interface IValueResolver
     IPluginSession Resolve(IConnectionSession session);
 }
 
+public interface ICustomColumnHost
+{
+    void AddColumn(PluginWeb_CustomColumn column);
+
+    void SetButtonProvider(ICustomButtonProvider provider);
+
+    void SetEnabled(bool enabled);
+}
 
 public interface IProjectService
 {
@@ -131,6 +160,36 @@ public interface IProjectService
     CopyResult CopyFile(EntityId id, List<long> targetIds);
 }
 
+public interface IProjectDataProvider
+{
+    List<SheetInfo2> GetSheets();
+
+    List<PluginOptions> GetLayers();
+
+    List<ModelRecord> GetViewports();
+
+    List<DrawingInfo> GetDrawings();
+
+    List<FileKind> GetModels();
+
+    List<ExtendedPluginData> GetPluginData();
+
+    string GetProjectName();
+
+    List<string> GetNames();
+
+    string GetValue(string section, string key);
+
+    Dictionary<string, string> GetProperties(string name);
+
+    byte[] GetBytes(string name);
+
+    List<SheetInfo2> GetSheetsByName(List<string> names);
+
+    string GetSignature(string name);
+
+    Dictionary<Plugin_AbstractData, string> GetPluginMap();
+}
 
 public interface IPluginApiService
 {
