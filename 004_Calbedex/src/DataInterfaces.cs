@@ -107,6 +107,10 @@ internal interface IRepository<TItem, TElement> {
     void Remove(TItem item);
 }
 
+internal interface IValueConverter<T> {
+    string Serialize(T value);
+    T Deserialize(object value);
+}
 
 internal interface IPlaneBuilder {
     acb BuildPlanes(aqf box, List<im> planes);

@@ -131,6 +131,96 @@ namespace PluginCore.RPC {
         }
     }
     /// <summary>
+    /// One property value held in several forms. StoredValue and DisplayValue are separate strings,
+    /// and nothing keeps them in step. Update both when changing one.
+    /// </summary>
+    public class PropertyValue {
+        private int MasterIDField;
+        private string NameField;
+        private string StoredValueField;
+        private string DisplayValueField;
+        private SimpleDate DateValueField;
+        private SimpleDateTime DateTimeValueField;
+        private System.Collections.Generic.List<string> ListSelectionValuesField;
+        private string InstanceIDField;
+        public int MasterID {
+            get {
+                return this.MasterIDField;
+            }
+            set {
+                this.MasterIDField = value;
+            }
+        }
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                this.NameField = value;
+            }
+        }
+        public string StoredValue {
+            get {
+                return this.StoredValueField;
+            }
+            set {
+                this.StoredValueField = value;
+            }
+        }
+        public string DisplayValue {
+            get {
+                return this.DisplayValueField;
+            }
+            set {
+                this.DisplayValueField = value;
+            }
+        }
+        /// <summary>
+        /// Optional typed form of the value. It is null when the property is not a date, so check
+        /// for null before reading Year, Month or Day.
+        /// </summary>
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired = false)]
+        public SimpleDate DateValue {
+            get {
+                return this.DateValueField;
+            }
+            set {
+                this.DateValueField = value;
+            }
+        }
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired = false)]
+        public SimpleDateTime DateTimeValue {
+            get {
+                return this.DateTimeValueField;
+            }
+            set {
+                this.DateTimeValueField = value;
+            }
+        }
+        /// <summary>
+        /// May be null when omitted. Treat null and an empty list alike unless the server
+        /// distinguishes them.
+        /// </summary>
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired = false)]
+        public System.Collections.Generic.List<string> ListSelectionValues {
+            get {
+                return this.ListSelectionValuesField;
+            }
+            set {
+                this.ListSelectionValuesField = value;
+            }
+        }
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired = false)]
+        public string InstanceID {
+            get {
+                return this.InstanceIDField;
+            }
+            set {
+                this.InstanceIDField = value;
+            }
+        }
+    }
+    /// <summary>
     /// Maps a server-side attribute onto a model attribute. LayerFieldID is a plain int, so an
     /// unset mapping reads as 0.
     /// </summary>
@@ -196,6 +286,83 @@ namespace PluginCore.RPC {
             }
             set {
                 this.MatchedAttributeNameField = value;
+            }
+        }
+    }
+    /// <summary>
+    /// Describes a file held by the server. FileUrl and RelativeFileUrl are independent strings;
+    /// neither is derived from the other here.
+    /// </summary>
+    public class RemoteDescriptionFile {
+        private string FileNameField;
+        private string FileUrlField;
+        private string RelativeFileUrlField;
+        private System.Nullable<int> UploadIDField;
+        private string S3FileIDField;
+        private string ThumbnailUrlField;
+        private System.Nullable<int> PropertyDescriptionFieldIDField;
+        public string FileName {
+            get {
+                return this.FileNameField;
+            }
+            set {
+                this.FileNameField = value;
+            }
+        }
+        public string FileUrl {
+            get {
+                return this.FileUrlField;
+            }
+            set {
+                this.FileUrlField = value;
+            }
+        }
+        public string RelativeFileUrl {
+            get {
+                return this.RelativeFileUrlField;
+            }
+            set {
+                this.RelativeFileUrlField = value;
+            }
+        }
+        /// <summary>
+        /// Null when the file has no upload record. The value is never defaulted to 0.
+        /// </summary>
+        public System.Nullable<int> UploadID {
+            get {
+                return this.UploadIDField;
+            }
+            set {
+                this.UploadIDField = value;
+            }
+        }
+        public string S3FileID {
+            get {
+                return this.S3FileIDField;
+            }
+            set {
+                this.S3FileIDField = value;
+            }
+        }
+        public string ThumbnailUrl {
+            get {
+                return this.ThumbnailUrlField;
+            }
+            set {
+                this.ThumbnailUrlField = value;
+            }
+        }
+        /// <summary>
+        /// Only this member is marked optional. The other members of this class carry no attribute
+        /// at all.
+        /// </summary>
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired = false)]
+        public System.Nullable<int> PropertyDescriptionFieldID {
+            get {
+                return this.PropertyDescriptionFieldIDField;
+            }
+            set {
+                this.PropertyDescriptionFieldIDField = value;
             }
         }
     }
@@ -321,6 +488,70 @@ namespace PluginCore.RPC {
         }
     }
     /// <summary>
+    /// Elevation is a double that defaults to 0.0 when not set. That default cannot be told apart
+    /// from a level genuinely at zero elevation.
+    /// </summary>
+    public class ResponseLevelsElevationMapping {
+        private double ElevationField;
+        private string ExternalIDField;
+        /// <summary>
+        /// Values arrive as given. Any unit conversion must happen where the value is used, since
+        /// none is done here.
+        /// </summary>
+        public double Elevation {
+            get {
+                return this.ElevationField;
+            }
+            set {
+                this.ElevationField = value;
+            }
+        }
+        public string ExternalID {
+            get {
+                return this.ExternalIDField;
+            }
+            set {
+                this.ExternalIDField = value;
+            }
+        }
+    }
+    /// <summary>
+    /// Both flags default to false. A response missing VersionValid therefore reads as an invalid
+    /// version, not a valid one.
+    /// </summary>
+    public class ResponseVersionInfo {
+        private bool VersionValidField;
+        private bool NewVersionAvailableField;
+        private string ExtraInformationField;
+        public bool VersionValid {
+            get {
+                return this.VersionValidField;
+            }
+            set {
+                this.VersionValidField = value;
+            }
+        }
+        public bool NewVersionAvailable {
+            get {
+                return this.NewVersionAvailableField;
+            }
+            set {
+                this.NewVersionAvailableField = value;
+            }
+        }
+        /// <summary>
+        /// Free text that may be null. Check before showing it to the user.
+        /// </summary>
+        public string ExtraInformation {
+            get {
+                return this.ExtraInformationField;
+            }
+            set {
+                this.ExtraInformationField = value;
+            }
+        }
+    }
+    /// <summary>
     /// Pairs a server match name with a model parameter name. Matching is by string, so differences
     /// in case or spacing between the two names will not line up.
     /// </summary>
@@ -341,6 +572,47 @@ namespace PluginCore.RPC {
             }
             set {
                 this.RevitParameterNameField = value;
+            }
+        }
+    }
+    /// <summary>
+    /// Date stored as three separate ints with no range checks. An unset instance is 0/0/0, which
+    /// System.DateTime cannot represent. Example: new DateTime(Year, Month, Day) with Month = 0
+    /// throws ArgumentOutOfRangeException, so validate before converting.
+    /// </summary>
+    public class SimpleDate {
+        private int YearField;
+        private int MonthField;
+        private int DayField;
+        public int Year {
+            get {
+                return this.YearField;
+            }
+            set {
+                this.YearField = value;
+            }
+        }
+        /// <summary>
+        /// Not validated. Any int is accepted, including 0 and 13.
+        /// </summary>
+        public int Month {
+            get {
+                return this.MonthField;
+            }
+            set {
+                this.MonthField = value;
+            }
+        }
+        /// <summary>
+        /// Not checked against the month. For example, Day = 31 with Month = 2 is stored without
+        /// complaint.
+        /// </summary>
+        public int Day {
+            get {
+                return this.DayField;
+            }
+            set {
+                this.DayField = value;
             }
         }
     }

@@ -1,7 +1,0 @@
-using System;
-using System.Collections.Generic;
-
-internal interface IValueConverter<T> {
-    string Serialize(T value);
-    T Deserialize(object value);
-}
