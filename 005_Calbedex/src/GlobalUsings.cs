@@ -1,0 +1,2 @@
+// One class under several names: 005 callers name these by their other names.
+global using LogRecordBase = ModelBase;
