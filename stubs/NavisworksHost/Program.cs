@@ -151,6 +151,7 @@ namespace NavisworksHost
                 }
                 document.Grids.Systems.Add(system);
             }
+            ClashModelFile.Load(root, document);
         }
 
         private static void Fill(ModelItem item, JObject data)
