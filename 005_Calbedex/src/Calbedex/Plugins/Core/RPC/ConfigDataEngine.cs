@@ -1,6 +1,17 @@
 using System;
 
 namespace Calbedex.Plugins.Core.RPC {
+    /// <summary>
+    /// Levels and ElevationMappings are separate lists with no initializer, so either may be null
+    /// and their lengths need not match.
+    /// </summary>
+    public class LevelMapping
+    {
+        private System.Collections.Generic.List<ViewLevel> _Levels;
+        public System.Collections.Generic.List<ViewLevel> Levels { get { return _Levels; } set { _Levels = value; } }
+        private System.Collections.Generic.List<ResponseLevelsElevationMapping> _ElevationMappings;
+        public System.Collections.Generic.List<ResponseLevelsElevationMapping> ElevationMappings { get { return _ElevationMappings; } set { _ElevationMappings = value; } }
+    }
     public class PluginProjectSetting
     {
         private string _ProjectName;
@@ -92,6 +103,17 @@ namespace Calbedex.Plugins.Core.RPC {
         #endregion
     }
 
+    /// <summary>
+    /// Pairs a level's ExternalID with an elevation; LevelMapping holds these next to its ViewLevel
+    /// list.
+    /// </summary>
+    public class ResponseLevelsElevationMapping
+    {
+        private double _Elevation;
+        public double Elevation { get { return _Elevation; } set { _Elevation = value; } }
+        private string _ExternalID;
+        public string ExternalID { get { return _ExternalID; } set { _ExternalID = value; } }
+    }
     public class ResponseVersionInfo
     {
         /// <summary>
