@@ -60,18 +60,7 @@ internal interface IIndexedBuffer : IIndexedSource
     void Select(uint index);
 }
 
-internal interface ICommitWorkflow<TItem, TResult>
-{
-    void Commit(TItem item);
-    bool CanCommit(TItem item);
-    TResult Initialize();
-}
 
-internal interface IExportHandler
-{
-    void ExportFiles(List<string> files, Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_UploadExportSettings settings);
-    bool CustomWindow(string title, List<string> files);
-}
 
 internal interface IPluginConfigReader
 {
@@ -82,16 +71,7 @@ internal interface IPluginConfigReader
     IReadOnlyList<ProgramInfo> GetPrograms(Calbedex.Plugins.Core.Client.Shared.Models.CadProgram program);
 }
 
-internal interface IValueStore
-{
-    string GetValue();
-    void SetValue(string value);
-}
 
-public interface IConfigProvider
-{
-    EntityId GetEntityId();
-}
 
 public interface IDataService
 {
@@ -112,10 +92,6 @@ public interface IDataService
     DetailsResult LoadDetails(EntityId id, List<long> ids);
 }
 
-internal interface IRangeCallback
-{
-    void SetRange(long start, long end);
-}
 
 internal interface IMapperService
 {
@@ -137,14 +113,6 @@ internal interface IMapperService
     FolderResponse ConvertBct(FolderRequest source);
 }
 
-public interface AbstractFileData
-{
-    string NativeCadName { get; }
-    string Title { get; }
-    string FileName { get; }
-    string NativeFileGuid { get; }
-    Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_Property GetPropertyIfExists(EntityId id);
-}
 
 internal interface IMappingService
 {
@@ -238,10 +206,6 @@ internal interface IElementFactory
     FileDownloadInfo CreateDownload(DownloadData data);
 }
 
-internal interface ISettingsProvider
-{
-    IIterableCursor GetSettings();
-}
 
 internal interface IPointCloudService
 {
@@ -250,15 +214,7 @@ internal interface IPointCloudService
     void ProcessData(PointCloudSource source, Action<byte[], int, int> onChunk, string path, ref byte[] header, ref byte[] body);
 }
 
-internal interface IStreamCopier
-{
-    void CopyStreams(Stream source, Stream destination, long offset, long length, IRangeCallback callback);
-}
 
-internal interface IConnectionProvider
-{
-    ConnectionInfo GetConnection();
-}
 
 internal interface IProjectSession : IAppSession, IDisposable
 {
@@ -296,11 +252,6 @@ public interface IDataRepository
     List<HistoryEntry> GetHistory(long projectId);
 }
 
-internal interface IXmlPayloadReader
-{
-    byte[] ReadPayload(XElement element, string name);
-    Stream OpenStream(XElement element, string name);
-}
 
 internal interface IValidator
 {
@@ -320,15 +271,4 @@ internal interface IErrorLogger
     string GetNameOf(KeyPair pair);
 }
 
-internal interface IConverter<T>
-{
-    string Format(T value);
-    T Parse(object value);
-}
 
-internal interface INamedNode
-{
-    string GetName();
-    INamedNode Merge(INamedNode other);
-    bool HasChildren();
-}
