@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Calbedex.Plugins.Core.Upload.Dialog.Properties;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 static class CustomPropertyIdRegistry
 {

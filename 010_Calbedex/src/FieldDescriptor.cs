@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Calbedex.Plugins.Core.Upload.Dialog.Properties;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 sealed class FieldDescriptor
 {

@@ -142,30 +142,7 @@ internal struct IntRect
 
 namespace BimServer.Rendering.DCCommon
 {
-    internal enum DataEncoding
-    {
-        None = 0,
-        Int8 = 1,
-        Int16 = 2,
-        Int32 = 3,
-        Int8x4 = 4,
-        Int8x8 = 5,
-        Int16x2 = 6,
-        Int16x3 = 7,
-        Int16x4 = 8,
-        Int32x2 = 9,
-        Float32x2 = 10,
-        Float32x3 = 11,
-        Float32 = 12
-    }
 
-    internal enum DeltaEncodingType
-    {
-        None = 0,
-        Delta8 = 1,
-        Delta16 = 2,
-        Delta32 = 3
-    }
 }
 
 namespace Calbedex.Plugins.Core.Client.Shared.Models
@@ -191,18 +168,6 @@ namespace Calbedex.Plugins.Core.RPC
 
 namespace Calbedex.Plugins.Core.Upload.Dialog.Components.PropertyMapping
 {
-    /// <summary>
-    /// Negative ids keep these custom mappings apart from real property ids. -1 is user input, then
-    /// -2 downward are name formats.
-    /// </summary>
-    internal enum CustomMappingPropertyId
-    {
-        UserInput = -1,
-        NameFormat0 = -2,
-        NameFormat1 = -3,
-        NameFormat2 = -4,
-        NameFormat3 = -5
-    }
 }
 
 namespace Calbedex.Plugins.Core.Upload.Dialog.Properties

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Calbedex.Plugins.Core.Shared.Services;
 using Calbedex.Plugins.Core.Upload.Dialog.Components.PropertyMapping;
-using Calbedex.Plugins.Core.Upload.Dialog.Properties;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 namespace Calbedex.Plugins.Core.Upload.RPC.ClientServices
