@@ -77,10 +77,6 @@ internal interface IDialogService
     DialogResult CreateWindow(string title, string message, MessageButtons buttons, MessageIcon icon);
 }
 
-internal interface IServiceLocator
-{
-    T GetService<T>(string name);
-}
 
 
 internal interface IProgressTracker
@@ -211,13 +207,6 @@ internal interface IStreamWriter
 
 
 
-public interface IRangeSource : INamedEntity
-{
-    Vector33 GetMinimum();
-    Vector33 GetMaximum();
-    double GetScale();
-    bool IsInverted();
-}
 
 internal interface IValueHolder
 {
@@ -259,13 +248,3 @@ internal interface IClientContext : IDisposable
 }
 
 
-internal interface IPointCloudProcessor
-{
-    BimServer.Rendering.PointClouds.Contracts.PointCloudProcessingData GetProcessingData(string id);
-    BimServer.Rendering.PointClouds.Contracts.PointCloudProcessingNode GetProcessingNode(string id);
-    /// <summary>
-    /// The buffers are passed by ref so they can be grown and reused across chunks instead of
-    /// allocated for each node; write receives a buffer, an offset and a count.
-    /// </summary>
-    void ProcessChunk(PointCloudNode node, Action<byte[], int, int> write, string path, ref byte[] buffer, ref byte[] compressed);
-}
