@@ -1,0 +1,53 @@
+using System.IO;
+using BimServer.Rendering.DCCommon;
+using Calbedex.Plugins.Core.RPC;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
+using Xunit;
+
+/// <summary>
+/// Part 010 (issue 20): mappings and the buffer view brought into the build.
+/// </summary>
+public class Part010Tests
+{
+    [Theory]
+    [InlineData(ModuleKind.Comments, ChildItem.Comments)]
+    [InlineData(ModuleKind.PointCloud, ChildItem.PointCloud)]
+    [InlineData(ModuleKind.Collab, ChildItem.Unknown)]
+    public void ModulesMapToCategoriesAndUnlistedOnesToUnknown(ModuleKind module, ChildItem expected)
+    {
+        Assert.Equal(expected, module.ToCategory());
+    }
+
+    [Theory]
+    [InlineData(ApplicationTypeEnum.CalbedexFM, ProductType.CalbedexFm)]
+    [InlineData(ApplicationTypeEnum.CalbedexFreeBIM, ProductType.CalbedexFreeBim)]
+    [InlineData((ApplicationTypeEnum)99, ProductType.Unknown)]
+    public void ApplicationTypesMapToProductTypes(ApplicationTypeEnum type, ProductType expected)
+    {
+        Assert.Equal(expected, type.ToAppType());
+    }
+
+    [Fact]
+    public void CustomPropertyNamesGetIdsBelowTheFixedOnesOncePerName()
+    {
+        int first = CustomPropertyIdRegistry.GetOrAssignId("Part010 Name A");
+        Assert.True(first < (int)CustomPropertyId.IfcModelPropertyConfig);
+        Assert.Equal(first, CustomPropertyIdRegistry.GetOrAssignId("PART010 name a"));
+        Assert.Equal(first - 1, CustomPropertyIdRegistry.GetOrAssignId("Part010 Name B"));
+    }
+
+    [Fact]
+    public void ShortViewReadsLittleEndianShortsAndDropsAnOddByte()
+    {
+        var stream = new MemoryStream();
+        stream.Write(new byte[] { 1, 0, 2, 1, 0xFF, 0xFF, 9 }, 0, 7);
+        var view = new ShortBufferView(ref stream);
+        Assert.Equal(3, view.Count);
+        Assert.Equal((short)0x0102, view[1]);
+        Assert.Equal((short)-1, view[2u]);
+
+        var tail = new ShortBufferView(ref stream, 2, 4);
+        Assert.Equal(2, tail.Count);
+        Assert.Equal((short)0x0102, tail[0]);
+    }
+}
