@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Language = TalbeZa.SharedClientServices.Language;
 
 namespace TalbeZa.Core.SharedClientServices
 {

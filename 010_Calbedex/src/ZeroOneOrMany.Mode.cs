@@ -1,0 +1,13 @@
+internal partial struct ZeroOneOrMany<T0>
+{
+	/// <summary>
+	/// Which field holds the data. Written for this project from ZeroOneOrMany's uses; Zero is the
+	/// default, so a default value holds nothing.
+	/// </summary>
+	private enum Mode
+	{
+		Zero,
+		One,
+		More
+	}
+}
