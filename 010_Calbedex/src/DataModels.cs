@@ -3,14 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
-internal sealed class ResultItem
-{
-    public string Title;
-    public string Description;
-    public string Hint;
-    public ViewSettings Icon;
-    public SearchFilter Options;
-}
 
 
 internal sealed class RecentProjectState : ApiResponse
@@ -22,39 +14,8 @@ internal sealed class RecentProjectState : ApiResponse
     public DateTime? LastLogProjectOpen;
 }
 
-internal sealed class ElementDefinition
-{
-    public long ID;
-    /// <summary>
-    /// A null ParentID marks a root element.
-    /// </summary>
-    public long? ParentID;
-    public string Name;
-    public bool CanWrite;
-    /// <summary>
-    /// The ids list the metadata that must be filled in before a drawing or a model can be saved
-    /// under this element.
-    /// </summary>
-    public List<long> RequiredDrawingMetadata;
-    public List<long> RequiredModelMetadata;
-}
 
-internal sealed class ProjectContextState : ApiResponse
-{
-    public UserAccount Project;
-}
 
-internal sealed class BoundingBox4
-{
-    public double MinX;
-    public double MinY;
-    public double MaxX;
-    public double MaxY;
-    /// <summary>
-    /// When IsValid is false the coordinates carry no meaning and should not be used for extents.
-    /// </summary>
-    public bool IsValid;
-}
 
 internal sealed class ProjectQuery : RequestBase<FolderTree>
 {
@@ -128,11 +89,6 @@ internal sealed class ProjectLookupRequest : RequestBase<ProjectLookupResult>
     public long ProjectID;
 }
 
-internal sealed class KeyValuePairString
-{
-    public string Name;
-    public string Value;
-}
 
 internal sealed class ModelGroup
 {
@@ -143,11 +99,3 @@ internal sealed class ModelGroup
     public ParentGroup Parent;
 }
 
-internal sealed class StatusEventArgs : EventArgs
-{
-    public bool IsCancelled;
-    /// <summary>
-    /// IsRetry asks for the operation to run again, while IsCancelled stops it.
-    /// </summary>
-    public bool IsRetry;
-}

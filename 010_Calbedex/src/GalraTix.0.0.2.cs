@@ -234,82 +234,6 @@ internal sealed class NoOpListener : IImportSession, IDisposable
 	{
 	}
 }
-internal static class QueryableExtensions
-{
-	public static IQueryable<U> SelectIf<T, U>(this IQueryable<T> source, bool conditional, Func<IQueryable<T>, IQueryable<U>> truth, Func<IQueryable<T>, IQueryable<U>> falsity)
-	{
-		if (conditional)
-		{
-			Func<IQueryable<T>, IQueryable<U>> func = truth;
-			return func(source);
-		}
-		return falsity(source);
-	}
-
-	public static IQueryable<T> ApplyIf<T>(this IQueryable<T> source, bool conditional, Func<IQueryable<T>, IQueryable<T>> func)
-	{
-		if (conditional)
-		{
-			Func<IQueryable<T>, IQueryable<T>> func2 = func;
-			return func2(source);
-		}
-		return source;
-	}
-
-	public static IQueryable<T> WhereIf<T>(this IQueryable<T> source, bool conditional, Expression<Func<T, bool>> filter)
-	{
-		if (conditional)
-		{
-			return source.Where(filter);
-		}
-		return source;
-	}
-
-	public static IQueryable<T> WhereIfElse<T>(this IQueryable<T> source, bool conditional, Expression<Func<T, bool>> truthFilter, Expression<Func<T, bool>> falsityFilter)
-	{
-		// Unlike WhereIf, a filter is always applied; the condition only picks which one.
-		return source.Where(conditional ? truthFilter : falsityFilter);
-	}
-
-	public static IEnumerable<T> WhereIf<T>(this IEnumerable<T> source, bool conditional, Func<T, bool> filter)
-	{
-		if (conditional)
-		{
-			return source.Where(filter);
-		}
-		return source;
-	}
-
-	public static IEnumerable<T> ApplyIf<T>(this IEnumerable<T> source, bool conditional, Func<IEnumerable<T>, IEnumerable<T>> func)
-	{
-		// Guards against IQueryable sources reaching the in-memory overload, where the delegate
-		// would run client-side rather than be translated.
-		if (source is IQueryable)
-		{
-			throw new Exception(StringResolver.ResolveString(194232290));
-		}
-		if (conditional)
-		{
-			Func<IEnumerable<T>, IEnumerable<T>> func2 = func;
-			return func2(source);
-		}
-		return source;
-	}
-
-	public static IEnumerable<U> SelectIf<T, U>(this IEnumerable<T> source, bool conditional, Func<IEnumerable<T>, IEnumerable<U>> truth, Func<IEnumerable<T>, IEnumerable<U>> falsity)
-	{
-		if (source is IQueryable)
-		{
-			throw new Exception(StringResolver.ResolveString(194232290));
-		}
-		if (conditional)
-		{
-			Func<IEnumerable<T>, IEnumerable<U>> func = truth;
-			return func(source);
-		}
-		return falsity(source);
-	}
-}
 internal sealed class ReportModel : IEntryCollection
 {
 	private List<Constraint> items;
@@ -400,35 +324,6 @@ internal sealed class DataMemberContractResolver : EmptyStringResolver
 			jsonProperty.Required = Required.Default;
 		}
 		return jsonProperty;
-	}
-}
-internal sealed class Deque<T> : LinkedList<T>
-{
-	public T PopFront()
-	{
-		// An empty deque yields default(T) rather than throwing, so a stored default value cannot
-		// be told apart from emptiness.
-		if (First == null)
-		{
-			return default(T);
-		}
-		T value = First.Value;
-		RemoveFirst();
-		return value;
-	}
-
-	public T PeekFront()
-	{
-		if (First == null)
-		{
-			return default(T);
-		}
-		return First.Value;
-	}
-
-	public void PushFront(T item)
-	{
-		AddFirst(item);
 	}
 }
 internal abstract class ClientServiceWriter

@@ -22,30 +22,6 @@ internal sealed class RootNode : KeyedEquatable
     public sealed override bool IsPrerelease() { return false; }
 }
 
-internal abstract class CharBuffer
-{
-    protected char[] chars;
-
-    public char GetFirstChar()
-    {
-        return this.chars[0];
-    }
-
-    public void SetFirstChar(char value)
-    {
-        this.chars[0] = value;
-    }
-
-    public char GetSecondChar()
-    {
-        return this.chars[1];
-    }
-
-    public void SetSecondChar(char value)
-    {
-        this.chars[1] = value;
-    }
-}
 
 internal static class AssetFileQueries
 {

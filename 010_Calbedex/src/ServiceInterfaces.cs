@@ -79,26 +79,8 @@ internal interface IDialogService
 
 
 
-internal interface IProgressTracker
-{
-    string GetName();
-    EntityId? GetStatus();
-    void Reset();
-    void SetProgress(double progress);
-    bool IsRunning();
-}
 
 
-internal interface INotifier
-{
-    void AddStatusChanged(EventHandler<TextEventArgs> handler);
-    void RemoveStatusChanged(EventHandler<TextEventArgs> handler);
-    void AddVisibleChanged(EventHandler<bool> handler);
-    void RemoveVisibleChanged(EventHandler<bool> handler);
-    bool IsRunning();
-    TextEventArgs CreateStatusArgs(IntPtr handle);
-    void Start();
-}
 
 
 
@@ -153,15 +135,6 @@ internal interface IRecordResolver
 }
 
 
-internal interface ICursor : IDisposable
-{
-    /// <summary>
-    /// Moves to the next row and returns false when none is left; IsEmpty reports whether there was
-    /// data at all.
-    /// </summary>
-    bool TryNext();
-    bool IsEmpty();
-}
 
 internal interface IDisciplineMerger
 {
@@ -188,11 +161,6 @@ internal interface IProgressSink
     void Report(long done, long total);
 }
 
-internal interface ISerializer<T>
-{
-    string Serialize(T value);
-    T Deserialize(object value);
-}
 
 internal interface INavigationHandler
 {
@@ -216,18 +184,7 @@ internal interface IValueHolder
 
 
 
-public interface IAdapterFactory
-{
-    ICadView CreateAdapter(ISessionHost host);
-}
 
-internal interface ITree<TNode, TItem>
-{
-    TNode GetRoot();
-    void AddChild(TNode node, ItemsChangedArgs<TItem> args);
-    void SetItems(ICollection<TItem> items);
-    void Remove(TNode node);
-}
 
 internal interface IClientContext : IDisposable
 {

@@ -197,46 +197,13 @@ namespace Calbedex.Plugins.Core.Upload.Dialog.Properties
 
 namespace Calbedex.Plugins.Core.Upload.Models
 {
-    /// <summary>
-    /// A flags enum, so more values must be distinct powers of two.
-    /// </summary>
-    [Flags]
-    public enum ModelGeneration
-    {
-        None = 0,
-        UnScaledViews = 1
-    }
 }
 
 namespace Calbedex.Plugins.Core.Upload.RPC.Models
 {
 
-    public class PluginWeb_DisciplineSelection
-    {
-        public string Discipline;
-
-        public string SubDiscipline;
-
-        public bool BlankDiscipline;
-
-        public bool BlankSubDiscipline;
-
-        public bool ConstantDiscipline;
-
-        public bool ConstantSubDiscipline;
-
-        public string ConstantValueDiscipline;
-
-        public string ConstantValueSubDiscipline;
-    }
 
 
-    internal class PluginWeb_ProcessingProgressInfo
-    {
-        public string Text;
-
-        public int? Percent;
-    }
 }
 
 namespace Calbedex.Plugins.Navisworks
@@ -259,80 +226,17 @@ namespace Calbedex.Plugins.Navisworks
 
 namespace Calbedex.Shared.Util
 {
-    /// <summary>
-    /// MD5 is 10, out of sequence with the others, so do not treat the values as an ordered range.
-    /// </summary>
-    internal enum OtpAlgorithm
-    {
-        MD5 = 10,
-        SHA1 = 1,
-        SHA256 = 2,
-        SHA512 = 3
-    }
 }
 
 namespace NordeBex.ClientLib.UserService
 {
-    internal class AgentInformation
-    {
-        public string IPAddress;
 
-        public string UserAgent;
-    }
 
-    internal enum AuthenticationMethodReferenceEnum
-    {
-        None = 0,
-        MFA = 1,
-        Password = 2,
-        EmailOneTimePassword = 3,
-        TimebasedOneTimePassword = 4,
-        AzureADMFA = 5
-    }
 
-    internal class AuthenticationPolicy
-    {
-        public string DomainName;
 
-        public bool ForceExternalLogin;
 
-        public int RealmID;
-    }
 
-    internal class AuthorizeBegin
-    {
-        public string Handle;
 
-        public EmailOnetimePasscodeBegin EotpBegin;
-    }
-
-    internal class ClientConfiguration
-    {
-        public List<LoginOptionsLoginModeEnum> SupportedLoginModes;
-    }
-
-    internal class EmailOnetimePasscodeBegin
-    {
-        public string CodeIdentifier;
-
-        public string CodeId;
-
-        public string Recipient;
-    }
-
-    internal class ExternalLoginRedirect
-    {
-        public string ExternalLoginRedirectUrl;
-
-        public string TemporarySessionToken;
-    }
-
-    internal enum ExternalLoginUtilLoginResponseTypeEnum
-    {
-        Code = 1,
-        Poll = 2,
-        Token = 3
-    }
 
     internal class LoginOptions
     {
@@ -341,481 +245,42 @@ namespace NordeBex.ClientLib.UserService
         public string ExternalLoginButtonText;
     }
 
-    internal enum LoginOptionsLoginModeEnum
-    {
-        Password = 1,
-        External = 2,
-        TimebasedOnetimePassword = 3,
-        EmailOnetimePassword = 4
-    }
-
-    internal class Metadata
-    {
-        public ViewUser SuperAdminUser;
-
-        /// <summary>
-        /// This member may be missing from the payload. The list is then left null, not empty.
-        /// </summary>
-        [DataMember(IsRequired = false)]
-        public List<PermissionEnum> GrantedPermissions;
-    }
 
-    internal enum PermissionEnum
-    {
-        AdminRead = 1,
-        AdminWrite = 2
-    }
 
-    internal enum RegionEnum
-    {
-        Unknown = 0,
-        EU = 1,
-        US = 2
-    }
 
-    internal class RemoteResponse
-    {
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal enum RemoteResponseExecutionResultEnum
-    {
-        Success = 0,
-        UnknownUser = 1,
-        WrongPassword = 2,
-        Collision = 3,
-        NotValidated = 4,
-        TokenFail = 5,
-        Fail = 6,
-        ServerError = 7,
-        AliasCollision = 8,
-        IllegalOperation = 9,
-        IllegalForRealm = 10,
-        BlacklistedDomain = 11,
-        TooManyFailedAttempts = 12
-    }
 
-    internal class ResponseAuth
-    {
-        public string Auth;
 
-        public bool IsRandomPoolEnabled;
 
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal class ResponseAuthenticationPolicies
-    {
-        public List<AuthenticationPolicy> Policies;
 
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal class ResponseAuthorizeBegin
-    {
-        public AuthorizeBegin Value;
 
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal class ResponseElevatedUser
-    {
-        public ViewElevatedUser User;
 
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal class ResponseElevatedUsers
-    {
-        public List<ViewElevatedUser> Users;
 
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal class ResponseExternalLogin
-    {
-        public bool ExternalLoginAllowed;
 
-        public bool ForceExternalLogin;
 
-        public string LoginButtonText;
 
-        public string redirectUrl;
 
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal class ResponseExternalLoginRedirect
-    {
-        public ExternalLoginRedirect Value;
 
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal class ResponseInvalidatedUser
-    {
-        public ResponseInvalidatedUserViewInvalidatedUser InvalidatedUser;
 
-        public string Message;
 
-        public RemoteResponseExecutionResultEnum Result;
-    }
 
-    internal class ResponseInvalidatedUserViewInvalidatedUser
-    {
-        public int ID;
 
-        public string Guid;
 
-        public string Email;
-
-        public string FirstName;
-
-        public string LastName;
-
-        public string Company;
-    }
-
-    internal class ResponseInvite
-    {
-        public string InviteURL;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseLoginAuthentication
-    {
-        public ViewUser User;
-
-        public Metadata MetaData;
-
-        public string Auth;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseLoginOptions
-    {
-        public LoginOptions Value;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseRealmConfig
-    {
-        public ResponseRealmConfigRealmConfig SSOConfiguration;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseRealmConfigRealmConfig
-    {
-        public int RealmID;
-
-        public string RealmDesription;
-
-        public int ValidatorType;
-
-        public string ValidationCertURL;
-
-        public bool LockedUser;
-
-        public bool UpdateUserFromToken;
-
-        public string ExternalLoginUrl;
-
-        public string ExternalLoginButtonText;
-
-        public string ExternalLoginGreeting;
-
-        public string ExternalLoginHelperText;
-
-        public string ExternalLoginHelperLink;
-
-        public List<string> ValidatedDomains;
-
-        public List<string> LockedDomains;
-
-        public bool ForceExternalLogin;
-    }
-
-    internal class ResponseRegistration
-    {
-        public ViewRegistration Registration;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseSalt
-    {
-        public int ProtocolVersion;
-
-        public int HashCount;
-
-        public string Salt;
-
-        public bool NotValidated;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseSessionClaims
-    {
-        public UserSessionClaims Value;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseString
-    {
-        public string Value;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseUser
-    {
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-
-        public ViewUser User;
-    }
-
-    internal class ResponseUserSession
-    {
-        public UserSession Value;
-
-        /// <summary>
-        /// May be missing from the payload and then stays null.
-        /// </summary>
-        [DataMember(IsRequired = false)]
-        public int? RetryAfterSeconds;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class ResponseUsers
-    {
-        public List<ViewUser> Users;
-
-        public string Message;
-
-        public RemoteResponseExecutionResultEnum Result;
-    }
-
-    internal class UserAuthenticationInput
-    {
-        public UserAuthenticationInputTypeEnum CodeType;
-
-        public string Code;
-    }
-
-    /// <summary>
-    /// Values skip 3, so TimebasedOneTimePassword is 4.
-    /// </summary>
-    internal enum UserAuthenticationInputTypeEnum
-    {
-        HashedPassword = 1,
-        EmailOnetimePassword = 2,
-        TimebasedOneTimePassword = 4
-    }
-
-    internal class UserIdentity
-    {
-        public UserIdentityTypeEnum ValueType;
-
-        public string Value;
-    }
-
-    /// <summary>
-    /// Declared out of numeric order. Login is 1, Bearer 2 and LegacyAuth 3.
-    /// </summary>
-    internal enum UserIdentityTypeEnum
-    {
-        Login = 1,
-        LegacyAuth = 3,
-        Bearer = 2
-    }
-
-    internal class UserSession
-    {
-        public UserSessionClaims Claims;
-
-        public string Resource;
-
-        public string AccessToken;
-    }
-
-    internal class UserSessionClaims
-    {
-        public List<AuthenticationMethodReferenceEnum> AuthenticationMethods;
-
-        public ViewUser User;
-
-        public Metadata Meta;
-
-        public DateTime? ValidFrom;
-
-        public DateTime? ValidTo;
-    }
-
-    internal enum UserTypeEnum
-    {
-        EndUser = 0,
-        ApiIdentity = 1
-    }
-
-    internal class ViewElevatedUser
-    {
-        public bool AdminAccess;
-
-        public bool ActorLogin;
-
-        public bool SSOAccess;
-
-        public bool GDPRAccess;
-
-        [DataMember(IsRequired = false)]
-        public bool APIEnableManager;
-
-        [DataMember(IsRequired = false)]
-        public bool APIEnableRole;
-
-        public int ID;
-
-        public int RealmID;
-
-        public string Guid;
-
-        public string EMail;
-
-        public string Login;
-
-        public DateTime Created;
-
-        public DateTime Changed;
-
-        public string FirstName;
-
-        public string LastName;
-
-        public string Phone;
-
-        public string Company;
-
-        public string Language;
-
-        public bool Newsletter;
-
-        public string SSORights;
-
-        public bool IsValidated;
-
-        public bool IsActive;
-
-        public bool IsDeleted;
-
-        /// <summary>
-        /// Missing from older payloads and then left at false.
-        /// </summary>
-        [DataMember(IsRequired = false)]
-        public bool EnableEotp;
-
-        /// <summary>
-        /// Missing from the payload leaves this at EndUser (0).
-        /// </summary>
-        [DataMember(IsRequired = false)]
-        public UserTypeEnum UserType;
-    }
-
-    internal class ViewRegistration
-    {
-        public Guid Client_ID;
-
-        public string DisplayName;
-
-        public DateTime Created;
-
-        public bool Disabled;
-    }
-
-    internal class ViewUser
-    {
-        public int ID;
-
-        public int RealmID;
-
-        public string Guid;
-
-        public string EMail;
-
-        public string Login;
-
-        public DateTime Created;
-
-        public DateTime Changed;
-
-        public string FirstName;
-
-        public string LastName;
-
-        public string Phone;
-
-        public string Company;
-
-        public string Language;
-
-        public bool Newsletter;
-
-        public string SSORights;
-
-        public bool IsValidated;
-
-        public bool IsActive;
-
-        public bool IsDeleted;
-
-        [DataMember(IsRequired = false)]
-        public bool EnableEotp;
-
-        [DataMember(IsRequired = false)]
-        public UserTypeEnum UserType;
-    }
 }
 
 namespace TalbeZa.Core.SharedClientServices

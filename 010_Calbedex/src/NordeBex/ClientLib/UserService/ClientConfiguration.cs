@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace NordeBex.ClientLib.UserService
+{
+    internal class ClientConfiguration
+    {
+        public List<LoginOptionsLoginModeEnum> SupportedLoginModes;
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace NordeBex.ClientLib.UserService
+{
+    internal enum RegionEnum
+    {
+        Unknown = 0,
+        EU = 1,
+        US = 2
+    }
+}

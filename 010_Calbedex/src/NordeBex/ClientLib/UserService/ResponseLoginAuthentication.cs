@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace NordeBex.ClientLib.UserService
+{
+    internal class ResponseLoginAuthentication
+    {
+        public ViewUser User;
+
+        public Metadata MetaData;
+
+        public string Auth;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace NordeBex.ClientLib.UserService
+{
+    internal class ResponseLoginOptions
+    {
+        public LoginOptions Value;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+}

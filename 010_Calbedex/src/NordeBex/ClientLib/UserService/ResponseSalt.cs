@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace NordeBex.ClientLib.UserService
+{
+    internal class ResponseSalt
+    {
+        public int ProtocolVersion;
+
+        public int HashCount;
+
+        public string Salt;
+
+        public bool NotValidated;
+
+        public string Message;
+
+        public RemoteResponseExecutionResultEnum Result;
+    }
+}

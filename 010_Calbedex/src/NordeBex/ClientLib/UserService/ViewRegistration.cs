@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace NordeBex.ClientLib.UserService
+{
+    internal class ViewRegistration
+    {
+        public Guid Client_ID;
+
+        public string DisplayName;
+
+        public DateTime Created;
+
+        public bool Disabled;
+    }
+}
