@@ -1,7 +1,7 @@
 /// <summary>
 /// Written for this project from its callers in 010 (UnitConversion): a box by its two corners.
 /// </summary>
-internal sealed class BoundingBox2
+internal sealed partial class BoundingBox2
 {
     public Vector33 Min;
 

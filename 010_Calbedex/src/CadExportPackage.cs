@@ -1,4 +1,6 @@
 using System;
+using ZipWriter = ArchiveWriter;
+using sb = EmbeddedFileReference;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -406,7 +408,7 @@ public sealed class CadExportPackage : IDisposable
             using (var file = File.OpenRead(Path.Combine(WorkingDirectory, entry.FilePath)))
             {
                 var hash = ComputeFileHash(file);
-                transform.Add(entry.__neac163c1809969dfa1107705(hash));
+                transform.Add(entry.ToReferenceElement(hash));
             }
         }
         // The layers element is left out entirely when the list is null or empty.

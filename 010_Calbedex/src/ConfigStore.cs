@@ -6,7 +6,7 @@ using Calbedex.Plugins.Core.Validation.VersionValidation;
 /// Holds the plugin configuration read by JsonHelper.ParseDocument; until one is loaded every
 /// lookup answers as an empty configuration.
 /// </summary>
-internal static class ConfigStore
+internal static partial class ConfigStore
 {
     private static IPluginConfig config;
 

@@ -54,7 +54,7 @@ internal sealed class GeometryBuilder
 			{
 				// All instances of a group share this mesh, so it is moved into place, appended,
 				// then moved back for the next instance.
-				TriangleMesh2 mesh = item.Value.Geometry.Mesh;
+				TriangleMesh2 mesh = item.Value.Geometry.MeshBuilder;
 				if (mesh.TriangleCount() <= 0)
 				{
 					continue;

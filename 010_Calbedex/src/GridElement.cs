@@ -20,7 +20,7 @@ internal sealed class GridElement : LinkedFile
         this.contentXml = contentXml;
     }
 
-    public override string __n75febfc1764e37f991bffa8f()
+    public override string GetElementName()
     {
         return StringResolver.ResolveString(194166643);
     }
@@ -54,9 +54,9 @@ internal sealed class GridElement : LinkedFile
         return xmlField;
     }
 
-    public override XElement __neac163c1809969dfa1107705(string prefix)
+    public override XElement ToReferenceElement(string prefix)
     {
-        XElement xmlField = base.__neac163c1809969dfa1107705(prefix);
+        XElement xmlField = base.ToReferenceElement(prefix);
         xmlField.SetAttributeValue(StringResolver.ResolveString(194166625), first);
         xmlField.SetAttributeValue(StringResolver.ResolveString(194166549), second);
         xmlField.SetAttributeValue(StringResolver.ResolveString(194166533), spacing.ToString(StringResolver.ResolveString(194166579), CultureInfo.InvariantCulture));

@@ -22,9 +22,9 @@ internal sealed class IndexedElementWriter : LinkedFile
     }
 
     /// <summary>
-    /// Gets the attribute name.
+    /// Gets the element name.
     /// </summary>
-    public override string GetAttributeName()
+    public override string GetElementName()
     {
         return StringResolver.ResolveString(194165557);
     }

@@ -3,6 +3,10 @@
 /// </summary>
 internal sealed class LabeledItem : LinkedFile
 {
+    public LabeledItem(string filePath) : base(filePath)
+    {
+    }
+
     public override string GetElementName()
     {
         return StringResolver.ResolveString(194165602);

@@ -22,7 +22,7 @@ internal sealed class MeshUtils
         var c31 = vector3.X;
         var c32 = vector3.Y;
         var c33 = vector3.Z;
-        return c11 * c22 * c33 - c11 * c32 * c23 - c12 * c21 * c33 + c13 * c21 * c32 + c12 * c31 * c23 - c13 * c22 * c31;
+        return (float)(c11 * c22 * c33 - c11 * c32 * c23 - c12 * c21 * c33 + c13 * c21 * c32 + c12 * c31 * c23 - c13 * c22 * c31);
     }
 
     /// <summary>
@@ -89,13 +89,13 @@ internal sealed class MeshUtils
     /// Grows a sphere from the box center one point at a time, then keeps the smaller of that
     /// result and the box-centered sphere that covers every point.
     /// </summary>
-    public static SphereQuery ComputeBoundingSphere(BoundingBox3 box, IEnumerable<Vector32> points)
+    public static SphereQuery ComputeBoundingSphere(BoundingBox2 box, IEnumerable<Vector32> points)
     {
         var center = box.GetCenter().ToVector32();
         var size = box.GetSize().ToVector32();
         // Half the largest box side as the starting radius. For a 4 x 2 x 2 box this gives 2,
         // which can be less than the half-diagonal, so points can still fall outside.
-        var boxRadius = Math.Max(size.X, Math.Max(size.Y, size.Z)) * 0.5f;
+        var boxRadius = (float)(Math.Max(size.X, Math.Max(size.Y, size.Z)) * 0.5f);
         var sphereCenter = center;
         var sphereRadius = boxRadius;
 
@@ -132,7 +132,7 @@ internal sealed class MeshUtils
     /// </summary>
     public static SphereQuery ComputeBoundingSphere(IEnumerable<Vector32> points)
     {
-        var box = new BoundingBox3();
+        var box = new BoundingBox2();
         box.AddPoints(points);
         return ComputeBoundingSphere(box, points);
     }
@@ -157,7 +157,7 @@ internal sealed class MeshUtils
             var point2 = positions[index + 1];
             var point3 = positions[index + 2];
             var normal = Vector32.Cross(point2 - point1, point3 - point1);
-            faceNormals[index / 3] = normal.Normalized();
+            faceNormals[index / 3] = normal.Normalized;
         }
 
         // Vertices are grouped by exact position equality, so corners that differ by rounding are

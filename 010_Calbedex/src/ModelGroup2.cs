@@ -133,9 +133,9 @@ internal sealed class ModelGroup2
     /// Each instance transform is applied to every vertex of every part in the group, so the bounds
     /// cover all instances, e.g. 3 primitives and 100 vertices give 300 points.
     /// </summary>
-    private static BoundingBox3 CollectAllVertices(List<bmr.Primitive> primitives, ModelGroup2 group)
+    private static BoundingBox2 CollectAllVertices(List<bmr.Primitive> primitives, ModelGroup2 group)
     {
-        BoundingBox3 bounds = new BoundingBox3();
+        BoundingBox2 bounds = new BoundingBox2();
         foreach (bmr.Primitive primitive in primitives)
         {
             foreach (MeshPart part in group.Parts)
@@ -149,9 +149,9 @@ internal sealed class ModelGroup2
         return bounds;
     }
 
-    public static BoundingBox3 CollectAllVertices(Dictionary<string, ModelGroup2> groups)
+    public static BoundingBox2 CollectAllVertices(Dictionary<string, ModelGroup2> groups)
     {
-        BoundingBox3 bounds = new BoundingBox3();
+        BoundingBox2 bounds = new BoundingBox2();
         foreach (KeyValuePair<string, ModelGroup2> pair in groups)
         {
             if (pair.Value.HasPrimitives())
@@ -590,7 +590,7 @@ internal sealed class ModelGroup2
         public List<int> EdgeIndices = new List<int>();
         public List<Vector32> Vertices = new List<Vector32>();
         public List<uint> Flags = new List<uint>();
-        public BoundingBox3 UniqueVertices = new BoundingBox3();
+        public BoundingBox2 UniqueVertices = new BoundingBox2();
 
         public SubMesh() { }
 

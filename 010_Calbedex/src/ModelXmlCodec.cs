@@ -363,7 +363,7 @@ internal sealed partial class ModelXmlCodec {
 		return result;
 	}
 
-	public static List<MeshGroup> LoadMeshes(string path, Transform transform, Action<DrawCall> onDrawCall) {
+	public static List<MeshGroup> LoadMeshes(string path, Matrix4 transform, Action<DrawCall> onDrawCall) {
 		if (!File.Exists(path)) {
 			return null;
 		}
@@ -399,12 +399,12 @@ internal sealed partial class ModelXmlCodec {
 		return false;
 	}
 
-	private static Transform ReadTransform(XmlNode node, bool convertRotation, out bool mirrored, out Vector32 scaleSigns) {
+	private static Matrix4 ReadTransform(XmlNode node, bool convertRotation, out bool mirrored, out Vector32 scaleSigns) {
 		mirrored = false;
 		scaleSigns = new Vector32(1f, 1f, 1f);
 		XmlNode xmlNode = node.SelectSingleNode(StringResolver.ResolveString(194118681));
 		if (xmlNode == null) {
-			return Transform.tss();
+			return Matrix4.Identity();
 		}
 		Vector33 scale = new Vector33(1.0, 1.0, 1.0);
 		Vector33 translation = new Vector33(0.0, 0.0, 0.0);
@@ -429,10 +429,10 @@ internal sealed partial class ModelXmlCodec {
 			double cos = Math.Cos(halfAngle);
 			rotation = new MeasurePlane(rotation.X * sin, rotation.Y * sin, rotation.Z * sin, cos);
 		}
-		return new Transform(Matrix4.lew(scale) * Matrix4.lfb(rotation) * Matrix4.lfc(translation));
+		return Matrix4.lew(scale) * Matrix4.lfb(rotation) * Matrix4.lfc(translation);
 	}
 
-	private static void LoadInstances(XmlNode node, DataAccessor indexAccessor, DataAccessor positionAccessor, List<BinaryReader> readers, Transform transform, Action<DrawCall> onDrawCall, List<MeshGroup> groups, ref int drawIndex, bool boxBounds) {
+	private static void LoadInstances(XmlNode node, DataAccessor indexAccessor, DataAccessor positionAccessor, List<BinaryReader> readers, Matrix4 transform, Action<DrawCall> onDrawCall, List<MeshGroup> groups, ref int drawIndex, bool boxBounds) {
 		int[] indices = indexAccessor.ReadIntData(readers);
 		Vector32[] positions = positionAccessor.ReadVector3Data(readers);
 		foreach (XmlNode instance in node.SelectNodes(StringResolver.ResolveString(194203339))) {
@@ -447,7 +447,7 @@ internal sealed partial class ModelXmlCodec {
 			}
 			bool mirrored = false;
 			Vector32 scaleSigns;
-			Transform instanceTransform = ReadTransform(instance, true, out mirrored, out scaleSigns) * transform;
+			Matrix4 instanceTransform = ReadTransform(instance, true, out mirrored, out scaleSigns) * transform;
 			int[] instanceIndices = ReorderWinding(indices, mirrored);
 			Vector32[] instancePositions = TransformPositions(xmlNode, positionAccessor, positions, boxBounds, mirrored, scaleSigns, instanceTransform);
 			if (onDrawCall != null) {
@@ -487,7 +487,7 @@ internal sealed partial class ModelXmlCodec {
 		return result;
 	}
 
-	private static Vector32[] TransformPositions(XmlNode node, DataAccessor accessor, Vector32[] positions, bool boxBounds, bool mirrored, Vector32 scaleSigns, Transform transform) {
+	private static Vector32[] TransformPositions(XmlNode node, DataAccessor accessor, Vector32[] positions, bool boxBounds, bool mirrored, Vector32 scaleSigns, Matrix4 transform) {
 		Vector32[] result = new Vector32[positions.Length];
 		if (accessor.UsesPackedEncoding()) {
 			SphereQuery? bounds = ReadBoundingSphere(node, boxBounds ? LoadMode.Box : LoadMode.Sphere);
@@ -496,7 +496,7 @@ internal sealed partial class ModelXmlCodec {
 					if (mirrored) {
 						result[i] = new Vector32(scaleSigns.nvq * positions[i].nvq, scaleSigns.nvr * positions[i].nvr, scaleSigns.nvs * positions[i].nvs);
 					}
-					result[i] = transform.ttg(positions[i] * bounds.Value.Radius + bounds.Value.Center);
+					result[i] = transform.lfd(positions[i] * bounds.Value.Radius + bounds.Value.Center);
 				}
 			}
 		} else {
@@ -504,7 +504,7 @@ internal sealed partial class ModelXmlCodec {
 				if (mirrored) {
 					result[j] = new Vector32(scaleSigns.nvq * positions[j].nvq, scaleSigns.nvr * positions[j].nvr, scaleSigns.nvs * positions[j].nvs);
 				}
-				result[j] = transform.ttg(positions[j]);
+				result[j] = transform.lfd(positions[j]);
 			}
 		}
 		return result;
@@ -560,7 +560,7 @@ internal sealed partial class ModelXmlCodec {
 		}
 	}
 
-	private static void LoadNode(XmlNode node, List<BinaryReader> readers, Transform transform, Action<DrawCall> onDrawCall, List<MeshGroup> groups, ref int drawIndex, bool boxBounds) {
+	private static void LoadNode(XmlNode node, List<BinaryReader> readers, Matrix4 transform, Action<DrawCall> onDrawCall, List<MeshGroup> groups, ref int drawIndex, bool boxBounds) {
 		XmlNode instanceGeometry;
 		if (TryGetInstancedGeometry(node, out instanceGeometry)) {
 			LoadInstances(node, DataAccessor.ParseAccessor(instanceGeometry, StringResolver.ResolveString(194119428)), DataAccessor.ParseAccessor(instanceGeometry, StringResolver.ResolveString(194118045)), readers, transform, onDrawCall, groups, ref drawIndex, boxBounds);
@@ -743,7 +743,7 @@ internal sealed partial class ModelXmlCodec {
 	}
 
 	public static void WriteBoundsAttributes(XmlWriter writer, Vector32[] points, ref string format, out Vector32 min, out Vector32 max) {
-		BoundingBox3 bounds = new BoundingBox3();
+		BoundingBox2 bounds = new BoundingBox2();
 		bounds.ddt(points);
 		SphereQuery sphere = MeshUtils.ComputeBoundingSphere(bounds, points);
 		Vector32 margin = new Vector32(0.005f, 0.005f, 0.005f);
@@ -835,8 +835,8 @@ internal sealed partial class ModelXmlCodec {
 
 	public static void WritePackedVertices(XmlWriter writer, BufferWriter.BufferStream buffers, PackedVertices vertices, Vector32 min, Vector32 max) {
 		writer.WriteStartElement(StringResolver.ResolveString(194118045));
-		int streamIndex = buffers.sjo(vertices.lgw.Length * 8, BufferWriter.BufferKind.PackedVertex);
-		BufferWriter.siy(writer, buffers, vertices.lgw.Length, StringResolver.ResolveString(194122388), streamIndex, 12);
+		int streamIndex = buffers.sjo(vertices.Vertices.Length * 8, BufferWriter.BufferKind.PackedVertex);
+		BufferWriter.siy(writer, buffers, vertices.Vertices.Length, StringResolver.ResolveString(194122388), streamIndex, 12);
 		short mask = 0;
 		float tolerance = 0.0008f;
 		Vector32 size = max - min;
@@ -847,9 +847,9 @@ internal sealed partial class ModelXmlCodec {
 		}
 		bool highPrecision = (int)mask == 1;
 		mask = (short)(~(int)(mask >> 1));
-		for (int i = 0; i < vertices.lgw.Length; i++) {
+		for (int i = 0; i < vertices.Vertices.Length; i++) {
 			if (highPrecision) {
-				Vector32 local = (vertices.lgw[i] - center) * (1f / halfExtent) * 1.048575E+06f;
+				Vector32 local = (vertices.Vertices[i] - center) * (1f / halfExtent) * 1.048575E+06f;
 				int x = (int)local.nvq;
 				int y = (int)local.nvr;
 				int z = (int)local.nvs;
@@ -861,7 +861,7 @@ internal sealed partial class ModelXmlCodec {
 				int lowZ = (z & 31) << 11;
 				buffers.sjm(streamIndex).sjp.Write(Math.Min((short)32767, Math.Max((short)(-32768), (short)(lowX | lowY | lowZ))));
 			} else {
-				Vector32 local = (vertices.lgw[i] - center) * 32767f * (1f / halfExtent);
+				Vector32 local = (vertices.Vertices[i] - center) * 32767f * (1f / halfExtent);
 				int x = (int)local.nvq;
 				int y = (int)local.nvr;
 				int z = (int)local.nvs;

@@ -166,7 +166,7 @@ public sealed partial class NavisworksSceneExporter
                     // colour and the darkened colour. WriteMaterialArchive reads them back from
                     // these fields.
                     batch.elevation = transparency;
-                    batch.uri = color;
+                    batch.maxPoint = color;
                     batch.minPoint = shadedColor;
                     this.materialBatches.Add(colorKey, batch);
                 }
@@ -258,7 +258,7 @@ public sealed partial class NavisworksSceneExporter
                         // parent node in the node table if it is not already there.
                         int nodeIndex = this.GetNodeIndex(parentNode);
                         batch.faceGroups.Add(item.InstanceHashCode, new MeshPart(builder));
-                        batch.faceGroups[item.InstanceHashCode].iwx.Add(new PlacedInstance(matrix, mirrored, nodeIndex));
+                        batch.faceGroups[item.InstanceHashCode].Instances.Add(new PlacedInstance(matrix, mirrored, nodeIndex));
                         // The edge map is only requested for the Dwg scope, which is inherited
                         // down the tree from the nearest model that sets it.
                         if (scope.Equals(ExportScope.Dwg))
@@ -284,7 +284,7 @@ public sealed partial class NavisworksSceneExporter
                     {
                         mirrored = true;
                     }
-                    batch.faceGroups[item.InstanceHashCode].iwx.Add(new PlacedInstance(matrix, mirrored, nodeIndex));
+                    batch.faceGroups[item.InstanceHashCode].Instances.Add(new PlacedInstance(matrix, mirrored, nodeIndex));
                 }
             }
             foreach (ModelItem child in item.Children)
@@ -528,7 +528,7 @@ public sealed partial class NavisworksSceneExporter
             PropertyRecord guidRecord = new PropertyRecord();
             guidRecord.Type = PropertyRecord.DataType.String;
             guidRecord.Name = StringResolver.ResolveString(194195690);
-            guidRecord.Value = GuidFormatter.pui(item.InstanceGuid);
+            guidRecord.Value = GuidFormatter.GetComponentGuid(item.InstanceGuid);
             guidRecord.Category = StringResolver.ResolveString(194195608);
             node.Properties.Add(guidRecord);
         }
@@ -1026,13 +1026,13 @@ public sealed partial class NavisworksSceneExporter
                 style.LineWidth = (float)batch.elevation;
                 // The colour fractions are scaled back to 0..255 for the style. The transparency
                 // is stored in the line width.
-                style.BorderColor = System.Drawing.Color.FromArgb((int)(batch.uri.X * 255.0), (int)(batch.uri.Y * 255.0), (int)(batch.uri.Z * 255.0));
+                style.BorderColor = System.Drawing.Color.FromArgb((int)(batch.maxPoint.X * 255.0), (int)(batch.maxPoint.Y * 255.0), (int)(batch.maxPoint.Z * 255.0));
                 style.FillColor = System.Drawing.Color.FromArgb((int)(batch.minPoint.X * 255.0), (int)(batch.minPoint.Y * 255.0), (int)(batch.minPoint.Z * 255.0));
                 style.TextColor = System.Drawing.Color.FromArgb(128, 128, 128);
                 writer.WriteStartElement(StringResolver.ResolveString(194118757));
                 writer.WriteAttributeString(StringResolver.ResolveString(194120453), batch.modelName);
                 style.WriteXml(writer);
-                batch.output.tac(writer, buffer, default(int?));
+                batch.output.WriteAccessor(writer, buffer, default(int?));
                 writer.WriteEndElement();
             }
             // The buffered binary data is written after all batches and before the root element is
@@ -1056,13 +1056,13 @@ public sealed partial class NavisworksSceneExporter
         {
             foreach (MeshPart part in batch.faceGroups.Values)
             {
-                for (int index = 0; index < part.iww.Vertices.Count; index++)
+                for (int index = 0; index < part.Geometry.Vertices.Count; index++)
                 {
-                    Vector33 position = part.iww.Vertices[index] * scale;
+                    Vector33 position = part.Geometry.Vertices[index] * scale;
                     Vector33? color = null;
                     if (this.hasVertexColors)
                     {
-                        Vector33 raw = part.iww.Colors[index];
+                        Vector33 raw = part.Geometry.Colors[index];
                         // Colour channels outside 0..1 are clamped to 0. Points get no colour when
                         // no fragment reported vertex properties.
                         color = new Vector33((raw.X >= 0.0 && raw.X <= 1.0) ? raw.X : 0.0, (raw.Y >= 0.0 && raw.Y <= 1.0) ? raw.Y : 0.0, (raw.Z >= 0.0 && raw.Z <= 1.0) ? raw.Z : 0.0);
@@ -1099,7 +1099,7 @@ public sealed partial class NavisworksSceneExporter
         {
             // The points for the bounds come from the built batch output, gathered across all
             // batches with a shared set of seen values.
-            System.Numerics.Vector3[] vertices = batch.output.szx.Select(vertex => new System.Numerics.Vector3(vertex.nvq, vertex.nvr, vertex.nvs)).ToArray<System.Numerics.Vector3>();
+            System.Numerics.Vector3[] vertices = batch.output.Vertices.Select(vertex => new System.Numerics.Vector3(vertex.nvq, vertex.nvr, vertex.nvs)).ToArray<System.Numerics.Vector3>();
             this.AddQuantizedPoints(vertices, points, 1f, seen);
         }
         Vector33 scaledOffset = new Vector33(offset.X * scale, offset.Y * scale, offset.Z * scale);

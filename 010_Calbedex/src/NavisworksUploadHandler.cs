@@ -1,7 +1,7 @@
 using Autodesk.Navisworks.Api;
 using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
-using TalbeZa.Core.SharedCommands.MessageBoxCommands;
+using TalbeZa.Core.SharedCommands;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -122,7 +122,7 @@ internal sealed class PrimitiveMeshBuilder : InwSimplePrimitivesCB
 
     public void Point(InwSimpleVertex v1)
     {
-        if (PrimitiveKind == NavisworksSceneExporter.DisplayUnit.Points)
+        if (PrimitiveKind == NavisworksSceneExporter.DisplayUnit.PointCloud)
         {
             var coord = (Array)v1.coord;
             var position = new Vector33((float)coord.GetValue(1), (float)coord.GetValue(2), (float)coord.GetValue(3));
@@ -287,7 +287,7 @@ internal sealed class PrimitiveMeshBuilder : InwSimplePrimitivesCB
 
     public void Triangle(InwSimpleVertex v1, InwSimpleVertex v2, InwSimpleVertex v3)
     {
-        if (PrimitiveKind == NavisworksSceneExporter.DisplayUnit.Triangles)
+        if (PrimitiveKind == NavisworksSceneExporter.DisplayUnit.Mesh)
         {
             var first = v1.coord as Array;
             var second = v2.coord as Array;

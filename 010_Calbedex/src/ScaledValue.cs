@@ -1,12 +1,6 @@
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using Calbedex.Plugins.Core.Client.Shared.Services;
-using Calbedex.Plugins.Core.ExportA.Client.GLOBAL.RPC.Models;
-using Calbedex.Plugins.Core.ExportA.Client.GLOBAL.RPC.Tools;
-using Calbedex.Plugins.Core.Positions.Models;
-using Calbedex.Plugins.Core.Scaling.Models;
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
-using Autodesk.Navisworks.Api.DocumentParts;
 using Autodesk.Navisworks.Api.Interop;
 
 /// <summary>

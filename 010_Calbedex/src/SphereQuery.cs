@@ -9,8 +9,8 @@ internal struct SphereQuery
 	public bool IntersectsSegment(Vector32 start, Vector32 end)
 	{
 		Vector32 toCenter = Center - start;
-		float projection = toCenter.Dot(Vector32.Normalize(end - start));
-		float distanceSquared = toCenter.Dot(toCenter) - projection * projection;
+		float projection = (float)toCenter.Dot(Vector32.Normalize(end - start));
+		float distanceSquared = (float)toCenter.Dot(toCenter) - projection * projection;
 		float discriminant = Radius * Radius - distanceSquared;
 		if (discriminant < 0f)
 		{
@@ -22,7 +22,7 @@ internal struct SphereQuery
 		return near < start.Distance(end) && far > 0f;
 	}
 
-	public bool IntersectsBox(BoundingBox3 box)
+	public bool IntersectsBox(BoundingBox2 box)
 	{
 		Vector33 min = box.Min;
 		Vector33 max = box.Max;

@@ -266,9 +266,9 @@ internal sealed partial class TriangleMesh
 	/// Joins meshes into one, shifting each part's indices by the vertex count before it. A missing
 	/// attribute leaves that part's slice at default values.
 	/// </summary>
-	public static TriangleMesh Merge(List<KeyValuePair<Transform, TriangleMesh>> meshes, bool keepCoordinates)
+	public static TriangleMesh Merge(List<KeyValuePair<Matrix4, TriangleMesh>> meshes, bool keepCoordinates)
 	{
-		KeyValuePair<Transform, TriangleMesh> keyValuePair = default;
+		KeyValuePair<Matrix4, TriangleMesh> keyValuePair = default;
 		TriangleMesh merged = new TriangleMesh();
 		int triangleCount = 0;
 		int vertexCount = 0;
@@ -277,7 +277,7 @@ internal sealed partial class TriangleMesh
 		int secondaryTexCoordCount = 0;
 		int colorCount = 0;
 		int faceGroupCount = 0;
-		foreach (KeyValuePair<Transform, TriangleMesh> entry in meshes)
+		foreach (KeyValuePair<Matrix4, TriangleMesh> entry in meshes)
 		{
 			keyValuePair = entry;
 			if (keyValuePair.Value.Triangles == null || keyValuePair.Value.Vertices == null)
@@ -335,7 +335,7 @@ internal sealed partial class TriangleMesh
 		}
 		triangleCount = 0;
 		vertexCount = 0;
-		foreach (KeyValuePair<Transform, TriangleMesh> part in meshes)
+		foreach (KeyValuePair<Matrix4, TriangleMesh> part in meshes)
 		{
 			for (int i = 0; i < part.Value.Triangles.Length; i++)
 			{
@@ -355,13 +355,13 @@ internal sealed partial class TriangleMesh
 				{
 					// Unless keepCoordinates is set, each part's points go through its Transform
 					// and its normals are transformed and normalized again.
-					merged.Vertices[j + vertexCount] = part.Key.ttg(part.Value.Vertices[j]);
+					merged.Vertices[j + vertexCount] = part.Key.lfd(part.Value.Vertices[j]);
 				}
 				if (part.Value.Normals != null)
 				{
 					for (int k = 0; k < part.Value.Vertices.Length; k++)
 					{
-						merged.Normals[k + vertexCount] = Vector32.nxs(part.Key.tth(part.Value.Normals[k]));
+						merged.Normals[k + vertexCount] = Vector32.nxs(part.Key.MultiplyDirection(part.Value.Normals[k]));
 					}
 				}
 			}
@@ -391,7 +391,7 @@ internal sealed partial class TriangleMesh
 	/// The primary axis is the largest of ddn, ddo and ddp, and the secondary is the larger of the
 	/// other two; Z wins ties.
 	/// </summary>
-	private void ChooseSplitAxes(BoundingBox3 bounds, out Vector32 primary, out Vector32 secondary)
+	private void ChooseSplitAxes(BoundingBox2 bounds, out Vector32 primary, out Vector32 secondary)
 	{
 		primary = new Vector32(0f, 0f, 1f);
 		if (bounds.ddn() > bounds.ddo() && bounds.ddn() > bounds.ddp())
@@ -446,9 +446,9 @@ internal sealed partial class TriangleMesh
 		List<TriangleMesh.MeshPart> list = new List<TriangleMesh.MeshPart>();
 		if (this.Triangles.Length > 1500)
 		{
-			BoundingBox3 bounds = new BoundingBox3();
-			BoundingBox3 firstBounds = new BoundingBox3();
-			BoundingBox3 secondBounds = new BoundingBox3();
+			BoundingBox2 bounds = new BoundingBox2();
+			BoundingBox2 firstBounds = new BoundingBox2();
+			BoundingBox2 secondBounds = new BoundingBox2();
 			foreach (Vector32 vertex in this.Vertices)
 			{
 				bounds.ddu(vertex);
@@ -716,6 +716,6 @@ internal sealed partial class TriangleMesh
 
 		public int Count;
 
-		public BoundingBox3 Bounds;
+		public BoundingBox2 Bounds;
 	}
 }

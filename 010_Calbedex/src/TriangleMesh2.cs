@@ -7,7 +7,7 @@ using System.Text;
 
 internal sealed class TriangleMesh2
 {
-    private BoundingBox3 bounds;
+    private BoundingBox2 bounds;
     private List<Vector33> vertices = new List<Vector33>();
     private List<Triangle> triangles = new List<Triangle>();
 
@@ -25,11 +25,11 @@ internal sealed class TriangleMesh2
     /// Bounds are computed lazily and cached. Every vertex mutation must set bounds to null, except
     /// Translate, which shifts the cached box instead.
     /// </summary>
-    public BoundingBox3 GetBounds()
+    public BoundingBox2 GetBounds()
     {
         if (bounds == null)
         {
-            bounds = new BoundingBox3();
+            bounds = new BoundingBox2();
             foreach (Vector33 vertex in vertices)
             {
                 bounds.Include(vertex);
@@ -141,9 +141,9 @@ internal sealed class TriangleMesh2
         // used, so a nearly collapsed corner does not decide planarity.
         if (Math.Abs(normal1.Length() - normal2.Length()) < Math.Abs(normal3.Length() - normal4.Length()))
         {
-            return normal1.Normalized().Dot(normal2.Normalized()) > threshold;
+            return normal1.Normalized.Dot(normal2.Normalized) > threshold;
         }
-        return normal3.Normalized().Dot(normal4.Normalized()) > threshold;
+        return normal3.Normalized.Dot(normal4.Normalized) > threshold;
     }
 
     private bool IsConvexQuad(Triangle quad)
@@ -300,7 +300,7 @@ internal sealed class TriangleMesh2
             Vector33 d = vertices[triangle.Fourth()];
             normal += Vector33.Cross(c - a, d - a);
         }
-        return normal.Normalized();
+        return normal.Normalized;
     }
 
     /// <summary>

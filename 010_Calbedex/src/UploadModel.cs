@@ -23,9 +23,9 @@ public sealed class UploadModel : Plugin_AbstractData
             Guid = source.Guid,
             Name = source.Name
         };
-        model.SetProjectNumber(source.wqq);
-        model.SetXmlElements(source.wqr);
-        model.DefaultLevel = source.khg();
+        model.SetProjectNumber(source.FileName);
+        model.SetXmlElements(source.Metadata);
+        model.DefaultLevel = source.ModelCenter;
         model.Building = building;
         model.Elevation = elevation;
         model.SetBuildingModelExternalId(file?.BuildingModelExternalId ?? string.Empty);

@@ -20,7 +20,7 @@ namespace Autodesk.Navisworks.Api.Interop.ComApi
 
 namespace Autodesk.Navisworks.Api.ComApi
 {
-    public static class ComApiBridge
+    public static partial class ComApiBridge
     {
         public static Interop.ComApi.InwOpState10 State { get; } = new Interop.ComApi.InwOpState10();
     }

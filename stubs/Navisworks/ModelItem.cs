@@ -50,10 +50,10 @@ namespace Autodesk.Navisworks.Api
         }
     }
 
-    public static class PropertyCategoryNames { public const string Item = "Item"; }
-    public static class DataPropertyNames { public const string ItemGuid = "Guid"; public const string ItemHidden = "Hidden"; }
+    public static partial class PropertyCategoryNames { public const string Item = "Item"; }
+    public static partial class DataPropertyNames { public const string ItemGuid = "Guid"; public const string ItemHidden = "Hidden"; }
 
-    public class PropertyCategory
+    public partial class PropertyCategory
     {
         public string Name { get; set; }
         public List<DataProperty> Properties { get; } = new List<DataProperty>();

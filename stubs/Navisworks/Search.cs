@@ -7,14 +7,15 @@ namespace Autodesk.Navisworks.Api
 {
     public enum SearchLocations { Self, DescendantsAndSelf }
 
-    public class SearchCondition
+    public partial class SearchCondition
     {
         private string category, property; private VariantData value;
         public static SearchCondition HasPropertyByName(string category, string property) => new SearchCondition { category = category, property = property };
-        public SearchCondition EqualValue(VariantData v) => new SearchCondition { category = category, property = property, value = v };
+        public SearchCondition EqualValue(VariantData v) => new SearchCondition { category = category, property = property, value = v, byDisplayName = byDisplayName };
         internal bool Matches(ModelItem item)
         {
-            var p = item.PropertyCategories.FindPropertyByName(category, property);
+            if (property == null) return item.PropertyCategories.Any(c => c.Name == category);
+            var p = byDisplayName ? FindByDisplayName(item) : item.PropertyCategories.FindPropertyByName(category, property);
             return p != null && (value == null || value.Equals(p.Value));
         }
     }
@@ -24,7 +25,7 @@ namespace Autodesk.Navisworks.Api
         public void AddGroup(IEnumerable<SearchCondition> group) => AddRange(group);
     }
 
-    public class Search
+    public partial class Search
     {
         public SearchConditionCollection SearchConditions { get; } = new SearchConditionCollection();
         public ModelItemCollection Selection { get; } = new ModelItemCollection();

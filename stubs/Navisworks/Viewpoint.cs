@@ -15,7 +15,7 @@ namespace Autodesk.Navisworks.Api
         public Vector3D ToVector3D() => new Vector3D(X, Y, Z);
     }
 
-    public class Vector3D
+    public partial class Vector3D
     {
         public Vector3D(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; } public double Y { get; } public double Z { get; }

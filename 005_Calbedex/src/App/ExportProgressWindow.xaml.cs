@@ -35,19 +35,19 @@ namespace App
         /// Only non-success results show a caller-supplied message box, and every outcome stops the
         /// progress animation.
         /// </summary>
-        public void ShowExportResult(ExportResult _exp)
+        public void ShowExportResult(ExportResult2 _exp)
         {
-            if (_exp.status == ExportStatus.SUCCESS)
+            if (_exp.Status == ExportStatus.SUCCESS)
             {
                 SetMessage("Lorvemex BIM eksport fuldført",false);
             }
             else
             {
-                if (_exp.status == ExportStatus.SOMEFAILED)
+                if (_exp.Status == ExportStatus.SOMEFAILED)
                 {
                     SetMessage("Eksport fuldført med fejl, se venligst log for mere information", true);
                 }
-                else if (_exp.status == ExportStatus.CANCELED)
+                else if (_exp.Status == ExportStatus.CANCELED)
                 {
                     SetMessage("Eksport afbrudt af brugeren",true);
                 }
@@ -58,9 +58,9 @@ namespace App
 
                 // A null or empty message on a failed, partial or canceled result means no message
                 // box appears.
-                if (!string.IsNullOrEmpty(_exp.message))
+                if (!string.IsNullOrEmpty(_exp.Message))
                 {
-                    MessageBox.Show(_exp.message);
+                    MessageBox.Show(_exp.Message);
                 }
             }
 

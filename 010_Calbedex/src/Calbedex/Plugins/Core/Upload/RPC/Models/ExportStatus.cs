@@ -14,6 +14,7 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Models
         CONNECTION_ERROR = 5,
         REFILL_OPTIONS = 6,
         SUCCESS = 10,
-        CRITICAL_FAILURE = 11
+        CRITICAL_FAILURE = 11,
+        LEVEL_REQUIRED
     }
 }

@@ -1,0 +1,12 @@
+/// <summary>
+/// What the exporter reads from the geometry (written for this project from its callers): Mesh
+/// keeps triangles and drops points, PointCloud keeps points only.
+/// </summary>
+public sealed partial class NavisworksSceneExporter
+{
+    public enum DisplayUnit
+    {
+        Mesh,
+        PointCloud
+    }
+}
