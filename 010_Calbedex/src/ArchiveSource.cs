@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 /// Supplies entries to the native archiver from one of two sources: files on disk, or in-memory
 /// streams. streamMethodKind records which arrays are filled; the other array stays null.
 /// </summary>
-internal sealed class ArchiveSource : INativeIndex, IDisposable
+internal sealed partial class ArchiveSource : INativeIndex, IDisposable
 {
 	public FileInfo[] FileInfos;
 
@@ -84,7 +84,7 @@ internal sealed class ArchiveSource : INativeIndex, IDisposable
 	/// <summary>
 	/// Every item is reported as having both data and properties to supply.
 	/// </summary>
-	public int RemoteRead(uint index, ref int dataFlag, ref int propertiesFlag, ref uint archiveIndex)
+	public int GetRange(uint index, ref int dataFlag, ref int propertiesFlag, ref uint archiveIndex)
 	{
 		dataFlag = 1;
 		propertiesFlag = 1;

@@ -63,7 +63,7 @@ internal sealed class ArchiveWriter2 : INativeNodeTable, IDisposable
     {
     }
 
-    public int GetChild(uint childId, out INativeBlob blob, NodeAccessMode mode)
+    public int GetChild(uint childId, out INativeBlob blob, NativeNodeKey mode)
     {
         // Ids not in the list get no blob, yet still return 0.
         if (!_childIds.Contains(childId))
@@ -72,7 +72,7 @@ internal sealed class ArchiveWriter2 : INativeNodeTable, IDisposable
             return 0;
         }
 
-        if (mode == NodeAccessMode.Write)
+        if (mode == NativeNodeKey.Write)
         {
             if (!_singleStream)
             {
@@ -98,7 +98,7 @@ internal sealed class ArchiveWriter2 : INativeNodeTable, IDisposable
         return 0;
     }
 
-    public void Remove(NodeAccessMode mode)
+    public void Remove(NativeNodeKey mode)
     {
     }
 

@@ -3,7 +3,7 @@ using System.IO;
 
 /// <summary>
 /// LZMA decoder. WriteBytes applies the 5-byte properties, ReadHeader can prime the window, and
-/// CopyChunk decodes one stream of outSize bytes.
+/// CopyStreams decodes one stream of outSize bytes.
 /// </summary>
 internal sealed class CryptoHeader : IStreamCopier, IByteSink
 {
@@ -306,7 +306,7 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 		posAlignDecoder.Init();
 	}
 
-	public void CopyChunk(Stream inStream, Stream outStream, long inSize, long outSize, IProgressSink progress)
+	public void CopyStreams(Stream inStream, Stream outStream, long inSize, long outSize, IRangeCallback progress)
 	{
 		InitDecoder(inStream, outStream);
 		StateTables.LzmaState state = default(StateTables.LzmaState);
@@ -464,7 +464,7 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 
 	public bool ReadHeader(Stream stream)
 	{
-		// solid stays true for every later CopyChunk, and InitDecoder passes it to outWindow.Init.
+		// solid stays true for every later CopyStreams, and InitDecoder passes it to outWindow.Init.
 		solid = true;
 		return outWindow.Train(stream);
 	}

@@ -1,9 +1,18 @@
 using System;
 using System.Runtime.InteropServices;
 
-internal sealed class ManagedStream : SeekableStream, INativeBlob, INativeStream
+internal sealed class ManagedStream : SeekableStream, INativeBlob, INativeStream, IDisposable
 {
-    public int __n96b7c3340557adeeef76d438(long newSize)
+    public ManagedStream(System.IO.Stream stream) : base(stream)
+    {
+    }
+
+    public void Dispose()
+    {
+        baseStream.Dispose();
+    }
+
+    public int SetSize(long newSize)
     {
         baseStream.SetLength(newSize);
         return 0;
@@ -13,7 +22,7 @@ internal sealed class ManagedStream : SeekableStream, INativeBlob, INativeStream
     /// Always reports success and writes the full count as processed, since Stream.Write either
     /// writes it all or throws.
     /// </summary>
-    public int __n1b2d152e0ebde2266dbc7975(byte[] buffer, uint count, IntPtr processedSize)
+    public int Write(byte[] buffer, uint count, IntPtr processedSize)
     {
         // Forces a generation 0 collection before every write.
         GC.Collect(0);

@@ -141,7 +141,7 @@ internal sealed class PluginFileWriter
         // here.
         System.Runtime.InteropServices.GCHandle gchandle = System.Runtime.InteropServices.GCHandle.Alloc(list.ToArray(), System.Runtime.InteropServices.GCHandleType.Pinned);
         System.Runtime.InteropServices.GCHandle gchandle2 = System.Runtime.InteropServices.GCHandle.Alloc(list2.ToArray(), System.Runtime.InteropServices.GCHandleType.Pinned);
-        ErrorHelper.ThrowForHResult(comparer.__n772a2eaef8fdce8846a4c19e(gchandle.AddrOfPinnedObject(), gchandle2.AddrOfPinnedObject(), list2.Count));
+        ErrorHelper.ThrowForHResult(comparer.Compare(gchandle.AddrOfPinnedObject(), gchandle2.AddrOfPinnedObject(), list2.Count));
         gchandle.Free();
         gchandle2.Free();
     }

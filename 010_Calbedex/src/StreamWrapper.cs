@@ -2,6 +2,10 @@ using System;
 
 internal sealed class StreamWrapper : SeekableStream, IDisposable, IStreamReader, IBlockStream
 {
+    public StreamWrapper(System.IO.Stream stream) : base(stream)
+    {
+    }
+
     public void Dispose()
     {
         // Nulling the stream makes repeated Dispose calls no-ops; reads after disposal throw.

@@ -88,7 +88,7 @@ internal static class ZipExtractor
 		stream = master;
 
 		compression = new CryptoHeader();
-		compression.SetReadProperties(buffer);
+		compression.WriteBytes(buffer);
 	}
 
 	private static string GetEntryPath(string folder, string entryFileName)
@@ -136,7 +136,7 @@ internal static class ZipExtractor
 			{
 				var pos = master.Position;
 
-				compression.Extract(stream, saveStream, header.CompressedSize,
+				compression.CopyStreams(stream, saveStream, header.CompressedSize,
 						header.UncompressedSize, null);
 
 				saveStream.Flush();

@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The archive format the archive tools open and write (written for this project from its callers,
+/// which only pass the default): the zip format.
+/// </summary>
+internal enum ArchiveKey
+{
+    Zip
+}
+
+/// <summary>
+/// Settings for writing an archive (written for this project from PluginFileWriter and
+/// ResourceBundleWriter, which only hand on the default, null).
+/// </summary>
+internal sealed class ProjectSettings
+{
+}
+
+/// <summary>
+/// Class ids and writer parameters of the archive formats (written for this project from ArchiveTools
+/// and PluginFileWriter). The ids are those of the archive library whose interfaces NativeInterfaces
+/// declares (its zip handler); without settings the writer gets no parameters and keeps its defaults.
+/// </summary>
+internal static class KeyFactory
+{
+    public static Guid GetClassId(ArchiveKey key) => new Guid("23170F69-40C1-278A-1000-000110010000");
+
+    public static Guid rxv(ArchiveKey key) => GetClassId(key);
+
+    public static Dictionary<string, string> rxw(ArchiveKey key, ProjectSettings settings) => new Dictionary<string, string>();
+}
