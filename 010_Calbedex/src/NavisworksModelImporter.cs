@@ -90,7 +90,7 @@ public sealed class NavisworksModelImporter : PointCloudPluginBase
         ExportScope fileExtensionType = ModeParser.ParseMode(Path.GetExtension(model.SourceFileName));
         NavisworksSceneExporter exporter = new NavisworksSceneExporter()
         {
-            displayUnit = NavisworksSceneExporter.DisplayUnit.Meters
+            displayUnit = NavisworksSceneExporter.DisplayUnit.PointCloud
         };
         List<ColoredPoint> list = exporter.CollectPoints(model.RootItem.Model, scaleToM, fileExtensionType);
         return list;
@@ -99,7 +99,7 @@ public sealed class NavisworksModelImporter : PointCloudPluginBase
     protected override List<PluginWeb_PointCloudFile> LoadFiles()
     {
         Document activeDocument = Application.ActiveDocument;
-        DocumentSetup.csq(activeDocument, "Document not found.");
+        ArgumentGuard.RequireNotNull(activeDocument, nameof(activeDocument), "Document not found.");
         List<PluginWeb_PointCloudFile> pointCloudFileList = new List<PluginWeb_PointCloudFile>();
         foreach (Model model in activeDocument.Models)
         {
