@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Calbedex.Plugins.Core.Upload.Dialog.Properties;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>

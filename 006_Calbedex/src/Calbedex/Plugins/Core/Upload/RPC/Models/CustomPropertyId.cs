@@ -7,7 +7,7 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Models
     /// The values -994 and -993 are also written as literals in the discipline definitions, so they
     /// must be changed together.
     /// </summary>
-    internal enum CustomPropertyId
+    public enum CustomPropertyId
     {
         /// <summary>
         /// Upload field for RVT/NWD/NWF: Name of file that should be looked for locally on the computer.

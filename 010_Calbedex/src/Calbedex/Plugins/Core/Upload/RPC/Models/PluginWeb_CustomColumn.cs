@@ -102,9 +102,9 @@ public class PluginWeb_CustomColumn
       PluginWeb_CustomColumn plugin = new PluginWeb_CustomColumn
       {
          ColumnWidth = Math.Max(property.GetPriority(), MinimumColumnWidth),
-         ValueType = property.ColumnValueType(),
+         ValueType = property.GetParentModel(),
          Name = property.GetName(),
-         Types = property.PropertyTypes(),
+         Types = property.GetSupportedFileTypes(),
          PropertyDefinitionMasterId = property.GetDefinitionId(),
          MatchName = string.Format(
             Resources.STRING_BOX_PROPERTY_PLUGIN_COLUMN_NAME,
@@ -114,7 +114,7 @@ public class PluginWeb_CustomColumn
          SortPriority = property.GetOrder(),
          AllowColumnSort = property.IsEnabled(),
          IsOptional = property.IsFolderBased(),
-         CannotEditColumnReason = property.PropertyCannotEditColumnReason()
+         CannotEditColumnReason = property.GetDescription()
       };
 
       return plugin;
