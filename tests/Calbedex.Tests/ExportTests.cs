@@ -6,7 +6,6 @@ using Xunit;
 
 /// <summary>
 /// Export job (issue 6): the chunked upload of an exported package (ChunkedFileProcessor).
-/// The exporter, its handler and the package writer are not in the build yet (README).
 /// </summary>
 public class ExportTests
 {
@@ -87,5 +86,77 @@ public class ExportTests
         {
             File.Delete(path);
         }
+    }
+}
+
+/// <summary>
+/// The scene exporter's rules that run without hidden strings: what its primitive callback keeps in
+/// each mode, which items count as points, and how a material batch combines placed instances.
+/// </summary>
+public class SceneExportTests
+{
+    private static Autodesk.Navisworks.Api.ModelItem Item(bool hidden, double[] triangle, params double[][] points)
+    {
+        var item = new Autodesk.Navisworks.Api.ModelItem { IsHidden = hidden, InstanceGuid = Guid.NewGuid() };
+        item.FileCategories.Add(new Autodesk.Navisworks.Api.PropertyCategory { Name = Autodesk.Navisworks.Api.PropertyCategoryNames.Geometry });
+        item.Geometry = new Autodesk.Navisworks.Api.ModelGeometry();
+        if (triangle != null) item.Geometry.Triangles.Add(triangle);
+        item.Geometry.Points.AddRange(points);
+        return item;
+    }
+
+    [Theory]
+    [InlineData(NavisworksSceneExporter.DisplayUnit.Mesh, 3, 0)]
+    [InlineData(NavisworksSceneExporter.DisplayUnit.PointCloud, 2, 2)]
+    public void TheCallbackKeepsTrianglesInMeshModeAndPointsInPointCloudMode(NavisworksSceneExporter.DisplayUnit mode, int vertices, int colours)
+    {
+        var item = Item(false, new double[] { 0, 0, 0, 1, 0, 0, 0, 1, 0 }, new double[] { 5, 6, 7, 1, 0, 0 }, new double[] { 8, 9, 10 });
+        var builder = new PrimitiveMeshBuilder { PrimitiveKind = mode };
+        foreach (var fragment in Autodesk.Navisworks.Api.ComApi.ComApiBridge.ToInwOaPath(item).Fragments())
+        {
+            builder.ReadTransform(fragment.GetLocalToWorldMatrix());
+            fragment.GenerateSimplePrimitives(Autodesk.Navisworks.Api.Interop.ComApi.nwEVertexProperty.eNORMAL | Autodesk.Navisworks.Api.Interop.ComApi.nwEVertexProperty.eCOLOR, builder);
+        }
+        Assert.Equal(vertices, builder.Vertices.Count);
+        Assert.Equal(colours, builder.Colors.Count);
+        if (mode == NavisworksSceneExporter.DisplayUnit.PointCloud)
+        {
+            Assert.Equal(new Vector33(5, 6, 7), builder.Vertices[0]);
+            Assert.Equal(new Vector33(1, 0, 0), builder.Colors[0]);
+        }
+    }
+
+    [Fact]
+    public void OnlyVisiblePointItemsAddTheirPrimitives()
+    {
+        var root = new Autodesk.Navisworks.Api.ModelItem();
+        root.AddChild(Item(false, null, new double[] { 0, 0, 0 }, new double[] { 1, 1, 1 }));
+        root.AddChild(Item(true, null, new double[] { 2, 2, 2 }));
+        root.AddChild(Item(false, new double[] { 0, 0, 0, 1, 0, 0, 0, 1, 0 }));
+        Assert.Equal(2L, NavisworksSceneExporter.SumPrimitiveCount(root));
+    }
+
+    [Fact]
+    public void ABatchPlacesEachInstanceShiftedScaledAndYUpWithItsNodeIndex()
+    {
+        var part = new PrimitiveMeshBuilder();
+        part.MeshBuilder.AddVertex(new Vector33(0, 0, 0));
+        part.MeshBuilder.AddVertex(new Vector33(1, 0, 0));
+        part.MeshBuilder.AddVertex(new Vector33(0, 1, 0));
+        part.MeshBuilder.AddTriangle(0, 1, 2);
+        var meshPart = new MeshPart(part);
+        meshPart.Instances.Add(new PlacedInstance(Matrix4.CreateTranslation(new Vector33(10, 0, 0)), false, 4));
+        meshPart.Instances.Add(new PlacedInstance(Matrix4.CreateTranslation(new Vector33(0, 0, 5)), true, 7));
+        var batch = new GeometryBuilder();
+        batch.faceGroups.Add(1, meshPart);
+        batch.Build(new ScaledValue { Scale = 2, Info = new Vector33(1, 1, 1) });
+        Assert.True(batch.completed.WaitOne(0));
+        Assert.Equal(2, batch.triangleCount);
+        Assert.Equal(new[] { 4, 7 }, batch.output.FaceIds);
+        // First instance: (10,0,0) - (1,1,1) = (9,-1,-1), written as (y, z, x) * 2.
+        Assert.Equal(new Vector33(-2, -2, 18), batch.output.Vertices[0]);
+        Assert.Equal(6, batch.output.Indices.Count);
+        // The mirrored instance's triangle is written with the opposite winding.
+        Assert.NotEqual(batch.output.Indices[1] - batch.output.Indices[0], batch.output.Indices[4] - batch.output.Indices[3]);
     }
 }
