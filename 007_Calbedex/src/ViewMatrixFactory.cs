@@ -8,7 +8,7 @@ internal sealed class ViewMatrixFactory
     public static ValueSource LookAt(DoubleVector3 eye, DoubleVector3 target)
     {
         DoubleVector3 direction = eye - target;
-        DoubleVector3 forward = direction.Normalize();
+        DoubleVector3 forward = direction.Normalized;
         // With forward.Y outside (-0.95, 0.95) the view is nearly vertical, so world Y would give
         // a near-zero cross product and X is used as up instead.
         return LookAt(eye, target, forward.Y > -0.95 && forward.Y < 0.95 ? new DoubleVector3(0d, 1d, 0d) : new DoubleVector3(1d, 0d, 0d));
@@ -20,12 +20,12 @@ internal sealed class ViewMatrixFactory
     /// </summary>
     public static ValueSource LookAt(DoubleVector3 eye, DoubleVector3 target, DoubleVector3 up)
     {
-        ValueSource matrix = ValueSource.CreateIdentity();
-        DoubleVector3 zAxis = (eye - target).Normalize();
-        DoubleVector3 xAxis = DoubleVector3.Cross(up, zAxis).Normalize();
+        ValueSource matrix = ValueSource.Identity();
+        DoubleVector3 zAxis = (eye - target).Normalized;
+        DoubleVector3 xAxis = DoubleVector3.CrossProduct(up, zAxis).Normalized;
         // Both inputs are unit length and at right angles, so the cross product is already unit
         // length.
-        DoubleVector3 yAxis = DoubleVector3.Cross(zAxis, xAxis);
+        DoubleVector3 yAxis = DoubleVector3.CrossProduct(zAxis, xAxis);
         matrix.M11 = xAxis.X;
         matrix.M12 = yAxis.X;
         matrix.M13 = zAxis.X;
@@ -38,9 +38,9 @@ internal sealed class ViewMatrixFactory
         matrix.M32 = yAxis.Z;
         matrix.M33 = zAxis.Z;
         matrix.M34 = 0d;
-        matrix.M41 = -xAxis.Dot(eye);
-        matrix.M42 = -yAxis.Dot(eye);
-        matrix.M43 = -zAxis.Dot(eye);
+        matrix.M41 = -xAxis.ids(eye);
+        matrix.M42 = -yAxis.ids(eye);
+        matrix.M43 = -zAxis.ids(eye);
         matrix.M44 = 1d;
         return matrix;
     }
@@ -67,7 +67,7 @@ internal sealed class ViewMatrixFactory
     /// </summary>
     public static ValueSource CreatePerspective(double aspectRatio, double cotangentHalf, double nearPlane, double farPlane)
     {
-        ValueSource matrix = ValueSource.CreateIdentity();
+        ValueSource matrix = ValueSource.Identity();
         double top = nearPlane * (1d / cotangentHalf);
         double bottom = -top;
         double left = bottom * aspectRatio;

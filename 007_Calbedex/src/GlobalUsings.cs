@@ -1,0 +1,4 @@
+// One class under several names: callers in 006 and 007 name these by their other names.
+global using DoubleVector3 = Vector33;
+global using LoginArgs = TextEventArgs;
+global using ValueSource = Matrix4;
