@@ -2,3 +2,4 @@
 global using DoubleVector3 = Vector33;
 global using LoginArgs = TextEventArgs;
 global using ValueSource = Matrix4;
+global using EntityBase = ModelBase;

@@ -57,7 +57,7 @@ internal sealed class TreeNode
     internal NodeOwner Owner;
 }
 
-internal sealed class ProjectFilterRequest : EntityBase2<ProjectFolders>
+internal sealed class ProjectFilterRequest : RequestBase<ProjectFolders>
 {
     public long ProjectID;
 }
@@ -93,7 +93,7 @@ internal sealed class ModelImportSettings
     public bool IsLocked;
 }
 
-internal sealed class LanguageQuery : EntityBase2<LanguageRecord>
+internal sealed class LanguageQuery : RequestBase<LanguageRecord>
 {
     public long ProjectID;
 }
@@ -155,7 +155,7 @@ internal sealed class BoundingBox
     public bool IsVisible;
 }
 
-internal sealed class BuildingQuery : EntityBase2<EnumResponse>
+internal sealed class BuildingQuery : RequestBase<EnumResponse>
 {
     public long ProjectID;
     public List<long> BuildingModelIds;

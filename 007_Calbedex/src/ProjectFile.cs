@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 /// <summary>
 /// Represents a model file of a project
 /// </summary>
-internal sealed class ProjectFile : EntityBase2<ResourceLoader>
+internal sealed class ProjectFile : RequestBase<ResourceLoader>
 {
     /// <summary>
     /// These fields back the serialized properties below.

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-internal sealed class ProjectFileInfo : EntityBase2<DownloadRecord>
+internal sealed class ProjectFileInfo : RequestBase<DownloadRecord>
 {
     #region Fields
 

@@ -1,7 +1,7 @@
 /// <summary>
 /// Request for one folder within one project.
 /// </summary>
-internal sealed class ProjectFolderRequest : EntityBase2<FolderState>
+internal sealed class ProjectFolderRequest : RequestBase<FolderState>
 {
     public long ProjectID;
 

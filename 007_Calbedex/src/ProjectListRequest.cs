@@ -1,7 +1,7 @@
 /// <summary>
 /// Request keyed by project id that yields a ProjectReference.
 /// </summary>
-internal sealed class ProjectListRequest : EntityBase2<ProjectReference>
+internal sealed class ProjectListRequest : RequestBase<ProjectReference>
 {
     public long ProjectID;
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// Request keyed by project id that yields a ProjectStatus.
 /// </summary>
-internal sealed class ProjectRequest : EntityBase2<ProjectStatus>
+internal sealed class ProjectRequest : RequestBase<ProjectStatus>
 {
     public long ProjectID;
 }
