@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+interface ICompositeNode
+{
+  string GetKey();
+
+  ICompositeNode Merge(ICompositeNode other);
+
+  bool IsEmpty();
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+
+internal sealed class CodeLabel
+{
+    public string Code;
+    public string Label;
+}

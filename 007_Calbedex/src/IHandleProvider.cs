@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+internal interface IHandleProvider
+{
+    IHandle GetSourceHandle();
+}

@@ -1,0 +1,7 @@
+using System;
+using System.Collections.Generic;
+
+internal sealed class ProjectFilterRequest : RequestBase<ProjectFolders>
+{
+    public long ProjectID;
+}
