@@ -3,3 +3,4 @@ global using DoubleVector3 = Vector33;
 global using LoginArgs = TextEventArgs;
 global using ValueSource = Matrix4;
 global using EntityBase = ModelBase;
+global using ResponseBase = ModelBase;
