@@ -4,3 +4,4 @@ global using LoginArgs = TextEventArgs;
 global using ValueSource = Matrix4;
 global using EntityBase = ModelBase;
 global using ResponseBase = ModelBase;
+global using EntityID = EntityId;
