@@ -1,5 +1,3 @@
-using PluginCore.Common;
-using PluginCore.Extensions;
 using System.Collections.Generic;
 
 namespace PluginCore.RPC
