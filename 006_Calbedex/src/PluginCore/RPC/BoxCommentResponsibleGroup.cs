@@ -1,3 +1,5 @@
+using PluginCore.Common;
+using PluginCore.Extensions;
 using System.Collections.Generic;
 
 namespace PluginCore.RPC
