@@ -20,11 +20,11 @@ internal class NullSafeStringContractResolver : CamelCasePropertyNamesContractRe
         return property;
     }
 
-    private sealed class EmptyStringValueProvider : IValueProvider
+    private sealed class EmptyStringValueProvider : Newtonsoft.Json.Serialization.IValueProvider
     {
-        private IValueProvider inner;
+        private Newtonsoft.Json.Serialization.IValueProvider inner;
 
-        public EmptyStringValueProvider(IValueProvider innerProvider)
+        public EmptyStringValueProvider(Newtonsoft.Json.Serialization.IValueProvider innerProvider)
         {
             if (innerProvider == null)
             {
