@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
-sealed class ProjectIdCommand : bwy<FolderTree>
+sealed class ProjectIdCommand : RequestBase<FolderTree>
 {
   public long ProjectID;
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
-sealed class ProjectIdSelection : bwy<LanguageEntry>
+sealed class ProjectIdSelection : RequestBase<LanguageEntry>
 {
   public long ProjectID;
 }
