@@ -160,3 +160,22 @@ public class SceneExportTests
         Assert.NotEqual(batch.output.Indices[1] - batch.output.Indices[0], batch.output.Indices[4] - batch.output.Indices[3]);
     }
 }
+
+public class ArchiveReadTests
+{
+    // An LZMA stream (from Python's lzma, "alone" format: 5 property bytes, 8 size bytes, then data) of a text
+    // with repeats, so both literals and matches are decoded.
+    private const string Packed = "XQAAgAD//////////wAwmIiqAiJIvs682KzPASDdU0FTs8K+XIeqnhEUVNEq3hU/mLcO9NWeczBkAq0fs//3wkAA";
+
+    [Fact]
+    public void AnLzmaEntryDecodesToItsText()
+    {
+        const string text = "abcabcabcabcabcabc, the exporter writes the scene; the exporter writes the scene again.";
+        var packed = Convert.FromBase64String(Packed);
+        var decoder = new CryptoHeader();
+        decoder.WriteBytes(packed);
+        var output = new MemoryStream();
+        decoder.CopyStreams(new MemoryStream(packed, 13, packed.Length - 13), output, packed.Length - 13, text.Length, null);
+        Assert.Equal(text, System.Text.Encoding.ASCII.GetString(output.ToArray()));
+    }
+}
