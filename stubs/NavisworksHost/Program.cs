@@ -120,8 +120,12 @@ namespace NavisworksHost
                 {
                     inner = inner.InnerException;
                 }
-                Console.WriteLine(what + ": stopped: " + inner.GetType().Name + ": " + inner.Message.Split('\n')[0]
-                    + " (at " + (inner.StackTrace ?? string.Empty).Split('\n').FirstOrDefault()?.Trim() + ")");
+                // The first frame outside the string resolver says which step stopped.
+                string[] frames = (inner.StackTrace ?? string.Empty).Split('\n').Select(f => f.Trim()).Where(f => f.Length > 0).ToArray();
+                string at = frames.FirstOrDefault(f => !f.Contains("StringResolver")) ?? frames.FirstOrDefault();
+                bool hidden = frames.Any(f => f.Contains("StringResolver"));
+                Console.WriteLine(what + ": stopped: " + inner.GetType().Name + (hidden ? " in StringResolver (hidden string, no payload)" : ": " + inner.Message.Split('\n')[0])
+                    + " (at " + at + ")");
             }
         }
     }

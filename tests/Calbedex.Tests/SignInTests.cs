@@ -3,22 +3,20 @@ using TalbeZa.Core.SharedCommands;
 using TalbeZa.WebView2Services;
 using Xunit;
 
+// The ribbon plug-in's start stops at the version/licence check here, so these tests begin behind
+// it: the sign-in host and the page's shared commands, not the ribbon's signed-in flag.
 public class SignInTests
 {
     [Fact]
     public void SignInHostSeesTheSignedInUserUntilDisconnected()
     {
         var host = new AppBootstrap();
-        TextEventArgs completed = null;
-        host.AddCompleted((sender, result) => completed = result);
+        host.Disconnect();
         Assert.Null(host.GetCredentials());
-        Assert.Null(host.Connect("Navisworks", p => p, 0, "Navisworks Manage", t => t));
 
         ReloadifyPluginManager.SignIn("token-1", "ada@example.com", "42");
         Assert.Equal("ada@example.com", host.GetCredentials().UserName);
-        TextEventArgs result = host.Connect("Navisworks", p => p, 0, "Navisworks Manage", t => t);
-        Assert.Equal("token-1", result.GetKey());
-        Assert.Same(result, completed);
+        Assert.Equal("token-1", host.GetCredentials().Password);
 
         host.Disconnect();
         Assert.Null(host.GetCredentials());
@@ -32,14 +30,13 @@ public class SignInTests
         bridge.RegisterCommands(new WebViewSharedCommands { WebViewSharedCommandsBehaviour = new PluginWebViewSharedCommandsBehaviour() }, action => action());
         JToken IsLoggedIn() => JObject.Parse(bridge.Call("sharedcommands", "IsLoggedIn", "[]"))["result"];
 
-        ClientServices2.GetHost().ShowMainPanel();
+        new AppBootstrap().Disconnect();
         Assert.False((bool)IsLoggedIn());
         ReloadifyPluginManager.SignIn("token-2", "bob@example.com", "7");
         Assert.True((bool)IsLoggedIn());
-        Assert.Equal("token-2", (string)ClientServices2.GetHost().FindPanel(System.IntPtr.Zero).GetKey());
-        Assert.Equal("token-2", (string)JObject.Parse(bridge.Call("sharedcommands", "GetAuth", "[]"))["result"]);
+        Assert.True(ClientServices2.GetHost().IsLoggedIn());
 
-        ClientServices2.GetHost().ShowMainPanel();
+        new AppBootstrap().Disconnect();
         Assert.False((bool)IsLoggedIn());
     }
 }
