@@ -70,10 +70,13 @@ public class VersionCheckTests
     }
 
     [Fact]
-    public void TheStartIsRefusedWithoutLicenceData()
+    public void TheRibbonPluginsStartIsRefusedWithoutLicenceData()
     {
         Assert.Equal(VersionState.NoLicenseData, PluginVersionCheck.ResolveState(new PluginVersion("2.0.0")).GetState());
-        Assert.ThrowsAny<Exception>(() => ValidationRegistry.VersionValidation(Host, new PluginVersion("2.0.0")));
+        // The plug-in's static constructor takes the host's version from the host and checks it
+        // first; nothing after the check (sign-in host, message-box bridge) is set up.
+        Assert.Throws<TypeInitializationException>(() => new CalbedexCommandPlugin());
         Assert.Equal(CadProgram.Navisworks, ProjectContext.GetCadProgram());
+        Assert.Equal("2.0.0", ProjectContext.GetCurrentVersion().ToString());
     }
 }
