@@ -10,7 +10,7 @@ internal sealed class PolygonGeometry : GeometryBase
 
     public PolygonGeometry(List<List<double[]>> list)
     {
-        this.wnk = StringResolver.ResolveString(1081535396);
+        this.GeometryType = StringResolver.ResolveString(1081535396);
         this.Coordinates = list;
     }
 

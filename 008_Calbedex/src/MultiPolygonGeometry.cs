@@ -15,7 +15,7 @@ internal sealed class MultiPolygonGeometry : GeometryBase
 	/// </summary>
 	public MultiPolygonGeometry(List<List<double[]>> coordinates)
 	{
-		this.wlp = StringResources.tvu(-1362653178);
+		this.GeometryType = StringResources.tvu(-1362653178);
 		this.Coordinates = coordinates;
 	}
 

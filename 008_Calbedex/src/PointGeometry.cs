@@ -8,7 +8,7 @@ internal sealed class PointGeometry : GeometryBase
 {
 	public PointGeometry(double x, double y)
 	{
-		this.wlp = StringResources.tvu(-1362629582);
+		this.GeometryType = StringResources.tvu(-1362629582);
 		// The x-then-y order is how the pair is written under "coordinates".
 		this.Coordinates = new double[] { x, y };
 	}
