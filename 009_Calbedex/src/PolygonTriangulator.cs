@@ -28,7 +28,7 @@ internal sealed class PolygonTriangulator
 
         // With unit vectors, the cross product is the sine of the corner angle. With reversal,
         // near-collinear corners (below 0.00001) also count as convex, which loosens the test.
-        double d = Point2.CrossProduct(P, Q);
+        double d = Point2.vhx(P, Q);
         if (reversal)
         {
             if (d < 0.00001)
@@ -129,7 +129,7 @@ internal sealed class PolygonTriangulator
         {
             Point2 vector2D2 = points[i];
             Point2 vector2D3 = points[i + 1];
-            num += Point2.CrossProduct(vector2D3 - vector2D, vector2D2 - vector2D);
+            num += Point2.vhx(vector2D3 - vector2D, vector2D2 - vector2D);
         }
         return num * 0.5;
     }

@@ -15,10 +15,10 @@ internal sealed class SurfaceStyle
 
     public void WriteStyleXml(XmlWriter writer)
     {
-        XmlHelper.WriteElement(writer, "ColorModeItem", () =>
+        XmlWriterExtensions.WriteElement(writer, "ColorModeItem", () =>
         {
             writer.WriteAttributeString("ColorValue", StyleName);
-            XmlHelper.WriteElement(writer, "Colors", () =>
+            XmlWriterExtensions.WriteElement(writer, "Colors", () =>
             {
                 // Colours are written as "R, G, B" decimal text, and alpha is never written.
                 writer.WriteAttributeString("ColorBackground",
@@ -33,7 +33,7 @@ internal sealed class SurfaceStyle
                 // locale.
                 if (this.Transparency > 0.0f)
                 {
-                    writer.WriteAttributeString("EyeOpacity", this.Transparency.ToString(Cultures.Invariant));
+                    writer.WriteAttributeString("EyeOpacity", this.Transparency.ToString(Culture.rao));
                     writer.WriteAttributeString("HasOpacityImage", "true");
                 }
             });
