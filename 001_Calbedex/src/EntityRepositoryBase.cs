@@ -1,8 +1,5 @@
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Plugins;
-using Autodesk.Navisworks.Api.Views;
-using CalbedexNavisworksBIM.Core;
-using WorkSpaceProtocol;
 
 /// <summary>
 /// Generic persistence for stored entities; T needs a parameterless constructor so Load can create

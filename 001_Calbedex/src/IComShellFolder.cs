@@ -1,7 +1,5 @@
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Plugins;
-using Autodesk.Navisworks.Api.Views;
-using CalbedexNavisworksBIM.Core;
 
 /// <summary>
 /// Native folder-like collection interface; the declaration order of the methods is the vtable and

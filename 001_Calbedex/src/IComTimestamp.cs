@@ -6,14 +6,10 @@ using Autodesk.Navisworks.Api.Clash;
 using Autodesk.Navisworks.Api.Interop;
 using Autodesk.Navisworks.Api.Interop.ComApi;
 using Autodesk.Navisworks.Api.Plugins;
-using Autodesk.Navisworks.Api.Views;
-using CalbedexNavisworksBIM.Core;
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using Calbedex.Plugins.Core.Shared.RestClient.Models;
 using ClashResult = Autodesk.Navisworks.Api.Clash.ClashResult;
 using ComboBox = System.Windows.Controls.ComboBox;
 using ComboBoxItem = System.Windows.Controls.ComboBoxItem;
-using Control = Autodesk.Navisworks.Api.Controls.Control;
 using Point = System.Windows.Point;
 using Window = System.Windows.Window;
 

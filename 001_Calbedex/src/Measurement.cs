@@ -1,3 +1,5 @@
+using Autodesk.Navisworks.Api;
+
 public sealed class Measurement
 {
     public double Value;

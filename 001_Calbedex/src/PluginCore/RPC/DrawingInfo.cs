@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
+using DrawingTypeEnum = Calbedex.Plugins.Core.RPC.DrawingTypeEnum;
 
 namespace PluginCore.RPC
 {

@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using System.IO;
 using System.Net.Http;
 using System.Linq.Expressions;
-using Calbedex.Plugins.Core.Extensions;
 using System.Runtime.InteropServices;
 
 namespace Calbedex.Plugins.Core.Config

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using ClashTestStatus = Calbedex.Plugins.Core.Comments.Models.Clash.ClashTestStatus;
+using ClashTestType = Calbedex.Plugins.Core.Comments.Models.Clash.ClashTestType;
 
 namespace PluginCore.RPC.Models.ClashModels
 {

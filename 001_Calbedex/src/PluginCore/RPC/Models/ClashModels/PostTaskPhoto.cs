@@ -2,6 +2,7 @@ using PluginCore.RPC.Models;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using KeyValueShared = Calbedex.Plugins.Core.RPC.KeyValueShared;
 
 namespace PluginCore.RPC.Models.ClashModels;
 

@@ -3,7 +3,7 @@ namespace PluginCore.RPC.Models.ClashModels
     /// <summary>
     /// IDs are nullable, so a project may have a name but no ID yet.
     /// </summary>
-    public class ProjectSetting
+    public partial class ProjectSetting
     {
         public string ProjectName;
 

@@ -1,5 +1,6 @@
 using PluginCore.RPC;
 using System.Collections.Generic;
+using LevelInfo = Calbedex.Plugins.Core.RPC.LevelInfo;
 
 namespace PluginCore.RPC.Models.ClashModels;
 
@@ -7,7 +8,7 @@ namespace PluginCore.RPC.Models.ClashModels;
 /// Per-model settings carried with a clash result. Levels starts empty, while the string fields
 /// stay null until assigned.
 /// </summary>
-public class ProjectSetting{
+public partial class ProjectSetting{
 	public string ExternalBuildingID;
 	public string ExternalBuildingName;
 
