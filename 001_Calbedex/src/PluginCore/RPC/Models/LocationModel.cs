@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LocationImage = Calbedex.Plugins.Core.Comments.Models.LocationImage;
-using Coloring = Calbedex.Plugins.Core.Comments.Models.Coloring;
-using Component = Calbedex.Plugins.Core.Comments.Models.Component;
 
 namespace PluginCore.RPC.Models
 {

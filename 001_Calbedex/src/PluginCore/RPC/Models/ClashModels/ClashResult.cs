@@ -1,7 +1,6 @@
 using PluginCore.RPC.Models;
 using System;
 using System.Collections.Generic;
-using ClashResultStatus = Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultStatus;
 
 namespace PluginCore.RPC.Models.ClashModels;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ClashTestStatus = Calbedex.Plugins.Core.Comments.Models.Clash.ClashTestStatus;
 using ClashTestType = Calbedex.Plugins.Core.Comments.Models.Clash.ClashTestType;
+using ClashResult = Calbedex.Plugins.Core.Comments.Models.Clash.ClashResultModel;
 
 namespace PluginCore.RPC.Models.ClashModels
 {
