@@ -1,3 +1,4 @@
 // Names other parts give classes the build already has (same members and role).
 global using BimBuildingId = EntityId;
 global using Vector3 = Vector33;
+global using ajm = ModelBase;

@@ -1,4 +1,4 @@
-internal sealed class ProjectLanguageRequest : atp<LanguageTranslation>
+internal sealed class ProjectLanguageRequest : RequestBase<LanguageTranslation>
 {
     public long ProjectID;
 }
