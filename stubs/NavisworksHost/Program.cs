@@ -43,6 +43,9 @@ namespace NavisworksHost
             ModelFile.Load(args[0], Autodesk.Navisworks.Api.Application.ActiveDocument);
             Console.WriteLine("host: " + Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Count + " models: "
                 + string.Join(", ", Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Select(m => m.FileName)));
+            // Under Mono a class whose field type failed to load stays unloadable, so the pages' command
+            // sets (the comment plug-in holds the dock pane's type) are built before the pane is asked.
+            var bridge = page.Count > 0 ? PageCalls.CreateBridge() : null;
             var plugins = LoadPlugins(Assembly.Load("Calbedex"));
             foreach (CommandHandlerPlugin handler in plugins.OfType<CommandHandlerPlugin>())
             {
@@ -61,7 +64,7 @@ namespace NavisworksHost
             }
             if (page.Count > 0)
             {
-                PageCalls.Run(page, Console.Out);
+                PageCalls.Run(bridge, page, Console.Out);
             }
             Autodesk.Navisworks.Api.Application.RaiseGuiDestroying();
             return 0;
@@ -83,6 +86,10 @@ namespace NavisworksHost
             {
                 // Types over WPF/WebView2 don't load under Mono; the host still finds the others.
                 types = ex.Types.Where(t => t != null).ToArray();
+                foreach (string stop in ex.LoaderExceptions.Select(e => e.Message.Split('\n')[0]).Distinct())
+                {
+                    Console.WriteLine("load: stopped: " + stop);
+                }
             }
             foreach (Type type in types.Where(t => t.GetCustomAttribute<PluginAttribute>() != null))
             {
@@ -131,17 +138,22 @@ namespace NavisworksHost
     }
 
     /// <summary>
-    /// The model file: {"models": [{"fileName", "properties": {CATEGORY: {NAME: value}},
-    /// "items": [{"name", "properties", "items"}]}], "grids": [{"name", "levels": [{"name", "elevation"}]}]}.
+    /// The model file: {"units", "models": [{"fileName", "guid", "properties": {CATEGORY: {NAME: value}},
+    /// "items": [{"name", "properties", "items"}]}], "grids": [{"name", "levels": [{"name", "elevation"}]}],
+    /// "projects": [{"id", "name", "products"}] (the signed-in user's projects, for the project selector)}.
     /// </summary>
     public static class ModelFile
     {
+        public static JObject Root;
+
         public static void Load(string path, Document document)
         {
-            JObject root = JObject.Parse(File.ReadAllText(path));
+            JObject root = Root = JObject.Parse(File.ReadAllText(path));
+            document.Units = root["units"] == null ? document.Units : (Units)Enum.Parse(typeof(Units), (string)root["units"]);
             foreach (JObject model in root["models"] ?? new JArray())
             {
                 var loaded = new Model { FileName = (string)model["fileName"], SourceFileName = (string)model["fileName"] };
+                loaded.Guid = model["guid"] == null ? loaded.Guid : Guid.Parse((string)model["guid"]);
                 loaded.RootItem.DisplayName = Path.GetFileName(loaded.FileName);
                 Fill(loaded.RootItem, model);
                 document.Models.Add(loaded);

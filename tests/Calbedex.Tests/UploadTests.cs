@@ -228,4 +228,22 @@ public class UploadTests
         Assert.Equal("Tower", commands.GetBuildingInBim(building).BimBuilding.Name);
         Assert.False(commands.CanCommit(default));
     }
+
+    /// <summary>
+    /// UploadModel runs the upload window's plug-in: it builds the page's step sets over the open
+    /// document, then opens its WPF window, where the run stops under Mono.
+    /// </summary>
+    [Fact]
+    public void TheUploadJobBuildsItsStepSetsThenStopsAtTheWindow()
+    {
+        Application.ActiveDocument = TwoModels();
+        var upload = new UploadService();
+
+        System.Exception stop = Xunit.Record.Exception(() => upload.Execute());
+
+        Assert.Contains("PresentationFramework", stop.Message);
+        Assert.Equal(new[] { "UploadService", "UploadUIManager", "LevelMappingService", "LevelCreationService", "DisciplineMappingService", "PropertyMappingService", "IFCConfigurationService", "LocalFileMappingService", "FolderSelectionCommands" },
+            upload.Commands.Where(c => !(c is BuildingSelectorCommands)).Select(c => c.CommandsNamespace));
+        Assert.Equal(new[] { "Architecture.nwc", "Structure.nwc" }, upload.GetUploadComponentInfo().UploadFiles.Select(f => f.Title));
+    }
 }

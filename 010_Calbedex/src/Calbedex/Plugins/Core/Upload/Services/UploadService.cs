@@ -17,7 +17,7 @@ using TalbeZa.Core.SharedCommands;
 internal sealed class UploadService : IServiceHost, IUploadService
 {
     private readonly Document document = Application.ActiveDocument;
-    private MainWindow2 window;
+    private ISession window;
     private BuildingService buildings;
     private IfcConfigurationService ifcConfigurations;
     private List<PluginWeb_File> files;
@@ -51,11 +51,14 @@ internal sealed class UploadService : IServiceHost, IUploadService
             new LocalFileMappingServiceCommands(new LocalFileMappingService(document, buildings)),
             folders
         };
-        window = new MainWindow2(720, 700);
+        window = OpenWindow();
         return new SessionBundle { Session = window, Commands = Commands };
     }
 
-    protected override void OnExecute() => window.Show();
+    // The window is WPF; in its own method the step sets above are built where WPF does not load.
+    private static ISession OpenWindow() => new MainWindow2(720, 700);
+
+    protected override void OnExecute() => ((MainWindow2)window).Show();
 
     protected override void OnInitialized()
     {
@@ -65,7 +68,7 @@ internal sealed class UploadService : IServiceHost, IUploadService
     {
     }
 
-    protected internal override void CloseWindow() => window?.Close();
+    protected internal override void CloseWindow() => (window as MainWindow2)?.Close();
 
     public void ShowBuildingSelector()
     {
