@@ -20,7 +20,10 @@ using TalbeZa.WebView2Services;
 
 internal static class PageCalls
 {
-    public static CommandDispatcher CreateBridge()
+    /// <summary>The command sets each job's code builds for its window.</summary>
+    public static List<CommandRegistryBase> JobSets() => UploadSets().Concat(CommentSets()).Concat(PointCloudSets()).Concat(ProjectSets()).ToList();
+
+    public static CommandDispatcher CreateBridge(IEnumerable<CommandRegistryBase> jobSets)
     {
         CommandDispatcher bridge = new CommandDispatcher();
         Action<Action> dispatcher = action => action();
@@ -36,7 +39,7 @@ internal static class PageCalls
         System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Threading.SynchronizationContext());
         ThreadingHelper.CaptureContext();
         bridge.RegisterCommands(new WebViewSharedCommands { WebViewSharedCommandsBehaviour = new PluginWebViewSharedCommandsBehaviour() }, dispatcher);
-        foreach (CommandRegistryBase commands in UploadSets().Concat(CommentSets()).Concat(PointCloudSets()).Concat(ProjectSets()))
+        foreach (CommandRegistryBase commands in jobSets)
         {
             Program.Report("page set " + commands.GetType().Name, () =>
             {

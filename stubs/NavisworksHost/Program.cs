@@ -45,7 +45,7 @@ namespace NavisworksHost
                 + string.Join(", ", Autodesk.Navisworks.Api.Application.ActiveDocument.Models.Select(m => m.FileName)));
             // Under Mono a class whose field type failed to load stays unloadable, so the pages' command
             // sets (the comment plug-in holds the dock pane's type) are built before the pane is asked.
-            var bridge = page.Count > 0 ? PageCalls.CreateBridge() : null;
+            var jobSets = page.Count > 0 ? PageCalls.JobSets() : null;
             var plugins = LoadPlugins(Assembly.Load("Calbedex"));
             foreach (CommandHandlerPlugin handler in plugins.OfType<CommandHandlerPlugin>())
             {
@@ -64,7 +64,7 @@ namespace NavisworksHost
             }
             if (page.Count > 0)
             {
-                PageCalls.Run(bridge, page, Console.Out);
+                PageCalls.Run(PageCalls.CreateBridge(jobSets), page, Console.Out);
             }
             Autodesk.Navisworks.Api.Application.RaiseGuiDestroying();
             return 0;
