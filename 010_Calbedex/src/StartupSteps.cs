@@ -7,6 +7,8 @@ internal static class Initializer
 {
     public static void Initialize()
     {
+        // The start runs on the host's UI thread, where later Send/Post calls must land.
+        ThreadingHelper.CaptureContext();
         AssemblyLoader.InitializeAssemblyLoading();
     }
 }
