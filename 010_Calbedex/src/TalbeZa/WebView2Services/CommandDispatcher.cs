@@ -70,7 +70,7 @@ namespace TalbeZa.WebView2Services
                 {
                     if (i < arguments.Length)
                     {
-                        values[i] = JToken.FromObject(arguments[i] ?? JValue.CreateNull()).ToObject(parameters[i].ParameterType);
+                        values[i] = JToken.FromObject(arguments[i] ?? JValue.CreateNull(), Json).ToObject(parameters[i].ParameterType, Json);
                     }
                     else if (parameters[i].IsOptional)
                     {
@@ -96,11 +96,16 @@ namespace TalbeZa.WebView2Services
             }
         }
 
+        /// <summary>
+        /// The plug-in's own converters (JsonSettings) read and write the page's values.
+        /// </summary>
+        private static readonly JsonSerializer Json = JsonSerializer.Create(new JsonSerializerSettings { Converters = JsonSettings.GetConverters() });
+
         private static string Reply(object result, string error)
         {
             return JsonConvert.SerializeObject(new JObject
             {
-                ["result"] = result == null ? JValue.CreateNull() : JToken.FromObject(result),
+                ["result"] = result == null ? JValue.CreateNull() : JToken.FromObject(result, Json),
                 ["error"] = error
             });
         }
