@@ -247,4 +247,26 @@ internal interface IPluginSession : IAppSession, IDisposable
     void SetFiles(List<PluginWeb_File> files);
 }
 
+public interface IPluginItem
+{
+    BimBuildingId GetId();
+    void SetId(BimBuildingId id);
+    string Name { get; set; }
+    string GetGuid();
+    void SetGuid(string guid);
+    bool IsEnabled();
+    void SetEnabled(bool enabled);
+    bool IsVisible();
+    void SetVisible(bool visible);
+    bool IsLocked();
+    void SetLocked(bool locked);
+    long? GetParentId();
+    void SetParentId(long? parentId);
+    List<PluginFeature> GetFeatures();
+    void SetFeatures(List<PluginFeature> features);
+    long? GetProjectId();
+    void SetProjectId(long? projectId);
+    bool IsSelected();
+    void SetSelected(bool selected);
+}
 
