@@ -38,12 +38,6 @@ internal interface ILevelMappingBuilder
     StringBuilder BuildLevelReport(List<PluginWeb_LevelMapping> mappings, List<DocumentRecord> documents, List<KeyValuePair<string, double>> levels);
 }
 
-public interface IToolbarBuilder
-{
-    void AddColumn(PluginWeb_CustomColumn column);
-    void AddButton(ICustomButtonHost button);
-    void SetEnabled(bool enabled);
-}
 
 /// <summary>
 /// The engine is the first argument, so one invoker can serve several engines; arguments and values
@@ -85,16 +79,7 @@ internal interface IDialogService
 
 
 
-public interface IToolbarProvider
-{
-    void BuildToolbar(IToolbarBuilder builder, ApplicationContext context, List<FileRuleBase> rules);
-}
 
-public interface ICustomButtonHost
-{
-    PluginWeb_CustomButton GetButton();
-    void Bind(ApplicationContext context, List<string> values);
-}
 
 
 public interface IWindowHost
