@@ -35,7 +35,7 @@ internal sealed class SpacingValidator : GraphEdge
                     // are not normalised.
                     if (normal.idp() > 9.99999993922529E-09)
                     {
-                        normals.Add(Vector33.idu(normal));
+                        normals.Add(Vector33.Normalize(normal));
                     }
                 }
                 // Triangles with different indices stop the check at once, before any spacing is

@@ -50,4 +50,23 @@ public class Part010Tests
         Assert.Equal(2, tail.Count);
         Assert.Equal((short)0x0102, tail[0]);
     }
+
+    [Theory]
+    [InlineData(false, 0, (int)SpacingValidator.SpacingResult.Overlap)]
+    [InlineData(true, 0, (int)SpacingValidator.SpacingResult.None)]
+    [InlineData(true, 1, (int)SpacingValidator.SpacingResult.Mismatch)]
+    public void EdgeSpacingComparesTheNormalsOfItsTriangles(bool sameFacing, int secondIndex, int expectedResult)
+    {
+        var expected = (SpacingValidator.SpacingResult)expectedResult;
+        var a = new ModelItem2(new Vector33(0, 0, 0));
+        var b = new ModelItem2(new Vector33(1, 0, 0));
+        var c = new ModelItem2(new Vector33(0, 1, 0));
+        var edge = new SpacingValidator(a, b);
+        edge.GetCandidates().Add(new Triangle(a, b, c));
+        Assert.Equal(SpacingValidator.SpacingResult.Single, edge.ValidateSpacing(out _));
+        edge.GetCandidates().Add(sameFacing ? new Triangle(a, b, c, secondIndex) : new Triangle(b, a, c, secondIndex));
+        Assert.Equal(expected, edge.ValidateSpacing(out double spacing));
+        if (expected == SpacingValidator.SpacingResult.Overlap)
+            Assert.InRange(spacing, 0.98, 1.0);
+    }
 }
