@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 internal abstract class CharBuffer
 {
-    protected char[] chars;
+    protected char[] chars = new char[2];
 
     public char GetFirstChar()
     {

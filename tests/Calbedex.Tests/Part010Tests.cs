@@ -69,4 +69,22 @@ public class Part010Tests
         if (expected == SpacingValidator.SpacingResult.Overlap)
             Assert.InRange(spacing, 0.98, 1.0);
     }
+
+    [Theory]
+    [InlineData("a,b,", (int)ReadFlags.EmptyRow, "a|b|")]
+    [InlineData("\"x,\"\"y\"\"\",z", (int)ReadFlags.EmptyRow, "x,\"y\"|z")]
+    [InlineData("\nq", (int)ReadFlags.SkipEmpty, "q")]
+    [InlineData("\nq", (int)ReadFlags.EmptyRow, "")]
+    [InlineData("\"two\nlines\"", (int)ReadFlags.EmptyRow, "two\r\nlines")]
+    public void CsvRowsSplitOnTheSeparatorAndKeepQuotedText(string text, int flags, string expected)
+    {
+        using (var reader = new CsvRowReader(new StringReader(text), (ReadFlags)flags))
+        {
+            reader.SetFirstChar(',');
+            reader.SetSecondChar('"');
+            var fields = new System.Collections.Generic.List<string> { "stale", "stale", "stale", "stale" };
+            Assert.True(reader.ReadFields(fields));
+            Assert.Equal(expected, string.Join("|", fields).Replace(System.Environment.NewLine, "\r\n"));
+        }
+    }
 }
