@@ -19,7 +19,7 @@ class PluginWeb_ExportResult
    public PluginWeb_ExportResult(ExportResult result)
    {
       this.Status = result.Status;
-      this.Message = result.Error?.Message() ?? string.Empty;
+      this.Message = result.Error?.Localize() ?? string.Empty;
       this.FileID = result.Message;
       // ProcessingFile mirrors IsSuccess, so only a successful export reports a file as
       // processing.
@@ -29,7 +29,7 @@ class PluginWeb_ExportResult
       // Progress text and percent are empty or null when the options or the building are missing.
       this.ProcessingProgressInfo = new PluginWeb_ProcessingProgressInfo
       {
-         Text = result.Options?.Building?.Message() ?? string.Empty, Percent = result.Options?.Level,
+         Text = result.Options?.Building?.Localize() ?? string.Empty, Percent = result.Options?.Level,
       };
    }
 }
