@@ -38,12 +38,6 @@ internal interface ILevelMappingBuilder
     StringBuilder BuildLevelReport(List<PluginWeb_LevelMapping> mappings, List<DocumentRecord> documents, List<KeyValuePair<string, double>> levels);
 }
 
-public interface IToolbarBuilder
-{
-    void AddColumn(PluginWeb_CustomColumn column);
-    void AddButton(ICustomButtonHost button);
-    void SetEnabled(bool enabled);
-}
 
 /// <summary>
 /// The engine is the first argument, so one invoker can serve several engines; arguments and values
@@ -77,46 +71,15 @@ internal interface IDialogService
     DialogResult CreateWindow(string title, string message, MessageButtons buttons, MessageIcon icon);
 }
 
-internal interface IServiceLocator
-{
-    T GetService<T>(string name);
-}
-
-
-internal interface IProgressTracker
-{
-    string GetName();
-    EntityId? GetStatus();
-    void Reset();
-    void SetProgress(double progress);
-    bool IsRunning();
-}
-
-
-internal interface INotifier
-{
-    void AddStatusChanged(EventHandler<TextEventArgs> handler);
-    void RemoveStatusChanged(EventHandler<TextEventArgs> handler);
-    void AddVisibleChanged(EventHandler<bool> handler);
-    void RemoveVisibleChanged(EventHandler<bool> handler);
-    bool IsRunning();
-    TextEventArgs CreateStatusArgs(IntPtr handle);
-    void Start();
-}
 
 
 
 
-public interface IToolbarProvider
-{
-    void BuildToolbar(IToolbarBuilder builder, ApplicationContext context, List<FileRuleBase> rules);
-}
 
-public interface ICustomButtonHost
-{
-    PluginWeb_CustomButton GetButton();
-    void Bind(ApplicationContext context, List<string> values);
-}
+
+
+
+
 
 
 public interface IWindowHost
@@ -157,15 +120,6 @@ internal interface IRecordResolver
 }
 
 
-internal interface ICursor : IDisposable
-{
-    /// <summary>
-    /// Moves to the next row and returns false when none is left; IsEmpty reports whether there was
-    /// data at all.
-    /// </summary>
-    bool TryNext();
-    bool IsEmpty();
-}
 
 internal interface IDisciplineMerger
 {
@@ -192,11 +146,6 @@ internal interface IProgressSink
     void Report(long done, long total);
 }
 
-internal interface ISerializer<T>
-{
-    string Serialize(T value);
-    T Deserialize(object value);
-}
 
 internal interface INavigationHandler
 {
@@ -211,13 +160,6 @@ internal interface IStreamWriter
 
 
 
-public interface IRangeSource : INamedEntity
-{
-    Vector33 GetMinimum();
-    Vector33 GetMaximum();
-    double GetScale();
-    bool IsInverted();
-}
 
 internal interface IValueHolder
 {
@@ -227,18 +169,7 @@ internal interface IValueHolder
 
 
 
-public interface IAdapterFactory
-{
-    ICadView CreateAdapter(ISessionHost host);
-}
 
-internal interface ITree<TNode, TItem>
-{
-    TNode GetRoot();
-    void AddChild(TNode node, ItemsChangedArgs<TItem> args);
-    void SetItems(ICollection<TItem> items);
-    void Remove(TNode node);
-}
 
 internal interface IClientContext : IDisposable
 {
@@ -259,13 +190,3 @@ internal interface IClientContext : IDisposable
 }
 
 
-internal interface IPointCloudProcessor
-{
-    BimServer.Rendering.PointClouds.Contracts.PointCloudProcessingData GetProcessingData(string id);
-    BimServer.Rendering.PointClouds.Contracts.PointCloudProcessingNode GetProcessingNode(string id);
-    /// <summary>
-    /// The buffers are passed by ref so they can be grown and reused across chunks instead of
-    /// allocated for each node; write receives a buffer, an offset and a count.
-    /// </summary>
-    void ProcessChunk(PointCloudNode node, Action<byte[], int, int> write, string path, ref byte[] buffer, ref byte[] compressed);
-}

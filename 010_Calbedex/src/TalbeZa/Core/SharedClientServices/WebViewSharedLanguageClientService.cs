@@ -1,5 +1,5 @@
-using TalbeZa.Core.ClientMessages;
 using Newtonsoft.Json;
+using Language = TalbeZa.SharedClientServices.Language;
 
 namespace TalbeZa.Core.SharedClientServices
 {

@@ -1,0 +1,90 @@
+using System.IO;
+using BimServer.Rendering.DCCommon;
+using Calbedex.Plugins.Core.RPC;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
+using Xunit;
+
+/// <summary>
+/// Part 010 (issue 20): mappings and the buffer view brought into the build.
+/// </summary>
+public class Part010Tests
+{
+    [Theory]
+    [InlineData(ModuleKind.Comments, ChildItem.Comments)]
+    [InlineData(ModuleKind.PointCloud, ChildItem.PointCloud)]
+    [InlineData(ModuleKind.Collab, ChildItem.Unknown)]
+    public void ModulesMapToCategoriesAndUnlistedOnesToUnknown(ModuleKind module, ChildItem expected)
+    {
+        Assert.Equal(expected, module.ToCategory());
+    }
+
+    [Theory]
+    [InlineData(ApplicationTypeEnum.CalbedexFM, ProductType.CalbedexFm)]
+    [InlineData(ApplicationTypeEnum.CalbedexFreeBIM, ProductType.CalbedexFreeBim)]
+    [InlineData((ApplicationTypeEnum)99, ProductType.Unknown)]
+    public void ApplicationTypesMapToProductTypes(ApplicationTypeEnum type, ProductType expected)
+    {
+        Assert.Equal(expected, type.ToAppType());
+    }
+
+    [Fact]
+    public void CustomPropertyNamesGetIdsBelowTheFixedOnesOncePerName()
+    {
+        int first = CustomPropertyIdRegistry.GetOrAssignId("Part010 Name A");
+        Assert.True(first < (int)CustomPropertyId.IfcModelPropertyConfig);
+        Assert.Equal(first, CustomPropertyIdRegistry.GetOrAssignId("PART010 name a"));
+        Assert.Equal(first - 1, CustomPropertyIdRegistry.GetOrAssignId("Part010 Name B"));
+    }
+
+    [Fact]
+    public void ShortViewReadsLittleEndianShortsAndDropsAnOddByte()
+    {
+        var stream = new MemoryStream();
+        stream.Write(new byte[] { 1, 0, 2, 1, 0xFF, 0xFF, 9 }, 0, 7);
+        var view = new ShortBufferView(ref stream);
+        Assert.Equal(3, view.Count);
+        Assert.Equal((short)0x0102, view[1]);
+        Assert.Equal((short)-1, view[2u]);
+
+        var tail = new ShortBufferView(ref stream, 2, 4);
+        Assert.Equal(2, tail.Count);
+        Assert.Equal((short)0x0102, tail[0]);
+    }
+
+    [Theory]
+    [InlineData(false, 0, (int)SpacingValidator.SpacingResult.Overlap)]
+    [InlineData(true, 0, (int)SpacingValidator.SpacingResult.None)]
+    [InlineData(true, 1, (int)SpacingValidator.SpacingResult.Mismatch)]
+    public void EdgeSpacingComparesTheNormalsOfItsTriangles(bool sameFacing, int secondIndex, int expectedResult)
+    {
+        var expected = (SpacingValidator.SpacingResult)expectedResult;
+        var a = new ModelItem2(new Vector33(0, 0, 0));
+        var b = new ModelItem2(new Vector33(1, 0, 0));
+        var c = new ModelItem2(new Vector33(0, 1, 0));
+        var edge = new SpacingValidator(a, b);
+        edge.GetCandidates().Add(new Triangle(a, b, c));
+        Assert.Equal(SpacingValidator.SpacingResult.Single, edge.ValidateSpacing(out _));
+        edge.GetCandidates().Add(sameFacing ? new Triangle(a, b, c, secondIndex) : new Triangle(b, a, c, secondIndex));
+        Assert.Equal(expected, edge.ValidateSpacing(out double spacing));
+        if (expected == SpacingValidator.SpacingResult.Overlap)
+            Assert.InRange(spacing, 0.98, 1.0);
+    }
+
+    [Theory]
+    [InlineData("a,b,", (int)ReadFlags.EmptyRow, "a|b|")]
+    [InlineData("\"x,\"\"y\"\"\",z", (int)ReadFlags.EmptyRow, "x,\"y\"|z")]
+    [InlineData("\nq", (int)ReadFlags.SkipEmpty, "q")]
+    [InlineData("\nq", (int)ReadFlags.EmptyRow, "")]
+    [InlineData("\"two\nlines\"", (int)ReadFlags.EmptyRow, "two\r\nlines")]
+    public void CsvRowsSplitOnTheSeparatorAndKeepQuotedText(string text, int flags, string expected)
+    {
+        using (var reader = new CsvRowReader(new StringReader(text), (ReadFlags)flags))
+        {
+            reader.SetFirstChar(',');
+            reader.SetSecondChar('"');
+            var fields = new System.Collections.Generic.List<string> { "stale", "stale", "stale", "stale" };
+            Assert.True(reader.ReadFields(fields));
+            Assert.Equal(expected, string.Join("|", fields).Replace(System.Environment.NewLine, "\r\n"));
+        }
+    }
+}
