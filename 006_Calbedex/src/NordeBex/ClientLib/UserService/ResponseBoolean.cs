@@ -3,7 +3,7 @@ namespace NordeBex.ClientLib.UserService
     /// <summary>
     /// Response type for boolean values
     /// </summary>
-    public class ResponseBoolean
+    internal class ResponseBoolean
     {
         /// <summary>
         /// Value only matters when Result shows success; Message carries the text for the outcome.

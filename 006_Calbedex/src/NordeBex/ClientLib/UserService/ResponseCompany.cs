@@ -5,7 +5,7 @@ namespace NordeBex.ClientLib.UserService
     /// <summary>
     /// Response type for company names
     /// </summary>
-    public class ResponseCompany
+    internal class ResponseCompany
     {
         /// <summary>
         /// Check Result before reading the list; on failure it may be null.
