@@ -262,7 +262,7 @@ public static class ImageResources
         // instead of propagating.
         try
         {
-            Stream inputStream = EmbeddedResources.OpenStream(iconFile);
+            Stream inputStream = EmbeddedResourceLoader.OpenResourceStream(iconFile);
             BitmapDecoder bitmapDecoder;
 
             // The decoder is picked by file extension, compared after lower-casing.
@@ -292,7 +292,7 @@ public static class ImageResources
         }
         catch (Exception ex)
         {
-            Tracing.LogError(ResourceStringTable.GetString(1402947315), ex);
+            Logger.LogError(ResourceStringTable.GetString(1402947315), ex);
         }
 
         return null;
