@@ -48,9 +48,6 @@ internal sealed class FolderQuery : ProjectRequestBase<FolderReply> {
     public long ProjectID;
 }
 
-internal sealed class FolderReply : RequestBase {
-    public List<FolderInfo> Folders;
-}
 
 internal sealed class TaskQuery : ProjectRequestBase<bbj> {
     public long ProjectID;
