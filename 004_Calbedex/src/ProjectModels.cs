@@ -68,7 +68,3 @@ internal sealed class ConnectionInfo {
 }
 
 
-public sealed class ViewerOptionsData : Plugin_AbstractData {
-    public bool IsReadOnly;
-    public bool IsLocked;
-}

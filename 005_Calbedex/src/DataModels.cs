@@ -100,11 +100,6 @@ public sealed class LinkedItem
     public int? Position;
 }
 
-public sealed class ExtendedPluginData : Plugin_AbstractData
-{
-    public bool IsEnabled;
-    public bool IsReadOnly;
-}
 
 public struct PluginBundle2
 {

@@ -27,18 +27,6 @@ public interface IPluginContext
     IPluginApiService GetApiForProgram(CadProgram program, string version);
 }
 
-public interface FileDataBase
-{
-    string NativeCadName { get; }
-
-    string Title { get; }
-
-    string FileName { get; }
-
-    string NativeFileGuid { get; }
-
-    PluginWeb_Property GetPropertyIfExists(EntityId id);
-}
 
 
 public interface IDialogWindow
