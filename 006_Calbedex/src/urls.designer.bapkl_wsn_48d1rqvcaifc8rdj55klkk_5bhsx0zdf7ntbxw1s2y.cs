@@ -267,20 +267,6 @@ sealed class LanguageEntry : bmr
   public string LanguageValue;
   public Dictionary<string, string> Translations;
 }
-interface IStreamBuffer
-{
-  void Load(System.IO.Stream stream);
-
-  void Flush();
-
-  void Reset();
-
-  byte ReadByte(int index);
-
-  uint ReadBlock(int index, uint distance, uint limit);
-
-  uint GetLength();
-}
 interface IAsyncProvider<T>
 {
   Task<T> GetAsync();
