@@ -170,21 +170,6 @@ internal interface IWizardPage {
 }
 
 
-public interface IPropertySource {
-    string NativeCadName {
-        get;
-    }
-    string Title {
-        get;
-    }
-    string FileName {
-        get;
-    }
-    string NativeFileGuid {
-        get;
-    }
-    PluginWeb_Property GetPropertyIfExists(EntityId id);
-}
 
 public interface IModelInfo : IIdentifiable {
     Double3 GetOrigin();
