@@ -17,5 +17,5 @@ internal interface INativeFileSystem
     /// callers must check it.
     /// </summary>
     [PreserveSig]
-    int Lookup([MarshalAs(UnmanagedType.LPWStr)] string name, [MarshalAs(UnmanagedType.Interface)] out IComBufferReader reader);
+    int Lookup([MarshalAs(UnmanagedType.LPWStr)] string name, [MarshalAs(UnmanagedType.Interface)] out IBlockStream reader);
 }
