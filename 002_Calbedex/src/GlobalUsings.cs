@@ -3,3 +3,4 @@ global using BimBuildingId = EntityId;
 global using Vector3 = Vector33;
 global using ajm = ModelBase;
 global using DrawingKind = Project;
+global using ViewKind = DocumentKind;

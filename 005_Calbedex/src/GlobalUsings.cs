@@ -1,2 +1,3 @@
 // One class under several names: 005 callers name these by their other names.
 global using LogRecordBase = ModelBase;
+global using RepresentationKind = DocumentKind;

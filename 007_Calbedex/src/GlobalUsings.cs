@@ -6,3 +6,4 @@ global using EntityBase = ModelBase;
 global using ResponseBase = ModelBase;
 global using EntityID = EntityId;
 global using EnumResponse = ModelResponse;
+global using ViewMode = DocumentKind;
