@@ -1,0 +1,2 @@
+// One class under several names: callers name these by their 009 names.
+global using IRangeSetter = IRangeCallback;
