@@ -3,3 +3,4 @@ global using LogRecordBase = ModelBase;
 global using RepresentationKind = DocumentKind;
 global using FieldKind = ParentModel;
 global using IRangeNotifier = IRangeCallback;
+global using OrientedBoxData = TransformData;

@@ -2,3 +2,4 @@
 global using LoginResult = TextEventArgs;
 global using BuildingBaseId = EntityId;
 global using CachedData = ModelBase;
+global using ElementPlacement = TransformData;
