@@ -8,3 +8,4 @@ global using EntityID = EntityId;
 global using EnumResponse = ModelResponse;
 global using ViewMode = DocumentKind;
 global using ContentKind = ParentModel;
+global using LanguageRecord = LanguageEntry;
