@@ -4,3 +4,4 @@ global using RepresentationKind = DocumentKind;
 global using FieldKind = ParentModel;
 global using IRangeNotifier = IRangeCallback;
 global using OrientedBoxData = TransformData;
+global using PlaneData = ClippingPlane;
