@@ -6,6 +6,4 @@ global using EntityBase = ModelBase;
 global using ResponseBase = ModelBase;
 global using EntityID = EntityId;
 global using EnumResponse = ModelResponse;
-global using ViewMode = DocumentKind;
-global using ContentKind = ParentModel;
 global using LanguageRecord = LanguageEntry;
