@@ -4,5 +4,4 @@ global using Vector3 = Vector33;
 global using ajm = ModelBase;
 global using DrawingKind = Project;
 global using ViewKind = DocumentKind;
-global using INamedItem = INamedEntity;
 global using LanguageTranslation = LanguageEntry;

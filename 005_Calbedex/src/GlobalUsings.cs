@@ -2,6 +2,5 @@
 global using LogRecordBase = ModelBase;
 global using RepresentationKind = DocumentKind;
 global using FieldKind = ParentModel;
-global using IRangeNotifier = IRangeCallback;
 global using OrientedBoxData = TransformData;
 global using PlaneData = ClippingPlane;

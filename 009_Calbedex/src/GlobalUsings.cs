@@ -1,3 +1,2 @@
 // One class under several names: callers name these by their 009 names.
-global using IRangeSetter = IRangeCallback;
 global using SceneTransform = TransformData;
