@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The window settings the project selector sets (quu width, quq height, quo title, qve address,
-/// qvg command sets) and the page window reads.
+/// qvg command sets); the page session reads the address and the command sets.
 /// </summary>
 public sealed partial class Command
 {
@@ -23,12 +23,6 @@ public sealed partial class Command
     public string qvd() => address;
 
     public void qvg(List<CommandRegistryBase> value) => commands = value;
-
-    public int GetWidth() => width;
-
-    public int GetHeight() => height;
-
-    public string GetTitle() => title;
 
     public List<CommandRegistryBase> GetCommands() => commands;
 }

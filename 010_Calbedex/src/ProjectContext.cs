@@ -41,11 +41,6 @@ internal static class ProjectContext
         return host?.MajorVersion;
     }
 
-    public static CADVersion GetCadVersion()
-    {
-        return host;
-    }
-
     public static string GetProgramName()
     {
         return host?.Name;
