@@ -7,3 +7,4 @@ global using ResponseBase = ModelBase;
 global using EntityID = EntityId;
 global using EnumResponse = ModelResponse;
 global using LanguageRecord = LanguageEntry;
+global using ClipPlane = ClippingPlane;
