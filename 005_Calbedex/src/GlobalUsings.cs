@@ -2,5 +2,3 @@
 global using LogRecordBase = ModelBase;
 global using RepresentationKind = DocumentKind;
 global using FieldKind = ParentModel;
-global using OrientedBoxData = TransformData;
-global using PlaneData = ClippingPlane;

@@ -2,4 +2,3 @@
 global using LoginResult = TextEventArgs;
 global using BuildingBaseId = EntityId;
 global using CachedData = ModelBase;
-global using ElementPlacement = TransformData;

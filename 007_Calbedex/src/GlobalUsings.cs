@@ -7,4 +7,3 @@ global using ResponseBase = ModelBase;
 global using EntityID = EntityId;
 global using EnumResponse = ModelResponse;
 global using LanguageRecord = LanguageEntry;
-global using ClipPlane = ClippingPlane;
