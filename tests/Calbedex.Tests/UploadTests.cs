@@ -90,10 +90,13 @@ public class UploadTests
         Assert.Equal(new[] { "L1", "L2" }, levels.Select(l => (string)l["Name"]));
         Assert.Equal(new[] { 2, 1 }, levels.Select(l => l["SourceGuids"].Count()));
         Assert.Equal(3.5, (double)levels[1]["Elevation"]);
-        // PluginWeb_LevelMapping has no constructor the bridge can fill from JSON: committed directly.
-        List<PluginWeb_LevelMapping> named = s.NamedLevels();
-        Assert.True(s.LevelMapping.CanCommit(named));
-        s.LevelMapping.Commit(named);
+        // The page sends the levels back with the names it gave them.
+        foreach (JObject level in levels)
+        {
+            level["NewLevelName"] = "Calbedex " + level["Name"];
+        }
+        Assert.True((bool)Call("LevelMappingService", "CanCommit", levels));
+        Call("LevelMappingService", "Commit", levels);
 
         var created = (JArray)Call("LevelCreationService", "Initialize");
         Assert.Equal(new[] { "Calbedex L1", "Calbedex L2" }, created.Select(l => (string)l["Name"]));

@@ -99,7 +99,26 @@ namespace TalbeZa.WebView2Services
         /// <summary>
         /// The plug-in's own converters (JsonSettings) read and write the page's values.
         /// </summary>
-        private static readonly JsonSerializer Json = JsonSerializer.Create(new JsonSerializerSettings { Converters = JsonSettings.GetConverters() });
+        private static readonly JsonSerializer Json = JsonSerializer.Create(new JsonSerializerSettings { Converters = JsonSettings.GetConverters(), ContractResolver = new PageValueResolver() });
+
+        /// <summary>
+        /// The page sends back objects the plug-in sent it. A type built only from server-side data
+        /// (no parameterless constructor, such as a level mapping made from its level) is filled
+        /// from the page's values without running that constructor.
+        /// </summary>
+        private sealed class PageValueResolver : Newtonsoft.Json.Serialization.DefaultContractResolver
+        {
+            protected override Newtonsoft.Json.Serialization.JsonObjectContract CreateObjectContract(Type objectType)
+            {
+                var contract = base.CreateObjectContract(objectType);
+                if (contract.DefaultCreator == null && !objectType.IsAbstract && !objectType.IsInterface && !objectType.IsValueType)
+                {
+                    contract.DefaultCreator = () => System.Runtime.Serialization.FormatterServices.GetUninitializedObject(objectType);
+                    contract.DefaultCreatorNonPublic = false;
+                }
+                return contract;
+            }
+        }
 
         private static string Reply(object result, string error)
         {
