@@ -196,7 +196,7 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 
 	private bool solid;
 
-	private OutWindow outWindow = new OutWindow();
+	private SlidingWindow2 outWindow = new SlidingWindow2();
 
 	private RangeDecoder rangeDecoder = new RangeDecoder();
 
@@ -243,7 +243,7 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 			// The check value is at least 1, and the window is at least 4096 bytes.
 			dictionarySizeCheck = Math.Max(this.dictionarySize, 1u);
 			uint length = Math.Max(dictionarySizeCheck, 4096u);
-			outWindow.Create(length);
+			outWindow.Initialize(length);
 		}
 	}
 
@@ -277,7 +277,7 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 	private void InitDecoder(Stream inStream, Stream outStream)
 	{
 		rangeDecoder.Init(inStream);
-		outWindow.Init(outStream, solid);
+		outWindow.Attach(outStream, solid);
 		for (uint i = 0u; i < 12; i++)
 		{
 			for (uint j = 0u; j <= posStateMask; j++)
@@ -335,9 +335,9 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 			uint posState = (uint)nowPos & posStateMask;
 			if (isMatchDecoders[(state.Value << 4) + posState].Decode(rangeDecoder) == 0)
 			{
-				byte prevByte = outWindow.GetByte(0u);
+				byte prevByte = outWindow.GetByteAt(0u);
 				// After a match state, the literal is decoded against the byte at distance rep0.
-				byte b = ((!state.IsLiteralState()) ? literalDecoder.DecodeMatched(rangeDecoder, (uint)nowPos, prevByte, outWindow.GetByte(rep0)) : literalDecoder.DecodeNormal(rangeDecoder, (uint)nowPos, prevByte));
+				byte b = ((!state.IsLiteralState()) ? literalDecoder.DecodeMatched(rangeDecoder, (uint)nowPos, prevByte, outWindow.GetByteAt(rep0)) : literalDecoder.DecodeNormal(rangeDecoder, (uint)nowPos, prevByte));
 				outWindow.PutByte(b);
 				state.UpdateLiteral();
 				nowPos++;
@@ -351,7 +351,7 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 					if (isRep0LongDecoders[(state.Value << 4) + posState].Decode(rangeDecoder) == 0)
 					{
 						state.UpdateShortRep();
-						outWindow.PutByte(outWindow.GetByte(rep0));
+						outWindow.PutByte(outWindow.GetByteAt(rep0));
 						nowPos++;
 						continue;
 					}
@@ -419,7 +419,7 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 			}
 			// rep0 must lie within the bytes already produced, including trained ones, and within
 			// the dictionary. uint.MaxValue is the end marker and stops decoding before outSize.
-			if (rep0 >= outWindow.TrainSize + nowPos || rep0 >= dictionarySizeCheck)
+			if (rep0 >= outWindow.FilledLength + nowPos || rep0 >= dictionarySizeCheck)
 			{
 				if (rep0 == uint.MaxValue)
 				{
@@ -427,12 +427,12 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 				}
 				throw new DataErrorException();
 			}
-			outWindow.CopyBlock(rep0, len);
+			outWindow.CopyMatch(rep0, len);
 			nowPos += len;
 		}
 		// Flush comes before release so buffered bytes reach outStream.
 		outWindow.Flush();
-		outWindow.ReleaseStream();
+		outWindow.Detach();
 		rangeDecoder.ReleaseStream();
 	}
 
@@ -464,8 +464,8 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 
 	public bool ReadHeader(Stream stream)
 	{
-		// solid stays true for every later CopyStreams, and InitDecoder passes it to outWindow.Init.
+		// solid stays true for every later CopyStreams, and InitDecoder passes it to outWindow.Attach.
 		solid = true;
-		return outWindow.Train(stream);
+		return outWindow.Prime(stream);
 	}
 }
