@@ -120,7 +120,7 @@ internal abstract class CommentsPluginBase : IServiceHost
 
 /// <summary>
 /// Written for this project from its callers: the page's notices for the host command sets; their
-/// texts are named entries of the absent resource table.
+/// texts are named entries of the resource table (StaticStrings).
 /// </summary>
 internal sealed class CommentCommandHost
 {

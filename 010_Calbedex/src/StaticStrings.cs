@@ -1,8 +1,9 @@
 using System.Resources;
 
 /// <summary>
-/// Written for this project from its callers: the named texts of a resource table that is not in the
-/// repository, read the way a resource class reads them (so a lookup fails while the table is absent).
+/// Written for this project from its callers: the named texts of the resource table
+/// StaticStrings.resx (written beside it, plain texts after their names), read the way a resource
+/// class reads them.
 /// </summary>
 internal static class StaticStrings
 {
