@@ -17,21 +17,8 @@ internal sealed class RecentProjectState : ApiResponse
 
 
 
-internal sealed class ProjectQuery : RequestBase<FolderTree>
-{
-    public long ProjectID;
-}
 
 
-internal abstract class FileHandlerBase<TSource, TTarget>
-{
-    public abstract PluginWeb_File LoadFile(TSource source);
-    public abstract void SaveFile(PluginWeb_File file, TTarget target);
-    /// <summary>
-    /// A null entityId means the file is applied without tying it to any single entity.
-    /// </summary>
-    public abstract void ApplyFile(PluginWeb_File file, IEntryCollection entries, EntityId? entityId);
-}
 
 
 internal sealed class FileRecord2 : ApiEntity

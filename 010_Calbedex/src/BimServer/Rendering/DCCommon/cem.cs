@@ -81,23 +81,6 @@ internal sealed class FileExportContext
 }
 
 
-/// <summary>
-/// The GUID and member order must match the native interface layout.
-/// </summary>
-[ComImport]
-[Guid("23170F69-40C1-278A-0000-000600300000")]
-[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-internal interface INativeFileLocator
-{
-    void Register(PropertyId id, nint handle);
-
-    /// <summary>
-    /// The HRESULT comes back as the result without an exception, and the stream is only meaningful
-    /// when the call reports success.
-    /// </summary>
-    [PreserveSig]
-    int GetFileHandle([MarshalAs(UnmanagedType.LPWStr)] string path, [MarshalAs(UnmanagedType.Interface)] out IBlockStream stream);
-}
 
 
 internal sealed class ExportOptions
@@ -111,16 +94,6 @@ internal sealed class ExportOptions
     public bool IsDefault;
 }
 
-internal struct IntRect
-{
-    public int X;
-
-    public int Y;
-
-    public int Width;
-
-    public int Height;
-}
 
 namespace BimServer.Rendering.DCCommon
 {
