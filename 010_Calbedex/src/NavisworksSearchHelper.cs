@@ -38,7 +38,7 @@ internal static class NavisworksSearchHelper
             model.RootItem
         });
         search.Locations = Autodesk.Navisworks.Api.SearchLocations.DescendantsAndSelf;
-        // The false argument is the API's flag for whether the result collection is read-only.
-        return search.FindAll(false);
+        // Hidden items are searched too (ignoreHidden false).
+        return search.FindAll(Autodesk.Navisworks.Api.Application.ActiveDocument, false);
     }
 }

@@ -14,7 +14,7 @@ internal sealed class ViewMatrices
   public static Matrix4 CreateLookAt(Vector33 eye, Vector33 target)
   {
     var direction = eye - target;
-    var normalized = direction.idu();
+    var normalized = Vector33.Normalize(direction);
     // Near a vertical view direction the Y up vector would be almost parallel to it and the cross
     // product would vanish, so X is used instead.
     return CreateLookAt(eye, target, normalized.Y > -0.95 && normalized.Y < 0.95 ? new Vector33(0d, 1d, 0d) : new Vector33(1d, 0d, 0d));
@@ -31,10 +31,10 @@ internal sealed class ViewMatrices
   {
     var matrix = Matrix4.lem();
     var direction = eye - target;
-    var zAxis = direction.idu();
+    var zAxis = Vector33.Normalize(direction);
     // The side axis is normalized because up need not be perpendicular to the view direction.
     var side = Vector33.idt(up, zAxis);
-    var xAxis = side.idu();
+    var xAxis = Vector33.Normalize(side);
     var yAxis = Vector33.idt(zAxis, xAxis);
     matrix.M11 = xAxis.X;
     matrix.M12 = yAxis.X;
