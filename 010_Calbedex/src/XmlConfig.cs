@@ -19,7 +19,7 @@ internal sealed class XmlConfig
 		// leaves Enabled false.
 		bool writeComplete = document.SelectSingleNode("Footer")?.Attributes?["WriteComplete"] != null;
 		this.Version = uint.Parse(cloudNode.Attributes["Version"].Value);
-		this.Range = new BoundingBox3(min, max);
+		this.Range = new BoundingBox2(min, max);
 		// ToDictionary throws on two chunks with the same Kind.
 		this.Nodes = document.SelectNodes("PointCloudChunk").Cast<XmlNode>().Select((XmlNode node) => new EncodingInfo(node)).ToDictionary((EncodingInfo info) => info.Kind);
 		this.Sections = countNode.ChildNodes.Cast<XmlNode>().ToDictionary((XmlNode node) => node.Name, (XmlNode node) => new VersionAttributes(node));
@@ -56,7 +56,7 @@ internal sealed class XmlConfig
 
 	public readonly IReadOnlyDictionary<string, VersionAttributes> Sections;
 
-	public readonly BoundingBox3 Range;
+	public readonly BoundingBox2 Range;
 
 	public readonly uint Version;
 
