@@ -21,13 +21,6 @@ internal sealed class RecentProjectState : ApiResponse
 
 
 
-internal sealed class FileRecord2 : ApiEntity
-{
-    public string FileId;
-    public string FileName;
-    public DateTime UpdatedDate;
-    public long DisciplineId;
-}
 
 internal sealed class EnumResponse : ApiResponse
 {
@@ -54,20 +47,8 @@ internal sealed class ElementConfig
     public bool IsReadOnly;
 }
 
-internal sealed class DownloadableFile : ApiEntity
-{
-    public string DownloadUrl;
-    public string FileName;
-    public string NativeId;
-    public long DisciplineId;
-    public string CheckSum;
-}
 
 
-internal sealed class FileListResponse : ApiEntity
-{
-    public List<FileRecord2> FileResponses;
-}
 
 
 

@@ -3,3 +3,4 @@ global using ProgramElement = Calbedex.Plugins.Core.RPC;
 global using ApiResponse = ModelBase;
 global using ModuleEntry = ModuleKind;
 global using ArchiveHeader = Point2D;
+global using ApiEntity = ModelBase;

@@ -32,11 +32,6 @@ internal interface IStreamCopier
 }
 
 
-internal interface ILevelMappingBuilder
-{
-    List<PluginWeb_LevelMapping> BuildLevelMappings(List<AssetEntry> assets, List<DocumentRecord> documents);
-    StringBuilder BuildLevelReport(List<PluginWeb_LevelMapping> mappings, List<DocumentRecord> documents, List<KeyValuePair<string, double>> levels);
-}
 
 
 /// <summary>
@@ -121,10 +116,6 @@ internal interface IRecordResolver
 
 
 
-internal interface IDisciplineMerger
-{
-    PluginWeb_DisciplineSelection MergeSelection(PluginWeb_DisciplineSelection selection, List<PluginWeb_PropertyChanges> changes, List<KeyValueRpc_IdString> disciplines);
-}
 
 internal interface IModelFactory
 {
