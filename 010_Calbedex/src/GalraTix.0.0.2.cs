@@ -212,28 +212,6 @@ internal sealed class ZipPackageReader
 		}
 	}
 }
-internal sealed class NoOpListener : IImportSession, IDisposable
-{
-	public void Start()
-	{
-	}
-
-	public void Dispose()
-	{
-	}
-
-	public void SetCancelable(bool cancelable)
-	{
-	}
-
-	public void ReportProgress(Messages.LocalizedMessage message)
-	{
-	}
-
-	public void SetStatusText(string text)
-	{
-	}
-}
 internal sealed class ReportModel : IEntryCollection
 {
 	private List<Constraint> items;
