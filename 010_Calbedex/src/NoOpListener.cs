@@ -11,7 +11,7 @@ using System.Xml.Linq;
 
 internal sealed class NoOpListener : IImportSession, IDisposable
 {
-	public void Start()
+	public void Complete()
 	{
 	}
 
