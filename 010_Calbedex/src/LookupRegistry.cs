@@ -55,11 +55,11 @@ public sealed class LookupRegistry
       return;
     foreach (var entry in entries)
     {
-      if (entry == null || !entry.GetId().HasValue)
+      if (entry == null || !entry.Id().HasValue)
         continue;
       // Entries without an id are skipped; a repeated id overwrites the earlier entry, so the last
       // one wins.
-      registeredEntriesById[entry.GetId().ToString()] = entry;
+      registeredEntriesById[entry.Id().ToString()] = entry;
     }
   }
 

@@ -81,6 +81,6 @@ internal sealed class TypeConfigLocator
     {
         string name = GetExecutableName();
         // The file could be removed after Create runs; Load does not check again.
-        return XmlResourceIndex.ReadFromFile(name, GetBinaryName());
+        return XmlResourceIndex.Load(name, GetBinaryName());
     }
 }
