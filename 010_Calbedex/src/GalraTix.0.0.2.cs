@@ -280,30 +280,6 @@ internal sealed class ReportModel : IEntryCollection
 		return Rows.Cast<IDocumentSelection>().ToList();
 	}
 }
-internal sealed class DataMemberContractResolver : EmptyStringResolver
-{
-	protected override JsonProperty CreateProperty(MemberInfo classMember, MemberSerialization signature)
-	{
-		JsonProperty jsonProperty = base.CreateProperty(classMember, signature);
-		// Only an exact SkipJsonAttribute type matches; subclasses of it do not cause the member
-		// to be ignored.
-		bool flag = jsonProperty.AttributeProvider.GetAttributes(false).Any((Attribute attribute) => attribute.GetType() == typeof(SkipJsonAttribute));
-		jsonProperty.Ignored = flag;
-		DataMemberAttribute dataMemberAttribute = classMember.GetCustomAttributes(typeof(DataMemberAttribute), true).FirstOrDefault() as DataMemberAttribute;
-		// Members without DataMemberAttribute are treated as required, so the key must be present
-		// in JSON although its value may be null.
-		bool flag2 = ((dataMemberAttribute != null) ? dataMemberAttribute.IsRequired : true);
-		if (flag2)
-		{
-			jsonProperty.Required = Required.AllowNull;
-		}
-		else
-		{
-			jsonProperty.Required = Required.Default;
-		}
-		return jsonProperty;
-	}
-}
 internal abstract class ClientServiceWriter
 {
 	public static void WriteClientService<ClientServiceType>(string filename, string classLocation, string path) where ClientServiceType : ClientServiceBase, new()

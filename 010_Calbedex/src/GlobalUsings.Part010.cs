@@ -4,3 +4,4 @@ global using ApiResponse = ModelBase;
 global using ModuleEntry = ModuleKind;
 global using ArchiveHeader = Point2D;
 global using ApiEntity = ModelBase;
+global using EmptyStringResolver = EmptyStringContractResolver;
