@@ -1,4 +1,5 @@
 using PluginCore.RPC;
+using Calbedex.Plugins.Core.RPC;
 using System.Collections.Generic;
 
 namespace PluginCore.Interfaces
