@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ViewLevel = Calbedex.Plugins.Core.RPC.ViewLevel;
 
 namespace PluginCore.RPC
 {
