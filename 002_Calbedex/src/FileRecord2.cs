@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class FileRecord2 : bql
+internal sealed class FileRecord2 : RequestBase
 {
     public string FileId;
     public string FileName;
