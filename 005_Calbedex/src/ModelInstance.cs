@@ -1035,6 +1035,28 @@ internal sealed class ModelInstance
 		}
 	}
 
+	/// <summary>
+	/// This is a type-punning layout: the runtime does not check array types, so a typed view's
+	/// Length is the byte count, and indexing past the real element count is not caught.
+	/// </summary>
+	[StructLayout(LayoutKind.Explicit, Pack = 2)]
+	internal sealed class SampleBuffer
+	{
+		[FieldOffset(0)]
+		public byte[] ByteView;
+
+		[FieldOffset(0)]
+		public short[] ShortView;
+
+		[FieldOffset(0)]
+		public ushort[] UShortView;
+
+		[FieldOffset(0)]
+		public int[] IntView;
+
+		[FieldOffset(0)]
+		public uint[] UIntView;
+	}
 
 	public sealed class BoundingBox
 	{
@@ -1119,4 +1141,9 @@ internal sealed class ModelInstance
 		public int End;
 	}
 
+	public struct IndexPair
+	{
+		public int ItemIndex;
+		public int ItemCount;
+	}
 }
