@@ -15,10 +15,10 @@ internal sealed class ColorStyle
     /// </summary>
     public void WriteXml(XmlWriter writer)
     {
-        XmlWriterExtensions.WriteElement(writer, ResourceStringCache.GetString(-1250837225), () =>
+        XmlHelper2.WriteElement(writer, ResourceStringCache.GetString(-1250837225), () =>
         {
             writer.WriteAttributeString(ResourceStringCache.GetString(-1250840109), this.Title);
-            XmlWriterExtensions.WriteElement(writer, ResourceStringCache.GetString(-1250837210), () =>
+            XmlHelper2.WriteElement(writer, ResourceStringCache.GetString(-1250837210), () =>
             {
                 string colorFormat = ResourceStringCache.GetString(-1250827793);
                 writer.WriteAttributeString(ResourceStringCache.GetString(-1250837149), string.Format(colorFormat, this.PrimaryColor.R, this.PrimaryColor.G, this.PrimaryColor.B));
@@ -29,7 +29,7 @@ internal sealed class ColorStyle
                 // negative width leaves them out.
                 if (this.LineWidth > 0)
                 {
-                    writer.WriteAttributeString(ResourceStringCache.GetString(-1250837156), this.LineWidth.ToString(Culture.rao));
+                    writer.WriteAttributeString(ResourceStringCache.GetString(-1250837156), this.LineWidth.ToString(Culture.Invariant));
                     writer.WriteAttributeString(ResourceStringCache.GetString(-1250837173), ResourceStringCache.GetString(-1250885534));
                 }
             });
