@@ -205,7 +205,3 @@ public struct SectionSet
     public bool Linked;
 }
 
-internal sealed class ProjectRequest2 : RequestBase<ProjectRecord>
-{
-    public long ProjectID;
-}
