@@ -1,3 +1,5 @@
+using FluentValidation;
+
 internal static partial class Validator
 {
     /// <summary>
