@@ -5,5 +5,4 @@ global using ValueSource = Matrix4;
 global using EntityBase = ModelBase;
 global using ResponseBase = ModelBase;
 global using EntityID = EntityId;
-global using EnumResponse = ModelResponse;
 global using LanguageRecord = LanguageEntry;
