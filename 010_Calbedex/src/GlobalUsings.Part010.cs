@@ -5,3 +5,4 @@ global using ModuleEntry = ModuleKind;
 global using ArchiveHeader = Point2D;
 global using ApiEntity = ModelBase;
 global using EmptyStringResolver = EmptyStringContractResolver;
+global using EnumResponse = ModelResponse;
