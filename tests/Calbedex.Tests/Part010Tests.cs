@@ -87,4 +87,13 @@ public class Part010Tests
             Assert.Equal(expected, string.Join("|", fields).Replace(System.Environment.NewLine, "\r\n"));
         }
     }
+
+    [Theory]
+    [InlineData(CaptureElementKind.PointCloud, CaptureElementTypeEnum.Pointcloud)]
+    [InlineData(CaptureElementKind.Image2D, CaptureElementTypeEnum.Image2D)]
+    public void CaptureKindsMapOneToOneAndAnUnlistedOneIsRefused(CaptureElementKind kind, CaptureElementTypeEnum expected)
+    {
+        Assert.Equal(expected, kind.ToCaptureElementType());
+        Assert.Throws<UnexpectedEnumValueException>(() => CaptureElementKind.Unknown.ToCaptureElementType());
+    }
 }
