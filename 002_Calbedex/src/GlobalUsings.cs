@@ -5,3 +5,4 @@ global using ajm = ModelBase;
 global using DrawingKind = Project;
 global using ViewKind = DocumentKind;
 global using LanguageTranslation = LanguageEntry;
+global using CacheEntry = SettingEntry;
