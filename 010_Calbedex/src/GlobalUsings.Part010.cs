@@ -5,4 +5,3 @@ global using ModuleEntry = ModuleKind;
 global using ArchiveHeader = Point2D;
 global using ApiEntity = ModelBase;
 global using EmptyStringResolver = EmptyStringContractResolver;
-global using EnumResponse = ModelResponse;
