@@ -11,9 +11,11 @@ namespace Autodesk.Navisworks.Api
 
     public class DocumentGrids
     {
-        public List<GridSystem> Systems { get; } = new List<GridSystem>();
+        public GridSystemCollection Systems { get; } = new GridSystemCollection();
         public GridSystem ActiveSystem { get; set; }
     }
+
+    public class GridSystemCollection : List<GridSystem> { }
 
     public class GridSystem
     {

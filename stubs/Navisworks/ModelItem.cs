@@ -56,7 +56,7 @@ namespace Autodesk.Navisworks.Api
     public partial class PropertyCategory
     {
         public string Name { get; set; }
-        public List<DataProperty> Properties { get; } = new List<DataProperty>();
+        public DataPropertyCollection Properties { get; } = new DataPropertyCollection();
     }
 
     public partial class DataProperty
@@ -81,6 +81,8 @@ namespace Autodesk.Navisworks.Api
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
         private readonly ModelItem item;
         public PropertyCategoryCollection(ModelItem item) { this.item = item; }
+
+        public PropertyCategory FindCategoryByName(string name) => this.FirstOrDefault(c => c.Name == name);
 
         public DataProperty FindPropertyByName(string categoryName, string propertyName)
         {

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Navisworks.Api
 {
-    public enum SearchLocations { Self, DescendantsAndSelf }
+    public enum SearchLocations { Self, DescendantsAndSelf, Descendants }
 
     public partial class SearchCondition
     {
@@ -36,7 +36,8 @@ namespace Autodesk.Navisworks.Api
         {
             var found = new ModelItemCollection();
             foreach (var root in Selection)
-                Walk(root, found);
+                if (Locations == SearchLocations.Descendants) foreach (var c in root.Children) Walk(c, found);
+                else Walk(root, found);
             return found;
         }
 
@@ -44,7 +45,7 @@ namespace Autodesk.Navisworks.Api
         {
             bool match = SearchConditions.All(c => c.Matches(item));
             if (match && !found.Contains(item)) found.Add(item);
-            if (Locations == SearchLocations.DescendantsAndSelf && !(match && PruneBelowMatch))
+            if (Locations != SearchLocations.Self && !(match && PruneBelowMatch))
                 foreach (var c in item.Children) Walk(c, found);
         }
     }

@@ -1,5 +1,4 @@
 using Autodesk.Navisworks.Api;
-using Autodesk.Navisworks.Api.DocumentParts;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -14,6 +13,9 @@ using Search = Autodesk.Navisworks.Api.Search;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using RevitLevelRecord = Calbedex.Plugins.Core.RPC.LevelInfo;
+using ExistingLevelInfo = Calbedex.Plugins.Core.RPC.ViewLevel;
+using LevelQueryResult = PluginCore.RPC.LevelMapping;
 
 namespace BoxUpload
 {
@@ -60,7 +62,7 @@ namespace BoxUpload
         {
             this.DataContext = context;
         }
-        public void UpdatePage()
+        public void Initialize()
         {
             GetContext().LevelsList = new ObservableCollection<CalbedexLevelPageViewModel.Level>();
             GridSystemCollection systems = Application.ActiveDocument.Grids.Systems;
@@ -90,9 +92,9 @@ namespace BoxUpload
         public bool NextEnabled => GetContext().NextEnabled;
         private void Next_Click(object sender, RoutedEventArgs e)
         {
-            ApplySelection();
+            Commit();
         }
-        public void ApplySelection()
+        public void Commit()
         {
             // With no Completed subscriber nothing is written, and the selections keep their
             // previous levels.
@@ -112,8 +114,8 @@ namespace BoxUpload
                         Elevation = selLevel.Elevation,
                         Name = selLevel.Name
                     };
-                    newLevel.SetIsNew(true);
-                    newLevel.SetExternalId(selLevel.ExternalID);
+                    newLevel.Has3D = true;
+                    newLevel.ExternalID = selLevel.ExternalID;
                     // A checked level whose ModelGuid matches no selection is dropped. Hub-only
                     // rows have no ModelGuid but are never checkable.
                     if (levelWithColRows == null) continue;
@@ -182,7 +184,7 @@ namespace BoxUpload
                         {
                             levelsList.Add(new CalbedexLevelPageViewModel.Level
                             {
-                                Elevation = Math.Round(level.Elevation * UnitConversion.ScaleToMeters(Application.ActiveDocument.Units), 3),
+                                Elevation = Math.Round(level.Elevation * UnitConversion2.ToMetres(Application.ActiveDocument.Units), 3),
                                 Name = level.DisplayName,
                                 WizardName = level.DisplayName,
                                 IsChecked = false,
@@ -354,11 +356,11 @@ namespace BoxUpload
                 ExistingLevelInfo[] levels = new ExistingLevelInfo[0];
                 // NextEnabled is cleared before the project request and set again only after the
                 // list is merged and sorted, so Next stays off while the check runs.
-                LevelQueryResult response = Options.CalbedexProject().GetProject(Options.ProjectID, null);
+                LevelQueryResult response = Options.GetClient().GetLevelMapping(Options.ProjectID, null);
 
-                if (response.GetLevels() != null)
-                    if (response.GetLevels().Count > 0)
-                        levels = response.GetLevels().ToArray();
+                if (response.Levels != null)
+                    if (response.Levels.Count > 0)
+                        levels = response.Levels.ToArray();
                 // Hub levels with a null or NaN elevation are dropped here. This lets the
                 // comparisons below read Elevation.Value without a null check.
                 levels = levels.Where(level => level.Elevation != null && !double.IsNaN(level.Elevation ?? default)).ToArray();

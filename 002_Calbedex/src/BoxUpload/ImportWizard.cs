@@ -210,7 +210,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 						}
 						// Index -1 is treated as "no step selected"; every other value must be a
 						// valid index into steps.
-						steps[SelectedIndex].__n4e190050e8da1119b160d7ec();
+						steps[SelectedIndex].Commit();
 					}
 
 					public void GoBack() {
@@ -292,7 +292,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 						// The new step is notified only after the index and visibility are
 						// updated, so it runs while its own panel is the visible one.
 						if (SelectedIndex >= 0) {
-							steps[SelectedIndex].__n00c8450d638067ed98f87e4d();
+							steps[SelectedIndex].Initialize();
 						}
 					}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
@@ -7,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
+using BoolToVisibilityConverter = App.Export.BoolToVisibilityConverter;
 
 namespace BoxUpload;
 
@@ -83,9 +85,9 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 
 			public bool RequiresStatusCode;
 
-			private ObservableList<PropertyValue> properties;
+			private ObservableCollection<PropertyValue> properties;
 
-			private ObservableList<StatusOption> selectableStatuses;
+			private ObservableCollection<StatusOption> selectableStatuses;
 
 			public event PropertyChangedEventHandler PropertyChanged;
 
@@ -322,7 +324,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 				}
 			}
 
-			public ObservableList<PropertyValue> Properties
+			public ObservableCollection<PropertyValue> Properties
 			{
 				get
 				{
@@ -335,7 +337,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 				}
 			}
 
-			public ObservableList<StatusOption> SelectableStatuses
+			public ObservableCollection<StatusOption> SelectableStatuses
 			{
 				get
 				{
@@ -563,7 +565,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 
 		private ImportOptions options;
 
-		private ObservableList<UploadItem> list;
+		private ObservableCollection<UploadItem> list;
 
 		public bool AnyVersioned;
 
@@ -694,7 +696,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			}
 		}
 
-		public ObservableList<UploadItem> List
+		public ObservableCollection<UploadItem> List
 		{
 			get
 			{
@@ -712,7 +714,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			// Next is disabled for the whole load. Because the value changes, this posts an
 			// OptionsChanged notification to the captured context.
 			NextEnabled = false;
-			client = new UploadClient(Options.cnt, Options.cnw.ProjectID, Options.cnk);
+			client = new UploadClient(Options.ServerAddress, Options.Project.ProjectID, Options.AccessToken);
 			List<UploadItem> items = new List<UploadItem>();
 			List<Calbedex.Plugins.Core.RPC.KeyValueStringString> source = new List<Calbedex.Plugins.Core.RPC.KeyValueStringString>();
 			// The source list is empty here, so this dictionary is always empty; any non-model
@@ -721,11 +723,11 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			bool success = true;
 			try
 			{
-				foreach (ImportOptions.SelectionItem item in Options.coh)
+				foreach (ImportOptions.SelectionItem item in Options.Selections)
 				{
-					string title = System.IO.Path.GetFileNameWithoutExtension(item.cpa);
-					// A zero cpd is sent as null rather than as 0.
-					Calbedex.Plugins.Core.RPC.BoxCADUploadData boxCADUploadData = client.edg(source, Options.cob, title, item.cpd == 0 ? (int?)null : item.cpd, Options.cny);
+					string title = System.IO.Path.GetFileNameWithoutExtension(item.FileName);
+					// A zero GeometryId is sent as null rather than as 0.
+					Calbedex.Plugins.Core.RPC.BoxCADUploadData boxCADUploadData = client.GetUploadData(source, Options.Merge, title, item.GeometryId == 0 ? (int?)null : item.GeometryId, Options.BuildingBaseId);
 					Folders = boxCADUploadData.Folders;
 					Columns = boxCADUploadData.Columns;
 					foreach (Calbedex.Plugins.Core.RPC.BoxCADFile file in boxCADUploadData.Files)
@@ -739,7 +741,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 						// the result is null, so SelectedStatus stays null. SingleOrDefault throws
 						// if two offered statuses share that key.
 						Calbedex.Plugins.Core.RPC.KeyValueRPC_IDString selectedStatus = file.SelectableStatusKeyValues.SingleOrDefault(status => (long)status.Key == (long?)file.SelectedStatusID) ?? file.SelectableStatusKeyValues.FirstOrDefault();
-						ObservableList<StatusOption> statusOptions = new ObservableList<StatusOption>(file.SelectableStatusKeyValues.Select(status => new StatusOption
+						ObservableCollection<StatusOption> statusOptions = new ObservableCollection<StatusOption>(file.SelectableStatusKeyValues.Select(status => new StatusOption
 						{
 							Key = status.Key,
 							Value = status.Value
@@ -757,9 +759,9 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 								MasterId = file.MasterID,
 								AreaFileId = file.AreaFileID,
 								IsModel = file.ModelFile,
-								Properties = new ObservableList<PropertyValue>(file.Properties.Select(property => PropertyValue.FromBoxProperty(property, !file.ModelFile)).ToList()),
+								Properties = new ObservableCollection<PropertyValue>(file.Properties.Select(property => PropertyValue.FromBoxProperty(property, !file.ModelFile)).ToList()),
 								AssetType = file.AssetTypeName,
-								modelGuid = item.coy.Guid,
+								modelGuid = item.Model.Guid,
 								RequiresStatusCode = file.StatusCodeRequired,
 								SelectableStatuses = statusOptions,
 								SelectedStatus = selectedStatus?.Key
@@ -777,9 +779,9 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 								FolderId = file.FolderID,
 								MasterId = file.MasterID,
 								IsModel = file.ModelFile,
-								Properties = new ObservableList<PropertyValue>(file.Properties.Select(property => PropertyValue.FromBoxProperty(property, !file.ModelFile)).ToList()),
+								Properties = new ObservableCollection<PropertyValue>(file.Properties.Select(property => PropertyValue.FromBoxProperty(property, !file.ModelFile)).ToList()),
 								AssetType = file.AssetTypeName,
-								modelGuid = item.coy.Guid,
+								modelGuid = item.Model.Guid,
 								RequiresStatusCode = file.StatusCodeRequired,
 								SelectableStatuses = statusOptions,
 								SelectedStatus = selectedStatus?.Key
@@ -816,11 +818,11 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			// still shows the previous rows or none at all.
 			loaded?.Invoke(this, null);
 			List?.Clear();
-			// When nothing was collected, List is left cleared, or left null when StartUpload has
+			// When nothing was collected, List is left cleared, or left null when Initialize has
 			// already set it to null, rather than being replaced with an empty list.
 			if (items != null && items.Any())
 			{
-				List = new ObservableList<UploadItem>(items);
+				List = new ObservableCollection<UploadItem>(items);
 			}
 			// Setting this last posts OptionsChanged only when the value actually changes; it was
 			// set to false at the start, so a successful load always notifies.
@@ -970,7 +972,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 					Path = drawingPath,
 					Converter = new BoolToVisibilityConverter
 					{
-						dje_zXDLSHR3P_ejd = true
+						Inverted = true
 					},
 					UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
 				});
@@ -1027,7 +1029,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 					Path = drawingPath,
 					Converter = new BoolToVisibilityConverter
 					{
-						dje_zXDLSHR3P_ejd = true
+						Inverted = true
 					},
 					UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
 				});
@@ -1090,7 +1092,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 					Path = drawingPath,
 					Converter = new BoolToVisibilityConverter
 					{
-						dje_zXDLSHR3P_ejd = true
+						Inverted = true
 					},
 					UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
 				});
@@ -1169,11 +1171,11 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 	{
 		get
 		{
-			// The page is shown only when the selected entry has a Box page and cob is set. Every
-			// other case skips it, including a null cnw.
-			if (GetViewModel().Options.cnw != null && GetViewModel().Options.cnw.HasBoxPage)
+			// The page is shown only when the selected entry has a Box page and Merge is set. Every
+			// other case skips it, including a null Project.
+			if (GetViewModel().Options.Project != null && GetViewModel().Options.Project.HasBoxPage)
 			{
-				return !GetViewModel().Options.cob;
+				return !GetViewModel().Options.Merge;
 			}
 			return true;
 		}
@@ -1257,7 +1259,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		}
 	}
 
-	public void StartUpload()
+	public void Initialize()
 	{
 		GetViewModel().List = null;
 		// The dispatcher is passed in as the state, but RunUpload does not use it. The view model
@@ -1265,7 +1267,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		ThreadPool.QueueUserWorkItem(GetViewModel().RunUpload, base.Dispatcher);
 	}
 
-	public void CommitUpload()
+	public void Commit()
 	{
 		// Without a refresh handler, nothing would consume the result, so the method returns
 		// before any validation or server call.
@@ -1282,16 +1284,16 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 				return;
 			}
 			List<string> messages = new List<string>();
-			Calbedex.Plugins.Core.RPC.ValidationResult validationResult = GetViewModel().client.edk(list, messages, GetViewModel().Options.cny, false);
+			Calbedex.Plugins.Core.RPC.ValidationResult validationResult = GetViewModel().client.Validate(list, messages, GetViewModel().Options.BuildingBaseId, false);
 			if (validationResult != null)
 			{
 				List<string> errors = validationResult.errors;
 				if (errors != null && errors.Any())
 				{
-					// When cnm is set, a single error that equals one specific known message is
+					// When AllowOverride is set, a single error that equals one specific known message is
 					// accepted, and the upload goes ahead. Any other error, or more than one
 					// error, stops the upload.
-					if (!GetViewModel().Options.cnm)
+					if (!GetViewModel().Options.AllowOverride)
 					{
 						MessageBox.Show(string.Join(ResourceStrings.klh(190514340), errors));
 						return;
@@ -1312,7 +1314,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		}
 		catch (Exception ex)
 		{
-			Logger.nwa(ResourceStrings.klh(190452937), ex);
+			Logger.LogError(ResourceStrings.klh(190452937), ex);
 			if (ex is UploadClient.UploadException)
 			{
 				MessageBox.Show(ex.Message);
@@ -1328,15 +1330,15 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			return;
 		}
 		// The selection is rebuilt from the current grid rows, matched by model Guid. Each item's
-		// cpg is cleared first, so an item with no matching rows ends up with nothing to upload.
-		foreach (ImportOptions.SelectionItem item in GetViewModel().Options.coh)
+		// Files is cleared first, so an item with no matching rows ends up with nothing to upload.
+		foreach (ImportOptions.SelectionItem item in GetViewModel().Options.Selections)
 		{
-			item.cpg.Clear();
+			item.Files.Clear();
 			foreach (UploadViewModel.UploadItem upload in GetViewModel().List)
 			{
-				if (item.coy.Guid.Equals(upload.modelGuid))
+				if (item.Model.Guid.Equals(upload.modelGuid))
 				{
-					item.cpg.Add(upload.File);
+					item.Files.Add(upload.File);
 				}
 			}
 		}
@@ -1356,7 +1358,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		}
 		foreach (Calbedex.Plugins.Core.RPC.BoxCADFile file in files)
 		{
-			if (NameValidator.kxf(file.Name))
+			if (NameValidator.HasInvalidCharacters(file.Name))
 			{
 				MessageBox.Show(ResourceStrings.klh(190453181) + file.Name + ResourceStrings.klh(190453142), ResourceStrings.klh(190453225));
 				return false;
@@ -1364,33 +1366,33 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		}
 		// The extension match uses a culture-sensitive, case-sensitive EndsWith, so an upper-case
 		// extension fails when the allowed list holds lower case.
-		if (files.Any(file => file.ModelFile && !GetViewModel().Options.cnw.AllowedModelExtension.Any(file.Name.EndsWith)))
+		if (files.Any(file => file.ModelFile && !GetViewModel().Options.Project.AllowedModelExtension.Any(file.Name.EndsWith)))
 		{
-			if (GetViewModel().Options.cnw.AllowedModelExtension.Count() == 1)
+			if (GetViewModel().Options.Project.AllowedModelExtension.Count() == 1)
 			{
-				MessageBox.Show(ResourceStrings.klh(190453301) + GetViewModel().Options.cnw.AllowedModelExtension.Single());
+				MessageBox.Show(ResourceStrings.klh(190453301) + GetViewModel().Options.Project.AllowedModelExtension.Single());
 			}
 			else
 			{
-				MessageBox.Show(ResourceStrings.klh(190453253) + string.Join(ResourceStrings.klh(190535317), GetViewModel().Options.cnw.AllowedModelExtension));
+				MessageBox.Show(ResourceStrings.klh(190453253) + string.Join(ResourceStrings.klh(190535317), GetViewModel().Options.Project.AllowedModelExtension));
 			}
 			return false;
 		}
-		if (files.Any(file => !file.ModelFile && !GetViewModel().Options.cnw.AllowedDrawingExtension.Any(file.Name.EndsWith)))
+		if (files.Any(file => !file.ModelFile && !GetViewModel().Options.Project.AllowedDrawingExtension.Any(file.Name.EndsWith)))
 		{
-			if (GetViewModel().Options.cnw.AllowedDrawingExtension.Count() == 1)
+			if (GetViewModel().Options.Project.AllowedDrawingExtension.Count() == 1)
 			{
-				MessageBox.Show(ResourceStrings.klh(190453338) + GetViewModel().Options.cnw.AllowedDrawingExtension.Single());
+				MessageBox.Show(ResourceStrings.klh(190453338) + GetViewModel().Options.Project.AllowedDrawingExtension.Single());
 			}
 			else
 			{
-				MessageBox.Show(ResourceStrings.klh(190453423) + string.Join(ResourceStrings.klh(190535317), GetViewModel().Options.cnw.AllowedDrawingExtension));
+				MessageBox.Show(ResourceStrings.klh(190453423) + string.Join(ResourceStrings.klh(190535317), GetViewModel().Options.Project.AllowedDrawingExtension));
 			}
 			return false;
 		}
 		// Rejects a name that is exactly one of the allowed extensions, which is an extension with
 		// nothing in front of it.
-		if (files.Any(file => GetViewModel().Options.cnw.AllowedDrawingExtension.Contains(file.Name) || GetViewModel().Options.cnw.AllowedModelExtension.Contains(file.Name)))
+		if (files.Any(file => GetViewModel().Options.Project.AllowedDrawingExtension.Contains(file.Name) || GetViewModel().Options.Project.AllowedModelExtension.Contains(file.Name)))
 		{
 			MessageBox.Show(ResourceStrings.klh(190453497));
 			return false;

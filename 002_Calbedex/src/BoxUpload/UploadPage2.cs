@@ -88,7 +88,7 @@ namespace BoxUpload
         /// matches cannot be picked while LoadSites runs. The Dispatcher is passed as the work
         /// item's state.
         /// </summary>
-        public void ResetModelLists()
+        public void Initialize()
         {
             GetViewModel().ModelMatches = new List<object>();
             GetViewModel().Sites = new List<object>();
@@ -103,7 +103,7 @@ namespace BoxUpload
         /// Does nothing unless a handler is attached to uploadFinished. Any early return leaves the
         /// handler uncalled and the wizard stays on this page.
         /// </summary>
-        public void UploadCheckedModels()
+        public void Commit()
         {
             if (uploadFinished != null)
             {
