@@ -2,7 +2,7 @@
 /// The site server connection a document context opens: the session token, the product code and
 /// the time-out. Written from its callers; only the members the built code calls.
 /// </summary>
-public class SiteSource
+public partial class SiteSource
 {
     protected readonly string Token;
 

@@ -4,6 +4,7 @@ using System.Windows;
 using System;
 using System.Windows.Threading;
 using System.ComponentModel;
+using BuildingSelectionPage = App.Export.SiteSelectionPage;
 
 namespace App.Export
 {

@@ -1,0 +1,32 @@
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace App.Export {
+    /// <summary>
+    /// The cell handler the page's cell styles call (defined in no part; written from its callers):
+    /// a click or key on a cell that is not being edited focuses it and selects it, or its row when the
+    /// grid selects full rows, so one click reaches the row's checkbox.
+    /// </summary>
+    public sealed partial class SiteSelectionPage {
+        private void HandleCellInput(DataGridCell cell, InputEventArgs e) {
+            if (cell == null || cell.IsEditing || cell.IsReadOnly) {
+                return;
+            }
+            if (!cell.IsFocused) {
+                cell.Focus();
+            }
+            DataGrid grid = FindParent<DataGrid>(cell);
+            if (grid == null) {
+                return;
+            }
+            if (grid.SelectionUnit != DataGridSelectionUnit.FullRow) {
+                cell.IsSelected = true;
+                return;
+            }
+            DataGridRow row = FindParent<DataGridRow>(cell);
+            if (row != null) {
+                row.IsSelected = true;
+            }
+        }
+    }
+}
