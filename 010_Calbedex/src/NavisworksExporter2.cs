@@ -21,7 +21,7 @@ public sealed partial class NavisworksExporter2
     /// the caller. The completion source is set but never awaited, so this returns as soon as the
     /// dialog is queued on its dispatcher.
     /// </summary>
-    public async void ShowDialogAsync(ExportDialog dialog)
+    public async void ShowDialogAsync(FixtureCheckWindow dialog)
     {
         var completion = new TaskCompletionSource<bool?>();
         await dialog.Dispatcher.InvokeAsync(() => completion.SetResult(dialog.ShowDialog()));
@@ -34,8 +34,8 @@ public sealed partial class NavisworksExporter2
     /// </summary>
     public int ExportDocument(TextEventArgs customItemLocation, string[] args)
     {
-        var exportDialog = new ExportDialog();
-        exportDialog.GetContext().SourcePath = customItemLocation.GetKey();
+        var exportDialog = new FixtureCheckWindow();
+        exportDialog.GetPageOptions().SourcePath = customItemLocation.GetKey();
 
         var controller = new EnvironmentConfig(ArgumentReader.GetEnvironmentName(customItemLocation));
 
@@ -43,7 +43,7 @@ public sealed partial class NavisworksExporter2
         // environment chosen for this run.
         ConfigStore.SetEnvironmentFactory(() => controller.GetEnvironment());
 
-        exportDialog.SetEnvironment(controller);
+        exportDialog.ApplyEnvironment(controller);
 
         AccessLevel context = controller.CurrentProduct;
 
@@ -52,7 +52,7 @@ public sealed partial class NavisworksExporter2
         SessionToken = context.GetHelpUrl();
         // Holds the same context object the dialog edits, so the choices made in the dialog are
         // visible here after ShowDialog returns.
-        _LastUserSettings = exportDialog.GetContext();
+        _LastUserSettings = exportDialog.GetPageOptions();
 
         var activeSettings = PluginVersionCheck.ResolveState();
         var hasActiveSettings = activeSettings.IsValid();
@@ -89,10 +89,10 @@ public sealed partial class NavisworksExporter2
 
         try
         {
-            exportDialog.SetDocument(Autodesk.Navisworks.Api.Application.ActiveDocument);
+            exportDialog.BindDocument(Autodesk.Navisworks.Api.Application.ActiveDocument);
             exportDialog.SetExporter(this);
-            exportDialog.SetTitle(exportDialog.GetContext().DisplayName);
-            exportDialog.Navigator.Pages[0].Select();
+            exportDialog.SetTitle(exportDialog.GetPageOptions().DisplayName);
+            exportDialog.wizard.steps[0].Initialize();
 
             // Parenting the WPF dialog to the Navisworks main window keeps it modal over the host
             // application.
@@ -108,7 +108,7 @@ public sealed partial class NavisworksExporter2
 
         // IsEnabled on the context acts as the dialog's confirm flag. If it is false, nothing is
         // exported.
-        if (!exportDialog.GetContext().IsEnabled)
+        if (!exportDialog.GetPageOptions().IsEnabled)
             return 0;
 
         resultDialog = new ExportProgressWindow();
@@ -124,7 +124,7 @@ public sealed partial class NavisworksExporter2
             // Failure reports are sent for any failed or partial result and include the primary
             // log. Any error while reporting is swallowed, so it never blocks the result window.
             if (state.Status == ExportStatus.FAILED || state.Status == ExportStatus.SOMEFAILED || state.Status == ExportStatus.CONNECTION_ERROR)
-                new SiteSource(exportDialog.GetContext().SourcePath, exportDialog.GetContext().DisplayName, 0).ReportFailure(state.Message + StringResolver.ResolveString(194123179) + Logger.ReadPrimaryLog());
+                new SiteSource(exportDialog.GetPageOptions().SourcePath, exportDialog.GetPageOptions().DisplayName, 0).ReportFailure(state.Message + StringResolver.ResolveString(194123179) + Logger.ReadPrimaryLog());
         }
         catch (Exception)
         {
@@ -147,11 +147,11 @@ public sealed partial class NavisworksExporter2
         Logger.LogInfo(StringResolver.ResolveString(194140895), null);
 
         string message = StringResolver.ResolveString(194186043);
-        long rootNodeRid = exportSettings.Settings.GetId();
+        long rootNodeRid = exportSettings.Settings.GetCounter();
         message += rootNodeRid.ToString();
         // When no revision id exists yet but a label was given, the log line names the label,
         // since the id would be 0.
-        if (exportSettings.Settings.GetId() == 0 && !string.IsNullOrEmpty(exportSettings.Label))
+        if (exportSettings.Settings.GetCounter() == 0 && !string.IsNullOrEmpty(exportSettings.Label))
             message = StringResolver.ResolveString(194185948) + exportSettings.Label;
 
         int currentCacheSize = System.Linq.Enumerable.Count(exportSettings.Entries);
@@ -189,7 +189,7 @@ public sealed partial class NavisworksExporter2
 
                 loadProgress.BeginSubOperation(incrementalBoost, StringResolver.ResolveString(194185847) + filename + StringResolver.ResolveString(194121989));
 
-                var task = new NavisworksSceneExporter() { displayUnit = NavisworksSceneExporter.DisplayUnit.Meters };
+                var task = new NavisworksSceneExporter() { displayUnit = NavisworksSceneExporter.DisplayUnit.PointCloud };
 
                 var defaultLengthMultiplierTask = UnitConversion2.ToMetres(Autodesk.Navisworks.Api.Application.ActiveDocument.Units);
 
@@ -238,11 +238,11 @@ public sealed partial class NavisworksExporter2
 
                         // Uses the static SessionToken, so it depends on ExportDocument having run
                         // first.
-                        UploadClient http = new UploadClient(SessionToken, 20);
+                        IUploader http = new BlobWriter(SessionToken, TimeSpan.FromMinutes(20));
                             
                         foreach (CadExportPackage f in allCaches)
                         {
-                            string uploadFileNameCacheFile = System.IO.Path.Combine(f.CompleteDirectoryPath, f.archiveFileName);
+                            string uploadFileNameCacheFile = System.IO.Path.Combine(f.WorkingDirectory, f.archiveFileName);
 
                             if (!f.GetCompressed())
                             {
@@ -283,12 +283,12 @@ public sealed partial class NavisworksExporter2
                                         // The first file to succeed creates the revision and
                                         // stores it in the shared settings. Later files then
                                         // complete against that same revision id.
-                                        if (_LastUserSettings.Settings.GetId() == 0)
+                                        if (_LastUserSettings.Settings.GetCounter() == 0)
                                         {
                                             _LastUserSettings.Settings = client.CreateRevision(exportSettings.SizeBytes, _LastUserSettings.Label);
                                         }
 
-                                        client.CompleteUpload(uploadUrl, _LastUserSettings.Settings.GetId(), manifestTargets.ToString(), CaptureElementKind.PointCloud, DateTime.Now, null);
+                                        client.CompleteUpload(uploadUrl, _LastUserSettings.Settings.GetCounter(), manifestTargets.ToString(), CaptureElementKind.PointCloud, DateTime.Now, null);
                                         dxf = ExportStatus.SUCCESS;
                                         break;
                                     }
@@ -422,7 +422,7 @@ public sealed partial class NavisworksExporter2
     /// seeking and reading are done under a lock. The method throws if any chunk fails to record
     /// its id.
     /// </summary>
-    private static void chunkUUID(string uploadFileNameCacheFile, UploadClient uploader, string response)
+    private static void chunkUUID(string uploadFileNameCacheFile, IUploader uploader, string response)
     {
         object lockableObj = new object();
 

@@ -115,7 +115,7 @@ namespace Autodesk.Navisworks.Api
     public class SheetInfo { public SheetType SheetType { get; set; } = SheetType.View; }
 
 
-    public class Progress
+    public partial class Progress
     {
         public bool IsCanceled { get; set; }
         public double Fraction { get; private set; }

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using PageOptions = DocumentContext;
+using Double3Vector = Vector33;
 
 namespace App.Export
 {
