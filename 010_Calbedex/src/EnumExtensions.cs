@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Reflection;
 
 internal static class EnumExtensions
@@ -12,7 +13,7 @@ internal static class EnumExtensions
 	public static string GetDescription(this Enum value)
 	{
 		Type type = value.GetType();
-		string description = type.GetMember(value.ToString())[0].GetCustomAttribute<DescriptionAttribute>().wop;
+		string description = type.GetMember(value.ToString())[0].GetCustomAttribute<DescriptionAttribute>().Description;
 
 		return description;
 	}

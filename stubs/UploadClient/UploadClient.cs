@@ -17,6 +17,9 @@ namespace BoxUpload
         /// <summary>The answer to a validation; none until set.</summary>
         public static ValidationResult Validation;
 
+        /// <summary>The project's Box/CAD settings per account.</summary>
+        public static readonly Dictionary<long, BoxCADSettings> UploadInfo = new Dictionary<long, BoxCADSettings>();
+
         public sealed class UploadException : Exception
         {
             public UploadException(string message) : base(message) { }
@@ -35,6 +38,13 @@ namespace BoxUpload
             BoxCADUploadData data;
             if (!UploadData.TryGetValue(modelName, out data)) throw new ConnectionException();
             return data;
+        }
+
+        public BoxCADSettings GetUploadInfo(long accountId, int buildingModelId)
+        {
+            BoxCADSettings settings;
+            if (!UploadInfo.TryGetValue(accountId, out settings)) throw new ConnectionException();
+            return settings;
         }
 
         public ValidationResult Validate(List<BoxCADFile> files, List<string> deletedDrawingExternalIds, int buildingBaseId, bool skipWarnings)

@@ -34,6 +34,38 @@ namespace BoxUpload
 
         public bool AddLevels;
 
+        // Site, building and model chosen on the building page (UploadPage2); values of the last checked model.
+        public long SiteId;
+
+        public string SiteName;
+
+        public long AccountId;
+
+        public int BuildingId;
+
+        public string ModelCode;
+
+        public string RevisionGuid;
+
+        public bool RoomsRequired;
+
+        public bool RoomsEnabled;
+
+        public bool SiteFromSettings;
+
+        /// <summary>
+        /// The site server connection, as DocumentContext.CreateDocumentInfo opens it (the 006 wizard's one options class gives both).
+        /// </summary>
+        public SiteSource CreateApi()
+        {
+            return new SiteSource(AccessToken, null, 0);
+        }
+
+        public Autodesk.Navisworks.Api.Document GetDocument()
+        {
+            return Autodesk.Navisworks.Api.Application.ActiveDocument;
+        }
+
         private LevelMappingClient client;
 
         public LevelMappingClient GetClient()
@@ -51,6 +83,14 @@ namespace BoxUpload
             public int GeometryId;
 
             public string FileName;
+
+            public string SourceFileName;
+
+            public bool UploadRooms;
+
+            public string Suffix;
+
+            public string ModelCode;
 
             public Autodesk.Navisworks.Api.Model Model;
 

@@ -8,6 +8,8 @@ using System.Windows.Controls;
 using System.Threading;
 using System.Windows.Media;
 using System.Collections.ObjectModel;
+using Calbedex.Plugins.Core.RPC;
+using PluginCore.RPC;
 using Model = Autodesk.Navisworks.Api.Model;
 
 namespace BoxUpload
@@ -158,8 +160,8 @@ namespace BoxUpload
                     this.RaisePropertyChanged(nameof(NewUploadVisibility));
                 }
             }
-            private ExportSettingsInfo _ExportSettings;
-            public ExportSettingsInfo ExportSettings
+            private ExportSettings _ExportSettings;
+            public ExportSettings ExportSettings
             {
                 get { return this._ExportSettings; }
                 set
@@ -241,30 +243,30 @@ namespace BoxUpload
             /// </summary>
             internal void LoadSites(object state)
             {
-                FieldApi api = Options2.CreateApi();
+                SiteSource api = Options2.CreateApi();
                 List<object> sites = new List<object>();
                 try
                 {
-                    List<SiteInfo> vs = api.GetSites();
+                    List<StorageItem> vs = api.GetSites();
                     if (vs.Count > 1)
                     {
-                        sites.Add(new Placeholder<string>("Select site"));
+                        sites.Add(new App.Export.Notice<string>("Select site"));
                     }
                     else if (vs.Count == 0)
                     {
-                        sites.Add(new Placeholder<string>("No site available"));
+                        sites.Add(new App.Export.Notice<string>("No site available"));
                     }
                     sites.AddRange(vs);
                 }
                 catch (Exception)
                 {
                     // On failure the list holds only this message, so sites[0] below still exists.
-                    sites.Add(new Placeholder<string>("Failed to retrieve Account Id. Check internet connection. Check that Calbedex settings are valid, in case of internal network."));
+                    sites.Add(new App.Export.Notice<string>("Failed to retrieve Account Id. Check internet connection. Check that Calbedex settings are valid, in case of internal network."));
                 }
 
                 foreach (var item in sites)
                 {
-                    SiteInfo vs2 = item as SiteInfo;
+                    StorageItem vs2 = item as StorageItem;
                     if (vs2 == null)
                         continue;
 
@@ -272,7 +274,7 @@ namespace BoxUpload
                     // some terms reworded. For example "Printing" becomes "Exporting". The label
                     // is prepended to the site name with a tab separator.
                     StringBuilder sb = new StringBuilder();
-                    var restrictions = vs2.Restrictions;
+                    var restrictions = vs2.Children;
                     var gets = restrictions.Select(w => EnumExtensions.GetDescription(w)).Distinct();
                     foreach (var value in gets)
                     {
@@ -294,7 +296,7 @@ namespace BoxUpload
                 // was last exported to. A failed lookup is ignored for that model.
                 foreach (ModelMatch item in this.ModelMatches)
                 {
-                    ExportSettingsInfo _exSettings = null;
+                    ExportSettings _exSettings = null;
                     try
                     {
                         ModelFile vmItem = item.CheckedModel as ModelFile;
@@ -304,14 +306,14 @@ namespace BoxUpload
                     {
                     }
 
-                    if (_exSettings != null && _exSettings.GetSiteId() != 0)
+                    if (_exSettings != null && _exSettings.SelectedSiteID != 0)
                     {
                         foreach (var sit in sites)
                         {
-                            if (sit is SiteInfo)
+                            if (sit is StorageItem)
                             {
-                                SiteInfo candidate = sit as SiteInfo;
-                                if (candidate.SiteId == _exSettings.GetSiteId())
+                                StorageItem candidate = sit as StorageItem;
+                                if (candidate.Id == _exSettings.SelectedSiteID)
                                 {
                                     // Once two models point to different sites, sameAccount stays
                                     // false and no site is auto-selected.
@@ -333,7 +335,7 @@ namespace BoxUpload
 
                     // The last model with settings decides the restrictions text shown.
                     if (_exSettings != null)
-                        this.AccountRestrictions = _exSettings.GetRestrictions();
+                        this.AccountRestrictions = _exSettings.ModelConflictMessage;
                 }
                 // Auto-selects the site only when all models that have settings agree on it.
                 // Otherwise index 0 is used, the placeholder or the only site.
@@ -351,14 +353,14 @@ namespace BoxUpload
             /// </summary>
             internal void LoadBuildings(object state)
             {
-                BuildingInfo[] vb = null;
-                if (!(this.SelectedSite is SiteInfo))
+                ViewBuilding[] vb = null;
+                if (!(this.SelectedSite is StorageItem))
                     return;
-                var siteInfo = (SiteInfo)this.SelectedSite;
-                FieldApi api = Options2.CreateApi();
+                var siteInfo = (StorageItem)this.SelectedSite;
+                SiteSource api = Options2.CreateApi();
                 try
                 {
-                    var vb2 = api.GetBuildings(siteInfo.SiteId).ToArray();
+                    var vb2 = api.GetBuildings(siteInfo.Id).ToArray();
                     vb = vb2;
                 }
                 catch
@@ -370,7 +372,7 @@ namespace BoxUpload
 
                 if (vb == null)
                 {
-                    buildings.Add(new Placeholder<string>("Failed to retrieve Account Id. Check internet connection. Check that Calbedex settings are valid, in case of internal network."));
+                    buildings.Add(new App.Export.Notice<string>("Failed to retrieve Account Id. Check internet connection. Check that Calbedex settings are valid, in case of internal network."));
                 }
                 else
                 {
@@ -378,11 +380,11 @@ namespace BoxUpload
                     // notice for none.
                     if (vb.Length > 1)
                     {
-                        buildings.Add(new Placeholder<string>("Select building"));
+                        buildings.Add(new App.Export.Notice<string>("Select building"));
                     }
                     else if (vb.Length == 0)
                     {
-                        buildings.Add(new Placeholder<string>("No building available"));
+                        buildings.Add(new App.Export.Notice<string>("No building available"));
                     }
                     buildings.AddRange(vb);
                 }
@@ -393,25 +395,25 @@ namespace BoxUpload
                 bool sameBuilding = true;
                 foreach (ModelMatch item in this.ModelMatches)
                 {
-                    ExportSettingsInfo _exSettings = null;
+                    ExportSettings _exSettings = null;
                     try
                     {
                         ModelFile vmItem = item.CheckedModel as ModelFile;
-                        _exSettings = api.GetExportSettings(siteInfo.SiteId, vmItem.ModelGuid, vmItem.FileName, 0);
+                        _exSettings = api.GetExportSettings(siteInfo.Id, vmItem.ModelGuid, vmItem.FileName, 0);
                     }
                     catch
                     {
                     }
                     if (this.ExportSettings != null)
-                        this.AccountRestrictions = _exSettings.GetRestrictions();
-                    if (_exSettings != null && _exSettings.GetBuildingId() != 0)
+                        this.AccountRestrictions = _exSettings.ModelConflictMessage;
+                    if (_exSettings != null && _exSettings.SelectedBuildingID != 0)
                     {
                         foreach (var building in buildings)
                         {
-                            if (building is BuildingInfo)
+                            if (building is ViewBuilding)
                             {
-                                BuildingInfo vs2 = building as BuildingInfo;
-                                if (vs2.GetBuildingId() == _exSettings.GetBuildingId())
+                                ViewBuilding vs2 = building as ViewBuilding;
+                                if (vs2.BuildingID == _exSettings.SelectedBuildingID)
                                 {
                                     if (modelOwningBuilding != null && !vs2.Equals(modelOwningBuilding))
                                     {
@@ -445,24 +447,24 @@ namespace BoxUpload
             /// </summary>
             internal void LoadModelFiles(object state)
             {
-                FieldApi api = Options2.CreateApi();
+                SiteSource api = Options2.CreateApi();
 
                 if (state != null)
                 {
                     ModelMatch item2 = state as ModelMatch;
                     if (item2.SelectedFile is ModelFile)
                     {
-                        ExportSettingsInfo exSettings2 = null;
+                        ExportSettings exSettings2 = null;
 
                         var fileInfo = ((ModelFile)item2.SelectedFile).SourceItem;
-                        SiteInfo siteInfo = SelectedSite as SiteInfo;
+                        StorageItem siteInfo = SelectedSite as StorageItem;
 
                         try
                         {
                             // The site id is passed where the API takes its first argument. It is
                             // 0 when a placeholder is selected.
-                            var accountId = siteInfo != null ? siteInfo.SiteId : 0;
-                            exSettings2 = api.GetExportSettings(accountId, ((ModelFile)item2.CheckedModel).NavisModel.Guid.ToString(), System.IO.Path.GetFileName(((ModelFile)item2.CheckedModel).NavisModel.FileName), fileInfo != null ? fileInfo.GetGeometryId() : 0);
+                            var accountId = siteInfo != null ? siteInfo.Id : 0;
+                            exSettings2 = api.GetExportSettings(accountId, ((ModelFile)item2.CheckedModel).NavisModel.Guid.ToString(), System.IO.Path.GetFileName(((ModelFile)item2.CheckedModel).NavisModel.FileName), fileInfo != null ? fileInfo.ID : 0);
                         }
                         catch
                         {
@@ -470,7 +472,7 @@ namespace BoxUpload
                         }
 
                         if (exSettings2 != null)
-                            this.AccountRestrictions = exSettings2.GetRestrictions();
+                            this.AccountRestrictions = exSettings2.ModelConflictMessage;
                     }
                 }
                 // Next requires building files to be loaded and a real file picked for every
@@ -506,14 +508,14 @@ namespace BoxUpload
             /// </summary>
             internal void LoadBuildingModels(object state)
             {
-                List<BuildingFile> files = null;
-                if (!(this.SelectedBuilding is BuildingInfo))
+                List<ViewBuildingModel> files = null;
+                if (!(this.SelectedBuilding is ViewBuilding))
                     return;
-                BuildingInfo buildingInfo = (BuildingInfo)this.SelectedBuilding;
-                FieldApi api = Options2.CreateApi();
+                ViewBuilding buildingInfo = (ViewBuilding)this.SelectedBuilding;
+                SiteSource api = Options2.CreateApi();
                 try
                 {
-                    files = api.GetBuildingFiles(buildingInfo.GetBuildingId()).Cast<BuildingFile>().ToList();
+                    files = api.GetBuildingFiles(buildingInfo.BuildingID).Cast<ViewBuildingModel>().ToList();
                 }
                 catch
                 {
@@ -524,7 +526,7 @@ namespace BoxUpload
                 // file lists and BuildingModelsEnabled stays false, so Next stays off.
                 try
                 {
-                    Options2.RoomsEnabled = api.GetBuildingSettings(buildingInfo.GetBuildingId(), null).IsRoomsEnabled();
+                    Options2.RoomsEnabled = api.GetBuildingSettings(buildingInfo.BuildingID, null).LevelsAllowed;
                 }
                 catch
                 {
@@ -535,15 +537,15 @@ namespace BoxUpload
                 {
                     List<object> _files = new List<object>();
                     if (files == null)
-                        _files.Add(new TextItem<string>("Failed to retrieve Account Id. Check internet connection. Check that Calbedex settings are valid, in case of internal network."));
+                        _files.Add(new App.Export.Notice<string>("Failed to retrieve Account Id. Check internet connection. Check that Calbedex settings are valid, in case of internal network."));
                     else
                     {
                         List<ModelFile> fls = new List<ModelFile>();
-                        foreach (BuildingFile file in files)
+                        foreach (ViewBuildingModel file in files)
                         {
                             // Display name comes from the file's model reference, and Suffix is
                             // the server file name. Files without a reference show as "Empty".
-                            ModelFile fil = new ModelFile() { SourceItem = file, FileName = file.GetModelReference() != null ? file.GetModelReference().FileName : null, Suffix = file.Name, RoomsRequired = file.AreRoomsRequired() };
+                            ModelFile fil = new ModelFile() { SourceItem = file, FileName = file.MainUpload != null ? file.MainUpload.FileName : null, Suffix = file.Name, RoomsRequired = file.Surroundings };
                             if (fil.FileName == string.Empty || fil.FileName == null)
                                 fil.FileName = "Empty";
                             NormalizeFileName(fil, false);
@@ -567,7 +569,7 @@ namespace BoxUpload
                         // assigned in turn, so the last enabled one in list order becomes the
                         // selection. A file linked to this model's guid, or one with no link,
                         // overrides "Create new file".
-                        var guid = file.SourceItem != null && file.SourceItem.GetModelReference() != null ? file.SourceItem.GetModelReference().GetModelGuid() : null;
+                        var guid = file.SourceItem != null && file.SourceItem.MainUpload != null ? file.SourceItem.MainUpload.ExternalID : null;
 
                         if (guid != null && guid != vmItem.ModelGuid)
                         {
@@ -624,7 +626,7 @@ namespace BoxUpload
                 List<object> _ModelMatches = new List<object>();
                 foreach (Model image in Options2.GetDocument().Models)
                 {
-                    if (!ExportPage.HasExportableItems(image.RootItem))
+                    if (!NavisworksSceneExporter.HasFirstMatch(image.RootItem))
                         continue;
 
                     ModelFile cm = new ModelFile()
@@ -675,7 +677,7 @@ namespace BoxUpload
                 public bool RoomsRequired;
                 public string Suffix;
                 public string ModelGuid;
-                public BuildingFile SourceItem;
+                public ViewBuildingModel SourceItem;
                 public Model NavisModel;
 
                 private string _FileName;

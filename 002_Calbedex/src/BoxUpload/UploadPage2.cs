@@ -5,6 +5,8 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using Calbedex.Plugins.Core.Config;
+using Calbedex.Plugins.Core.RPC;
+using PluginCore.RPC;
 
 namespace BoxUpload
 {
@@ -107,20 +109,20 @@ namespace BoxUpload
         {
             if (uploadFinished != null)
             {
-                // These casts assume a real SiteInfo and BuildingInfo are selected, not a
+                // These casts assume a real StorageItem and ViewBuilding are selected, not a
                 // placeholder. NextEnabled only becomes true after building models have loaded for
-                // a BuildingInfo.
-                int siteId = (GetViewModel().SelectedSite as SiteInfo).SiteId;
-                string siteName = (GetViewModel().SelectedSite as SiteInfo).SiteName;
-                int accountId = (GetViewModel().SelectedSite as SiteInfo).AccountId;
-                int buildingId = (GetViewModel().SelectedBuilding as BuildingInfo).GetBuildingId();
-                int buildingFloorId = (GetViewModel().SelectedBuilding as BuildingInfo).GetFloorId();
+                // a ViewBuilding.
+                long siteId = (GetViewModel().SelectedSite as StorageItem).Id;
+                string siteName = (GetViewModel().SelectedSite as StorageItem).Path;
+                long accountId = (GetViewModel().SelectedSite as StorageItem).Size;
+                int buildingId = (GetViewModel().SelectedBuilding as ViewBuilding).BuildingID;
+                int buildingFloorId = (GetViewModel().SelectedBuilding as ViewBuilding).BaseID;
                 // SelectedItems is rebuilt from scratch on each attempt. After an early return it
                 // keeps only the items added before the failing row.
-                GetOptions().SelectedItems.Clear();
+                GetOptions().Selections.Clear();
 
-                FieldApi api = GetOptions().CreateApi();
-                ModelInformation mi = null;
+                SiteSource api = GetOptions().CreateApi();
+                BuildingModelSelection mi = null;
                 // A true result means the user cancelled the native-format notice. That check runs
                 // before any server call.
                 if (ConfirmNativeModels())
@@ -136,8 +138,8 @@ namespace BoxUpload
                         ViewModel.ModelFile file = (ViewModel.ModelFile)item.SelectedFile;
                         // "Create new file" has no SourceItem, so it sends geometry id 0 and a
                         // null revision guid.
-                        int geometryId = file.SourceItem != null ? file.SourceItem.GetGeometryId() : 0;
-                        string revisionGuid = file.SourceItem != null && file.SourceItem.GetModelReference() != null ? file.SourceItem.GetModelReference().GetModelGuid() : null;
+                        int geometryId = file.SourceItem != null ? file.SourceItem.ID : 0;
+                        string revisionGuid = file.SourceItem != null && file.SourceItem.MainUpload != null ? file.SourceItem.MainUpload.ExternalID : null;
 
                         // Any server error is treated like a null answer and stops the whole
                         // upload with one message.
@@ -159,14 +161,14 @@ namespace BoxUpload
                         // A blank or whitespace code is normalised to null in Options. The
                         // selection item still needs a value, so it gets a fresh random Guid
                         // instead, for example "3f2a..." for a model with code "  ".
-                        var modelCode = mi.GetModelCode();
+                        var modelCode = mi.BuildingModelExternalId;
                         if (modelCode != null && modelCode.Trim() == string.Empty)
                           modelCode = null;
                         var modelCodeNotNull = modelCode != null ? modelCode : Guid.NewGuid().ToString();
 
                         // For an already published file the user must confirm. Choosing No aborts
                         // the whole batch, not just this file.
-                        if (mi.IsPublished() && System.Windows.MessageBox.Show(m.FileName + ".ifc" + mi.GetPublishedInfo(), m.FileName + ".ifc" + mi.Title, System.Windows.MessageBoxButton.YesNo) == System.Windows.MessageBoxResult.No)
+                        if (mi.ShowMsgBox && System.Windows.MessageBox.Show(m.FileName + ".ifc" + mi.DisplayMessage, m.FileName + ".ifc" + mi.Title, System.Windows.MessageBoxButton.YesNo) == System.Windows.MessageBoxResult.No)
                         {
                             return;
                         }
@@ -178,12 +180,12 @@ namespace BoxUpload
                         GetOptions().SiteName = siteName;
                         GetOptions().AccountId = accountId;
                         GetOptions().BuildingId = buildingId;
-                        GetOptions().FloorId = buildingFloorId;
+                        GetOptions().BuildingBaseId = buildingFloorId;
                         GetOptions().ModelCode = modelCode;
                         GetOptions().RevisionGuid = revisionGuid;
                         GetOptions().RoomsRequired = file.RoomsRequired;
 
-                        GetOptions().SelectedItems.Add(new ImportOptions.SelectionItem()
+                        GetOptions().Selections.Add(new ImportOptions.SelectionItem()
                         {
                             Model = m.NavisModel,
                             FileName = Path.GetFileName(m.NavisModel.FileName),
@@ -198,7 +200,7 @@ namespace BoxUpload
                         // file requires rooms, it stays true for this run.
                         if (GetOptions().RoomsRequired)
                         {
-                            GetOptions().IncludeRooms = true;
+                            GetOptions().Merge = true;
                         }
 
                         // The exporter step runs per checked file and may set ExportStatus. A
@@ -208,7 +210,7 @@ namespace BoxUpload
                             try
                             {
                                 AppSettings.Use3dDataExchangeV2Export.RevitFileExportStep3(accountId);
-                                GetOptions().ExportStatus = AppSettings.Use3dDataExchangeV2Export.Check3DV2ExportStatus();
+                                GetOptions().AccessToken = AppSettings.Use3dDataExchangeV2Export.Check3DV2ExportStatus();
                             }
                             catch (Exception)
                             {
@@ -219,12 +221,12 @@ namespace BoxUpload
 
                         // With a non-blank ExportStatus the upload info is fetched per file. The
                         // last file's info remains in Options.
-                        if (!string.IsNullOrWhiteSpace(GetOptions().ExportStatus))
+                        if (!string.IsNullOrWhiteSpace(GetOptions().AccessToken))
                         {
                             try
                             {
-                                UploadClient r = new UploadClient(GetOptions().ServerAddress, default(EntityId), GetOptions().ExportStatus);
-                                GetOptions().UploadInfo = r.GetUploadInfo(accountId, geometryId);
+                                UploadClient r = new UploadClient(GetOptions().ServerAddress, default(EntityId), GetOptions().AccessToken);
+                                GetOptions().Project = r.GetUploadInfo(accountId, geometryId);
                             }
                             catch (Exception ex)
                             {
@@ -341,7 +343,7 @@ namespace BoxUpload
         /// </summary>
         private void ComboSite_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            if (GetViewModel().SelectedSite is SiteInfo)
+            if (GetViewModel().SelectedSite is StorageItem)
                 GetOptions().SiteFromSettings = false;
                 
             // Empties buildings and every row's file list, and disables Next, before the

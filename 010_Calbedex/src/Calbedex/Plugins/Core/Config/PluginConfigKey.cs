@@ -10,6 +10,7 @@ namespace Calbedex.Plugins.Core.Config
         MatomoSampleRate = 5,
         MatomoAnalyticsUrl = 6,
         MatomoAnalyticsResourceUrl = 7,
-        MatomoSiteId = 8
+        MatomoSiteId = 8,
+        UseNewUpload = 9
     }
 }

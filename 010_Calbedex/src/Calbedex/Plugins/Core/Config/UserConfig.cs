@@ -34,6 +34,8 @@ namespace Calbedex.Plugins.Core.Config
 
         private bool _showViewsInUI = true;
 
+        private bool _useNewUpload;
+
         public bool FirstTimeOpeningUpload
         {
             get { return _firstTimeOpeningUpload; }
@@ -68,6 +70,15 @@ namespace Calbedex.Plugins.Core.Config
         {
             get { return _showViewsInUI; }
             set { _showViewsInUI = value; }
+        }
+
+        /// <summary>
+        /// Set when the user switches the Box/CAD upload to the new upload (its building page's link).
+        /// </summary>
+        public bool UseNewUpload
+        {
+            get { return _useNewUpload; }
+            set { _useNewUpload = value; }
         }
 
         private UserConfig()

@@ -1,0 +1,18 @@
+namespace BoxUpload
+{
+    /// <summary>
+    /// The exporter of the 3D data exchange (V2) export, when the host sets one; written from the building
+    /// page's calls: it is told the account of an upload and answers the upload token.
+    /// </summary>
+    internal static class AppSettings
+    {
+        public static IDataExchangeExport Use3dDataExchangeV2Export;
+    }
+
+    internal interface IDataExchangeExport
+    {
+        void RevitFileExportStep3(long accountId);
+
+        string Check3DV2ExportStatus();
+    }
+}
