@@ -21,4 +21,13 @@ public class WizardTests
         thread.Join();
         Assert.NotNull(other);
     }
+
+    // The Box/CAD building page labels a site with its products' descriptions; a product without one
+    // (Unknown, PureBim) has no label and the lookup throws.
+    [Fact]
+    public void SiteProductsAreLabelledByTheirDescription()
+    {
+        Assert.Equal("CalbedexFreeBIM", ProductType.CalbedexFreeBim.GetDescription());
+        Assert.Throws<NullReferenceException>(() => ProductType.Unknown.GetDescription());
+    }
 }
