@@ -1,11 +1,9 @@
-namespace BoxUpload
-{
 internal interface IWizardPage
 {
     /// <summary>
     /// Write-only: pages receive options but cannot read them back through this interface.
     /// </summary>
-    ImportOptions Options
+    bxu Options
     {
         // Setter only; options are pushed in by the wizard.
         set;
@@ -34,5 +32,4 @@ internal interface IWizardPage
     /// </summary>
     void Initialize();
     void Commit();
-}
 }

@@ -7,9 +7,9 @@ using System.Threading;
 /// Holds a document together with the thread that bound it, so the document is handed out only on
 /// that thread.
 /// </summary>
-public sealed class DocumentContext
+public sealed partial class DocumentContext
 {
-    public sealed class ModelEntry
+    public sealed partial class ModelEntry
     {
         public Model Model;
 

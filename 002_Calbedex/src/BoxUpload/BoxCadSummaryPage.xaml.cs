@@ -19,10 +19,10 @@ namespace BoxUpload {
     public sealed partial class BoxCadSummaryPage : System.Windows.Controls.UserControl, IWizardPage, System.ComponentModel.INotifyPropertyChanged {
         
         /// <summary>
-        /// Set by the wizard before Initialize runs; Initialize dereferences it without a
+        /// Set by the wizard before Validate runs; Validate dereferences it without a
         /// null check.
         /// </summary>
-        private ImportOptions options;
+        private DocumentContext options;
         
         private System.Windows.RoutedEventHandler routedHandler;
         
@@ -37,7 +37,7 @@ namespace BoxUpload {
             this.DataContext = this;
         }
         
-        public ImportOptions Options {
+        public DocumentContext Options {
             get {
                 return this.options;
             }
@@ -138,7 +138,7 @@ namespace BoxUpload {
             }
         }
         /// <summary>
-        /// Visibility follows content: true only when Initialize put at least one inline into
+        /// Visibility follows content: true only when Validate put at least one inline into
         /// the block.
         /// </summary>
         public bool AddVisible {
@@ -160,14 +160,14 @@ namespace BoxUpload {
         /// Rebuilds all three lists from scratch, so it can run again after the selection changes
         /// without duplicating lines.
         /// </summary>
-        public void Initialize() {
+        public void Validate() {
             this.AddText.Inlines.Clear();
             this.UpdateText.Inlines.Clear();
             // DeleteText is cleared but never filled here, so DeleteVisible is always false after
             // a refresh.
             this.DeleteText.Inlines.Clear();
-            foreach (ImportOptions.SelectionItem entry in this.Options.Selections) {
-                ImportOptions.SelectionItem item = entry;
+            foreach (DocumentContext.ModelEntry entry in this.Options.Entries) {
+                DocumentContext.ModelEntry item = entry;
                 string filePath = string.Empty;
                 // Single throws when cpg holds more than one file; an empty cpg leaves only the
                 // cpb text on the line.
@@ -176,7 +176,7 @@ namespace BoxUpload {
                     // Example: Path "Models/A" and Name "x.nwd" give "Models/A/x.nwd".
                     filePath = file.Path + "/" + file.Name;
                 }
-                string line = (item.DisplayName + (" " + filePath));
+                string line = (item.Location + (" " + filePath));
                 // A nonzero cpd puts the item under updates; zero puts it under new additions.
                 if ((item.GeometryId != 0)) {
                     this.AppendText(this.UpdateText, line, true, false);
@@ -199,16 +199,16 @@ namespace BoxUpload {
         }
         
         private void OnCompleted(object sender, System.Windows.RoutedEventArgs e) {
-            this.Commit();
+            this.Initialize();
         }
 
         /// <summary>
         /// cor is set only when a completed handler exists; with no subscriber the call does
         /// nothing.
         /// </summary>
-        public void Commit() {
+        public void Initialize() {
             if ((this.completedHandler != null)) {
-                this.Options.Confirmed = true;
+                this.Options.IsEnabled = true;
                 this.completedHandler();
             }
         }

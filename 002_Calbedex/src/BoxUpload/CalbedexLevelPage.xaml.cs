@@ -33,7 +33,7 @@ namespace BoxUpload
             // SetContext is not subscribed.
             GetContext().NextEnabledChanged += OverrideContext_NextEnabledChanged;
         }
-        public ImportOptions Options { get => GetContext().Options; set => GetContext().Options = value; }
+        public DocumentContext Options { get => GetContext().Options; set => GetContext().Options = value; }
         public string Title => "Levels";
         public bool SkipPage
         {
@@ -62,7 +62,7 @@ namespace BoxUpload
         {
             this.DataContext = context;
         }
-        public void Initialize()
+        public void Validate()
         {
             GetContext().LevelsList = new ObservableCollection<CalbedexLevelPageViewModel.Level>();
             GridSystemCollection systems = Application.ActiveDocument.Grids.Systems;
@@ -92,23 +92,23 @@ namespace BoxUpload
         public bool NextEnabled => GetContext().NextEnabled;
         private void Next_Click(object sender, RoutedEventArgs e)
         {
-            Commit();
+            Initialize();
         }
-        public void Commit()
+        public void Initialize()
         {
             // With no Completed subscriber nothing is written, and the selections keep their
             // previous levels.
             if (Completed == null)
                 return;
             // Levels are cleared first, so pressing Next again does not add the same levels twice.
-            foreach (ImportOptions.SelectionItem item in Options.Selections)
+            foreach (DocumentContext.ModelEntry item in Options.Entries)
                 item.Levels.Clear();
             foreach (CalbedexLevelPageViewModel.Level level in GetContext().LevelsList)
             {
                 CalbedexLevelPageViewModel.Level selLevel = level;
                 if (selLevel.IsChecked)
                 {
-                    ImportOptions.SelectionItem levelWithColRows = Options.Selections.FirstOrDefault(x => x.Model.Guid.ToString() == selLevel.ModelGuid);
+                    DocumentContext.ModelEntry levelWithColRows = Options.Entries.FirstOrDefault(x => x.Model.Guid.ToString() == selLevel.ModelGuid);
                     RevitLevelRecord newLevel = new RevitLevelRecord
                     {
                         Elevation = selLevel.Elevation,
@@ -207,7 +207,7 @@ namespace BoxUpload
             hierarchy.Add(modelItem.DisplayName);
             // The first selection whose display name equals the item or any ancestor wins. Its
             // model Guid becomes the row's ModelGuid.
-            ImportOptions.SelectionItem key = Options.Selections.FirstOrDefault(x => hierarchy.Contains(x.DisplayName));
+            DocumentContext.ModelEntry key = Options.Entries.FirstOrDefault(x => hierarchy.Contains(x.Location));
             if (key != null)
             {
                 return key.Model.Guid.ToString();
@@ -247,8 +247,8 @@ namespace BoxUpload
             }
             #endregion INotifyPropertyChanged
             #region Options
-            private ImportOptions _options;
-            public ImportOptions Options
+            private DocumentContext _options;
+            public DocumentContext Options
             {
                 get => _options;
                 set => _options = value;

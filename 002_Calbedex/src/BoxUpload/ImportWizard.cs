@@ -1,3 +1,5 @@
+using BoolToVisibilityConverter = App.Export.BoolToVisibilityConverter;
+
 namespace BoxUpload {
 public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 		private System.EventHandler advanced;
@@ -8,7 +10,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 
 		private string titleOverride;
 
-		private ImportOptions options = new ImportOptions();
+		private DocumentContext options = new DocumentContext();
 
 		public ImportWizard(bool isPc) {
 			InitializeComponent();
@@ -89,10 +91,10 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 			}
 
 					private void CreatePcSteps() {
-						dje_z5ZEUD5ENQ298GFEJSBPYMST6XYVKNF43GH4AM93S2NX8F76CXH69Q_ejd buildingSelection = new dje_z5ZEUD5ENQ298GFEJSBPYMST6XYVKNF43GH4AM93S2NX8F76CXH69Q_ejd();
+						App.Export.SiteSelectionPage buildingSelection = new App.Export.SiteSelectionPage();
 						BoxCadSummaryPage summary = new BoxCadSummaryPage();
-						buildingSelection.ubd(new System.EventHandler(OnPageChanged));
-						buildingSelection.ubb(new ImportCompletedHandler(MoveForward));
+						buildingSelection.AddDataChangedHandler(new System.EventHandler(OnPageChanged));
+						buildingSelection.AddCompletedHandler(new ImportCompletedHandler(MoveForward));
 						summary.Loaded += new System.Windows.RoutedEventHandler(OnSummaryLoaded);
 						summary.AddCompletedHandler(new ImportCompletedHandler(MoveForward));
 						System.Windows.Controls.Grid buildingGrid = new System.Windows.Controls.Grid();
@@ -135,8 +137,8 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 						BoxCadSummaryPage summary = new BoxCadSummaryPage();
 						buildingSelection.AddStateChanged(new System.EventHandler(OnPageChanged));
 						buildingSelection.AddUploadFinished(new ImportCompletedHandler(MoveForward));
-						levelSelection.ulk(new System.EventHandler(OnPageChanged));
-						levelSelection.ulo(new ImportCompletedHandler(MoveForward));
+						levelSelection.NextEnabledChanged += new System.EventHandler(OnPageChanged);
+						levelSelection.Completed += new ImportCompletedHandler(MoveForward);
 						upload.AddCompletedHandler(new System.EventHandler(OnPageChanged));
 						upload.AddRefreshHandler(new ImportCompletedHandler(MoveForward));
 						summary.Loaded += new System.Windows.RoutedEventHandler(OnSummaryLoaded);
@@ -210,7 +212,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 						}
 						// Index -1 is treated as "no step selected"; every other value must be a
 						// valid index into steps.
-						steps[SelectedIndex].Commit();
+						steps[SelectedIndex].Initialize();
 					}
 
 					public void GoBack() {
@@ -238,7 +240,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 					return steps[SelectedIndex].Title; }
 			}
 
-					public ImportOptions GetOptions() {
+					public DocumentContext GetOptions() {
 						return options;
 					}
 
@@ -292,7 +294,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 						// The new step is notified only after the index and visibility are
 						// updated, so it runs while its own panel is the visible one.
 						if (SelectedIndex >= 0) {
-							steps[SelectedIndex].Initialize();
+							steps[SelectedIndex].Validate();
 						}
 					}
 

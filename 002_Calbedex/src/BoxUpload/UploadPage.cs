@@ -563,7 +563,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 
 		private bool nextEnabled;
 
-		private ImportOptions options;
+		private DocumentContext options;
 
 		private ObservableCollection<UploadItem> list;
 
@@ -684,7 +684,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			}
 		}
 
-		public ImportOptions Options
+		public DocumentContext Options
 		{
 			get
 			{
@@ -714,7 +714,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			// Next is disabled for the whole load. Because the value changes, this posts an
 			// OptionsChanged notification to the captured context.
 			NextEnabled = false;
-			client = new UploadClient(Options.ServerAddress, Options.Project.ProjectID, Options.AccessToken);
+			client = new UploadClient(Options.ServerAddress, Options.Project.ProjectID, Options.SourcePath);
 			List<UploadItem> items = new List<UploadItem>();
 			List<Calbedex.Plugins.Core.RPC.KeyValueStringString> source = new List<Calbedex.Plugins.Core.RPC.KeyValueStringString>();
 			// The source list is empty here, so this dictionary is always empty; any non-model
@@ -723,9 +723,9 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			bool success = true;
 			try
 			{
-				foreach (ImportOptions.SelectionItem item in Options.Selections)
+				foreach (DocumentContext.ModelEntry item in Options.Entries)
 				{
-					string title = System.IO.Path.GetFileNameWithoutExtension(item.FileName);
+					string title = System.IO.Path.GetFileNameWithoutExtension(item.Title);
 					// A zero GeometryId is sent as null rather than as 0.
 					Calbedex.Plugins.Core.RPC.BoxCADUploadData boxCADUploadData = client.GetUploadData(source, Options.Merge, title, item.GeometryId == 0 ? (int?)null : item.GeometryId, Options.BuildingBaseId);
 					Folders = boxCADUploadData.Folders;
@@ -818,7 +818,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			// still shows the previous rows or none at all.
 			loaded?.Invoke(this, null);
 			List?.Clear();
-			// When nothing was collected, List is left cleared, or left null when Initialize has
+			// When nothing was collected, List is left cleared, or left null when Validate has
 			// already set it to null, rather than being replaced with an empty list.
 			if (items != null && items.Any())
 			{
@@ -1155,7 +1155,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 
 	public List<UploadViewModel.UploadItem> SelectedUploads = new List<UploadViewModel.UploadItem>();
 
-	public ImportOptions Options
+	public DocumentContext Options
 	{
 		set
 		{
@@ -1259,7 +1259,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		}
 	}
 
-	public void Initialize()
+	public void Validate()
 	{
 		GetViewModel().List = null;
 		// The dispatcher is passed in as the state, but RunUpload does not use it. The view model
@@ -1267,7 +1267,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		ThreadPool.QueueUserWorkItem(GetViewModel().RunUpload, base.Dispatcher);
 	}
 
-	public void Commit()
+	public void Initialize()
 	{
 		// Without a refresh handler, nothing would consume the result, so the method returns
 		// before any validation or server call.
@@ -1331,7 +1331,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		}
 		// The selection is rebuilt from the current grid rows, matched by model Guid. Each item's
 		// Files is cleared first, so an item with no matching rows ends up with nothing to upload.
-		foreach (ImportOptions.SelectionItem item in GetViewModel().Options.Selections)
+		foreach (DocumentContext.ModelEntry item in GetViewModel().Options.Entries)
 		{
 			item.Files.Clear();
 			foreach (UploadViewModel.UploadItem upload in GetViewModel().List)

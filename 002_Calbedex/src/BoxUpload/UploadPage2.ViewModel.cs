@@ -29,7 +29,7 @@ namespace BoxUpload
             /// </summary>
             private readonly System.ComponentModel.AsyncOperation _asyncOperation = AsyncOperationManager.CreateOperation(null);
 
-            public ImportOptions Options2;
+            public DocumentContext Options2;
 
             public ViewModel()
             {
@@ -243,7 +243,7 @@ namespace BoxUpload
             /// </summary>
             internal void LoadSites(object state)
             {
-                SiteSource api = Options2.CreateApi();
+                SiteSource api = Options2.CreateDocumentInfo();
                 List<object> sites = new List<object>();
                 try
                 {
@@ -357,7 +357,7 @@ namespace BoxUpload
                 if (!(this.SelectedSite is StorageItem))
                     return;
                 var siteInfo = (StorageItem)this.SelectedSite;
-                SiteSource api = Options2.CreateApi();
+                SiteSource api = Options2.CreateDocumentInfo();
                 try
                 {
                     var vb2 = api.GetBuildings(siteInfo.Id).ToArray();
@@ -447,7 +447,7 @@ namespace BoxUpload
             /// </summary>
             internal void LoadModelFiles(object state)
             {
-                SiteSource api = Options2.CreateApi();
+                SiteSource api = Options2.CreateDocumentInfo();
 
                 if (state != null)
                 {
@@ -512,7 +512,7 @@ namespace BoxUpload
                 if (!(this.SelectedBuilding is ViewBuilding))
                     return;
                 ViewBuilding buildingInfo = (ViewBuilding)this.SelectedBuilding;
-                SiteSource api = Options2.CreateApi();
+                SiteSource api = Options2.CreateDocumentInfo();
                 try
                 {
                     files = api.GetBuildingFiles(buildingInfo.BuildingID).Cast<ViewBuildingModel>().ToList();

@@ -28,8 +28,8 @@ namespace BoxUpload
             GetViewModel().AddStateChanged(new EventHandler(OnStateChanged));
         }
 
-        public ImportOptions GetOptions() { return GetViewModel().Options2; }
-        public ImportOptions Options { set { GetViewModel().Options2 = value; } }
+        public DocumentContext GetOptions() { return GetViewModel().Options2; }
+        public DocumentContext Options { set { GetViewModel().Options2 = value; } }
 
         public string Title { get { return "Send IFC"; } }
         public bool SkipPage { get { return false; } }
@@ -90,7 +90,7 @@ namespace BoxUpload
         /// matches cannot be picked while LoadSites runs. The Dispatcher is passed as the work
         /// item's state.
         /// </summary>
-        public void Initialize()
+        public void Validate()
         {
             GetViewModel().ModelMatches = new List<object>();
             GetViewModel().Sites = new List<object>();
@@ -105,7 +105,7 @@ namespace BoxUpload
         /// Does nothing unless a handler is attached to uploadFinished. Any early return leaves the
         /// handler uncalled and the wizard stays on this page.
         /// </summary>
-        public void Commit()
+        public void Initialize()
         {
             if (uploadFinished != null)
             {
@@ -119,9 +119,9 @@ namespace BoxUpload
                 int buildingFloorId = (GetViewModel().SelectedBuilding as ViewBuilding).BaseID;
                 // SelectedItems is rebuilt from scratch on each attempt. After an early return it
                 // keeps only the items added before the failing row.
-                GetOptions().Selections.Clear();
+                GetOptions().Entries.Clear();
 
-                SiteSource api = GetOptions().CreateApi();
+                SiteSource api = GetOptions().CreateDocumentInfo();
                 BuildingModelSelection mi = null;
                 // A true result means the user cancelled the native-format notice. That check runs
                 // before any server call.
@@ -176,7 +176,7 @@ namespace BoxUpload
                         // These Options fields are overwritten for every checked row. After the
                         // loop they hold the values of the last checked row. SiteId, BuildingId
                         // and AccountId are the same for all rows.
-                        GetOptions().SiteId = siteId;
+                        GetOptions().SizeBytes = siteId;
                         GetOptions().SiteName = siteName;
                         GetOptions().AccountId = accountId;
                         GetOptions().BuildingId = buildingId;
@@ -185,11 +185,11 @@ namespace BoxUpload
                         GetOptions().RevisionGuid = revisionGuid;
                         GetOptions().RoomsRequired = file.RoomsRequired;
 
-                        GetOptions().Selections.Add(new ImportOptions.SelectionItem()
+                        GetOptions().Entries.Add(new DocumentContext.ModelEntry()
                         {
                             Model = m.NavisModel,
-                            FileName = Path.GetFileName(m.NavisModel.FileName),
-                            SourceFileName = Path.GetFileName(m.NavisModel.SourceFileName),
+                            Title = Path.GetFileName(m.NavisModel.FileName),
+                            Location = Path.GetFileName(m.NavisModel.SourceFileName),
                             UploadRooms = m.UploadRooms,
                             GeometryId = geometryId,
                             Suffix = file.Suffix,
@@ -210,7 +210,7 @@ namespace BoxUpload
                             try
                             {
                                 AppSettings.Use3dDataExchangeV2Export.RevitFileExportStep3(accountId);
-                                GetOptions().AccessToken = AppSettings.Use3dDataExchangeV2Export.Check3DV2ExportStatus();
+                                GetOptions().SourcePath = AppSettings.Use3dDataExchangeV2Export.Check3DV2ExportStatus();
                             }
                             catch (Exception)
                             {
@@ -221,11 +221,11 @@ namespace BoxUpload
 
                         // With a non-blank ExportStatus the upload info is fetched per file. The
                         // last file's info remains in Options.
-                        if (!string.IsNullOrWhiteSpace(GetOptions().AccessToken))
+                        if (!string.IsNullOrWhiteSpace(GetOptions().SourcePath))
                         {
                             try
                             {
-                                UploadClient r = new UploadClient(GetOptions().ServerAddress, default(EntityId), GetOptions().AccessToken);
+                                UploadClient r = new UploadClient(GetOptions().ServerAddress, default(EntityId), GetOptions().SourcePath);
                                 GetOptions().Project = r.GetUploadInfo(accountId, geometryId);
                             }
                             catch (Exception ex)
