@@ -1,0 +1,13 @@
+/// <summary>
+/// What Frustum.Classify returns for a box: wholly outside, straddling a plane, or wholly inside.
+/// Written for this project from its callers (Frustum, ModelPart, PointCloudSet, TileLoader).
+/// </summary>
+internal sealed partial class Frustum
+{
+    public enum Visibility2
+    {
+        Outside,
+        Intersecting,
+        Inside
+    }
+}
