@@ -34,7 +34,7 @@ public sealed class RecordItem
 {
 }
 
-public sealed class ValidationResult3
+public sealed partial class ValidationResult3
 {
 }
 
