@@ -65,9 +65,9 @@ internal sealed class Geometry
 		Point2D offset = segmentStart - start;
 		// num and num2 are the cross products that place the hit along the edge and along the
 		// cast; num3 is their common denominator and its sign sets which test branch applies.
-		double num = offset.vhu(new Point2D(0.0 - direction.Y, direction.X));
-		double num2 = offset.vhu(new Point2D(0.0 - edge.Y, edge.X));
-		double num3 = direction.vhu(new Point2D(0.0 - edge.Y, edge.X));
+		double num = Point2D.Dot(offset, new Point2D(0.0 - direction.Y, direction.X));
+		double num2 = Point2D.Dot(offset, new Point2D(0.0 - edge.Y, edge.X));
+		double num3 = Point2D.Dot(direction, new Point2D(0.0 - edge.Y, edge.X));
 		if (num3 > 0.0)
 		{
 			// Tolerance pulls both ends inward, so hits within tolerance of either endpoint are
@@ -317,28 +317,28 @@ internal sealed class Geometry
 		Point2D fromStart = point - start;
 		// Before the start or past the end, distance is to that endpoint; in between, to the
 		// perpendicular foot.
-		if (direction.vhu(fromStart) < 0.0)
+		if (Point2D.Dot(direction, fromStart) < 0.0)
 		{
-			return fromStart.vhq();
+			return fromStart.Length();
 		}
 		Point2D fromEnd = point - end;
-		if (direction.vhu(fromEnd) > 0.0)
+		if (Point2D.Dot(direction, fromEnd) > 0.0)
 		{
-			return fromEnd.vhq();
+			return fromEnd.Length();
 		}
 		Point2D normal = new Point2D(0.0 - direction.Y, direction.X);
-		normal.vib();
-		return System.Math.Abs(normal.vhu(fromStart));
+		normal.Normalize();
+		return System.Math.Abs(Point2D.Dot(normal, fromStart));
 	}
 
 	public static double SignedDistanceToLine(Point2D start, Point2D end, Point2D point)
 	{
 		Point2D direction = end - start;
-		direction.vib();
+		direction.Normalize();
 		Point2D fromStart = point - start;
 		Point2D normal = new Point2D(0.0 - direction.Y, direction.X);
-		normal.vib();
-		return normal.vhu(fromStart);
+		normal.Normalize();
+		return Point2D.Dot(normal, fromStart);
 	}
 
 	public static bool CombinePointTests(Point2D point, System.Collections.Generic.List<System.Collections.Generic.List<Point2D>> polygons, bool requireAll)
@@ -429,7 +429,7 @@ internal sealed class Geometry
 		// removed point is index 1, and the wrap from the last vertex removes index 0.
 		for (int num = polygon.Count - 1; num >= 0; num--)
 		{
-			if (polygon[num].vhs(polygon[(num + 1) % polygon.Count]) < tolerance)
+			if (polygon[num].DistanceTo(polygon[(num + 1) % polygon.Count]) < tolerance)
 			{
 				polygon.RemoveAt((num + 1) % polygon.Count);
 			}
@@ -445,11 +445,11 @@ internal sealed class Geometry
 			Point2D next = polygon[(num + 2) % polygon.Count];
 			Point2D first = current - previous;
 			Point2D second = next - current;
-			first.vib();
-			second.vib();
+			first.Normalize();
+			second.Normalize();
 			// |dot| of the unit directions near 1 means the middle point is collinear. This
 			// includes 180-degree reversals, which are also removed.
-			double num2 = System.Math.Abs(first.vhu(second));
+			double num2 = System.Math.Abs(Point2D.Dot(first, second));
 			if (num2 < 1.0 + tolerance && num2 > 1.0 - tolerance)
 			{
 				polygon.RemoveAt((num + 1) % polygon.Count);

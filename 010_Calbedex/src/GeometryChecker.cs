@@ -74,7 +74,7 @@ internal sealed class GeometryChecker
     {
         var start = graph.Mesh.GetVertex(edge.First());
         var end = graph.Mesh.GetVertex(edge.Second());
-        start.idr(end);
+        start.Distance(end);
         var result = new HashSet<Interval>();
         var visited = new HashSet<int>();
         var stack = new Stack<int>();
