@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 internal sealed class CompositeNode2 : KeyedEquatable
 {
-    public sealed override string GetName()
+    public sealed override string GetKey()
     {
         return StringResolver.ResolveString(194220194);
     }
@@ -11,11 +11,11 @@ internal sealed class CompositeNode2 : KeyedEquatable
     {
         List<string> segments = new List<string>();
         // The only segment is the resolved name, so segments and name cannot disagree.
-        segments.Add(GetName());
+        segments.Add(GetKey());
         return segments;
     }
 
-    public sealed override ISemanticVersion GetCanonical()
+    public sealed override ISemanticVersion GetNext()
     {
         return this;
     }
@@ -31,7 +31,7 @@ internal sealed class CompositeNode2 : KeyedEquatable
         return new CompositeValue(items);
     }
 
-    public sealed override bool IsEmpty()
+    public sealed override bool IsPrerelease()
     {
         return false;
     }

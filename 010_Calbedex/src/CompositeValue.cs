@@ -14,9 +14,9 @@ internal sealed partial class CompositeValue : KeyedEquatable
             throw new TooFewItemsException(Items.Count);
     }
 
-    public sealed override string GetDescription()
+    public sealed override string GetKey()
     {
-        return string.Join(StringResolver.ResolveString(194217418), Items.Select(i => i.GetDescription()));
+        return string.Join(StringResolver.ResolveString(194217418), Items.Select(i => i.GetKey()));
     }
 
     public sealed override IReadOnlyList<string> GetSegments()
@@ -24,7 +24,7 @@ internal sealed partial class CompositeValue : KeyedEquatable
         return Items.SelectMany(i => i.GetSegments()).ToList();
     }
 
-    public sealed override ISemanticVersion RemoveEmpty()
+    public sealed override ISemanticVersion GetNext()
     {
         ISemanticVersion[] nonEmpty = Items.Where(i => !(i is NullItem)).ToArray();
         // With nothing to remove the same instance is returned.
@@ -53,7 +53,7 @@ internal sealed partial class CompositeValue : KeyedEquatable
         return new CompositeValue(Items.Concat(new ISemanticVersion[] { new NullItem() }).ToArray());
     }
 
-    public sealed override bool ContainsEmpty()
+    public sealed override bool IsPrerelease()
     {
         return Items.Any(i => i is NullItem);
     }

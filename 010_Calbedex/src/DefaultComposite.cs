@@ -16,7 +16,7 @@ internal sealed class DefaultComposite : KeyedEquatable
         return new List<string>();
     }
 
-    public sealed override ISemanticVersion Normalize()
+    public sealed override ISemanticVersion GetNext()
     {
         return this;
     }
@@ -30,7 +30,7 @@ internal sealed class DefaultComposite : KeyedEquatable
         });
     }
 
-    public sealed override bool IsNull()
+    public sealed override bool IsPrerelease()
     {
         return false;
     }

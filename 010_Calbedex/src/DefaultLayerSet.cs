@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class DefaultLayerSet : KeyedEquatable
 {
-    public sealed override string GetName()
+    public sealed override string GetKey()
     {
         return StringResolver.ResolveString(194220206);
     }
@@ -14,11 +14,11 @@ internal sealed class DefaultLayerSet : KeyedEquatable
     public sealed override IReadOnlyList<string> GetSegments()
     {
         List<string> segments = new List<string>();
-        segments.Add(GetName());
+        segments.Add(GetKey());
         return segments;
     }
 
-    public sealed override ISemanticVersion GetCurrent()
+    public sealed override ISemanticVersion GetNext()
     {
         return this;
     }
@@ -32,7 +32,7 @@ internal sealed class DefaultLayerSet : KeyedEquatable
         return new CompositeValue(parts);
     }
 
-    public sealed override bool IsOptional()
+    public sealed override bool IsPrerelease()
     {
         return false;
     }

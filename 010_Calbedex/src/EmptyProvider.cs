@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class EmptyProvider : KeyedEquatable
 {
-    public sealed override string GetName()
+    public sealed override string GetKey()
     {
         return StringResolver.ResolveString(194165423);
     }
@@ -15,7 +15,7 @@ internal sealed class EmptyProvider : KeyedEquatable
         return new List<string>();
     }
 
-    public sealed override ISemanticVersion Normalize()
+    public sealed override ISemanticVersion GetNext()
     {
         return this;
     }
@@ -31,7 +31,7 @@ internal sealed class EmptyProvider : KeyedEquatable
         return new CompositeValue(items);
     }
 
-    public sealed override bool IsNullable()
+    public sealed override bool IsPrerelease()
     {
         return false;
     }

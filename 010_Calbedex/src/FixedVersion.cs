@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class FixedVersion : KeyedEquatable
 {
-	public sealed override string GetText()
+	public sealed override string GetKey()
 	{
 		return StringResolver.ResolveString(194208412);
 	}
@@ -16,7 +16,7 @@ internal sealed class FixedVersion : KeyedEquatable
 		return new List<string>();
 	}
 
-	public sealed override ISemanticVersion GetNormalized()
+	public sealed override ISemanticVersion GetNext()
 	{
 		return this;
 	}

@@ -10,11 +10,11 @@ sealed class ForwardingType : KeyedEquatable
         Inner = inner;
     }
 
-    public override string __n926b38b2a764f41a9beed99a()
+    public override string GetKey()
     {
         if (!(Inner is CompositeValue composite))
-            return Inner.__n926b38b2a764f41a9beed99a() + "of:string";
-        return "[" + composite.__n926b38b2a764f41a9beed99a() + "]";
+            return Inner.GetKey() + "of:string";
+        return "[" + composite.GetKey() + "]";
     }
 
     public override IReadOnlyList<string> GetSegments()
@@ -22,7 +22,7 @@ sealed class ForwardingType : KeyedEquatable
         return Inner.GetSegments();
     }
 
-    public override ISemanticVersion __ndff7243d331c483e1d2daebe()
+    public override ISemanticVersion GetNext()
     {
         return this;
     }
@@ -36,7 +36,7 @@ sealed class ForwardingType : KeyedEquatable
         });
     }
 
-    public override bool __n14948659f95f4be26fa4bffa()
+    public override bool IsPrerelease()
     {
         return false;
     }

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 /// Version made of segments that can step to the next or previous value.
 /// </summary>
 internal interface ISemanticVersion : IEquatable<ISemanticVersion> {
-    string GetVersionText();
+    string GetKey();
     IReadOnlyList<string> GetSegments();
     ISemanticVersion GetNext();
     ISemanticVersion GetPrevious();
-    bool HasValue();
+    bool IsPrerelease();
 }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class NullItem : KeyedEquatable
 {
-    public sealed override string GetDescription()
+    public sealed override string GetKey()
     {
         return StringResolver.ResolveString(194189756);
     }
@@ -17,7 +17,7 @@ internal sealed class NullItem : KeyedEquatable
         return new List<string>();
     }
 
-    public sealed override ISemanticVersion RemoveEmpty()
+    public sealed override ISemanticVersion GetNext()
     {
         throw new InvalidOperationException(StringResolver.ResolveString(194222737));
     }
@@ -27,7 +27,7 @@ internal sealed class NullItem : KeyedEquatable
         return this;
     }
 
-    public sealed override bool ContainsEmpty()
+    public sealed override bool IsPrerelease()
     {
         return true;
     }
