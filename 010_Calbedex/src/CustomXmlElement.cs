@@ -2,6 +2,10 @@ using System.Xml.Linq;
 
 internal sealed class CustomXmlElement : HashedFileElement
 {
+    public CustomXmlElement(string inSourceFile) : base(inSourceFile)
+    {
+    }
+
     /// <summary>
     /// The element name is the only thing this type changes; ToXml just defers to the base.
     /// </summary>

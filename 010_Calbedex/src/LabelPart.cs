@@ -1,6 +1,10 @@
 internal sealed class LabelPart : HashedFileElement
 {
-    public override string TypeName
+    public LabelPart(string inSourceFile) : base(inSourceFile)
+    {
+    }
+
+    public override string ElementName
     {
         get
         {

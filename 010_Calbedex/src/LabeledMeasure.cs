@@ -36,11 +36,7 @@ internal sealed class LabeledMeasure : IElementNode
 		this.value = value;
 	}
 
-	[SpecialName]
-	public override string GetElementName()
-	{
-		return StringResolver.ResolveString(194165732);
-	}
+	public override string ElementName => StringResolver.ResolveString(194165732);
 
 	public string GetLabel()
 	{
