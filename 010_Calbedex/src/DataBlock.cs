@@ -292,7 +292,7 @@ internal sealed class DataBlock
         return arr;
     }
 
-    public Vector32[] ReadVectors(int bitsPerNormal, Transform transform)
+    public Vector32[] ReadVectors(int bitsPerNormal, Matrix4 transform)
     {
         Vector32[] arr;
         DataStream.Seek(Offset, SeekOrigin.Begin);
@@ -305,7 +305,7 @@ internal sealed class DataBlock
         return arr;
     }
 
-    private Vector32[] ReadVectors(BinaryReader reader, int count, int bitsPerNormal, Transform transform)
+    private Vector32[] ReadVectors(BinaryReader reader, int count, int bitsPerNormal, Matrix4 transform)
     {
         // Seeks again because this overload takes any reader, so it cannot rely on where the
         // stream already stands.
@@ -360,7 +360,7 @@ internal sealed class DataBlock
                 }
                 
                 // Each vector is passed through the transform only after it has been scaled.
-                arr[j] = transform.ttg(arr[j]);
+                arr[j] = transform.lfd(arr[j]);
             }
         }
         else

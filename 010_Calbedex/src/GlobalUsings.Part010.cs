@@ -5,3 +5,5 @@ global using ModuleEntry = ModuleKind;
 global using ArchiveHeader = Point2D;
 global using ApiEntity = ModelBase;
 global using EmptyStringResolver = EmptyStringContractResolver;
+// ResourceHandle: the disposable resource BaseShape, LayerSettings and ViewerBundle hold (Dispose only) = IDisposable.
+global using ResourceHandle = System.IDisposable;
