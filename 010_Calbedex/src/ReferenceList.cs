@@ -3,10 +3,7 @@ using System.Linq;
 
 internal sealed class ReferenceList : IElementNode
 {
-    public override string GetName()
-    {
-        return "SessionData";
-    }
+    public override string ElementName => "SessionData";
 
     public sealed override void MergeFrom(IElementNode other)
     {

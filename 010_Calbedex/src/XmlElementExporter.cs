@@ -1,9 +1,10 @@
 internal sealed class XmlElementExporter : HashedFileElement
 {
-    public override string __n75febfc1764e37f991bffa8f()
+    public XmlElementExporter(string inSourceFile) : base(inSourceFile)
     {
-        return StringResolver.ResolveString(194165540);
     }
+
+    public override string ElementName => StringResolver.ResolveString(194165540);
     public override System.Xml.Linq.XElement ToXml()
     {
         return base.ToXml();
