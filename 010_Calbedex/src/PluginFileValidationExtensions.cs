@@ -39,7 +39,7 @@ internal static class PluginFileValidationExtensions
                 PropertyMatcher<T> matcher = new PropertyMatcher<T>();
                 matcher.Property = property;
                 // Only the first rule with this definition id is applied.
-                FileRuleBase rule = rules.GetFileRules().Find( matcher.MatchesDefinition );
+                FileRuleBase rule = rules.GetProject().Rules.Find( matcher.MatchesDefinition );
                 if ( rule == null )
                 {
                     continue;
