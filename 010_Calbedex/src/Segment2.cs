@@ -16,8 +16,8 @@ internal struct Segment2
 	/// </summary>
 	public Segment2? ClipAgainst(List<Plane> planes)
 	{
-		Vector33 start = this.Start.ToDouble();
-		Vector33 end = this.End.ToDouble();
+		Vector33 start = this.Start.ToVector33();
+		Vector33 end = this.End.ToVector33();
 		foreach (Plane plane in planes)
 		{
 			// Direction is recomputed per plane because earlier planes may already have moved
@@ -42,12 +42,12 @@ internal struct Segment2
 			}
 		}
 		// A segment wholly behind a plane collapses to near zero length here and is dropped.
-		if (start.DistanceTo(end) > 0.001000000047497451)
+		if (start.Distance(end) > 0.001000000047497451)
 		{
 			return new Segment2
 			{
-				Start = start.ToSingle(),
-				End = end.ToSingle(),
+				Start = start.ToVector32(),
+				End = end.ToVector32(),
 				Id = this.Id
 			};
 		}
@@ -97,6 +97,6 @@ internal struct Segment2
 			}
 		}
 		// Drops zero-length pieces, e.g. when the cut region starts exactly at the segment start.
-		return result.Where(segment => segment.Start.DistanceTo(segment.End) > 1e-06).ToList();
+		return result.Where(segment => segment.Start.Distance(segment.End) > 1e-06).ToList();
 	}
 }

@@ -125,8 +125,8 @@ internal sealed class SpiralSegment
       double a = -n * (n + 1);
       b += new Point2D(4d, 0d);
       var denominator = d * a + b;
-      d = new Point2D(denominator.X / denominator.vhp(), -denominator.Y / denominator.vhp());
-      c = b + new Point2D(c.X / c.vhp(), -c.Y / c.vhp()) * a;
+      d = new Point2D(denominator.X / Point2D.Dot(denominator, denominator), -denominator.Y / Point2D.Dot(denominator, denominator));
+      c = b + new Point2D(c.X / Point2D.Dot(c, c), -c.Y / Point2D.Dot(c, c)) * a;
       var delta = new Point2D(c.X * d.X - c.Y * d.Y, c.X * d.Y + c.Y * d.X);
       h = new Point2D(h.X * delta.X - h.Y * delta.Y, h.X * delta.Y + h.Y * delta.X);
       if (Math.Abs(delta.X - 1d) + Math.Abs(delta.Y) <= double.Epsilon)
