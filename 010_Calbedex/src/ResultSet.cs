@@ -104,7 +104,7 @@ internal sealed class ResultSet
         {
             // The first polygon is merged a second time, which changes nothing because merging a
             // box with itself leaves it unchanged.
-            averagePosition.LaegTil(pos.GetBounds());
+            averagePosition.ddt(pos.GetBounds());
         }
 
         return averagePosition;
@@ -118,7 +118,7 @@ internal sealed class ResultSet
     public bool IsMatch(Point2D position)
     {
         // The cheap bounding-box test rejects far points before any per-polygon test runs.
-        if (!BuildSummary().LigeMed(position))
+        if (!BuildSummary().Contains(position))
         {
             return false;
         }
