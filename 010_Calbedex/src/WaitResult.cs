@@ -1,0 +1,10 @@
+/// <summary>
+/// How ProcessRunner's wait for a process ended: still running (or exited), killed for its memory,
+/// or killed at the timeout. Written for this project from ProcessRunner, which names these values.
+/// </summary>
+internal enum WaitResult
+{
+    Running,
+    MemoryExceeded,
+    TimedOut
+}
