@@ -63,16 +63,16 @@ internal sealed class ValidatorBase2 : ValidatorBase<CadExportPackage>
 
     private bool LinkedFilesExist(CadExportPackage package)
     {
-        return AllFilesExist(package.Items, package.wre);
+        return AllFilesExist(package.Items, package.WorkingDirectory);
     }
 
     private bool LinkedFilesNotEmpty(CadExportPackage package)
     {
-        return AllFilesNonEmpty(package.Items, package.wre);
+        return AllFilesNonEmpty(package.Items, package.WorkingDirectory);
     }
 
     private bool ArchiveExists(CadExportPackage package)
     {
-        return FileExistsInFolder(package.wre, package.archiveFileName);
+        return FileExistsInFolder(package.WorkingDirectory, package.archiveFileName);
     }
 }

@@ -1,0 +1,10 @@
+using System.IO;
+
+/// <summary>
+/// The size in bytes of the file at a path (ValidatorBase2 fails a linked file of size zero).
+/// Written for this project from that caller.
+/// </summary>
+internal static partial class AppUtils
+{
+    public static long GetFileSize(string path) => new FileInfo(path).Length;
+}
