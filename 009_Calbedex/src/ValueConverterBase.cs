@@ -1,0 +1,13 @@
+using System;
+
+/// <summary>
+/// Base of the value converters that store values in a serializable form and read them back.
+/// Written for this project from its one built subclass, SerializedValueConverter (the 005
+/// ValueConverter is the same class under other member names).
+/// </summary>
+internal abstract class ValueConverterBase
+{
+    public abstract object NullifyDefaultValue(Type type, object value);
+
+    public abstract void ConvertToSerializable(ref Type type, ref object value);
+}
