@@ -6,10 +6,6 @@ internal sealed class SheetDto
 {
 }
 
-internal sealed class FileResult
-{
-}
-
 internal sealed class NoticeResult : ModelBase
 {
 }
