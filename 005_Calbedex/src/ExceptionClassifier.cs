@@ -3,11 +3,11 @@ using System;
 internal static class ExceptionClassifier
 {
     /// <summary>
-    /// True only for the connection layer's CancelledException.
+    /// True only for ImportErrors.ImportException (the CancelledException of ExportCommand's catch blocks).
     /// </summary>
     internal static bool IsCancellation(Exception exception)
     {
-        return exception is ConnectionErrors.CancelledException;
+        return exception is ImportErrors.ImportException;
     }
 
     /// <summary>
@@ -15,6 +15,6 @@ internal static class ExceptionClassifier
     /// </summary>
     internal static bool IsRecoverable(Exception exception)
     {
-        return exception is ConnectionErrors.ConnectionException || exception is ConnectionErrors.ConnectionTimeoutException;
+        return exception is ImportErrors.ServiceException || exception is ImportErrors.LookupException;
     }
 }

@@ -2,3 +2,4 @@
 global using LogRecordBase = ModelBase;
 global using RepresentationKind = DocumentKind;
 global using FieldKind = ParentModel;
+global using EnumValueException = UnexpectedEnumValueException;

@@ -1,3 +1,5 @@
+using UserProfile = UserAccount;
+
 /// <summary>
 /// Wraps a user profile in a log record.
 /// </summary>
