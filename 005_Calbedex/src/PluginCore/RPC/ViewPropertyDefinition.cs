@@ -2,6 +2,7 @@ namespace PluginCore.RPC
 {
     using System.Collections.Generic;
     using System.Runtime.Serialization;
+    using PropertyTypeEnum = Calbedex.Plugins.Core.RPC.PropertyTypeEnum;
 
     /// <summary>
     /// Data record for one custom property definition as the collaboration service sends and
