@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ExportMode = ExportKind;
 
 internal static class TermMappings
 {
