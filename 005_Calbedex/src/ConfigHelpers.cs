@@ -86,15 +86,15 @@ internal sealed class ConfigHelpers
 		frame.SetHeight(Convert.ToInt32(array[2].Trim()));
 		return frame;
 	}
-	private static Size ParseSize(string text)
+	private static Offset2D ParseSize(string text)
 	{
 		string[] array = text.Split(new char[]
 		{
 			','
 		});
-		Size result = default(Size);
-		result.nal = Convert.ToInt32(array[0].Trim());
-		result.nam = Convert.ToInt32(array[1].Trim());
+		Offset2D result = default(Offset2D);
+		result.OffsetX = Convert.ToInt32(array[0].Trim());
+		result.OffsetY = Convert.ToInt32(array[1].Trim());
 		return result;
 	}
 	/// <summary>

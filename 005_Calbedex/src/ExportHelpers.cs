@@ -1,4 +1,8 @@
 using System;
+using LogHub = ServiceRegistry;
+using DialogButtons = MessageButtons;
+using DialogAnswer = System.Windows.Forms.DialogResult;
+using UserAbortException = System.OperationCanceledException;
 
 internal static partial class ExportHelpers
 {
@@ -9,7 +13,7 @@ internal static partial class ExportHelpers
     public static void ThrowIfCancelled(string fileExtension)
     {
         if (LogHub.ShowMessage(
-                Logger.Warn(ResourceStringCache.GetString(-1250845898) + fileExtension + ResourceStringCache.GetString(-1250845870), null).Text,
+                Logger.Warn(ResourceStringCache.GetString(-1250845898) + fileExtension + ResourceStringCache.GetString(-1250845870), null).Message,
                 ResourceStringCache.GetString(-1250845736), DialogButtons.OKCancel, MessageIcon.Exclamation).GetValueOrDefault() ==
             DialogAnswer.Cancel)
         {
