@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Stores plain values and exposes them again through the record and identity interfaces.
 /// </summary>
-public sealed class DocumentInfo : IPropertyRecord, IIdentified
+public sealed class DocumentInfo : IProjectItem
 {
     private long numericId;
 
@@ -56,7 +56,7 @@ public sealed class DocumentInfo : IPropertyRecord, IIdentified
     /// <summary>
     /// The numeric id becomes an EntityId through the implicit conversion from long.
     /// </summary>
-    public EntityId GetKey()
+    public EntityId GetEntityId()
     {
         return GetNumericId();
     }
@@ -74,7 +74,7 @@ public sealed class DocumentInfo : IPropertyRecord, IIdentified
         return GetDate2();
     }
 
-    public Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString GetValue()
+    public Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString GetProperty()
     {
         return GetKeyValue();
     }
