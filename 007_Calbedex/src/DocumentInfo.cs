@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Stores plain values and exposes them again through the record and identity interfaces.
 /// </summary>
-public sealed class DocumentInfo : IProjectItem
+public sealed class DocumentInfo : IDatedItem
 {
     private long numericId;
 
@@ -56,12 +56,12 @@ public sealed class DocumentInfo : IProjectItem
     /// <summary>
     /// The numeric id becomes an EntityId through the implicit conversion from long.
     /// </summary>
-    public EntityId GetEntityId()
+    public EntityId GetStatus()
     {
         return GetNumericId();
     }
 
-    public string GetName()
+    public string GetLabel()
     {
         return GetTitle();
     }
@@ -69,12 +69,12 @@ public sealed class DocumentInfo : IProjectItem
     /// <summary>
     /// Returns the same value as GetDate2; the nullable date passes through unchanged.
     /// </summary>
-    public DateTime? GetDate()
+    public DateTime? GetUpdatedDate()
     {
         return GetDate2();
     }
 
-    public Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString GetProperty()
+    public Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString GetPair()
     {
         return GetKeyValue();
     }

@@ -6,6 +6,5 @@ global using EntityBase = ModelBase;
 global using ResponseBase = ModelBase;
 global using EntityID = EntityId;
 global using LanguageRecord = LanguageEntry;
-global using BoxProperty = FileRuleBase;
 global using UploadRequestBase = ValidatedModel;
 global using WindowContent = System.Windows.Controls.ContentControl;
