@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using Calbedex.Plugins.Core.Client.Build.Exceptions;
 
 namespace Calbedex.Plugins.Core.RPC
 {
