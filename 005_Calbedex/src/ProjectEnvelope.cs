@@ -3,5 +3,5 @@
 /// </summary>
 internal sealed class ProjectEnvelope : LogRecordBase
 {
-    public UserProfile Project;
+    public UserAccount Project;
 }
