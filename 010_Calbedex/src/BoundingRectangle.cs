@@ -1,8 +1,6 @@
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
 using Calbedex.Plugins.Core.Client.Shared.Models;
-using xml_positions = Calbedex.Plugins.Core.Positions.Models.Plugin_Position;
-using xml_scale = Calbedex.Plugins.Core.Scaling.Models.Plugin_Scale;
 
 /// <summary>
 /// Rectangle given by its corner and its size.

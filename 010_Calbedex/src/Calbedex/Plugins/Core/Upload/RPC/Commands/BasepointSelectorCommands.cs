@@ -40,10 +40,10 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
             var currentlySelectedNormalBasepoint = _instance.GetCurrentBasepoint();
             if (currentlySelectedNormalBasepoint != null && obj.Id != currentlySelectedNormalBasepoint.Id)
             {
-                var result = Dispatcher2.ShowMessage(string.Empty, Messages.Message194146842.GetMessage(), Messages.Message194145936.GetMessage(), Messages.Message194150296.ToValue(), Messages.Message194150286.ToValue());
+                var result = HTMLUtils.ShowMessageBox(string.Empty, Messages.Message194146842.Localize(), Messages.Message194145936.Localize(), Messages.Message194150296.Format(), Messages.Message194150286.Format());
                 // A dismissed dialog (no value) counts as No, so the current basepoint is kept
                 // unless the user explicitly agrees.
-                if (!result.HasValue || (result.HasValue && result.Value == MessageBoxCommands.MessageBoxResult.No))
+                if (result != CustomMessageBoxResult.OK)
                 {
                     return false;
                 }
