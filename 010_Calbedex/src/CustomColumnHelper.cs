@@ -6,19 +6,19 @@ using Calbedex.Plugins.Core.Upload.RPC.Models;
 internal static class CustomColumnHelper
 {
     /// <summary>
-    /// MatchName and Name both come from rdc, so a column matches by its display name; width falls
-    /// back to 100 only when null.
+    /// MatchName and Name both come from the property name, so a column matches by its display
+    /// name; width falls back to 100 only when null.
     /// </summary>
     internal static PluginWeb_CustomColumn CreateColumn(BoxCadProperty property, int? width)
     {
         PluginWeb_CustomColumn column = new PluginWeb_CustomColumn
         {
             ColumnWidth = (width ?? 100),
-            MatchName = property.rdc(),
-            ValueType = property.rcs(),
-            Name = property.rdc(),
-            Types = property.rdi(),
-            PropertyDefinitionMasterId = property.rcq()
+            MatchName = property.GetPropertyName(),
+            ValueType = property.GetPropertyType(),
+            Name = property.GetPropertyName(),
+            Types = property.GetSupportedFileTypes(),
+            PropertyDefinitionMasterId = property.GetPropertyDefinitionMasterID()
         };
 
         return column;
