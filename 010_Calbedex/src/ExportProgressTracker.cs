@@ -25,7 +25,7 @@ internal sealed class ExportProgressTracker
         pipeReader = reader;
         pipeOffset = offset;
         // The stream size and start index are read once; later checks measure against these.
-        ExportHandle info = pipeReader.GetStreamInformation(pipeOffset, null);
+        ExportHandle info = pipeReader.GetExportHandle(pipeOffset, null);
         size = info.GetSize();
         initialPos = info.GetIndex();
     }
@@ -44,7 +44,7 @@ internal sealed class ExportProgressTracker
         {
             return ExportResult.CreateWithError(ExportStatus.FAILED, Messages.CompositeFromParams(new Messages.IMessage[] { Messages.Message194145559, Messages.CreateWithFormattedInt(binaryLength), Messages.Message194145482 }), false, string.Empty);
         }
-        int index = pipeReader.GetStreamInformation(pipeOffset, currentStreamPosition).GetIndex();
+        int index = pipeReader.GetExportHandle(pipeOffset, currentStreamPosition).GetIndex();
         // The gap between the start index and the current one is added on every call, so it
         // accumulates across calls rather than being set.
         totalReadInMemory += initialPos - index;

@@ -5,7 +5,7 @@ public sealed class AllocationSummary
 {
 }
 
-public sealed class ExportHandle
+public sealed partial class ExportHandle
 {
 }
 

@@ -1,0 +1,12 @@
+/// <summary>
+/// Written for this project from its caller (ExportProgressTracker): the size of the export
+/// stream and its current index. No caller sets them.
+/// </summary>
+public sealed partial class ExportHandle
+{
+    private int size;
+    private int index;
+
+    public int GetSize() => size;
+    public int GetIndex() => index;
+}
