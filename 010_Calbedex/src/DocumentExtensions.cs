@@ -11,8 +11,8 @@ internal static class DocumentExtensions
         }
         FileEntry2 entry = new FileEntry2();
         entry.FileName = update.FileName;
-        entry.FolderID = update.sjz();
-        entry.GUID = update.sjx();
+        entry.FolderID = update.GetFolderId();
+        entry.GUID = update.GetGuid();
         return entry;
     }
 }

@@ -22,7 +22,7 @@ public sealed class ModelChangeset
 {
 }
 
-public sealed class PropertyUpdate
+public sealed partial class PropertyUpdate
 {
 }
 
