@@ -43,6 +43,7 @@ internal sealed class UploadService : IServiceHost, IUploadService
             new UploadServiceCommands(this),
             new BuildingSelectorCommands(buildings),
             new BuildingSelectorFMCommands(buildings),
+            new BasepointSelectorCommands(new BasepointService(document)),
             new LevelMappingServiceCommands(levels),
             new LevelCreationServiceCommands(new LevelCreationService(levels)),
             new DisciplineMappingServiceCommands(new DisciplineMappingService(document, new List<KeyValueRpc_IdString>())),
