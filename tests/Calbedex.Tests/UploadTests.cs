@@ -246,7 +246,8 @@ public class UploadTests
 
         Assert.Contains("PresentationFramework", stop.Message);
         Assert.Equal(new[] { "UploadService", "UploadUIManager", "LevelMappingService", "LevelCreationService", "DisciplineMappingService", "PropertyMappingService", "IFCConfigurationService", "LocalFileMappingService", "FolderSelectionCommands" },
-            upload.Commands.Where(c => !(c is BuildingSelectorCommands)).Select(c => c.CommandsNamespace));
+            upload.Commands.Where(c => !(c is BuildingSelectorCommands || c is BasepointSelectorCommands)).Select(c => c.CommandsNamespace));
+        Assert.Contains(upload.Commands, c => c is BasepointSelectorCommands);
         Assert.Equal(new[] { "Architecture.nwc", "Structure.nwc" }, upload.GetUploadComponentInfo().UploadFiles.Select(f => f.Title));
     }
 }
