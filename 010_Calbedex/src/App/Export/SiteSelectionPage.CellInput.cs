@@ -5,10 +5,11 @@ namespace App.Export {
     /// <summary>
     /// The cell handler the page's cell styles call (defined in no part; written from its callers):
     /// a click or key on a cell that is not being edited focuses it and selects it, or its row when the
-    /// grid selects full rows, so one click reaches the row's checkbox.
+    /// grid selects full rows, so one click reaches the row's checkbox. The Box/CAD building page's cell
+    /// style (UploadPage2) uses it too.
     /// </summary>
     public sealed partial class SiteSelectionPage {
-        private void HandleCellInput(DataGridCell cell, InputEventArgs e) {
+        internal static void HandleCellInput(DataGridCell cell, InputEventArgs e) {
             if (cell == null || cell.IsEditing || cell.IsReadOnly) {
                 return;
             }
