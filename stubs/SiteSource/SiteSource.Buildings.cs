@@ -23,31 +23,26 @@ public partial class SiteSource
 
     public List<ViewBuilding> GetBuildings(long siteId)
     {
-        List<ViewBuilding> list;
-        return Buildings.TryGetValue(siteId, out list) ? new List<ViewBuilding>(list) : new List<ViewBuilding>();
+        return ListIn(Buildings, siteId);
     }
 
     public List<ViewBuildingModel> GetBuildingFiles(int buildingId)
     {
-        List<ViewBuildingModel> list;
-        return BuildingFiles.TryGetValue(buildingId, out list) ? new List<ViewBuildingModel>(list) : new List<ViewBuildingModel>();
+        return ListIn(BuildingFiles, buildingId);
     }
 
     public SiteRestrictions GetBuildingSettings(int buildingId, object query)
     {
-        SiteRestrictions settings;
-        return BuildingSettings.TryGetValue(buildingId, out settings) ? settings : null;
+        return ValueIn(BuildingSettings, buildingId);
     }
 
     public ExportSettings GetExportSettings(long siteId, string modelGuid, string fileName, int buildingModelId)
     {
-        ExportSettings settings;
-        return ExportSettings.TryGetValue(modelGuid, out settings) ? settings : null;
+        return ValueIn(ExportSettings, modelGuid);
     }
 
     public BuildingModelSelection GetModelInformation(long siteId, int buildingId, int buildingModelId, string modelGuid, string fileName)
     {
-        BuildingModelSelection selection;
-        return ModelInformation.TryGetValue(modelGuid, out selection) ? selection : null;
+        return ValueIn(ModelInformation, modelGuid);
     }
 }

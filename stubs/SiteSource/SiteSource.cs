@@ -18,7 +18,20 @@ public partial class SiteSource
 
     public List<NamedCounter> GetCaptureGroups(long siteId)
     {
-        List<NamedCounter> groups;
-        return CaptureGroups.TryGetValue(siteId, out groups) ? new List<NamedCounter>(groups) : new List<NamedCounter>();
+        return ListIn(CaptureGroups, siteId);
+    }
+
+    /// <summary>A copy of the list stored under the key; empty when none is.</summary>
+    private static List<T> ListIn<TKey, T>(Dictionary<TKey, List<T>> store, TKey key)
+    {
+        List<T> list;
+        return store.TryGetValue(key, out list) ? new List<T>(list) : new List<T>();
+    }
+
+    /// <summary>The value stored under the key; null when none is.</summary>
+    private static T ValueIn<TKey, T>(Dictionary<TKey, T> store, TKey key) where T : class
+    {
+        T value;
+        return store.TryGetValue(key, out value) ? value : null;
     }
 }
