@@ -1,4 +1,4 @@
-using tp;
+using Calbedex.Plugins.Core.RPC;
 
 internal static class ProductMapping
 {

@@ -38,6 +38,10 @@ public sealed partial class ValidationResult3
 {
 }
 
-public sealed class CloudDescriptor
+// CloudDescriptor: the building kind CloudInfo holds, with the values ProductTypeExtensions maps onto.
+public enum CloudDescriptor
 {
+    CalbedexBuild,
+    CalbedexFM,
+    CalbedexApartment
 }

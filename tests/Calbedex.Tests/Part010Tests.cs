@@ -27,6 +27,16 @@ public class Part010Tests
         Assert.Equal(expected, type.ToAppType());
     }
 
+    [Theory]
+    [InlineData(ProductTypeEnum.CalbedexFM, CloudDescriptor.CalbedexFM)]
+    [InlineData(ProductTypeEnum.CalbedexApartment, CloudDescriptor.CalbedexApartment)]
+    [InlineData((ProductTypeEnum)99, CloudDescriptor.CalbedexBuild)]
+    public void ProductsMapToCloudInfoWithTheirBuildingKind(ProductTypeEnum type, CloudDescriptor expected)
+    {
+        Assert.Null(ProductMapping.ToCatalogItem(null));
+        Assert.Equal(expected, new ProductItem { Type = type }.ToCatalogItem().GetDescriptor());
+    }
+
     [Fact]
     public void CustomPropertyNamesGetIdsBelowTheFixedOnesOncePerName()
     {
