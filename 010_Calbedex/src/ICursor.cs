@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Text;
 
-internal interface ICursor : IDisposable
+internal partial interface ICursor : IDisposable
 {
     /// <summary>
     /// Moves to the next row and returns false when none is left; IsEmpty reports whether there was

@@ -27,7 +27,7 @@ internal sealed class ImageLoader2 : IPointCloudProcessor
 		{
 			TextureCodec.DecompressBytes(buffer, length, ref output);
 			// Expanded pixels are written back into buffer, which is what the callback receives.
-			TextureCodec.ImageHeader header = TextureCodec.ExpandPixelRows(output, ref buffer, node.GetCloud().GetHeader().ColorMode);
+			TextureCodec.ImageHeader header = TextureCodec.ExpandPixelRows(output, ref buffer, node.GetCloud().GetProcessingData().ColorMode);
 			callback(buffer, header.GetWidth(), header.GetHeight());
 		}
 	}

@@ -20,7 +20,7 @@ internal sealed class PointCloudNode
     private PointCloudLayers cloud;
     private double weight;
     private ulong revision;
-    public BoundingBox3 Bounds;
+    public BoundingBox2 Bounds;
     public MeasurePlane BoundingSphere;
     private Func<PointCloudNode, DisposeGuard, DisposeGuard> postLoad;
     public bool Flagged;
@@ -36,7 +36,7 @@ internal sealed class PointCloudNode
         // ParseOffset throws.
         SetOffset(key != StringResolver.ResolveString(194119013) ? ParseOffset(key, cloud.GetLayerSizes()[layer]) : new Vector32(0f, 0f, 0f));
         SetChildren(children);
-        Bounds = new BoundingBox3(GetOffset().ToVector(), GetOffset().ToVector() + new Vector33(GetCloud().GetLayerSizes()[GetLayer()], GetCloud().GetLayerSizes()[GetLayer()], GetCloud().GetLayerSizes()[GetLayer()]));
+        Bounds = new BoundingBox2(GetOffset().ToVector33(), GetOffset().ToVector33() + new Vector33(GetCloud().GetLayerSizes()[GetLayer()], GetCloud().GetLayerSizes()[GetLayer()], GetCloud().GetLayerSizes()[GetLayer()]));
         // The sphere radius is half the cube diagonal; for example, edge 2 gives a radius of about
         // 1.732.
         BoundingSphere = new MeasurePlane(Bounds.GetCenter(), (Bounds.Max - Bounds.Min).Length() * 0.5);
@@ -170,7 +170,7 @@ internal sealed class PointCloudNode
         double halfHeight = viewportHeight / 2d;
         // Projected radius in pixels: half the viewport height times the radius over focal times
         // distance, where the camera position is taken from the view matrix translation row.
-        SetWeight(halfHeight * (BoundingSphere.W / (focal * center.DistanceTo(new Vector33(view.M41, view.M42, view.M43)))));
+        SetWeight(halfHeight * (BoundingSphere.W / (focal * center.Distance(new Vector33(view.M41, view.M42, view.M43)))));
         if (GetLayer() == 0)
         {
             // Layer 0 weight becomes 1 + w², so it stays at least 1.

@@ -18,7 +18,7 @@ internal sealed class PointCloudSet : IDisposable
     static Dictionary<ulong, ReaderWriterGuard> guards = new Dictionary<ulong, ReaderWriterGuard>();
     public readonly IPointCloudProcessor Provider;
     public readonly double Spacing;
-    public readonly BoundingBox3 Bounds;
+    public readonly BoundingBox2 Bounds;
     public double Threshold = 128;
     public readonly ThreadSafeValue<double> ErrorMetric = new ThreadSafeValue<double>(0);
     int pointBudget = 8000;
@@ -76,7 +76,7 @@ internal sealed class PointCloudSet : IDisposable
 
 
     ulong guardKey;
-    public PointCloudSet(PointCloudLayers[] raw, IPointCloudProcessor provider, double limit, BoundingBox3 outerStats, TileLoader tracker, Action<PointCloudNode> callback, int cacheType = 0)
+    public PointCloudSet(PointCloudLayers[] raw, IPointCloudProcessor provider, double limit, BoundingBox2 outerStats, TileLoader tracker, Action<PointCloudNode> callback, int cacheType = 0)
     {
         Clouds = raw;
         Provider = provider;
@@ -395,7 +395,7 @@ internal sealed class PointCloudSet : IDisposable
 
         messageUpdate(false, StringResolver.ResolveString(194118977), string.Empty);
         // Starts from an inverted infinite box so the first corner added sets both ends.
-        BoundingBox3 total2 = new BoundingBox3(new Vector33(double.PositiveInfinity, double.PositiveInfinity, double.PositiveInfinity), new Vector33(double.NegativeInfinity, double.NegativeInfinity, double.NegativeInfinity));
+        BoundingBox2 total2 = new BoundingBox2(new Vector33(double.PositiveInfinity, double.PositiveInfinity, double.PositiveInfinity), new Vector33(double.NegativeInfinity, double.NegativeInfinity, double.NegativeInfinity));
         // With no offset given, the first loaded extent's global offset becomes the origin. This
         // throws if no extent was loaded.
         Vector33 geolocStart = offset == null ? extents.First().GetProcessingData().GlobalOffset.ToDouble3() : offset.Value;
@@ -407,9 +407,9 @@ internal sealed class PointCloudSet : IDisposable
             e.identity = e.identity * Matrix4.lfc(e.GetProcessingData().GlobalOffset.ToDouble3() - geolocStart);
             e.GetCells().qvq(cell => cell.GetChildren(), node =>
             {
-                node.Bounds.ddj = e.identity.lfd(node.Bounds.ddj);
-                node.Bounds.ddi = e.identity.lfd(node.Bounds.ddi);
-                node.BoundingSphere = new MeasurePlane(e.identity.lfd(node.BoundingSphere.wud), node.BoundingSphere.W);
+                node.Bounds.Max = e.identity.lfd(node.Bounds.Max);
+                node.Bounds.Min = e.identity.lfd(node.Bounds.Min);
+                node.BoundingSphere = new MeasurePlane(e.identity.lfd(node.BoundingSphere.Center), node.BoundingSphere.W);
             }, true);
             corners.Add(e.identity.lfd(e.GetProcessingData().Min.ToDouble3()));
             corners.Add(e.identity.lfd(e.GetProcessingData().Max.ToDouble3()));
@@ -428,7 +428,7 @@ internal sealed class PointCloudSet : IDisposable
         var file = processor.GetProcessingNode(path);
         var procBu = PointCloudNode.Create(file, cloud, generator, null);
         cloud.SetCells(procBu.GetChildren());
-        BoundingBox3 total2 = new BoundingBox3(cloud.GetProcessingData().Min.ToDouble3(), cloud.GetProcessingData().Max.ToDouble3());
+        BoundingBox2 total2 = new BoundingBox2(cloud.GetProcessingData().Min.ToDouble3(), cloud.GetProcessingData().Max.ToDouble3());
         List<PointCloudLayers> loaded = new List<PointCloudLayers>() { cloud };
         double max = MaxDensityFunction(loaded);
         TileLoader tileLoader = new TileLoader(1, 0, null, _ => null, false);
@@ -524,7 +524,7 @@ internal sealed class PointCloudSet : IDisposable
 
             // Distance from the eye to the sphere surface, so large nodes count as nearer than
             // their centre.
-            double dist = frustum.Eye.idr(point.BoundingSphere.wud) - point.BoundingSphere.W;
+            double dist = frustum.Eye.Distance(point.BoundingSphere.Center) - point.BoundingSphere.W;
 
             point.SetWeight(point.GetWeight() * falloff(dist));
 

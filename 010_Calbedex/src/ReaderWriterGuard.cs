@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 
-internal sealed class ReaderWriterGuard
+internal sealed partial class ReaderWriterGuard
 {
 	/// <summary>
 	/// NoRecursion means an action that takes this guard's lock again throws.

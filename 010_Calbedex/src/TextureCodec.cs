@@ -37,7 +37,7 @@ internal static class TextureCodec
 	{
 		return string.Concat(new string[]
 		{
-			node.GetCloud().GetName(),
+			node.GetCloud().GetSourceName(),
 			node.GetLayer().ToString(),
 			StringResolver.ResolveString(194122046),
 			node.GetKey(),

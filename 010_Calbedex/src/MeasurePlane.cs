@@ -1,0 +1,16 @@
+/// <summary>
+/// Written for this project from its callers (PointCloudNode, PointCloudSet; 005 names it BoundingSphere2):
+/// a bounding sphere, its center and its radius W.
+/// </summary>
+internal struct MeasurePlane
+{
+    public Vector33 Center;
+
+    public double W;
+
+    public MeasurePlane(Vector33 center, double radius)
+    {
+        Center = center;
+        W = radius;
+    }
+}
