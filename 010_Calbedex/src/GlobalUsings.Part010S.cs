@@ -3,3 +3,6 @@
 // IPointCloudProcessor, made from an IServiceLocator).
 global using arr = CaptureElementKind;
 global using bmz = ImageLoader2;
+// NativeCallback's context is the archive property id: cem.cs NativeCallback2(uint, ContextPointer, ref NativeVariant)
+// is 009 NativeCallback(uint, ArchiveProperty, ref PropVariant), and ArchiveProperty is PropertyId.
+global using ContextPointer = PropertyId;

@@ -71,29 +71,3 @@ internal sealed class Pair<T0, T1>
 }
 
 
-public sealed class MetadataMap
-{
-	public Dictionary<string, string> GetTags()
-	{
-		return this.tags;
-	}
-
-	public void SetTags(Dictionary<string, string> value)
-	{
-		this.tags = value;
-	}
-
-	public Dictionary<string, string> GetProperties()
-	{
-		return this.properties;
-	}
-
-	public void SetProperties(Dictionary<string, string> value)
-	{
-		this.properties = value;
-	}
-
-	private Dictionary<string, string> tags;
-
-	private Dictionary<string, string> properties;
-}
