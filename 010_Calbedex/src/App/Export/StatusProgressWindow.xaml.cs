@@ -44,7 +44,7 @@ namespace App.Export
             ComponentLoader.LoadComponent(this, StringResolver.ResolveString(194152787));
 
             // Load static icon
-            Icon.Source = ImageLoader.LoadResourceIcon(StringResolver.ResolveString(194154495));
+            Icon.Source = ImageResources.LoadImage(StringResolver.ResolveString(194154495));
         }
 
         protected override void OnSourceInitialized(EventArgs e)
@@ -97,7 +97,7 @@ namespace App.Export
             }
         }
 
-        public void Finish()
+        public void Complete()
         {
             if (!CanShow()) return;
 
@@ -107,7 +107,7 @@ namespace App.Export
                 {
                     // Re-posts the whole method, so the closed check runs again on the UI thread
                     // before Close.
-                    Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new System.Action(Finish));
+                    Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new System.Action(Complete));
                     return;
                 }
 
@@ -217,7 +217,7 @@ namespace App.Export
 
             if (disposing)
             {
-                Finish();
+                Complete();
             }
 
             _disposed = true;
