@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using Autodesk.Navisworks.Api;
 using Xunit;
@@ -29,5 +30,27 @@ public class WizardTests
     {
         Assert.Equal("CalbedexFreeBIM", ProductType.CalbedexFreeBim.GetDescription());
         Assert.Throws<NullReferenceException>(() => ProductType.Unknown.GetDescription());
+    }
+}
+
+// The Box/CAD level page's matching rules (LevelSelectionStep's view model): levels within 0.2 m of a
+// checked or existing one are greyed out (merging the project's own levels needs WPF's dispatcher).
+public class LevelMatchingTests
+{
+    static BoxUpload.CalbedexLevelPageViewModel.Level Level(string name, double elevation, bool isChecked = false, bool existing = false)
+    {
+        return new BoxUpload.CalbedexLevelPageViewModel.Level { Name = name, Elevation = elevation, IsChecked = isChecked, IsExisting = existing, IsEnabled = !existing };
+    }
+
+    [Fact]
+    public void LevelsNearACheckedOrExistingLevelAreDisabled()
+    {
+        var vm = new BoxUpload.CalbedexLevelPageViewModel();
+        vm.LevelsList = new System.Collections.ObjectModel.ObservableCollection<BoxUpload.CalbedexLevelPageViewModel.Level>
+        {
+            Level("L1", 0.0, isChecked: true), Level("L1b", 0.15), Level("L2", 3.0), Level("Hub", 9.0, existing: true), Level("Roof", 9.1),
+        };
+        vm.CheckSimilarLevels(new object());
+        Assert.Equal(new[] { true, false, true, false, false }, vm.LevelsList.Select(l => l.IsEnabled).ToArray());
     }
 }
