@@ -31,6 +31,22 @@ public class WizardTests
         Assert.Equal("CalbedexFreeBIM", ProductType.CalbedexFreeBim.GetDescription());
         Assert.Throws<NullReferenceException>(() => ProductType.Unknown.GetDescription());
     }
+
+    // The export wizard's steps: index 0 shows the building selection, 1 the options page, any other none;
+    // each change of step is announced.
+    [Fact]
+    public void WizardStepsShowOnePageEachAndAnnounceTheChange()
+    {
+        var vm = new App.Export.WizardViewModel();
+        int changes = 0;
+        vm.AddStepChanged((s, e) => changes++);
+        Assert.True(vm.BuildingSelectionPCVisible && !vm.ConfirmStartVisible);
+        vm.SelectedIndex = 1;
+        Assert.True(vm.ConfirmStartVisible && !vm.BuildingSelectionPCVisible);
+        vm.SelectedIndex = 2;
+        Assert.False(vm.ConfirmStartVisible || vm.BuildingSelectionPCVisible || vm.LevelSelectionVisible || vm.BoxUploadVisible);
+        Assert.Equal(2, changes);
+    }
 }
 
 // The Box/CAD level page's matching rules (LevelSelectionStep's view model): levels within 0.2 m of a
