@@ -205,9 +205,9 @@ internal sealed partial class CsgMesh
 
         public Vector33 Max;
 
-        public BoundingBox3 ToBoundingBox()
+        public BoundingBox2 ToBoundingBox()
         {
-            return new BoundingBox3(Min, Max);
+            return new BoundingBox2(Min, Max);
         }
 
         public void Reset()
@@ -314,7 +314,7 @@ internal sealed partial class CsgMesh
         offset = value;
     }
 
-    public BoundingBox3 GetBounds()
+    public BoundingBox2 GetBounds()
     {
         return bounds.ToBoundingBox();
     }
@@ -415,12 +415,12 @@ internal sealed partial class CsgMesh
         return faces.Count;
     }
 
-    private void CreateVertexHash(BoundingBox3 box)
+    private void CreateVertexHash(BoundingBox2 box)
     {
         // The cell extent is the largest box side plus 3 percent plus 10, so a flat or empty-size
         // box still gives a usable hash; the cell size is at least 0.001.
-        float size = (float)Math.Max(box.SizeX(), Math.Max(box.SizeY(), box.SizeZ())) * 1.03f + 10f;
-        vertexHash = new SpatialHash<Vertex>(size, box.Center().ToVector3(), Math.Max(0.001f, size * 0.001f));
+        float size = (float)Math.Max(box.ddn(), Math.Max(box.ddo(), box.ddp())) * 1.03f + 10f;
+        vertexHash = new SpatialHash<Vertex>(size, box.GetCenter(), Math.Max(0.001f, size * 0.001f));
     }
 
     public TriangleMesh2 ToTriangleMesh()
@@ -842,9 +842,8 @@ internal sealed partial class CsgMesh
 
     private static FaceClass ClassifyFace(Face2 face, TriangleMesh2 mesh, float tolerance, float parallelTolerance, float touchOffset, float rayOffset)
     {
-        // Normalize is assumed to return the unit vector here; the ray goes along the face normal
-        // from a point set back behind the face.
-        Vector33 direction = face.Normal.Normalize();
+        // The ray goes along the unit face normal from a point set back behind the face.
+        Vector33 direction = Vector33.Normalize(face.Normal);
         Vector33 origin = face.WeightedCenter();
         for (int i = face.Vertices.Count - 1; i >= 0; i--)
         {

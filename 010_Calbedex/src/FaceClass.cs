@@ -1,0 +1,10 @@
+/// <summary>
+/// Where a face lies against the other mesh of a boolean operation (CsgMesh); written from its callers.
+/// </summary>
+internal enum FaceClass
+{
+    Inside,
+    Outside,
+    CoplanarSame,
+    CoplanarOpposite
+}
