@@ -135,7 +135,7 @@ internal sealed class ContourSet
 
                                 Point2D foot = edgeA.qzf(startParameter);
                                 Point2D offset = foot - edgeB.qyz;
-                                double distance = offset.vhq();
+                                double distance = offset.Length();
                                 // Edges already closer than minDistance are treated as coincident
                                 // and left alone.
                                 if (distance > tolerance || distance < minDistance)
@@ -248,7 +248,7 @@ internal sealed class ContourSet
             box.uif.X, box.uif.Y
         }));
 
-        ItemList overlap = GeometryOps.iuq(Loops, clip, ClipMode.Intersection, 2);
+        ItemList overlap = GeometryOps.iuq(Loops, clip, ClipMode.NonZero, 2);
         area = GeometryOps.iva(overlap);
         return area != 0d;
     }

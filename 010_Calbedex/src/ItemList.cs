@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 internal sealed class ItemList : List<TokenList>
 {
+    public ItemList(int capacity) : base(capacity) { }
+
     public string JoinItems(int py)
     {
         string str = string.Empty;

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 internal sealed class PartList : List<SeparatedList>
 {
+    public PartList(int capacity) : base(capacity) { }
+
     /// <summary>
     /// Every part is followed by the separator, including the last one, so a non-empty result ends
     /// with a separator.

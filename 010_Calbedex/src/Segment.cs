@@ -9,6 +9,8 @@ internal partial class Segment : TreeNode3
     private double length;
     private TokenList boundary;
 
+    public Segment(TreeNode3 parent = null) : base(parent) { }
+
     internal double Length()
     {
         return length;

@@ -7,6 +7,8 @@ using System.Runtime.Versioning;
 [DataBlobAttribute(0)]
 internal sealed class SeparatedList : List<ArchiveHeader>
 {
+	public SeparatedList(int capacity) : base(capacity) { }
+
 	/// <summary>
 	/// One entry per line, each followed by a newline; an empty list gives an empty string.
 	/// </summary>

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 internal sealed class TokenList : List<Vector2>
 {
+    public TokenList(int capacity) : base(capacity) { }
+
     public string Join(int propertyCategoryHandle)
     {
         string text = string.Empty;

@@ -8,6 +8,8 @@ internal partial class TreeNode2 : TreeNode3
 {
 	private SeparatedList item;
 
+	public TreeNode2(TreeNode3 parent = null) : base(parent) { }
+
 	public SeparatedList GetItem()
 	{
 		return item;

@@ -1,0 +1,17 @@
+/// <summary>
+/// The box in the plane, under the names the 2D polygon code (ContourSet, BaseShape) calls: uif/uig
+/// the lower and upper corners, uio adds a point, uiq tests overlap with a box, uit holds a point.
+/// Written from those callers.
+/// </summary>
+internal sealed partial class BoundingBox2
+{
+    public Point2D uif => Min.wov;
+
+    public Point2D uig => Max.wov;
+
+    public void uio(Point2D point) => Include(point);
+
+    public bool uiq(BoundingBox2 other) => Intersects(other);
+
+    public bool uit(Point2D point) => Contains(point);
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The fill rule the polygon operations of GeometryOps take (Clipper2's FillRule values); written
+/// from its callers, which name NonZero.
+/// </summary>
+internal enum ClipMode
+{
+    NonZero = 1
+}
