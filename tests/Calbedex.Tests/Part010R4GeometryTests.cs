@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+/// <summary>
+/// Part 010 round 4, geometry: the polygon rules (ContourSet, SurfaceBuilder, the result tree) on GeometryOps.
+/// </summary>
+public class Part010R4GeometryTests
+{
+    private static TokenList Loop(params double[] xy)
+    {
+        TokenList loop = new TokenList(xy.Length / 2);
+        for (int i = 0; i < xy.Length; i += 2)
+            loop.Add(new Vector2(xy[i], xy[i + 1]));
+        return loop;
+    }
+
+    private static ContourSet Contours(params TokenList[] loops)
+    {
+        ItemList list = new ItemList(loops.Length);
+        list.AddRange(loops);
+        return new ContourSet(list, 1u);
+    }
+
+    [Theory]
+    [InlineData(5, 5, 15, 15, true, 25)]
+    [InlineData(-5, 2, 20, 4, true, 20)]
+    [InlineData(20, 20, 30, 30, false, 0)]
+    public void OverlapWithABoxIsTheClippedArea(double x0, double y0, double x1, double y1, bool touches, double area)
+    {
+        ContourSet set = Contours(Loop(0, 0, 10, 0, 10, 10, 0, 10));
+        Assert.Equal(touches, set.TryMeasureOverlap(new BoundingBox2(new Point2D(x0, y0), new Point2D(x1, y1)), out double measured));
+        Assert.Equal(area, measured, 6);
+    }
+
+    [Theory]
+    [InlineData(1, 1, true)]
+    [InlineData(5, 5, false)]
+    [InlineData(12, 5, false)]
+    public void PointsInsideAHoleAreOutside(double x, double y, bool inside)
+    {
+        ContourSet set = Contours(Loop(0, 0, 10, 0, 10, 10, 0, 10), Loop(3, 3, 3, 7, 7, 7, 7, 3));
+        Assert.Equal(inside, set.ContainsPoint(new Point2D(x, y)));
+    }
+
+    [Fact]
+    public void NearbyParallelEdgesOfTwoContoursMeetHalfway()
+    {
+        TokenList left = Loop(0, 0, 10, 0, 10, 10, 0, 10);
+        TokenList right = Loop(10.2, 0, 20, 0, 20, 10, 10.2, 10);
+        List<ContourSet> sets = new List<ContourSet> { Contours(left), Contours(right) };
+        ContourSet.ResolveOverlaps(ref sets, 0.5);
+        Assert.Equal(10.1, left[1].X, 9);
+        Assert.Equal(10.1, left[2].X, 9);
+        Assert.Equal(10.1, right[0].X, 9);
+        Assert.Equal(10.1, right[3].X, 9);
+        Assert.Equal(0.0, left[0].X, 9);
+    }
+
+    [Theory]
+    [InlineData(false, 24)]
+    [InlineData(true, 24)]
+    public void SweptProfileIsTheUnionOfItsQuads(bool closed, double area)
+    {
+        ItemList surface = SurfaceBuilder.CreateRoundedSurface(Loop(-1, -1, 1, -1, 1, 1, -1, 1), Loop(0, 0, 10, 0), closed, 2);
+        Assert.Single(surface);
+        Assert.Equal(area, Math.Abs(GeometryOps.iva(surface)), 6);
+    }
+
+    [Fact]
+    public void TreeNodesScaleTheirPathsAndTotalTheAreas()
+    {
+        Segment root = new Segment();
+        root.SetLength(10);
+        SeparatedList square = new SeparatedList(4) { new Point2D(0, 0), new Point2D(100, 0), new Point2D(100, 100), new Point2D(0, 100) };
+        Segment child = (Segment)root.Accept(square);
+        child.Accept(new SeparatedList(4) { new Point2D(20, 20), new Point2D(20, 40), new Point2D(40, 40), new Point2D(40, 20) });
+        Assert.Equal(10.0, child.Boundary()[2].X, 9);
+        Assert.Equal(100.0 - 4.0, root.TotalLength(), 9);
+    }
+
+    [Theory]
+    [InlineData(1e-13, true)]
+    [InlineData(1e-9, false)]
+    public void VectorsAreEqualWithinTheTolerance(double delta, bool equal)
+    {
+        Assert.Equal(equal, new Vector2(1, 2) == new Vector2(1 + delta, 2));
+    }
+}
