@@ -9,7 +9,7 @@ internal abstract class BaseShape : IDisposable
 {
     public float Scale;
     public BoundingBox2 Bounds;
-    private BoundingBox3 outline;
+    private BoundingBox2 outline;
     private Vector33 center;
     private double radius;
     public ResourceHandle Tag;
@@ -17,7 +17,7 @@ internal abstract class BaseShape : IDisposable
 
     public abstract void ReleaseResources();
 
-    public Matrix4 Transform = Matrix4.len();
+    public Matrix4 Transform = Matrix4.Identity();
 
     /// <summary>
     /// Both corner attributes must be present, and the scale attribute as well when readScale is
@@ -27,8 +27,8 @@ internal abstract class BaseShape : IDisposable
     internal BaseShape(XElement transform, bool readScale = true)
     {
         Bounds = new BoundingBox2();
-        Bounds.uio(Point2D.vie(transform.Attribute(StringResolver.ResolveString(194121779)).Value));
-        Bounds.uio(Point2D.vie(transform.Attribute(StringResolver.ResolveString(194121767)).Value));
+        Bounds.uio(Point2D.Parse(transform.Attribute(StringResolver.ResolveString(194121779)).Value));
+        Bounds.uio(Point2D.Parse(transform.Attribute(StringResolver.ResolveString(194121767)).Value));
         if (readScale)
         {
             Scale = float.Parse(transform.Attribute(StringResolver.ResolveString(194122715)).Value, CultureInfo.InvariantCulture);
@@ -56,7 +56,7 @@ internal abstract class BaseShape : IDisposable
     /// </summary>
     public void UpdateOutline(Matrix4 matrix)
     {
-        outline = new BoundingBox3();
+        outline = new BoundingBox2();
         var first = matrix.lfd(new Vector33(Bounds.uif.X, Bounds.uif.Y, 0));
         var second = matrix.lfd(new Vector33(Bounds.uig.X, Bounds.uig.Y, 0));
         var third = matrix.lfd(new Vector33(Bounds.uif.X, Bounds.uig.Y, 0));

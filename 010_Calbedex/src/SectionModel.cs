@@ -11,7 +11,7 @@ internal sealed class SectionModel : BaseShape
     public int modelId;
 
     public SectionModel(List<System.IO.Stream> images, XElement element, Dictionary<int, LayerSettings> imagesById)
-        : base(Point2D.vie(element.Attribute(StringResolver.ResolveString(194121853)).Value), double.Parse(element.Attribute(StringResolver.ResolveString(194121834)).Value, CultureInfo.InvariantCulture))
+        : base(Point2D.Parse(element.Attribute(StringResolver.ResolveString(194121853)).Value), double.Parse(element.Attribute(StringResolver.ResolveString(194121834)).Value, CultureInfo.InvariantCulture))
     {
         modelId = int.Parse(element.Attribute(StringResolver.ResolveString(194121750)).Value);
         // Throws KeyNotFoundException when the element names an id not present in imagesById.
