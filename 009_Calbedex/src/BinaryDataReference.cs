@@ -241,7 +241,7 @@ internal sealed partial class BinaryDataReference
         return array;
     }
 
-    public Vector32[] ReadVectors(int precisionBits, ColorConverter converter)
+    public Vector32[] ReadVectors(int precisionBits, Matrix4 converter)
     {
         try
         {
@@ -260,7 +260,7 @@ internal sealed partial class BinaryDataReference
         }
     }
 
-    private Vector32[] ReadVectorsCore(BinaryReader reader, int count, int precisionBits, ColorConverter converter)
+    private Vector32[] ReadVectorsCore(BinaryReader reader, int count, int precisionBits, Matrix4 converter)
     {
         // Seeks again from the stream start, so this uses Offset regardless of where the reader
         // currently is.
@@ -305,7 +305,7 @@ internal sealed partial class BinaryDataReference
                 }
                 // Every packed vector passes through the converter after scaling; float vectors
                 // are returned unconverted.
-                array[j] = converter.fxr(array[j]);
+                array[j] = converter.lfd(array[j]);
             }
         }
         else

@@ -15,7 +15,7 @@ internal sealed class ModelPart
     public static int CulledCount;
     public static int TotalMemoryKb;
 
-    public Transform Transform;
+    public Matrix4 Transform;
     public SphereQuery Volume;
     public BoundingBox Bounds;
     public bool IsTransparent;
@@ -475,8 +475,8 @@ internal sealed class ModelPart
                 for (int k = 0; k < 2; k++)
                 {
                     Vector33 corner = origin + new Vector33(corners[i].X, corners[j].Y, corners[k].Z);
-                    min = Vector33.Min(min, corner);
-                    max = Vector33.Max(max, corner);
+                    min = Vector33.iih(min, corner);
+                    max = Vector33.iii(max, corner);
                 }
             }
         }
@@ -502,7 +502,7 @@ internal sealed class ModelPart
         if (mesh != null || geometry != null)
         {
             part = new ModelPart();
-            part.Transform = Transform.Translation(origin.ToVector32());
+            part.Transform = Matrix4.CreateTranslation(origin.ToVector32());
             part.IsTransparent = false;
             part.MaskOffset = 0;
         }
@@ -537,7 +537,7 @@ internal sealed class ModelPart
                     {
                         int[] rgb = ParseIntList(appearance.Attribute(StringResolver.ResolveString(194119595)).Value);
                         Vector32 color = new Vector32(rgb[0] / 255f, rgb[1] / 255f, rgb[2] / 255f);
-                        float length = color.Length();
+                        float length = (float)color.Length();
                         // Colours longer than unit length are scaled back to length 1; white
                         // (1,1,1) has length about 1.73 and becomes about (0.577, 0.577, 0.577).
                         if (length > 1f)
@@ -628,7 +628,7 @@ internal sealed class ModelPart
             BinaryDataBlock faces = BinaryDataBlock.FromXml(dataFiles, geometry, StringResolver.ResolveString(194118074), null);
             if (faces != null)
             {
-                part.FaceIndices = faces.ReadInts();
+                part.FaceIndices = faces.ReadInt32Array();
             }
 
             if (geometry.Attribute(StringResolver.ResolveString(194118053)) != null)
@@ -645,7 +645,7 @@ internal sealed class ModelPart
                 Vector33 position = center + origin;
                 // Scale is applied before translation, so the unit shape is sized and then moved
                 // to the world centre.
-                part.Transform = Transform.Scale(new Vector32((float)scale, (float)scale, (float)scale)) * Transform.Translation(position.ToVector32());
+                part.Transform = Matrix4.lew(new Vector32((float)scale, (float)scale, (float)scale)) * Matrix4.CreateTranslation(position.ToVector32());
             }
 
             if (geometry.Attribute(StringResolver.ResolveString(194121779)) != null)
@@ -667,7 +667,7 @@ internal sealed class ModelPart
                 Vector33 center = (min + max) * 0.5;
                 double extent = Math.Max(Math.Max(max.X - min.X, max.Y - min.Y), max.Z - min.Z) * 0.5;
                 Vector33 position = center + origin;
-                part.Transform = Transform.Scale(new Vector32((float)extent, (float)extent, (float)extent)) * Transform.Translation(position.ToVector32());
+                part.Transform = Matrix4.lew(new Vector32((float)extent, (float)extent, (float)extent)) * Matrix4.CreateTranslation(position.ToVector32());
             }
 
             parts.Add(part);
@@ -793,7 +793,7 @@ internal sealed class ModelPart
                 break;
             }
 
-            float distance = plane.Xyz.Dot(Volume.Center) + plane.W;
+            float distance = (float)plane.Xyz.Dot(Volume.Center) + plane.W;
             IsCulled |= distance + Volume.Radius < 0f;
             if (Bounds != null)
             {
@@ -844,7 +844,7 @@ internal sealed class ModelPart
         return false;
     }
 
-    private bool IsOutsideBox(BoundingBox3 box)
+    private bool IsOutsideBox(BoundingBox2 box)
     {
         bool outside = false;
         if (Bounds != null)
@@ -858,7 +858,7 @@ internal sealed class ModelPart
         return outside;
     }
 
-    public bool CullWithFrustum(Frustum frustum, Obstacle? clipPlane, bool hideUnmarked, bool cullByPlane, BoundingBox3 clipBox)
+    public bool CullWithFrustum(Frustum frustum, Obstacle? clipPlane, bool hideUnmarked, bool cullByPlane, BoundingBox2 clipBox)
     {
         // Operator precedence makes this (hideUnmarked and unmarked) or outside the frustum.
         IsCulled = hideUnmarked && (!Key.HasValue && !AnyNonZero) || !frustum.IntersectsSphere(Volume.Center.ToVector33(), Volume.Radius);
@@ -867,7 +867,7 @@ internal sealed class ModelPart
         if (!IsCulled && clipPlane.HasValue)
         {
             Obstacle plane = clipPlane.Value;
-            float distance = plane.Xyz.Dot(Volume.Center) + clipPlane.Value.W;
+            float distance = (float)plane.Xyz.Dot(Volume.Center) + clipPlane.Value.W;
             bool outside = distance + Volume.Radius < 0f;
             // The clip plane only culls when cullByPlane is set; otherwise it only records partial
             // visibility.
@@ -960,7 +960,7 @@ internal sealed class ModelPart
     public bool UpdateSortKey(Vector32 viewPoint)
     {
         Vector32 offset = Volume.Center - viewPoint;
-        float distance = offset.Length() - Volume.Radius;
+        float distance = (float)offset.Length() - Volume.Radius;
         // Adding 1000 to the count keeps the divisor positive for empty blocks.
         float density = GetKind() == PartKind.Indexed ? Weight / (HeadBlock.Count + 1000) : Weight / (SecondaryBlock.Count + 1000);
         double score = Math.Max(0f, distance) * 1f - density * 1000f + Volume.Radius * 0.001;
@@ -1031,7 +1031,7 @@ internal sealed class ModelPart
                 && point.Z >= Min.Z && point.Z <= Max.Z;
         }
 
-        public bool IntersectsBox(BoundingBox3 box)
+        public bool IntersectsBox(BoundingBox2 box)
         {
             return Min.X < box.Max.X && Max.X > box.Min.X
                 && Min.Y < box.Max.Y && Max.Y > box.Min.Y
@@ -1050,14 +1050,14 @@ internal sealed class ModelPart
             bool negativeX = direction.X < 0f;
             bool negativeY = direction.Y < 0f;
             bool negativeZ = direction.Z < 0f;
-            float inverseX = 1f / direction.X;
-            float inverseY = 1f / direction.Y;
-            float inverseZ = 1f / direction.Z;
+            double inverseX = 1f / direction.X;
+            double inverseY = 1f / direction.Y;
+            double inverseZ = 1f / direction.Z;
 
-            float near = ((negativeX ? Max.X : Min.X) - start.X) * inverseX;
-            float far = ((negativeX ? Min.X : Max.X) - start.X) * inverseX;
-            float nearY = ((negativeY ? Max.Y : Min.Y) - start.Y) * inverseY;
-            float farY = ((negativeY ? Min.Y : Max.Y) - start.Y) * inverseY;
+            double near = ((negativeX ? Max.X : Min.X) - start.X) * inverseX;
+            double far = ((negativeX ? Min.X : Max.X) - start.X) * inverseX;
+            double nearY = ((negativeY ? Max.Y : Min.Y) - start.Y) * inverseY;
+            double farY = ((negativeY ? Min.Y : Max.Y) - start.Y) * inverseY;
             if (near > farY || nearY > far)
             {
                 return false;
@@ -1071,8 +1071,8 @@ internal sealed class ModelPart
                 far = farY;
             }
 
-            float nearZ = ((negativeZ ? Max.Z : Min.Z) - start.Z) * inverseZ;
-            float farZ = ((negativeZ ? Min.Z : Max.Z) - start.Z) * inverseZ;
+            double nearZ = ((negativeZ ? Max.Z : Min.Z) - start.Z) * inverseZ;
+            double farZ = ((negativeZ ? Min.Z : Max.Z) - start.Z) * inverseZ;
             if (near > farZ || nearZ > far)
             {
                 return false;
@@ -1090,7 +1090,7 @@ internal sealed class ModelPart
             {
                 return false;
             }
-            distance = near * direction.Length();
+            distance = (float)(near * direction.Length());
             return true;
         }
     }

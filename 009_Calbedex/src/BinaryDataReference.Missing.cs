@@ -1,0 +1,15 @@
+using System;
+
+/// <summary>
+/// bsq: what the readers throw when the data file a block names is missing (the message and the
+/// FileNotFoundException inside). Written from those throws.
+/// </summary>
+internal sealed partial class BinaryDataReference
+{
+    internal sealed class bsq : Exception
+    {
+        public bsq(string message, Exception inner) : base(message, inner)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The two layouts of a model part's blocks (ModelPart.GetKind): with a head block (Indexed) or
+/// a tail block (Paletted). Written from its callers.
+/// </summary>
+internal enum PartKind
+{
+    Indexed,
+    Paletted
+}
