@@ -87,3 +87,54 @@ public class Part010R4GeometryTests
         Assert.Equal(equal, new Vector2(1, 2) == new Vector2(1 + delta, 2));
     }
 }
+
+/// <summary>
+/// Part 010 round 4, geometry: the mesh boolean (CsgMesh) and the delta decoding of model blocks (DeltaCodec).
+/// </summary>
+public class Part010R4MeshTests
+{
+    private static CsgMesh Cube(double at)
+    {
+        TriangleMesh2 mesh = new TriangleMesh2();
+        for (int i = 0; i < 8; i++)
+            mesh.AddVertex(new Vector33(at + (i & 1), at + (i >> 1 & 1), at + (i >> 2 & 1)));
+        mesh.AddQuad(0, 2, 3, 1);
+        mesh.AddQuad(4, 5, 7, 6);
+        mesh.AddQuad(0, 1, 5, 4);
+        mesh.AddQuad(2, 6, 7, 3);
+        mesh.AddQuad(0, 4, 6, 2);
+        mesh.AddQuad(1, 3, 7, 5);
+        return new CsgMesh(mesh, new Vector33(0, 0, 0));
+    }
+
+    [Theory]
+    [InlineData((int)BooleanOp.Union, 0.0, 1.5)]
+    [InlineData((int)BooleanOp.Intersection, 0.5, 1.0)]
+    public void OverlappingCubesKeepTheFacesTheOperationSelects(int op, double min, double max)
+    {
+        BoundingBox2 box = CsgMesh.Union(Cube(0), Cube(0.5), (BooleanOp)op, 0.0001f, true).GetBounds();
+        Assert.Equal(min, box.Min.X, 4);
+        Assert.Equal(min, box.Min.Z, 4);
+        Assert.Equal(max, box.Max.Y, 4);
+    }
+
+    [Theory]
+    [InlineData((int)BimServer.Rendering.DCCommon.DeltaEncodingType.Delta8, new byte[] { 1, 2, 3, 250, 10, 0 }, new byte[] { 1, 3, 6, 0, 10, 10 })]
+    [InlineData((int)BimServer.Rendering.DCCommon.DeltaEncodingType.Delta16, new byte[] { 1, 0, 2, 0, 253, 255 }, new byte[] { 1, 0, 3, 0, 0, 0 })]
+    public void DeltaBlocksDecodeToRunningSums(int encoding, byte[] encoded, byte[] decoded)
+    {
+        System.IO.MemoryStream stream = new System.IO.MemoryStream();
+        stream.Write(encoded, 0, encoded.Length);
+        DeltaCodec.DecodeDeltaInPlace(stream, (BimServer.Rendering.DCCommon.DeltaEncodingType)encoding);
+        Assert.Equal(decoded, stream.ToArray());
+    }
+
+    [Fact]
+    public void ThirdsAreInterleaved()
+    {
+        System.IO.MemoryStream stream = new System.IO.MemoryStream();
+        stream.Write(new byte[] { 1, 0, 2, 0, 3, 0, 4, 0, 5, 0, 6, 0 }, 0, 12);
+        DeltaCodec.InterleaveThirds(stream);
+        Assert.Equal(new byte[] { 1, 0, 3, 0, 5, 0, 2, 0, 4, 0, 6, 0 }, stream.ToArray());
+    }
+}
