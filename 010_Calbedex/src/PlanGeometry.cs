@@ -30,9 +30,9 @@ internal sealed class PlanGeometry
         // Groups consecutive outputs by point; a group with fewer than two values fills the
         // missing coordinate with 0.
         List<Point2D> transformed = output
-            .Select((double value, int index) => new Pair<double, int>(value, index))
-            .GroupBy((Pair<double, int> pair) => pair.GetSecond() / divisor)
-            .Select(delegate (IGrouping<int, Pair<double, int>> group)
+            .Select((double value, int index) => new Pair2<double, int>(value, index))
+            .GroupBy((Pair2<double, int> pair) => pair.GetSecond() / divisor)
+            .Select(delegate (IGrouping<int, Pair2<double, int>> group)
             {
                 double x = group.ElementAtOrDefault(0)?.GetFirst() ?? 0.0;
                 double y = group.ElementAtOrDefault(1)?.GetFirst() ?? 0.0;
@@ -94,9 +94,9 @@ internal sealed class PlanGeometry
         SwapPairs(output);
         int divisor = output.Length / local.Count;
         return output
-            .Select((double value, int index) => new Pair<double, int>(value, index))
-            .GroupBy((Pair<double, int> pair) => pair.GetSecond() / divisor)
-            .Select(delegate (IGrouping<int, Pair<double, int>> group)
+            .Select((double value, int index) => new Pair2<double, int>(value, index))
+            .GroupBy((Pair2<double, int> pair) => pair.GetSecond() / divisor)
+            .Select(delegate (IGrouping<int, Pair2<double, int>> group)
             {
                 double x = group.ElementAtOrDefault(0)?.GetFirst() ?? 0.0;
                 double y = group.ElementAtOrDefault(1)?.GetFirst() ?? 0.0;
@@ -160,7 +160,7 @@ internal sealed class PlanGeometry
         bool flag2 = true;
         if (flag.GetValueOrDefault() == flag2 && flag != null)
         {
-            return point.wwl;
+            return new Point2D(point.Y, point.X);
         }
         return point;
     }

@@ -137,4 +137,15 @@ public class Part010R4MeshTests
         DeltaCodec.InterleaveThirds(stream);
         Assert.Equal(new byte[] { 1, 0, 3, 0, 5, 0, 2, 0, 4, 0, 6, 0 }, stream.ToArray());
     }
+
+    [Theory]
+    [InlineData("A UN(FT) ID: x (2.5)", 0.3048)]
+    [InlineData("UN(MM)", 0.3048006096012192)]
+    [InlineData("ID: x (2.5)", 2.5)]
+    [InlineData("plain", 1.0)]
+    public void FeatureScaleComesFromTheLengthText(string lengthText, double scale)
+    {
+        MeasuredFeature feature = new MeasuredFeature("c", "l", "d", lengthText, new Point2D(0, 0), null, null, true, null);
+        Assert.Equal(scale, feature.LengthMeters);
+    }
 }
