@@ -501,14 +501,14 @@ internal sealed class SpatialPartitionTree
     /// Maps the bounds box between heights n and f to the unit cube; corners 4, 2 and 1 relative to
     /// corner 0 give the X, Y and Z axes.
     /// </summary>
-    public Matrix4 CreateBoundsTransform(float n, float f)
+    public Transform CreateBoundsTransform(float n, float f)
     {
         BoundingBox3 cuboid = new BoundingBox3(new Vector33(mapBB.Min.X, n, mapBB.Min.Y), new Vector33(mapBB.Max.X, f, mapBB.Max.Y));
         Vector33[] corners = cuboid.Corners();
         Vector33 vec = corners[4] - corners[0];
         Vector33 vec2 = corners[2] - corners[0];
         Vector33 vec3 = corners[1] - corners[0];
-        return Matrix4.Invert(new Matrix4(vec.X, vec.Y, vec.Z, 0d, vec2.X, vec2.Y, vec2.Z, 0d, vec3.X, vec3.Y, vec3.Z, 0d, corners[0].X, corners[0].Y, corners[0].Z, 1d));
+        return new Transform(Matrix4.Invert(new Matrix4(vec.X, vec.Y, vec.Z, 0d, vec2.X, vec2.Y, vec2.Z, 0d, vec3.X, vec3.Y, vec3.Z, 0d, corners[0].X, corners[0].Y, corners[0].Z, 1d)));
     }
 
     /// <summary>
