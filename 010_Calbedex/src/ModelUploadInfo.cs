@@ -17,7 +17,7 @@ internal sealed class ModelUploadInfo
     /// Holds the metadata sent with the upload. It is null until set, and the setter stores the
     /// caller's list rather than a copy.
     /// </summary>
-    private global::System.Collections.Generic.List<global::MetadataEntry> properties;
+    private global::System.Collections.Generic.List<MetadataEntry> properties;
 
     public long BuildingModelID
     {
@@ -49,7 +49,7 @@ internal sealed class ModelUploadInfo
         set { this.filename = value; }
     }
 
-    public global::System.Collections.Generic.List<global::MetadataEntry> Properties
+    public global::System.Collections.Generic.List<MetadataEntry> Properties
     {
         get { return this.properties; }
         set { this.properties = value; }

@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace Calbedex.Plugins.Core.RPC
+{
+    /// <summary>
+    /// The ids the server gives back for a plug-in upload; no file of the first commit defines it. Written for
+    /// this project from its readers (010 PluginUploadMapping, 005 PluginUploadResultMapping).
+    /// </summary>
+    [DataContract]
+    public class PluginUploadResult
+    {
+        [DataMember]
+        public long BaseBuildingModelId { get; set; }
+
+        [DataMember]
+        public long BuildingModelId { get; set; }
+
+        [DataMember]
+        public string BuildingModelExternalId { get; set; }
+    }
+}

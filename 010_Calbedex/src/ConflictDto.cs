@@ -1,0 +1,20 @@
+/// <summary>
+/// A conflict record: the conflicting model id and the external id (005 names it ConflictRecord, with
+/// SetConflictingModelId/SetExternalId); written for this project from ConflictExtensions, which sets both.
+/// </summary>
+internal sealed class ConflictDto
+{
+    private long conflictingModelId;
+
+    private string externalId;
+
+    public void pgy(long value)
+    {
+        conflictingModelId = value;
+    }
+
+    public void pha(string value)
+    {
+        externalId = value;
+    }
+}
