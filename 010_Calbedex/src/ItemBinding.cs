@@ -39,8 +39,8 @@ internal sealed class ItemBinding
     {
         string text = AppUtils.StripSuffix(entity.Name);
         string text2 = AppUtils.StripSuffix(issue.Title);
-        text = AppUtils.SanitizeFileName(text);
-        text2 = AppUtils.SanitizeFileName(text2);
+        text = ClashUtilities.SanitizeFileName(text);
+        text2 = ClashUtilities.SanitizeFileName(text2);
         AssetEntry2 asset = entity as AssetEntry2;
         if (asset == null)
         {
@@ -51,7 +51,7 @@ internal sealed class ItemBinding
         {
             return text2 == text;
         }
-        string text3 = AppUtils.SanitizeFileName(asset.wtt);
+        string text3 = ClashUtilities.SanitizeFileName(asset.wtt);
         // With wtt present, the issue title only needs to equal one of the combinations of the
         // entity name and wtt.
         return NameCombinator.CombinePairs(text, text3).Contains(text2);
