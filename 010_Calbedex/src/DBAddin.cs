@@ -109,32 +109,6 @@ internal struct Bounds
         return string.Format(formatString, array);
     }
 }
-/// <summary>
-/// Extensions for allocation results.
-/// </summary>
-internal static class AllocationExtensions
-{
-    /// <summary>
-    /// Builds a <see cref="FileStamp"/> from the model id and external id of a
-    /// <see cref="ProgramElement.SuccessfulAllocation"/> object.
-    /// </summary>
-    /// <param name="input"><paramref name="input"/></param>
-    /// <returns>Constructed <see cref="FileStamp"/> from input, or null.</returns>
-    public static FileStamp ToRecord(this ProgramElement.SuccessfulAllocation input)
-    {
-        // A null allocation gives a null stamp instead of an exception, so callers must check the
-        // result.
-        if (input == null)
-        {
-            return null;
-        }
-        FileStamp stamp = new FileStamp();
-        // The model id goes into the stamp's timestamp, and the external id goes into its label.
-        stamp.SetTimestamp(input.ModelId);
-        stamp.SetLabel(input.ExternalId);
-        return stamp;
-    }
-}
 internal sealed class CompositeNode : SegmentBase
 {
     /// <summary>

@@ -1,0 +1,18 @@
+using System.Runtime.Serialization;
+
+namespace Calbedex.Plugins.Core.RPC
+{
+    /// <summary>
+    /// A model id the server allocated, with its external id; no file of the first commit defines it. Written
+    /// for this project from its reader (010 AllocationExtensions).
+    /// </summary>
+    [DataContract]
+    public class SuccessfulAllocation
+    {
+        [DataMember]
+        public long ModelId { get; set; }
+
+        [DataMember]
+        public string ExternalId { get; set; }
+    }
+}
