@@ -14,12 +14,12 @@ internal sealed class MeshVolume
     {
     }
 
-    public static MeshVolume Create(List<List<Vector33>> polygons, FontKind kind, asn options)
+    public static MeshVolume Create(List<List<Vector33>> polygons, FontKind kind, MeshOptions options)
     {
         return BuildFromPolygons(polygons, kind, options);
     }
 
-    private static MeshVolume BuildFromPolygons(List<List<Vector33>> polygons, FontKind kind, asn options)
+    private static MeshVolume BuildFromPolygons(List<List<Vector33>> polygons, FontKind kind, MeshOptions options)
     {
         // Indices are computed over the polygons in their given order, so vertices are flattened
         // in that same order to keep index positions matching.

@@ -76,7 +76,7 @@ internal static class PolygonMeshBuilder
 
         var contours = new List<List<Vector33>> { outline };
         contours.AddRange(holes);
-        int[] indices = VertexIndexer.BuildIndices(contours, 4, FontKind.Default, IndexingMode.Default);
+        int[] indices = VertexIndexer.BuildIndices(contours, 4, FontKind.Default, MeshOptions.None);
         // Start of the last layer; with 10 vertices per layer and 3 transforms, offset is 20.
         int offset = vertexCount * (layerCount - 1);
         // Indices come in groups of four; a -1 in the fourth slot marks a triangle rather than a

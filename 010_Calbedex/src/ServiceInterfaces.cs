@@ -34,11 +34,6 @@ internal interface IStreamCopier
 
 
 
-/// <summary>
-/// The engine is the first argument, so one invoker can serve several engines; arguments and values
-/// are passed positionally.
-/// </summary>
-internal delegate object MethodInvoker(ScriptEngine engine, object[] arguments, float[] values);
 
 
 internal interface IDialogService

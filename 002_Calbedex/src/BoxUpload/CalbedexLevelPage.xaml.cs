@@ -364,7 +364,7 @@ namespace BoxUpload
                 // Hub levels with a null or NaN elevation are dropped here. This lets the
                 // comparisons below read Elevation.Value without a null check.
                 levels = levels.Where(level => level.Elevation != null && !double.IsNaN(level.Elevation ?? default)).ToArray();
-                ((System.Windows.Threading.Dispatcher)stateInfo).Invoke(new MethodInvoker(delegate
+                ((System.Windows.Threading.Dispatcher)stateInfo).Invoke(new System.Windows.Forms.MethodInvoker(delegate
                 {
                     foreach (Level item in this.LevelsList)
                     {

@@ -1,0 +1,8 @@
+/// <summary>
+/// The fill rule Mesh.Triangulate applies to the contours; Default is even-odd (a contour inside
+/// another is a hole). Written for this project from VertexIndexer and PolygonMeshBuilder.
+/// </summary>
+internal enum FontKind
+{
+    Default
+}
