@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 
-public sealed class PackedFileWriter
+public sealed partial class PackedFileWriter
 {
     /// <summary>
     /// Pack 4 with only uint fields gives no padding: 7 + 11 + 8 + 5 fields of 4 bytes each make

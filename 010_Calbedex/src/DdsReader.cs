@@ -120,25 +120,25 @@ internal sealed class DdsReader
 
 	public static DdsImage Load(string path)
 	{
-		StructFileWriter context = new StructFileWriter(path);
+		PackedFileWriter context = new PackedFileWriter(path);
 		PixelFormat pixelFormat = PixelFormat.Rgbx32;
 		bool isCompressed = false;
-		bool isAlpha = (context.Header.pixelFormat.flags & 2) != 0;
-		bool isFourCC = (context.Header.pixelFormat.flags & 4) != 0;
-		bool isRGB = (context.Header.pixelFormat.flags & 0x40) != 0;
-		bool hasAlphaPixels = (context.Header.pixelFormat.flags & 1) != 0;
-		bool isLuminance = (context.Header.pixelFormat.flags & 0x20000) != 0;
-		bool isRgbOrder = context.Header.pixelFormat.rMask == 255 && context.Header.pixelFormat.gMask == 65280 && context.Header.pixelFormat.bMask == 16711680;
-		bool isBgrOrder = context.Header.pixelFormat.rMask == 16711680 && context.Header.pixelFormat.gMask == 65280 && context.Header.pixelFormat.bMask == 255;
+		bool isAlpha = (context.Header.Version.VersionFlags & 2) != 0;
+		bool isFourCC = (context.Header.Version.VersionFlags & 4) != 0;
+		bool isRGB = (context.Header.Version.VersionFlags & 0x40) != 0;
+		bool hasAlphaPixels = (context.Header.Version.VersionFlags & 1) != 0;
+		bool isLuminance = (context.Header.Version.VersionFlags & 0x20000) != 0;
+		bool isRgbOrder = context.Header.Version.VersionField5 == 255 && context.Header.Version.VersionField6 == 65280 && context.Header.Version.VersionField7 == 16711680;
+		bool isBgrOrder = context.Header.Version.VersionField5 == 16711680 && context.Header.Version.VersionField6 == 65280 && context.Header.Version.VersionField7 == 255;
 		if (isFourCC)
 		{
 			isCompressed = true;
-			switch (context.Header.pixelFormat.fourCC)
+			switch (context.Header.Version.VersionMagic)
 			{
 			case 808540228u:
-				if (context.Footer.format != 61)
+				if (context.ExtendedHeaderData.Field1 != 61)
 				{
-					throw new NotSupportedException($"Unsupported DXGI format {context.Footer.format}");
+					throw new NotSupportedException($"Unsupported DXGI format {context.ExtendedHeaderData.Field1}");
 				}
 				pixelFormat = PixelFormat.R8;
 				break;
@@ -167,25 +167,25 @@ internal sealed class DdsReader
 		}
 		if (!isCompressed && isBgrOrder)
 		{
-			uint stride = context.Header.pixelFormat.rgbBitCount / 8;
-			for (uint num3 = 0u; num3 < context.Data.Length; num3 += stride)
+			uint stride = context.Header.Version.VersionField4 / 8;
+			for (uint num3 = 0u; num3 < context.Payload.Length; num3 += stride)
 			{
-				byte b = context.Data[num3];
-				byte b2 = context.Data[num3 + 2];
-				context.Data[num3] = b2;
-				context.Data[num3 + 2] = b;
+				byte b = context.Payload[num3];
+				byte b2 = context.Payload[num3 + 2];
+				context.Payload[num3] = b2;
+				context.Payload[num3 + 2] = b;
 			}
 		}
 		DdsImage ddsImage = new DdsImage
 		{
-			Width = (int)context.Header.width,
-			Height = (int)context.Header.height,
-			Depth = (int)context.Header.depth,
-			MipCount = (int)context.Header.mipMapCount,
+			Width = (int)context.Header.Reserved2,
+			Height = (int)context.Header.Reserved1,
+			Depth = (int)context.Header.Reserved4,
+			MipCount = (int)context.Header.Reserved5,
 			Format = pixelFormat,
-			Data = context.Data
+			Data = context.Payload
 		};
-		if (context.Data.Length < ddsImage.GetTotalSize())
+		if (context.Payload.Length < ddsImage.GetTotalSize())
 		{
 			throw new ArgumentException("Incorrect texture data length");
 		}
