@@ -365,11 +365,11 @@ internal sealed class TextLayout : IEnumerable<Glyph>
                         previous = new char?();
                     }
                     if (!previous.HasValue)
-                        drawingSize.ftc = Math.Min(drawingSize.ftc, glyph.mge().ftc);
+                        drawingSize.X = Math.Min(drawingSize.X, glyph.mge().X);
                     if (lineHeights.Count == 0)
-                        drawingSize.ftd = Math.Min(drawingSize.ftd, glyph.mge().ftd);
+                        drawingSize.Y = Math.Min(drawingSize.Y, glyph.mge().Y);
                     lineWidth += advance;
-                    currentLineHeight = Math.Max(currentLineHeight, glyph.mgc().vbq + glyph.mge().ftd);
+                    currentLineHeight = Math.Max(currentLineHeight, glyph.mgc().Y + glyph.mge().Y);
                     previous = new char?(ch);
                 }
             }
@@ -386,8 +386,8 @@ internal sealed class TextLayout : IEnumerable<Glyph>
             totalHeight += height;
         // Includes the last line, which the loop never folded into maxLineWidth.
         typographicSize = new GridPoint(Math.Max(lineWidth, maxLineWidth), totalHeight);
-        drawingSize = new GridPoint(Math.Min(drawingSize.ftc, typographicSize.ftc), Math.Min(drawingSize.ftd, typographicSize.ftd));
-        typographicSize = new GridPoint(typographicSize.ftc - drawingSize.ftc, typographicSize.ftd - drawingSize.ftd);
+        drawingSize = new GridPoint(Math.Min(drawingSize.X, typographicSize.X), Math.Min(drawingSize.Y, typographicSize.Y));
+        typographicSize = new GridPoint(typographicSize.X - drawingSize.X, typographicSize.Y - drawingSize.Y);
     }
 
     public GridPoint Measure(string text)
@@ -403,7 +403,7 @@ internal sealed class TextLayout : IEnumerable<Glyph>
         GridPoint drawingSize;
         GridPoint typographicSize;
         this.Measure(text, availableWidth, out drawingSize, out typographicSize);
-        return new GridPoint(typographicSize.ftc + drawingSize.ftc, typographicSize.ftd + drawingSize.ftd);
+        return new GridPoint(typographicSize.X + drawingSize.X, typographicSize.Y + drawingSize.Y);
     }
 
     /// <summary>

@@ -1,0 +1,16 @@
+/// <summary>
+/// One character's metrics in a TextLayout (written for this project from TextLayout.Measure):
+/// its advance, its drawing offset from the pen position and its size.
+/// </summary>
+internal sealed class Glyph
+{
+    public int Advance;
+    public GridPoint Offset;
+    public GridPoint Size;
+
+    public int mgk() => Advance;
+
+    public GridPoint mge() => Offset;
+
+    public GridPoint mgc() => Size;
+}
