@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// Part 010 round 4 (text/font/tessellation family): the tessellated caps of an extruded outline
-/// and the DDS reader.
+/// a mesh's volume and the DDS reader.
 /// </summary>
 public class Part010R4TextTests
 {
@@ -38,6 +38,23 @@ public class Part010R4TextTests
             area += ((b.X - a.X) * (c.Y - a.Y) - (b.Y - a.Y) * (c.X - a.X)) / 2;
         }
         Assert.Equal(12, area, 9);
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)] // turned inside out: the same volume
+    public void MeshVolumeIsTheSumOfSignedTetrahedra(bool reversed)
+    {
+        var mesh = new MeshVolume
+        {
+            Vertices = new List<Vector33> { new Vector33(0, 0, 0), new Vector33(2, 0, 0), new Vector33(0, 2, 0), new Vector33(0, 0, 2) },
+            Indices = new List<int> { 0, 2, 1, 0, 1, 3, 0, 3, 2, 1, 2, 3 }
+        };
+        if (reversed)
+        {
+            mesh.Indices.Reverse();
+        }
+        Assert.Equal(8.0 / 6, mesh.ComputeVolume(), 9);
     }
 
     [Fact]
