@@ -5,7 +5,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Part 010 round 4 (text/font/tessellation family): the tessellated caps of an extruded outline
+/// Part 010 round 4 (text/font/tessellation family): the tessellated caps of an extruded outline,
 /// a mesh's volume and the DDS reader.
 /// </summary>
 public class Part010R4TextTests
