@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
-/// The polygon tessellator VertexIndexer drives. Written for this project (the library the code
-/// names is not served): AddPolygon takes contours; Triangulate lays them on their plane (the
-/// normal given, or found from the contours), takes a contour inside an odd number of others as a
-/// hole of the one around it (even-odd), joins each outer contour with its holes and cuts it into
+/// Stand-in, written for this project, for the polygon tessellator library VertexIndexer drives (no
+/// tessellator package is served; stubs/Tessellator holds it with its vertex, position and option
+/// types): AddPolygon takes contours; Triangulate lays them on their plane (the normal given, or
+/// found from the contours), takes a contour inside an odd number of others as a hole of the one around it (even-odd), joins each outer contour with its holes and cuts it into
 /// triangles by ear clipping. Each triangle is written as polySize indices, unused slots -1. Only
 /// input vertices are used, so the combine callback is never needed.
 /// </summary>
