@@ -61,7 +61,9 @@ public class LevelMatchingTests
     [Fact]
     public void LevelsNearACheckedOrExistingLevelAreDisabled()
     {
-        var vm = new BoxUpload.CalbedexLevelPageViewModel();
+        // Made off the test's context: the view model starts an async operation that it never completes,
+        // and xunit would wait for it.
+        var vm = System.Threading.Tasks.Task.Run(() => new BoxUpload.CalbedexLevelPageViewModel()).Result;
         vm.LevelsList = new System.Collections.ObjectModel.ObservableCollection<BoxUpload.CalbedexLevelPageViewModel.Level>
         {
             Level("L1", 0.0, isChecked: true), Level("L1b", 0.15), Level("L2", 3.0), Level("Hub", 9.0, existing: true), Level("Roof", 9.1),
