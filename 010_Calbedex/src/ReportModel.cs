@@ -1,13 +1,5 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using System.IO.Compression;
 using System.Linq;
-using System.Linq.Expressions;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Threading.Tasks;
-using System.Xml.Linq;
 
 internal sealed class ReportModel : IEntryCollection
 {

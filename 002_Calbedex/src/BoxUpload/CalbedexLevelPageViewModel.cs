@@ -1,19 +1,9 @@
-using Autodesk.Navisworks.Api;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using System.Windows.Forms;
-using System.Windows.Controls;
 using System.Collections.ObjectModel;
-using Application = Autodesk.Navisworks.Api.Application;
-using Search = Autodesk.Navisworks.Api.Search;
-using System.IO;
-using System.Runtime.CompilerServices;
-using System.Threading;
-using RevitLevelRecord = Calbedex.Plugins.Core.RPC.LevelInfo;
 using ExistingLevelInfo = Calbedex.Plugins.Core.RPC.ViewLevel;
 using LevelQueryResult = PluginCore.RPC.LevelMapping;
 
