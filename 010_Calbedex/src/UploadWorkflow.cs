@@ -25,19 +25,19 @@ internal sealed class UploadWorkflow : IDocumentGateway
         // The session must be opened before the logger's live sink is set, because the sink is the
         // session just created.
         Logger.LogDebug(StringResolver.ResolveString(194128645), null);
-        CadProgram cadProgram = ProjectContext.qkh();
-        AccessLevel accessLevel = view.GetSettings().wvl;
+        CadProgram cadProgram = ProjectContext.GetCadProgram();
+        AccessLevel accessLevel = view.GetSettings().CurrentProduct;
         SetSession(OpenSession(cadProgram, accessLevel.Code));
         Logger.GetInstance().SetLiveSink(GetSession());
 
         // The access level is read again from the settings before each use instead of being reused
         // from the first read.
-        accessLevel = view.GetSettings().wvl;
+        accessLevel = view.GetSettings().CurrentProduct;
         // The uploader gets a 20-minute timeout, the same value OpenSession gives the session.
         SetUploader(new BlobWriter(accessLevel.GetHelpUrl(), TimeSpan.FromMinutes(20d)));
 
-        string identityPath = view.GetSettings().sle();
-        identityClient = new ReportSectionBuilder(StringResolver.ResolveString(194128685) + identityPath, null, view.GetSettings().skt());
+        string identityPath = view.GetSettings().GetEnvironmentName();
+        identityClient = new ReportSectionBuilder(StringResolver.ResolveString(194128685) + identityPath, null, view.GetSettings().GetApiBaseUrl());
         Logger.LogDebug(StringResolver.ResolveString(194128674), null);
 
         // The identity response is read with no null check, so a null response throws here,
@@ -52,7 +52,7 @@ internal sealed class UploadWorkflow : IDocumentGateway
         bool servicesConnected = false;
         try
         {
-            if (!view.GetSettings().slh())
+            if (!view.GetSettings().IsLocal())
             {
                 // This needs the session claims set above; if they or their User are null, the
                 // exception is caught and logged, and the fallback runs.
@@ -78,14 +78,14 @@ internal sealed class UploadWorkflow : IDocumentGateway
         {
             // When the status service gives no project, its id falls back to 0.
             EntityId projectId = (EntityId)(view.GetStatusService().maa()?.Id ?? 0L);
-            accessLevel = view.GetSettings().wvl;
+            accessLevel = view.GetSettings().CurrentProduct;
             string title = accessLevel.GetTitle();
             // The settings title is passed as the first bcn argument, while OnUploadCompleted
             // passes a service URL in that place.
             ConnectProjectServices(hostName, projectId, title, cadProgram);
         }
 
-        accessLevel = view.GetSettings().wvl;
+        accessLevel = view.GetSettings().CurrentProduct;
         // The query service is always replaced at the end, whichever path set the project
         // services.
         SetQueryService(new nd(hostName, string.Empty, accessLevel.GetIconUrl(), default(TimeSpan?)));
@@ -111,7 +111,7 @@ internal sealed class UploadWorkflow : IDocumentGateway
         projectServices = value;
     }
 
-    public IModelQueryService GetQueryService()
+    public IModelQueryService GetModelQueryService()
     {
         return queryService;
     }
@@ -201,8 +201,8 @@ internal sealed class UploadWorkflow : IDocumentGateway
     {
         Logger.LogDebug(string.Format(StringResolver.ResolveString(194128507), MethodBase.GetCurrentMethod()?.Name, projectId), null);
         string hostName = view.GetName();
-        string serviceUrl = view.GetSettings().slp();
-        CadProgram cadProgram = ProjectContext.qkh();
+        string serviceUrl = view.GetSettings().GetFallbackToken();
+        CadProgram cadProgram = ProjectContext.GetCadProgram();
         Logger.LogDebug(string.Format(StringResolver.ResolveString(194128444), serviceUrl, cadProgram), null);
         SetProjectServices(new bcn(serviceUrl, hostName, cadProgram, projectId));
     }
@@ -236,8 +236,8 @@ internal sealed class UploadWorkflow : IDocumentGateway
     /// </summary>
     internal void RefreshProject(ICadView cadView)
     {
-        CadProgram cadProgram = ProjectContext.qkh();
-        AccessLevel accessLevel = cadView.GetSettings().wvl;
+        CadProgram cadProgram = ProjectContext.GetCadProgram();
+        AccessLevel accessLevel = cadView.GetSettings().CurrentProduct;
         SetSession(OpenSession(cadProgram, accessLevel.Code));
     }
 }

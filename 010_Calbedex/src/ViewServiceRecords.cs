@@ -1,9 +1,16 @@
 // Records named in the signatures of the host view's service interfaces (ICadView, IProjectServices,
-// IModelQueryService) and of CloudInfo, Record, Section2 that no file of the first commit defines;
-// written from their callers, which use none of their members yet.
+// IModelQueryService) and of CloudInfo, Record, Section2; their callers use no member of them but the
+// status service's project.
 
+/// <summary>
+/// The view's status: the session's selected project (id 0 while none is selected).
+/// </summary>
 public sealed class StatusService
 {
+    public UploadJob maa()
+    {
+        return FeatureFlags.GetProject();
+    }
 }
 
 public sealed class ModelGroup3

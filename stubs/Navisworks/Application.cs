@@ -26,7 +26,14 @@ namespace Autodesk.Navisworks.Api
     public static partial class Application
     {
         public static ApplicationVersion Version { get; } = new ApplicationVersion();
-        public static Document ActiveDocument { get; set; } = new Document();
+        private static Document activeDocument = new Document();
+        public static Document ActiveDocument
+        {
+            get => activeDocument;
+            set { ActiveDocumentChanging?.Invoke(null, EventArgs.Empty); activeDocument = value; }
+        }
+        /// <summary>Raised before another document becomes the active one (the open one closes).</summary>
+        public static event EventHandler<EventArgs> ActiveDocumentChanging;
         public static ApplicationGui Gui { get; } = new ApplicationGui();
         public static event EventHandler<EventArgs> GuiDestroying;
 

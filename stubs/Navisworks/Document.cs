@@ -12,6 +12,9 @@ namespace Autodesk.Navisworks.Api
 
     public partial class DocumentModels : Collection<Model>
     {
+        public event System.EventHandler<System.EventArgs> CollectionChanged;
+        protected override void InsertItem(int index, Model item) { base.InsertItem(index, item); CollectionChanged?.Invoke(this, System.EventArgs.Empty); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); CollectionChanged?.Invoke(this, System.EventArgs.Empty); }
     }
 
     public partial class Model

@@ -83,14 +83,16 @@ namespace Autodesk.Navisworks.Api
     {
         public Viewpoint Value { get; private set; } = new Viewpoint();
         public Viewpoint CreateCopy() => Value.CreateCopy();
-        public void CopyFrom(Viewpoint v) => Value = v.CreateCopy();
+        public void CopyFrom(Viewpoint v) { Value = v.CreateCopy(); Changed?.Invoke(this, EventArgs.Empty); }
+        public event EventHandler<EventArgs> Changed;
     }
 
     public class DocumentCurrentSelection
     {
         public ModelItemCollection SelectedItems { get; } = new ModelItemCollection();
-        public void Clear() => SelectedItems.Clear();
-        public void CopyFrom(IEnumerable<ModelItem> items) => SelectedItems.CopyFrom(items);
+        public void Clear() { SelectedItems.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
+        public void CopyFrom(IEnumerable<ModelItem> items) { SelectedItems.CopyFrom(items); Changed?.Invoke(this, EventArgs.Empty); }
+        public event EventHandler<EventArgs> Changed;
     }
 
     public enum ImageGenerationStyle { Scene, ScenePlusOverlay }

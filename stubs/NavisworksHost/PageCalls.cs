@@ -21,19 +21,32 @@ using TalbeZa.WebView2Services;
 internal static class PageCalls
 {
     /// <summary>The command sets each job's code builds for its window.</summary>
-    public static List<CommandRegistryBase> JobSets() => UploadSets().Concat(CommentSets()).Concat(PointCloudSets()).Concat(ProjectSets()).ToList();
+    public static List<CommandRegistryBase> JobSets()
+    {
+        SignInHost();
+        // The sign-in window opens over the main window, as the Comments command opens it; the
+        // sign-in program hands the signed-in user's result (none while signed out) to the host.
+        Program.Report("sign-in", () => "result " + (ClientServices2.GetHost().FindPanel(Application.Gui.MainWindow.Handle) != null));
+        Program.Report("signed-in view", () => FeatureFlags.GetCadView()?.GetType().Name ?? "none");
+        return UploadSets().Concat(CommentSets()).Concat(PointCloudSets()).Concat(ProjectSets()).ToList();
+    }
+
+    // The page runs behind the plug-in's start: the sign-in host the start would set is set here
+    // when the start stopped before it.
+    private static void SignInHost()
+    {
+        if (ClientServices2.GetHost() == null)
+        {
+            ClientServices2.SetHost(new PluginHost());
+        }
+    }
 
     public static CommandDispatcher CreateBridge(IEnumerable<CommandRegistryBase> jobSets)
     {
         CommandDispatcher bridge = new CommandDispatcher();
         Action<Action> dispatcher = action => action();
         bridge.RegisterCommands(new MessageBoxCommands(), dispatcher);
-        // The page runs behind the plug-in's start: the sign-in host the start would set is set here
-        // when the start stopped before it.
-        if (ClientServices2.GetHost() == null)
-        {
-            ClientServices2.SetHost(new PluginHost());
-        }
+        SignInHost();
         // The host's main thread is the UI thread; the plug-in sends its UI work there through the
         // context ThreadingHelper captures (no file calls CaptureContext yet: the start's place).
         System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Threading.SynchronizationContext());
@@ -97,17 +110,19 @@ internal static class PageCalls
         return new CommandRegistryBase[] { new SessionCommands(), new Calbedex.Plugins.Core.PointClouds.Frontend.PointCloudServiceCommands(importer) };
     }
 
-    // Change project: ProjectSelector.Show reads the projects from the session and builds the
-    // handler, whose page description (GetSessionInfo) carries its command set.
+    // Change project: ProjectSelector.Show reads the projects from the session (the session client's
+    // stand-in holds the model file's projects) and builds the handler, whose page description
+    // (GetSessionInfo) carries its command set.
     private static IEnumerable<CommandRegistryBase> ProjectSets()
     {
-        Program.Report("page change project", () => { ProjectSelector.Show(null); return "shown"; });
-        var projects = (ModelFile.Root?["projects"] ?? new Newtonsoft.Json.Linq.JArray()).Select(p => new UploadJob(new StorageItem
+        ck.Projects.AddRange((ModelFile.Root?["projects"] ?? new Newtonsoft.Json.Linq.JArray()).Select(p => new StorageItem
         {
             Id = (long)p["id"],
             Name = (string)p["name"],
             Children = (p["products"] ?? new Newtonsoft.Json.Linq.JArray()).Select(t => (ProductType)Enum.Parse(typeof(ProductType), (string)t)).ToList()
-        })).ToList();
+        }));
+        Program.Report("page change project", () => { ProjectSelector.Show(null); return "shown"; });
+        var projects = ck.Projects.Select(item => new UploadJob(item)).ToList();
         var handler = new ProjectSelectorHandler(FeatureFlags.SetProject, projects, "https://page.invalid/");
         Build("change project", handler, typeof(ProjectSelectorHandler), "GetSessionInfo");
         return new[] { (CommandRegistryBase)typeof(ProjectSelectorHandler).GetField("commands", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(handler) };

@@ -1,0 +1,23 @@
+// Stand-in for the base of the cloud service's user-service client (aao), whose server address is a
+// hidden string: no server is reached. It answers the session claims a test or the host stand-in
+// sets, and TokenFail while none are set.
+using NordeBex.ClientLib.UserService;
+
+internal abstract class aao
+{
+    /// <summary>The signed-in user's session claims.</summary>
+    public static UserSessionClaims Claims;
+
+    protected aao(string baseUrl, bool anonymous)
+    {
+    }
+
+    public ResponseSessionClaims ebn(string hostName)
+    {
+        return new ResponseSessionClaims
+        {
+            Value = Claims,
+            Result = Claims != null ? RemoteResponseExecutionResultEnum.Success : RemoteResponseExecutionResultEnum.TokenFail
+        };
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for the cloud service's model query client (nd, an IModelQueryService), whose server
+// address is a hidden string: no server is reached. No built code calls any of its members, so each
+// says that it is not served.
+using System;
+using System.Collections.Generic;
+using Calbedex.Plugins.Core.Client.Shared.Models;
+using Calbedex.Plugins.Core.Upload.RPC.Models;
+
+internal sealed class nd : IModelQueryService
+{
+    public nd(string hostName, string targetName, string iconUrl, TimeSpan? timeout)
+    {
+    }
+
+    public List<ProjectInfo2> GetModelEntries() => throw ck.NotServed();
+    public void SetPageIndex(int pageIndex) => throw ck.NotServed();
+    public bool MatchesFilter(FileLayout layout) => throw ck.NotServed();
+    public ModelGroup3 GetModelGroups(List<long> ids) => throw ck.NotServed();
+    public List<CloudInfo> FindModels(string query) => throw ck.NotServed();
+    public CloudInfo FindModel(string query) => throw ck.NotServed();
+}
