@@ -42,7 +42,7 @@ internal sealed class UploadWorkflow : IDocumentGateway
 
         // The identity response is read with no null check, so a null response throws here,
         // outside the try block.
-        ResponseSessionClaims sessionResponse = GetIdentityClient().ebn(hostName);
+        ResponseSessionClaims sessionResponse = GetIdentityClient().GetSessionClaims(hostName);
         Logger.LogDebug(string.Format(StringResolver.ResolveString(194128590), sessionResponse.Result), null);
         SetSessionClaims(sessionResponse.Value);
 

@@ -12,7 +12,10 @@ internal abstract class aao
     {
     }
 
-    public ResponseSessionClaims ebn(string hostName)
+    /// <summary>
+    /// The session claims of a token (the gateway asks with the host's name).
+    /// </summary>
+    public ResponseSessionClaims GetSessionClaims(string token)
     {
         return new ResponseSessionClaims
         {
