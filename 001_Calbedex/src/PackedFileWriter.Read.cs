@@ -2,9 +2,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Reads a file Save wrote (written for this project from DdsReader.Load, which opens a DDS file
-/// through it): the leading marker, the header, the extended header when Save would write it,
-/// then the rest as the payload.
+/// Reads a file Save wrote (DdsReader.Load opens a DDS file through it): the leading marker, the
+/// header, the extended header when Save would write it, then the rest as the payload.
 /// </summary>
 public sealed partial class PackedFileWriter
 {

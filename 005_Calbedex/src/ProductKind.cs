@@ -1,6 +1,5 @@
 /// <summary>
-/// Written for this project from its one caller, TermMappings (GetGuidForKind, GetMappingTable), which
-/// names these two kinds; no other kind is known.
+/// The two product kinds TermMappings names (GetGuidForKind, GetMappingTable); no other kind is known.
 /// </summary>
 internal enum ProductKind
 {

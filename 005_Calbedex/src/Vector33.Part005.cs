@@ -2,8 +2,8 @@ using System;
 using System.Globalization;
 
 /// <summary>
-/// Members of Vector33 (= Vector32) that the 005 geometry and archive code calls, written for this
-/// project from those callers; ige/iib/iic/iih/iii/iik are the 005 names of the same operations.
+/// Members of Vector33 (= Vector32) that the 005 geometry and archive code calls;
+/// ige/iib/iic/iih/iii/iik are the 005 names of the same operations.
 /// </summary>
 public partial struct Vector33
 {

@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// bsq: what the readers throw when the data file a block names is missing (the message and the
-/// FileNotFoundException inside). Written from those throws.
+/// FileNotFoundException inside).
 /// </summary>
 internal sealed partial class BinaryDataReference
 {

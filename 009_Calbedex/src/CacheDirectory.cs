@@ -1,6 +1,5 @@
 /// <summary>
-/// Written for this project from its one caller, DiskCache: the cache's root folder, made from a
-/// path and used wherever a path string is.
+/// DiskCache's root folder, made from a path and used wherever a path string is.
 /// </summary>
 sealed class CacheDirectory
 {

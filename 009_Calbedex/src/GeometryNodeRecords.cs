@@ -1,5 +1,4 @@
-// Records named by the fields of GeometryNode that no file of the first commit defines; written
-// from their callers, which use none of their members.
+// Records named by the fields of GeometryNode; their callers use none of their members.
 
 internal sealed class NodePoint
 {

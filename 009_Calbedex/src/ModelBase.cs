@@ -1,5 +1,5 @@
 /// <summary>
-/// Base of the models the API sends back. Written for this project from its callers.
+/// Base of the models the API sends back.
 /// </summary>
 internal abstract class ModelBase
 {

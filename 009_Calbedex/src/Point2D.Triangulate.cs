@@ -1,6 +1,6 @@
 using System;
 
-/// <summary>Point2D member the 009 PolygonTriangulator calls (as Point2). Written for this project.</summary>
+/// <summary>Point2D member the 009 PolygonTriangulator calls (as Point2).</summary>
 public partial struct Point2D
 {
     /// <summary>Scales this point in place to unit length; a zero point stays as it is.</summary>

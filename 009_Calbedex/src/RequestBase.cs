@@ -1,6 +1,5 @@
 /// <summary>
 /// Base of the request bodies sent to the API; TResponse is the model the reply is read as.
-/// Written for this project from its callers (ApiClientBase.SendRequest).
 /// </summary>
 internal abstract class RequestBase<TResponse>
 {

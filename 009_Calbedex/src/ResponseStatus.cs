@@ -1,6 +1,6 @@
 /// <summary>
-/// Status code of an API reply (ModelResponse.ResponseEnum), read from the reply's number.
-/// Written for this project; the code names no values.
+/// Status code of an API reply (ModelResponse.ResponseEnum), read from the reply's number; no
+/// values are named.
 /// </summary>
 internal enum ResponseStatus
 {

@@ -1,5 +1,4 @@
-// Records named by the fields of SheetData that no file of the first commit defines; written
-// from their callers, which use none of their members.
+// Records named by the fields of SheetData; their callers use none of their members.
 
 internal sealed class SheetItem
 {

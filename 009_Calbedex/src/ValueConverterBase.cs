@@ -1,9 +1,9 @@
 using System;
 
 /// <summary>
-/// Base of the value converters that store values in a serializable form and read them back.
-/// Written for this project from its one built subclass, SerializedValueConverter (the 005
-/// ValueConverter is the same class under other member names).
+/// Base of the value converters that store values in a serializable form and read them back. Its
+/// one built subclass is SerializedValueConverter (the 005 ValueConverter is the same class under
+/// other member names).
 /// </summary>
 internal abstract class ValueConverterBase
 {

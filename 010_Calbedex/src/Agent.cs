@@ -1,6 +1,5 @@
 /// <summary>
-/// The exported archive ArchiveLoader reads into memory, with the package's labels and counts; no file
-/// of the first commit defines it. Written for this project from that caller (the members it sets).
+/// The exported archive ArchiveLoader reads into memory, with the package's labels and counts.
 /// </summary>
 public sealed class Agent
 {

@@ -2,7 +2,6 @@ using System.IO;
 
 /// <summary>
 /// The size in bytes of the file at a path (ValidatorBase2 fails a linked file of size zero).
-/// Written for this project from that caller.
 /// </summary>
 internal static partial class AppUtils
 {

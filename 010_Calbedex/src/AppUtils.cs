@@ -2,8 +2,7 @@ using System.IO;
 using System.Linq;
 
 /// <summary>
-/// Path and name helpers. Written for this project from its callers (the first commit has no
-/// copy); partial, so other callers add the members they use in their own file.
+/// Path and name helpers; partial, so other callers add the members they use in their own file.
 /// </summary>
 internal static partial class AppUtils
 {

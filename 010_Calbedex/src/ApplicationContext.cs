@@ -4,9 +4,8 @@ using System.Linq;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// The upload's context as the file rules see it (written for this project from its built caller,
-/// FileRuleBase): the project whose rules a rule's dependents are found among and whose folders
-/// decide whether a rule is required.
+/// The upload's context as the file rules see it (FileRuleBase): the project whose rules a rule's
+/// dependents are found among and whose folders decide whether a rule is required.
 /// </summary>
 public sealed class ApplicationContext
 {

@@ -2,10 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The archive library beside the add-in, loaded for its COM objects (written for this project from
-/// its callers, ArchiveTools and PluginFileWriter): the library is loaded on construction (a missing
-/// library throws), and its CreateObject export makes the reader (CreateStore) or writer (msx) of an
-/// archive format, by the format's class id.
+/// The archive library beside the add-in, loaded for its COM objects: the library is loaded on
+/// construction (a missing library throws), and its CreateObject export makes the reader
+/// (CreateStore) or writer (msx) of an archive format, by the format's class id.
 /// </summary>
 internal sealed class ArchiveFactory : IDisposable
 {

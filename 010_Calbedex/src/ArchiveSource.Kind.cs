@@ -1,4 +1,4 @@
-/// <summary>Which of the two sources an ArchiveSource holds (written for this project from ArchiveSource).</summary>
+/// <summary>Which of the two sources an ArchiveSource holds.</summary>
 internal sealed partial class ArchiveSource
 {
     private enum CompressionLevel

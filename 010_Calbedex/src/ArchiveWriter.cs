@@ -3,9 +3,9 @@ using System.IO;
 using System.IO.Compression;
 
 /// <summary>
-/// The uncompressed archive of the model writers (written for this project from its callers:
-/// ModelXmlCodec names it ArchiveWriter, CadExportPackage ZipWriter with skg = WriteFile and skf =
-/// Flush). Entries are collected and written as one zip, stored without compression, at Flush.
+/// The uncompressed archive of the model writers (ModelXmlCodec names it ArchiveWriter,
+/// CadExportPackage ZipWriter with skg = WriteFile and skf = Flush). Entries are collected and
+/// written as one zip, stored without compression, at Flush.
 /// </summary>
 internal sealed class ArchiveWriter : OutputFileBase
 {

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Argument checks. Written for this project from its callers; the first commit has no copy.
+/// Argument checks.
 /// </summary>
 internal static class ArgumentGuard
 {

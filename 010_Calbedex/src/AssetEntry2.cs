@@ -3,8 +3,7 @@ using Calbedex.Plugins.Core.Shared.Models;
 
 /// <summary>
 /// A plug-in asset: a model or drawing with its source model guid (wts), sheet number (wtt),
-/// specification and its sheets (nzl(), null for a model). Written for this project from its readers
-/// (ItemBinding, FileMapper, ItemValidator, AssetFileQueries).
+/// specification and its sheets (nzl(), null for a model).
 /// </summary>
 internal sealed class AssetEntry2 : Plugin_AbstractData
 {

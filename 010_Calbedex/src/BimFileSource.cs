@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 
 /// <summary>
-/// One model of the open document as the upload offers it (written for this project from its
-/// callers; member names from the 010 NavisworksExporter that fills it, which UploadModel and
-/// PluginFileMapper read as wqq = FileName, wqr = Metadata, khg() = ModelCenter).
+/// One model of the open document as the upload offers it (member names from the 010
+/// NavisworksExporter that fills it, which UploadModel and PluginFileMapper read as wqq = FileName,
+/// wqr = Metadata, khg() = ModelCenter).
 /// </summary>
 public sealed class BimFileSource
 {

@@ -1,7 +1,6 @@
 /// <summary>
-/// One adaptive bit probability of the LZMA decoder (written for this project from its callers,
-/// CryptoHeader and BitTreeDecoder): 11-bit probability, moved by 1/32 toward each decoded bit,
-/// decoding through RangeDecoder's range and code.
+/// One adaptive bit probability of the LZMA decoder: 11-bit probability, moved by 1/32 toward each
+/// decoded bit, decoding through RangeDecoder's range and code.
 /// </summary>
 internal struct BitDecoder
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// The boolean operation CsgMesh runs on two meshes; Combine keeps all faces. Written from its callers.
+/// The boolean operation CsgMesh runs on two meshes; Combine keeps all faces.
 /// </summary>
 internal enum BooleanOp
 {

@@ -2,8 +2,7 @@ using System;
 
 /// <summary>
 /// The growing side of the box that the 010 mesh code (TriangleMesh2, ModelGroup2; they name it
-/// BoundingBox3) calls, written for this project from those callers: a new box is empty (Min above
-/// Max) until points are taken in.
+/// BoundingBox3) calls: a new box is empty (Min above Max) until points are taken in.
 /// </summary>
 internal sealed partial class BoundingBox2
 {

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The eight corners of the box, which Frustum.ContainsAllPoints tests one by one; written for
-/// this project from that caller.
+/// The eight corners of the box, which Frustum.ContainsAllPoints tests one by one.
 /// </summary>
 internal sealed partial class BoundingBox2
 {

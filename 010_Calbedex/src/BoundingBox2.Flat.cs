@@ -1,7 +1,6 @@
 /// <summary>
 /// The box in the plane, under the names the 2D polygon code (ContourSet, BaseShape) calls: uif/uig
 /// the lower and upper corners, uio adds a point, uiq tests overlap with a box, uit holds a point.
-/// Written from those callers.
 /// </summary>
 internal sealed partial class BoundingBox2
 {

@@ -1,6 +1,6 @@
 /// <summary>
 /// The plane side of the box (Polygon, ResultSet): points lie at Z = 0, as the BoundingBox2(Point2D,
-/// Point2D) constructor puts them. Written for this project from those callers.
+/// Point2D) constructor puts them.
 /// </summary>
 internal sealed partial class BoundingBox2
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Written for this project from its callers in 010 (UnitConversion): a box by its two corners.
+/// A box by its two corners.
 /// </summary>
 internal sealed partial class BoundingBox2
 {

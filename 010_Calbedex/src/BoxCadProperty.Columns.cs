@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Written for this project from its caller (CustomColumnHelper.CreateColumn): the values a grid
-/// column is made from. The file types are set by no caller and stay null.
+/// The values a grid column is made from (CustomColumnHelper.CreateColumn). The file types are set
+/// by no caller and stay null.
 /// </summary>
 public sealed partial class BoxCadProperty
 {

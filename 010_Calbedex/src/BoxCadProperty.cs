@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using Calbedex.Plugins.Core.Client.Build.Models.BoxCad;
 
 /// <summary>
-/// Written for this project from its callers (PluginWeb_Property.ToBoxCADProperty): a file
-/// property as sent to Box.
+/// A file property as sent to Box.
 /// </summary>
 public sealed partial class BoxCadProperty
 {

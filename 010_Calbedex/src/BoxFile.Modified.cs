@@ -1,4 +1,4 @@
-/// <summary>Written for this project from its caller (ReportModel.HasChanges): whether the file was changed.</summary>
+/// <summary>Whether the file was changed.</summary>
 public sealed partial class BoxFile
 {
     private bool modified;

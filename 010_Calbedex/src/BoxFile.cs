@@ -1,8 +1,7 @@
 using Calbedex.Plugins.Core.Client.Build.Models.BoxCad;
 
 /// <summary>
-/// Written for this project from its callers (PluginWeb_BoxData): a file of the Box document
-/// area as the upload page shows it.
+/// A file of the Box document area as the upload page shows it.
 /// </summary>
 public sealed partial class BoxFile
 {

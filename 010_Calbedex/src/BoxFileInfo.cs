@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Written for this project from its callers (PluginWeb_BoxData): a Box file record with its
-/// folder, master id, version and metadata (status codes).
+/// A Box file record with its folder, master id, version and metadata (status codes).
 /// </summary>
 public sealed partial class BoxFileInfo
 {

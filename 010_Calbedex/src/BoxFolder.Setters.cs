@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Written for this project from its caller (TreeNodeMapper): the setters of the fields BoxFolder reads.
+/// The setters of the fields BoxFolder reads.
 /// </summary>
 public sealed partial class BoxFolder
 {

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Written for this project from its caller (PluginWeb_Folder): a Box folder with its parent,
-/// write permission and the metadata its drawings and models need.
+/// A Box folder with its parent, write permission and the metadata its drawings and models need.
 /// </summary>
 public sealed partial class BoxFolder
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// A Box user as an editable record: the IPropertyRecord values and the three user flags BoxUserMapping
-/// sets. Written for this project from BoxUserMapping, its only caller.
+/// sets.
 /// </summary>
 internal sealed class BoxUserBuilder : IPropertyRecord
 {

@@ -6,10 +6,10 @@ using System.Runtime.InteropServices;
 using System.Xml;
 
 /// <summary>
-/// Binary side of the model archive, written for this project from its callers (the scene exporter,
-/// ModelGroup2, ModelXmlCodec): one growing stream per buffer kind, and the XML attributes that point
-/// into them, in the form ModelXmlCodec's own reader (DataAccessor.ParseAccessor, OpenDataReaders)
-/// takes apart again. The two trailing flags of siz are not read by any caller's reader: unused.
+/// Binary side of the model archive that the scene exporter, ModelGroup2 and ModelXmlCodec fill: one
+/// growing stream per buffer kind, and the XML attributes that point into them, in the form
+/// ModelXmlCodec's own reader (DataAccessor.ParseAccessor, OpenDataReaders) takes apart again. The
+/// two trailing flags of siz are not read by any caller's reader: unused.
 /// </summary>
 internal static class BufferWriter
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Written for this project from its callers: where the upload page puts a custom button.
+/// Where the upload page puts a custom button.
 /// </summary>
 public enum ButtonPlacement
 {

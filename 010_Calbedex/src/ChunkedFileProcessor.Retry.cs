@@ -3,10 +3,9 @@ using System.IO;
 using System.Threading;
 
 /// <summary>
-/// The chunk upload that ProcessFileInChunks calls and no file of the first commit defines;
-/// written for this project after the twin loop in NavisworksExporter2.chunkUUID (3 attempts,
-/// 5 s apart, SHA-256 fingerprint per chunk), with this class's own rules: an abort error ends at
-/// once, a transient error is tried again, any other error ends the upload.
+/// The chunk upload that ProcessFileInChunks calls, like the loop in NavisworksExporter2.chunkUUID
+/// (3 attempts, 5 s apart, SHA-256 fingerprint per chunk) but with its own rules: an abort error
+/// ends at once, a transient error is tried again, any other error ends the upload.
 /// </summary>
 internal static partial class ChunkedFileProcessor
 {

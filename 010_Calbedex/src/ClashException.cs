@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Written for this project from its callers: raised when a comment or clash cannot be built (too
-/// many items, an item without a guid the user declined).
+/// Raised when a comment or clash cannot be built (too many items, an item without a guid the user
+/// declined).
 /// </summary>
 internal sealed class ClashException : Exception
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// Written for this project from its callers (ClashDetectionPlugin, AppFlags): the comments page
-/// shown inside the "Calbedex Comments" dock pane, a web session loaded for a folder.
+/// The comments page shown inside the "Calbedex Comments" dock pane, a web session loaded for a
+/// folder.
 /// </summary>
 internal sealed class ClashPane : App.Export.SettingsBase2
 {
@@ -14,8 +14,7 @@ internal sealed class ClashPane : App.Export.SettingsBase2
 }
 
 /// <summary>
-/// Written for this project from its callers (ClashDetectionPlugin): the web session that shows
-/// the comments linked to a folder.
+/// The web session that shows the comments linked to a folder.
 /// </summary>
 internal sealed class CommentLinkSession : App.Export.SettingsBase2
 {

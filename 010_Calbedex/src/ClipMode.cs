@@ -1,6 +1,6 @@
 /// <summary>
-/// The fill rule the polygon operations of GeometryOps take (Clipper2's FillRule values); written
-/// from its callers, which name NonZero.
+/// The fill rule the polygon operations of GeometryOps take (Clipper2's FillRule values); its
+/// callers name NonZero.
 /// </summary>
 internal enum ClipMode
 {

@@ -1,7 +1,7 @@
 /// <summary>
-/// Written for this project from the callers of CollectionHelper: the host's right-handed Z-up frame
-/// and the page's left-handed frame, (x, y, z) to (x, z, -y) and back, as the sibling copy (002
-/// ConvertYUpToZUp) maps them; unlike SwapYZ and ToZUp, lengths are kept, so points can go through.
+/// The host's right-handed Z-up frame and the page's left-handed frame, (x, y, z) to (x, z, -y) and
+/// back, as the sibling copy (002 ConvertYUpToZUp) maps them; unlike SwapYZ and ToZUp, lengths are
+/// kept, so points can go through.
 /// </summary>
 public static partial class CollectionHelper
 {

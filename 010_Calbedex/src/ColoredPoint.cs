@@ -1,6 +1,6 @@
 /// <summary>
 /// One point of a point cloud, in metres, with its colour (channels 0 to 1) when the model has
-/// vertex colours. Written for this project from its callers; the first commit has no copy.
+/// vertex colours.
 /// </summary>
 public sealed class ColoredPoint
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Written for this project from its callers: marks a class as a command set for the web page.
+/// Marks a class as a command set for the web page.
 /// </summary>
 [System.AttributeUsage(System.AttributeTargets.Class)]
 internal sealed class CommandAttribute2 : System.Attribute

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Calbedex.Plugins.Core.Comments;
 
 /// <summary>
-/// Written for this project from its callers (ClashDetectionPlugin, CommentServiceCommands and the
-/// host command sets): the comment plug-in's run on the web plug-in base. The subclass builds its
-/// session and command sets; the comment commands are added to them, and the session closing ends
-/// the run.
+/// The comment plug-in's run on the web plug-in base. The subclass builds its session and command
+/// sets; the comment commands are added to them, and the session closing ends the run.
 /// </summary>
 internal abstract class CommentsPluginBase : IServiceHost
 {
@@ -119,8 +117,8 @@ internal abstract class CommentsPluginBase : IServiceHost
 }
 
 /// <summary>
-/// Written for this project from its callers: the page's notices for the host command sets; their
-/// texts are named entries of the resource table (StaticStrings).
+/// The page's notices for the host command sets; their texts are named entries of the resource
+/// table (StaticStrings).
 /// </summary>
 internal sealed class CommentCommandHost
 {

@@ -1,6 +1,6 @@
 using System;
 
-/// <summary>The exception CompositeValue throws below two distinct items; written for this project from that caller.</summary>
+/// <summary>The exception CompositeValue throws below two distinct items.</summary>
 internal sealed partial class CompositeValue
 {
     internal sealed class TooFewItemsException : Exception

@@ -1,6 +1,5 @@
 /// <summary>
-/// Written for this project from its caller (AlwaysPassCondition): the base of a condition on a subject,
-/// which checks and reports a message.
+/// The base of a condition on a subject, which checks and reports a message.
 /// </summary>
 public abstract class ConditionBase<T>
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Written for this project from its caller (AlwaysPassCondition names it as its subject): no member is read.
+/// The subject AlwaysPassCondition names; no member is read.
 /// </summary>
 public sealed class ConditionSubject
 {

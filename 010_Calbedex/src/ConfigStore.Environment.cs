@@ -1,7 +1,7 @@
 using System;
 using Environment = Calbedex.Plugins.Core.RPC.Environment;
 
-/// <summary>The environment of the current run, as the exporter hands it over (written from its caller).</summary>
+/// <summary>The environment of the current run, as the exporter hands it over.</summary>
 internal static partial class ConfigStore
 {
     private static Func<Environment> environmentFactory;

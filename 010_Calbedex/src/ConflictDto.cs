@@ -1,6 +1,6 @@
 /// <summary>
 /// A conflict record: the conflicting model id and the external id (005 names it ConflictRecord, with
-/// SetConflictingModelId/SetExternalId); written for this project from ConflictExtensions, which sets both.
+/// SetConflictingModelId/SetExternalId); ConflictExtensions sets both.
 /// </summary>
 internal sealed class ConflictDto
 {

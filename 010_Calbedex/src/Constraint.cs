@@ -1,6 +1,5 @@
 /// <summary>
-/// One entry count of a report model: its own id, the id it counts for, the count. Written for this
-/// project from its readers (ReportModel.GetEntryCount, ModelMerger, PropertyValidator).
+/// One entry count of a report model: its own id, the id it counts for, the count.
 /// </summary>
 internal sealed class Constraint
 {

@@ -1,6 +1,6 @@
 using System;
 
-/// <summary>Thrown by the LZMA decoder (CryptoHeader) on corrupt input (written for this project from that caller).</summary>
+/// <summary>Thrown by the LZMA decoder (CryptoHeader) on corrupt input.</summary>
 internal sealed class DataErrorException : Exception
 {
 }

@@ -3,8 +3,8 @@ using Calbedex.Plugins.Core.RPC;
 using BoxUpload;
 
 /// <summary>
-/// What the Box/CAD wizard's pages (002 BoxUpload, 006 App twins) keep in the wizard options besides the members of
-/// DocumentContext.cs: written from those pages' calls (moved here from the earlier written BoxUpload.ImportOptions).
+/// What the Box/CAD wizard's pages (002 BoxUpload and their 006 App copies) keep in the wizard options besides the
+/// members of DocumentContext.cs.
 /// </summary>
 public sealed partial class DocumentContext
 {

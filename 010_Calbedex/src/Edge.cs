@@ -1,8 +1,8 @@
 /// <summary>
-/// A 2D edge between two points with the id of the region it bounds (ContourSet builds them from
-/// its loops): qyz/qza the end points, qzb the unit direction, qzc the length, qzd the id; qzg gives
-/// a point's parameter along the edge (0 at qyz, 1 at qza), qzf the point at a parameter or the
-/// foot of a point on the edge's line, qzj whether the edge's box meets a box. Written from its callers.
+/// A 2D edge between two points with the id of the region it bounds (ContourSet builds them from its
+/// loops): qyz/qza the end points, qzb the unit direction, qzc the length, qzd the id; qzg gives a
+/// point's parameter along the edge (0 at qyz, 1 at qza), qzf the point at a parameter or the foot of a
+/// point on the edge's line, qzj whether the edge's box meets a box.
 /// </summary>
 internal struct Edge
 {

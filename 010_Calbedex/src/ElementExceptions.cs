@@ -2,8 +2,8 @@ using System;
 using System.Xml.Linq;
 
 /// <summary>
-/// Written for this project from its callers: raised when a server answer names a reserved element
-/// (TimedProgramElement, TimedXmlRule); the exporter treats it as a refused sign-in.
+/// Raised when a server answer names a reserved element (TimedProgramElement, TimedXmlRule); the
+/// exporter treats it as a refused sign-in.
 /// </summary>
 internal sealed class UnknownElementException : Exception
 {
@@ -13,8 +13,8 @@ internal sealed class UnknownElementException : Exception
 }
 
 /// <summary>
-/// Written for this project from its callers: raised when a server answer names an element that is
-/// already there; the exporter and the chunk upload stop retrying on it.
+/// Raised when a server answer names an element that is already there; the exporter and the chunk
+/// upload stop retrying on it.
 /// </summary>
 internal sealed class DuplicateElementException : Exception
 {

@@ -1,8 +1,7 @@
 using System;
 
 /// <summary>
-/// The exception the export steps throw with a message (ArchiveLoader, ExportUploader); no file of the
-/// first commit defines it at top level. Written for this project from those callers.
+/// The exception the export steps throw with a message (ArchiveLoader, ExportUploader).
 /// </summary>
 public sealed class ExportException : Exception
 {

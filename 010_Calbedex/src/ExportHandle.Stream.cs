@@ -1,6 +1,6 @@
 /// <summary>
-/// Written for this project from its caller (ExportProgressTracker): the size of the export
-/// stream and its current index. No caller sets them.
+/// The size of the export stream and its current index, as ExportProgressTracker reads them. No
+/// caller sets them.
 /// </summary>
 public sealed partial class ExportHandle
 {

@@ -2,11 +2,10 @@ using System.Collections.Generic;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Base of the CAD export handlers (NavisworksUploadHandler). No file of the first commit defines
-/// it; written for this project from the members its handler overrides and calls. Export runs the
-/// steps for each selected file: Initialize, ValidateExport, then per file OnBeforeItem, BeginItem,
-/// EndItem, CleanUpItem and OnAfterItem, each file into its own CadExportPackage. A step that
-/// returns a result (not null) ends the export with that result.
+/// Base of the CAD export handlers (NavisworksUploadHandler). Export runs the steps for each
+/// selected file: Initialize, ValidateExport, then per file OnBeforeItem, BeginItem, EndItem,
+/// CleanUpItem and OnAfterItem, each file into its own CadExportPackage. A step that returns a
+/// result (not null) ends the export with that result.
 /// </summary>
 public abstract class ExportHandlerBase<TSession> where TSession : ExportSession
 {

@@ -1,9 +1,8 @@
 using System;
 
 /// <summary>
-/// Source format of a model file, as the exporter narrows its item search by it (written for this
-/// project from its callers: ParseMode(extension) and the values they compare). Unknown keeps the
-/// inherited scope.
+/// Source format of a model file, as the exporter narrows its item search by it
+/// (ParseMode(extension) and the values its callers compare). Unknown keeps the inherited scope.
 /// </summary>
 public enum ExportScope
 {

@@ -2,9 +2,8 @@ using System.Collections.Generic;
 using Autodesk.Navisworks.Api;
 
 /// <summary>
-/// What one export run works on: the document, the selected files, and the scale and tolerance
-/// the exporter applies. No file of the first commit defines it; written for this project from
-/// its callers (NavisworksUploadHandler).
+/// What one export run works on: the document, the selected files, and the scale and tolerance the
+/// exporter applies.
 /// </summary>
 public class ExportSession
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// The site server connection the exporter opens for each file it uploads. Written from its caller
-/// (NavisworksExporter2.ExportModels): only the constructor it calls.
+/// The site server connection the exporter (NavisworksExporter2.ExportModels) opens for each file
+/// it uploads; only the constructor it calls.
 /// </summary>
 public sealed class ExportSiteSource : SiteSource
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Where a face lies against the other mesh of a boolean operation (CsgMesh); written from its callers.
+/// Where a face lies against the other mesh of a boolean operation (CsgMesh).
 /// </summary>
 internal enum FaceClass
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// Whether the plug-in runs against the cloud environment (written for this project from its callers,
-/// LinkedFile and CadExportPackage, which name it IsCloudEnvironment and gba; nothing in the code sets it).
+/// Whether the plug-in runs against the cloud environment (LinkedFile and CadExportPackage name it
+/// IsCloudEnvironment and gba; nothing in the code sets it).
 /// </summary>
 internal static partial class FeatureFlags
 {

@@ -2,9 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Static front of the signed-in session: the host view, the selected project and the features the
-/// project may use. Written for this project from its callers (the first commit has no copy); the
-/// sign-in and the project selection set it. Partial, so that other parts add the members they call
-/// in their own file.
+/// project may use; the sign-in and the project selection set it. Partial, so that other parts add
+/// the members they call in their own file.
 /// </summary>
 internal static partial class FeatureFlags
 {

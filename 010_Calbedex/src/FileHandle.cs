@@ -1,6 +1,6 @@
 /// <summary>
-/// The file IPropertyAssigner writes values to; no file of the first commit defines it. Written for
-/// this project from its callers (IPropertyAssigner, LineCollector), which use none of its members.
+/// The file IPropertyAssigner writes values to; its callers (IPropertyAssigner, LineCollector) use
+/// none of its members.
 /// </summary>
 internal sealed class FileHandle
 {

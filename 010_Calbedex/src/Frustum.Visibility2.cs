@@ -1,6 +1,5 @@
 /// <summary>
 /// What Frustum.Classify returns for a box: wholly outside, straddling a plane, or wholly inside.
-/// Written for this project from its callers (Frustum, ModelPart, PointCloudSet, TileLoader).
 /// </summary>
 internal sealed partial class Frustum
 {

@@ -3,8 +3,8 @@ using Clipper2Lib;
 
 /// <summary>
 /// The static polygon operations the 010 polygon classes call (TokenList/ItemList are double paths,
-/// SeparatedList/PartList integer-grid paths, Segment/TreeNode2 the result-tree nodes): written from
-/// those callers; the work is done by the Clipper2 package, whose operations these are.
+/// SeparatedList/PartList integer-grid paths, Segment/TreeNode2 the result-tree nodes); the work is
+/// done by the Clipper2 package, whose operations these are.
 /// </summary>
 internal static class GeometryOps
 {

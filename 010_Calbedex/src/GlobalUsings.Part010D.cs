@@ -1,2 +1,2 @@
-// Part 010 (data/models family, round 4): one class under several names.
+// Part 010 (data/models family): one class under several names.
 global using MetadataEntry = MetadataValue;

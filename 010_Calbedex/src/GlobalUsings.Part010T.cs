@@ -1,2 +1,2 @@
-// Joins for the tessellator family (round 4): the combine callback's point is the tessellator's position.
+// Joins for the tessellator family: the combine callback's point is the tessellator's position.
 global using ScriptEngine = TessellationData;

@@ -1,6 +1,6 @@
 /// <summary>
-/// One character's metrics in a TextLayout (written for this project from TextLayout.Measure):
-/// its advance, its drawing offset from the pen position and its size.
+/// One character's metrics in a TextLayout: its advance, its drawing offset from the pen position
+/// and its size.
 /// </summary>
 internal sealed class Glyph
 {

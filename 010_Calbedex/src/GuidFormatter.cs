@@ -2,8 +2,8 @@ using System;
 using System.Text;
 
 /// <summary>
-/// Written for this project from its callers: a component's guid as text and in the 22-character
-/// IFC form (base-64 alphabet of the IFC standard).
+/// A component's guid as text and in the 22-character IFC form (base-64 alphabet of the IFC
+/// standard).
 /// </summary>
 internal static class GuidFormatter
 {

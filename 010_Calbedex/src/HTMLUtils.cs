@@ -1,4 +1,4 @@
-/// <summary>Answer of a two-button question (written for this project from its callers).</summary>
+/// <summary>Answer of a two-button question.</summary>
 public enum CustomMessageBoxResult
 {
     OK,
@@ -6,8 +6,8 @@ public enum CustomMessageBoxResult
 }
 
 /// <summary>
-/// Two-button question through the plug-in's message-box bridge (Dispatcher2 = ServiceRegistry),
-/// written for this project from its callers. No answer (no bridge registered) counts as Cancel.
+/// Two-button question through the plug-in's message-box bridge (Dispatcher2 = ServiceRegistry). No
+/// answer (no bridge registered) counts as Cancel.
 /// </summary>
 internal static class HTMLUtils
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// Written for this project from its callers: the point-cloud node asks its load handle whether the load
-/// is finished and whether it succeeded (PointCloudNode.HasLoadError).
+/// The point-cloud node asks its load handle whether the load is finished and whether it succeeded
+/// (PointCloudNode.HasLoadError).
 /// </summary>
 internal partial interface ICursor
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The child nodes of an element: MergeFrom adds one (ReferenceList checks it first, then hands it
-/// on here), GetChildren lists them in the order added. Written for this project from ReferenceList.
+/// on here), GetChildren lists them in the order added.
 /// </summary>
 internal abstract partial class IElementNode
 {

@@ -1,9 +1,8 @@
 using System.Xml.Linq;
 
 /// <summary>
-/// Base of the exported XML element nodes (HashedFileElement, LabeledMeasure …); no file of the first
-/// commit defines it. Written for this project from its subclasses: each names its element, and ToXml
-/// starts from an empty element of that name that they add attributes to.
+/// Base of the exported XML element nodes (HashedFileElement, LabeledMeasure …): each subclass names
+/// its element, and ToXml starts from an empty element of that name that they add attributes to.
 /// </summary>
 internal abstract partial class IElementNode
 {

@@ -1,7 +1,6 @@
 /// <summary>
-/// Written for this project from the callers of IServiceHost.GetWebViewWindow (AbstractServiceCommand,
-/// the comment and clash command sets): the window that shows the plug-in's page, which is the
-/// session host's active session.
+/// IServiceHost.GetWebViewWindow: the window that shows the plug-in's page, which is the session
+/// host's active session.
 /// </summary>
 public abstract partial class IServiceHost
 {

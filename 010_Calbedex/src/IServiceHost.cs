@@ -3,9 +3,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Base of the plug-in classes whose window is a web page: checks the start, builds the page's
-/// session and command sets, and opens the page through a session host. Written for this project
-/// from its callers (PointCloudPluginBase, AbstractServiceCommand, ClashServiceCommands); the
-/// first commit has no copy. Partial, so that other plug-in bases can add members in their own file.
+/// session and command sets, and opens the page through a session host. Partial, so that other
+/// plug-in bases can add members in their own file.
 /// </summary>
 public abstract partial class IServiceHost : IDisposable
 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The archive format the archive tools open and write (written for this project from its callers,
-/// which only pass the default): the zip format.
+/// The archive format the archive tools open and write (its callers only pass the default): the zip
+/// format.
 /// </summary>
 internal enum ArchiveKey
 {
@@ -11,17 +11,17 @@ internal enum ArchiveKey
 }
 
 /// <summary>
-/// Settings for writing an archive (written for this project from PluginFileWriter and
-/// ResourceBundleWriter, which only hand on the default, null).
+/// Settings for writing an archive (PluginFileWriter and ResourceBundleWriter only hand on the
+/// default, null).
 /// </summary>
 internal sealed class ProjectSettings
 {
 }
 
 /// <summary>
-/// Class ids and writer parameters of the archive formats (written for this project from ArchiveTools
-/// and PluginFileWriter). The ids are those of the archive library whose interfaces NativeInterfaces
-/// declares (its zip handler); without settings the writer gets no parameters and keeps its defaults.
+/// Class ids and writer parameters of the archive formats. The ids are those of the archive library
+/// whose interfaces NativeInterfaces declares (its zip handler); without settings the writer gets no
+/// parameters and keeps its defaults.
 /// </summary>
 internal static class KeyFactory
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// How ModelXmlCodec reads a part's bounds (written for this project from ModelXmlCodec, its only
-/// caller): as a sphere (centre and radius) or as a box (min and max).
+/// How ModelXmlCodec reads a part's bounds: as a sphere (centre and radius) or as a box (min and
+/// max).
 /// </summary>
 internal enum LoadMode
 {

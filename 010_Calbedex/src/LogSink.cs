@@ -1,6 +1,5 @@
 /// <summary>
-/// Written for this project from its callers: the status sink of an upload session; FileItem is the
-/// level of a message the page shows.
+/// The status sink of an upload session; FileItem is the level of a message the page shows.
 /// </summary>
 public sealed partial class LogSink
 {

@@ -4,8 +4,7 @@ using App.Export;
 using Calbedex.Plugins.Core.Shared.Services;
 
 /// <summary>
-/// Window of a plug-in's web page: hosts a WebPanel and stands for the page's session. Written for
-/// this project from its caller (NavisworksModelImporter); the first commit has no copy.
+/// Window of a plug-in's web page: hosts a WebPanel and stands for the page's session.
 /// </summary>
 public sealed class MainWindow2 : Window, ISession
 {

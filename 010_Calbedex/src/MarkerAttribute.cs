@@ -1,8 +1,7 @@
 using System;
 
 /// <summary>
-/// Marker on the attribute classes the program declares for itself (VersionAttribute). Written for
-/// this project from that use.
+/// Marker on the attribute classes the program declares for itself (VersionAttribute).
 /// </summary>
 [AttributeUsage(AttributeTargets.Class, Inherited = false)]
 internal sealed class MarkerAttribute : Attribute

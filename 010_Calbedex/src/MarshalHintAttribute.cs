@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Marker on read-only structs and by-reference parameters that are only read. Written for this
-/// project from its uses (ItemKey, ItemSequence, Result2, Triplet, ZeroOneOrMany, ShortBufferView).
+/// Marker on read-only structs and by-reference parameters that are only read. Used on ItemKey,
+/// ItemSequence, Result2, Triplet, ZeroOneOrMany, ShortBufferView.
 /// </summary>
 [AttributeUsage(AttributeTargets.All, Inherited = false)]
 internal sealed class MarshalHintAttribute : Attribute

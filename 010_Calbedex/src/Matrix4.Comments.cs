@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Members of Matrix4 that the section-box code (010) calls, written for this project from those
-/// callers in the type's row-vector convention (a point times the matrix).
+/// Members of Matrix4 that the section-box code (010) calls, in the type's row-vector convention (a
+/// point times the matrix).
 /// </summary>
 public partial struct Matrix4
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// Members of Matrix4 that ModelXmlCodec calls, written for this project from that caller; row
-/// vectors, as in lfd and CreateTranslation (translation in M41..M43).
+/// Members of Matrix4 that ModelXmlCodec calls; row vectors, as in lfd and CreateTranslation
+/// (translation in M41..M43).
 /// </summary>
 public partial struct Matrix4
 {

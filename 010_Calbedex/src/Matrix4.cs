@@ -1,9 +1,9 @@
 using System;
 
 /// <summary>
-/// 4×4 double matrix that the 010 geometry code names Matrix4; no file of the first commit defines
-/// it. Row-vector convention as the callers fill it (translation in M41..M43). Written for this
-/// project from its callers (members they call only); partial, so a job adds members in its own file.
+/// 4×4 double matrix that the 010 geometry code names Matrix4, in the row-vector convention as the
+/// callers fill it (translation in M41..M43); only the members they call. Partial, so other files add
+/// members.
 /// </summary>
 public partial struct Matrix4
 {

@@ -1,6 +1,5 @@
 /// <summary>
-/// Written for this project from its callers (PointCloudNode, PointCloudSet; 005 names it BoundingSphere2):
-/// a bounding sphere, its center and its radius W.
+/// A bounding sphere (005 names it BoundingSphere2): its center and its radius W.
 /// </summary>
 internal struct MeasurePlane
 {

@@ -1,7 +1,6 @@
 /// <summary>
-/// Which vertex neighbours a MeshGraph tracks (written for this project from MeshGraph, its only
-/// caller). The graph built from a mesh keeps the first member; nothing on that path reads vertex
-/// neighbours, so None comes first.
+/// Which vertex neighbours a MeshGraph tracks. The graph built from a mesh keeps the first member;
+/// nothing on that path reads vertex neighbours, so None comes first.
 /// </summary>
 internal enum NeighborKind
 {
@@ -10,8 +9,8 @@ internal enum NeighborKind
 }
 
 /// <summary>
-/// How faces of a MeshGraph count as adjacent (written for this project from MeshGraph). The graph
-/// built from a mesh keeps the first member and is then oriented, which needs Edge, so Edge is first.
+/// How faces of a MeshGraph count as adjacent. The graph built from a mesh keeps the first member and
+/// is then oriented, which needs Edge, so Edge is first.
 /// </summary>
 internal enum AdjacencyScope
 {

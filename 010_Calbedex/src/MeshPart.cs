@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// One shared part of a material batch: the geometry read once per instance hash and every place
-/// it stands (written for this project from the exporter and GeometryBuilder, its callers).
+/// One shared part of a material batch: the geometry read once per instance hash and every place it
+/// stands.
 /// </summary>
 internal sealed class MeshPart
 {

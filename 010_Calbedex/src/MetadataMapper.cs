@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Written for this project from its caller (TreeNodeMapper): a folder's required metadata ids as
-/// entity ids; null stays null.
+/// A folder's required metadata ids as entity ids; null stays null.
 /// </summary>
 internal static class MetadataMapper
 {

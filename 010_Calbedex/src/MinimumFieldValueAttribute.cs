@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Marks a constant as the smallest value its field takes (written for this project from
-/// PluginWeb_CustomColumn, which puts it on MinimumColumnWidth; nothing reads it).
+/// Marks a constant as the smallest value its field takes (PluginWeb_CustomColumn puts it on
+/// MinimumColumnWidth; nothing reads it).
 /// </summary>
 [AttributeUsage(AttributeTargets.Field)]
 internal sealed class MinimumFieldValueAttribute : Attribute

@@ -2,8 +2,7 @@ using System;
 using System.Globalization;
 
 /// <summary>
-/// Types ModelXmlCodec and ModelGroup2 name inside ModelXmlCodec, written for this project from
-/// those callers.
+/// Types ModelXmlCodec and ModelGroup2 name inside ModelXmlCodec.
 /// </summary>
 internal sealed partial class ModelXmlCodec
 {

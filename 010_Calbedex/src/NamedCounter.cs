@@ -1,6 +1,5 @@
 /// <summary>
-/// A named server record with a numeric id, such as a capture group. Written from its callers
-/// (the first commit has no copy).
+/// A named server record with a numeric id, such as a capture group.
 /// </summary>
 public sealed class NamedCounter
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// What the exporter reads from the geometry (written for this project from its callers): Mesh
-/// keeps triangles and drops points, PointCloud keeps points only.
+/// What the exporter reads from the geometry: Mesh keeps triangles and drops points, PointCloud
+/// keeps points only.
 /// </summary>
 public sealed partial class NavisworksSceneExporter
 {

@@ -2,8 +2,8 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// Four floats (16 bytes in SizedPair's native layout): a plane as normal X, Y, Z and distance W
-/// (ModelPart and VoxelGrid cull against it) or a colour as R, G, B and opacity (ModelPart's
-/// sphere colours). Written for this project from those callers.
+/// (ModelPart and VoxelGrid cull against it) or a colour as R, G, B and opacity (ModelPart's sphere
+/// colours).
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 internal struct Obstacle

@@ -1,6 +1,6 @@
 /// <summary>
-/// The two layouts of a model part's blocks (ModelPart.GetKind): with a head block (Indexed) or
-/// a tail block (Paletted). Written from its callers.
+/// The two layouts of a model part's blocks (ModelPart.GetKind): with a head block (Indexed) or a
+/// tail block (Paletted).
 /// </summary>
 internal enum PartKind
 {

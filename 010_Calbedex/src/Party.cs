@@ -1,5 +1,5 @@
 /// <summary>
-/// The owner a MeasuredFeature holds (no member of it is used). Written from its caller.
+/// The owner a MeasuredFeature holds (no member of it is used).
 /// </summary>
 internal sealed class Party
 {

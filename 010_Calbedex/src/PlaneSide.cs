@@ -1,5 +1,5 @@
 /// <summary>
-/// Side of a plane a point lies on (CsgMesh's plane test); written from its callers.
+/// Side of a plane a point lies on (CsgMesh's plane test).
 /// </summary>
 internal enum PlaneSide
 {

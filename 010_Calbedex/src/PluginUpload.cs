@@ -1,6 +1,5 @@
 /// <summary>
-/// The ids of one plug-in upload (005 names it BuildingModelInfo); written for this project from
-/// PluginUploadMapping, which fills it.
+/// The ids of one plug-in upload (005 names it BuildingModelInfo); PluginUploadMapping fills it.
 /// </summary>
 internal sealed class PluginUpload
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Member of Point2D that UnitConversion (010) calls, written for this project from that caller.
+/// Member of Point2D that UnitConversion (010) calls.
 /// </summary>
 public partial struct Point2D
 {

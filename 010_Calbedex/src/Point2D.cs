@@ -1,7 +1,6 @@
 /// <summary>
-/// Two-component double point that the 010 geometry code names Point2D; no file of the first
-/// commit defines it. Written for this project from its callers (members they call only); partial,
-/// so a job adds members in its own file.
+/// Two-component double point that the 010 geometry code names Point2D; only the members its
+/// callers call. Partial, so other files add members.
 /// </summary>
 public partial struct Point2D
 {

@@ -6,7 +6,7 @@ using Calbedex.Plugins.Core.PointClouds.Frontend.Models;
 
 /// <summary>
 /// Stage of a point-cloud export as the progress shows it: Starting, then per file Reading and
-/// Converting. Written for this project from its callers (ProgressTracker, PointCloudExporter).
+/// Converting.
 /// </summary>
 internal enum ProgressStage
 {
@@ -16,8 +16,7 @@ internal enum ProgressStage
 }
 
 /// <summary>
-/// Writes one point-cloud file's points into a new package for upload. Written for this project
-/// from its caller (PointCloudExporter); the first commit has no copy.
+/// Writes one point-cloud file's points into a new package for upload.
 /// </summary>
 internal sealed class PointExporter
 {

@@ -2,7 +2,7 @@ using System.Text;
 
 /// <summary>
 /// The constructors of the two temp-file readers (a StreamReader has none without arguments): the
-/// file and its encoding, as ToolRunner opens its output. Written for this project from that caller.
+/// file and its encoding, as ToolRunner opens its output.
 /// </summary>
 internal partial class ProcessRunner
 {

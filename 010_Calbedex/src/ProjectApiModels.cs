@@ -1,5 +1,4 @@
-// Records of the project service's answers (IProjectApi) that no file of the first commit defines;
-// written from their callers, which use none of their members yet.
+// Records of the project service's answers (IProjectApi); their callers use none of their members.
 
 public sealed class AllocationSummary
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// Project data an export package carries to the upload agent (written for this project: its
-/// callers only hand it on, they read no member).
+/// Project data an export package carries to the upload agent (its callers only hand it on, they
+/// read no member).
 /// </summary>
 public sealed class ProjectInfo3
 {

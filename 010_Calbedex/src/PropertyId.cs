@@ -1,7 +1,7 @@
 /// <summary>
-/// Entry properties the archive library asks the archive source for (written for this project from
-/// ArchiveSource and NativeInterfaces). The values are the library's property ids (those of its
-/// interfaces' GUID family 23170F69-40C1-278A), since they cross the native boundary.
+/// Entry properties the archive library asks the archive source for. The values are the library's
+/// property ids (those of its interfaces' GUID family 23170F69-40C1-278A), since they cross the
+/// native boundary.
 /// </summary>
 internal enum PropertyId : uint
 {

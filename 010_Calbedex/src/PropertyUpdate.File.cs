@@ -1,6 +1,6 @@
 /// <summary>
-/// Written for this project from its caller (DocumentExtensions.ToDocumentInfo): the file an update
-/// names, its GUID and its folder. No caller sets them.
+/// The file an update names, its GUID and its folder, as DocumentExtensions.ToDocumentInfo reads
+/// them. No caller sets them.
 /// </summary>
 public sealed partial class PropertyUpdate
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// What CsvRowReader.ReadFields does with an empty line. Written for this project from that caller.
+/// What CsvRowReader.ReadFields does with an empty line.
 /// </summary>
 internal enum ReadFlags
 {

@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Written for this project from its callers (PointCloudSet): the untimed forms of TryRead (pme) and
-/// TryWrite (pmf), which wait for the lock, as ThreadSafeValue's Read and Write do.
+/// The untimed forms of TryRead (pme) and TryWrite (pmf), which wait for the lock, as
+/// ThreadSafeValue's Read and Write do.
 /// </summary>
 internal sealed partial class ReaderWriterGuard
 {

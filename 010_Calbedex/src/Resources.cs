@@ -1,8 +1,8 @@
 using System.Resources;
 
 /// <summary>
-/// Written for this project from its callers: the resource-string class of the plug-in's resx file.
-/// The strings are read from the assembly's embedded resources, which are not in the repository.
+/// The resource-string class of the plug-in's resx file. The strings are read from the assembly's
+/// embedded resources, which are not in the repository.
 /// </summary>
 internal static partial class Resources
 {

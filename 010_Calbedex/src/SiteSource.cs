@@ -1,6 +1,6 @@
 /// <summary>
-/// The site server connection a document context opens: the session token, the product code and
-/// the time-out. Written from its callers; only the members the built code calls.
+/// The site server connection a document context opens: the session token, the product code and the
+/// time-out; only the members the built code calls.
 /// </summary>
 public partial class SiteSource
 {

@@ -1,6 +1,5 @@
 /// <summary>
-/// Mode of a mesh visitor (Visitor.GetStatus); visitors start in Normal. Written for this project
-/// from its callers (Visitor, Relaxer).
+/// Mode of a mesh visitor (Visitor.GetStatus); visitors start in Normal.
 /// </summary>
 internal enum SolverMode
 {

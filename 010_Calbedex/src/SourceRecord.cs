@@ -1,6 +1,6 @@
 /// <summary>
 /// The record a MeasuredFeature loads its details from: kii/kig the offset (MinX/MinY), kik the scale
-/// (MaxX), kim the axis-swap flag (IsValid). Written from its caller, MeasuredFeature.LoadDetails.
+/// (MaxX), kim the axis-swap flag (IsValid).
 /// </summary>
 internal sealed class SourceRecord
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Grid of cubic cells over a region (extent around center) holding items by position, so that
-/// CsgMesh finds the vertices near a point without scanning them all. Written from its caller.
+/// CsgMesh finds the vertices near a point without scanning them all.
 /// </summary>
 internal sealed class SpatialHash<T>
 {

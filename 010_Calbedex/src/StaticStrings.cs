@@ -1,9 +1,8 @@
 using System.Resources;
 
 /// <summary>
-/// Written for this project from its callers: the named texts of the resource table
-/// StaticStrings.resx (written beside it, plain texts after their names), read the way a resource
-/// class reads them.
+/// The named texts of the resource table StaticStrings.resx (beside it, plain texts after their
+/// names), read the way a resource class reads them.
 /// </summary>
 internal static class StaticStrings
 {

@@ -1,6 +1,5 @@
 /// <summary>
-/// Written for this project from its caller (PageCache, which holds a primary and a secondary one): no
-/// member is read.
+/// The store PageCache holds (a primary and a secondary one); no member is read.
 /// </summary>
 public sealed class Store
 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Written for this project from its callers (PointCloudSet; 005 PointCloudView names it Traverse): runs an
-/// action on each root and, when recursive, on every node below it through the children selector.
+/// Runs an action on each root and, when recursive, on every node below it through the children selector
+/// (005 PointCloudView names it Traverse).
 /// </summary>
 internal static class TreeAggregates
 {

@@ -1,7 +1,7 @@
 using Autodesk.Navisworks.Api;
 
 /// <summary>
-/// Written for this project from its callers: metres per unit of the host document's length units.
+/// Metres per unit of the host document's length units.
 /// </summary>
 internal static class UnitConversion2
 {

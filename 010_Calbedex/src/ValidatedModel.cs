@@ -1,9 +1,8 @@
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Base of IfcFileItem: one file of the upload as the web page sent it. No file of the first
-/// commit defines it; written for this project from its callers (IfcFileItem, IfcFileValidator,
-/// NavisworksUploadHandler, which matches GetFileId against the model Guid).
+/// Base of IfcFileItem: one file of the upload as the web page sent it (NavisworksUploadHandler
+/// matches GetFileId against the model Guid).
 /// </summary>
 public abstract class ValidatedModel
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// What ValidationResultMapper copies into the result from an ImportReport: the building model id,
-/// the errors and the warnings. Written for this project from that caller.
+/// the errors and the warnings.
 /// </summary>
 public sealed partial class ValidationResult3
 {

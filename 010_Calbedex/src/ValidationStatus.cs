@@ -1,4 +1,4 @@
-/// <summary>The status of a ValidationOutcome (written for this project from its factories).</summary>
+/// <summary>The status of a ValidationOutcome.</summary>
 internal enum ValidationStatus
 {
     Ok,

@@ -1,6 +1,5 @@
 /// <summary>
-/// The list value of a metadata value (007 MetadataValue.ListValue, which shows Value as text). Written
-/// for this project from that caller.
+/// The list value of a metadata value (007 MetadataValue.ListValue, which shows Value as text).
 /// </summary>
 internal sealed class ValueList
 {

@@ -2,8 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// Members of Vector33 that the comment and clash code (010) calls, written for this project from
-/// those callers; the components enumerate as X, Y, Z.
+/// Members of Vector33 that the comment and clash code (010) calls; the components enumerate as X,
+/// Y, Z.
 /// </summary>
 public partial struct Vector33 : IEnumerable<double>
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// ToVector3: the same vector under the name CsgMesh gives its float copy (as ToVector32). Written from that caller.
+/// ToVector3: the same vector under the name CsgMesh gives its float copy (as ToVector32).
 /// </summary>
 public partial struct Vector33
 {

@@ -3,8 +3,8 @@ using System.Globalization;
 
 /// <summary>
 /// Members of Vector33 (= Vector32) that the 010 export code (ModelGroup2, ModelXmlCodec, the scene
-/// exporter) calls, written for this project from those callers: nvq/nvr/nvs are the components as
-/// the 4-byte floats the buffers hold, nvw/ica the same vector under the other name.
+/// exporter) calls: nvq/nvr/nvs are the components as the 4-byte floats the buffers hold, nvw/ica
+/// the same vector under the other name.
 /// </summary>
 public partial struct Vector33
 {

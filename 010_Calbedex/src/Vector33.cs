@@ -2,9 +2,8 @@ using System;
 using System.Globalization;
 
 /// <summary>
-/// Three-component double vector that the 010 geometry code names Vector33; no file of the first
-/// commit defines it. Written for this project from its callers (members they call only).
-/// Partial: a job that needs more members adds them in its own file.
+/// Three-component double vector that the 010 geometry code names Vector33; only the members its
+/// callers call. Partial: other files add the members they need.
 /// </summary>
 public partial struct Vector33
 {

@@ -1,6 +1,5 @@
 // Records named in the signatures of the host view's service interfaces (ICadView, IProjectServices,
-// IModelQueryService) and of CloudInfo, Record, Section2 that no file of the first commit defines;
-// written from their callers, which use none of their members yet.
+// IModelQueryService) and of CloudInfo, Record, Section2; their callers use none of their members.
 
 public sealed class StatusService
 {

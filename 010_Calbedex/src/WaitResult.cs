@@ -1,6 +1,6 @@
 /// <summary>
 /// How ProcessRunner's wait for a process ended: still running (or exited), killed for its memory,
-/// or killed at the timeout. Written for this project from ProcessRunner, which names these values.
+/// or killed at the timeout.
 /// </summary>
 internal enum WaitResult
 {

@@ -1,8 +1,7 @@
 internal partial struct ZeroOneOrMany<T0>
 {
 	/// <summary>
-	/// Which field holds the data. Written for this project from ZeroOneOrMany's uses; Zero is the
-	/// default, so a default value holds nothing.
+	/// Which field holds the data. Zero is the default, so a default value holds nothing.
 	/// </summary>
 	private enum Mode
 	{

@@ -1,8 +1,8 @@
 using System.IO;
 
 /// <summary>
-/// Temporary paths for export packages (written for this project from CadExportPackage, its caller,
-/// which deletes the created file to put a directory or an archive in its place).
+/// Temporary paths for export packages (CadExportPackage deletes the created file to put a
+/// directory or an archive in its place).
 /// </summary>
 internal static class biy
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// One placed instance of a material group (written for this project from ModelGroup2, its caller):
-/// its transform (rdt), its material (rdr) and its index (rds).
+/// One placed instance of a material group: its transform (rdt), its material (rdr) and its index
+/// (rds).
 /// </summary>
 internal static class bmr
 {

@@ -1,8 +1,8 @@
 namespace BoxUpload
 {
     /// <summary>
-    /// The exporter of the 3D data exchange (V2) export, when the host sets one; written from the building
-    /// page's calls: it is told the account of an upload and answers the upload token.
+    /// The exporter of the 3D data exchange (V2) export, when the host sets one; the building page tells
+    /// it the account of an upload, and it answers the upload token.
     /// </summary>
     internal static class AppSettings
     {

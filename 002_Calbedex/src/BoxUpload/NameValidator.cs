@@ -1,8 +1,7 @@
 namespace BoxUpload
 {
     /// <summary>
-    /// Written for this project from its caller (the upload page's name check): a file name is
-    /// refused when it holds a character that file names may not contain.
+    /// A file name is refused when it holds a character that file names may not contain.
     /// </summary>
     internal static class NameValidator
     {

@@ -1,8 +1,7 @@
 namespace BoxUpload
 {
     /// <summary>
-    /// Written for this project from its caller (the folder tree's nodes): the folder picture is not
-    /// in the repository, so the nodes show no icon.
+    /// The folder tree's nodes show no icon: the folder picture is not in the repository.
     /// </summary>
     internal static class Utils
     {

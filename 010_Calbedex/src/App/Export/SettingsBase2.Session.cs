@@ -3,9 +3,8 @@ using System;
 namespace App.Export
 {
     /// <summary>
-    /// Written for this project from the callers in ClashDetectionPlugin, which open its subclasses
-    /// (DisplayLimits, CommentLinkSession) as web sessions: the page panel is made on first use, so a
-    /// holder that is never shown makes none.
+    /// ClashDetectionPlugin opens its subclasses (DisplayLimits, CommentLinkSession) as web sessions:
+    /// the page panel is made on first use, so a holder that is never shown makes none.
     /// </summary>
     public abstract partial class SettingsBase2 : ISession
     {

@@ -1,16 +1,15 @@
 namespace App.Export
 {
     /// <summary>
-    /// The export settings a site page's view model holds (ExportSettings). Written from its caller,
-    /// which only stores and hands it on.
+    /// The export settings a site page's view model holds (ExportSettings); the view model only
+    /// stores and hands it on.
     /// </summary>
     public sealed class WizardSettings
     {
     }
 
     /// <summary>
-    /// A line of text listed among the sites or capture groups (a notice, not a choice). Written
-    /// from its callers.
+    /// A line of text listed among the sites or capture groups (a notice, not a choice).
     /// </summary>
     public sealed class Notice<T>
     {

@@ -5,8 +5,8 @@ namespace App.Export
 {
 	public partial class WebPanel
 	{
-		// Written for this project: the part of ServiceInvokeState that the file leaves out. The
-		// client service is made on the panel's browser, so its calls reach that page.
+		// The part of ServiceInvokeState that the file leaves out. The client service is made on
+		// the panel's browser, so its calls reach that page.
 		private sealed partial class ServiceInvokeState<T>
 		{
 			public void Invoke()

@@ -6,9 +6,8 @@ using System.Windows.Interop;
 namespace App.Export
 {
     /// <summary>
-    /// Written for this project from its one caller, NotificationWindow (no part defines it), and that window's
-    /// 008 copy (AttachWindow), whose style is: owned by the host's main window, and placed against the owner's
-    /// bounds once the native handle exists.
+    /// The window style of NotificationWindow and its 008 copy (AttachWindow): owned by the host's main window,
+    /// and placed against the owner's bounds once the native handle exists.
     /// </summary>
     internal static class WindowHooks
     {

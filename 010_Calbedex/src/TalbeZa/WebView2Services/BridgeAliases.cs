@@ -1,5 +1,5 @@
-// Written for this project: the command-set bases of the parts are one class (an abstract
-// CommandsNamespace); they join CommandRegistryBase (010) here.
+// The command-set bases of the parts are one class (an abstract CommandsNamespace); they join
+// CommandRegistryBase (010) here.
 global using CommandsBase = CommandRegistryBase;
 global using ServiceCommands = CommandRegistryBase;
 global using CommandModule = CommandRegistryBase;

@@ -8,10 +8,10 @@ using Newtonsoft.Json.Linq;
 namespace TalbeZa.WebView2Services
 {
     /// <summary>
-    /// Written for this project from its callers (WebPanel): the WebView2 control that hosts a page
-    /// and joins it to the bridge. The page posts {"id", "commands", "method", "args"} for a call
-    /// and gets {"id", "reply"} back; it posts {"id", ...} without "commands" to answer a client
-    /// service's request; client-service messages reach it as ClientServiceChannel builds them.
+    /// The WebView2 control that hosts a page and joins it to the bridge. The page posts {"id",
+    /// "commands", "method", "args"} for a call and gets {"id", "reply"} back; it posts {"id", ...}
+    /// without "commands" to answer a client service's request; client-service messages reach it as
+    /// ClientServiceChannel builds them.
     /// </summary>
     public class BrowserView : WebView2
     {

@@ -7,9 +7,9 @@ using Newtonsoft.Json.Serialization;
 namespace TalbeZa.WebView2Services
 {
     /// <summary>
-    /// Written for this project: the plug-in-to-page half of the bridge. Client services made here
-    /// queue their InvocationRecords on this channel; TryTake turns the next one into the message
-    /// the page gets, and Reply hands the page's answer back to the request waiting for that id.
+    /// The plug-in-to-page half of the bridge. Client services made here queue their
+    /// InvocationRecords on this channel; TryTake turns the next one into the message the page
+    /// gets, and Reply hands the page's answer back to the request waiting for that id.
     /// </summary>
     internal sealed class ClientServiceChannel
     {

@@ -8,9 +8,9 @@ using Newtonsoft.Json.Linq;
 namespace TalbeZa.WebView2Services
 {
     /// <summary>
-    /// Written for this project from its callers: the engine between a web page and the plug-in's
-    /// command sets. A page call names a command set (its CommandsNamespace), a method and a JSON
-    /// array of arguments; the reply is JSON {"result":..., "error":...}.
+    /// The engine between a web page and the plug-in's command sets. A page call names a command
+    /// set (its CommandsNamespace), a method and a JSON array of arguments; the reply is JSON
+    /// {"result":..., "error":...}.
     /// </summary>
     public sealed class CommandDispatcher
     {

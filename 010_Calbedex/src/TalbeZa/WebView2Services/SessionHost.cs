@@ -4,8 +4,8 @@ using System.Linq;
 using App.Export;
 
 /// <summary>
-/// Written for this project from its callers (ISessionHost, 010): keeps the plug-in's web sessions
-/// by id, hands a session its command sets and address, and runs client services on a session.
+/// Keeps the plug-in's web sessions by id, hands a session its command sets and address, and runs
+/// client services on a session.
 /// </summary>
 internal sealed class SessionHost : ISessionHost
 {

@@ -1,8 +1,7 @@
 namespace TalbeZa.Core.Commands
 {
     /// <summary>
-    /// Written for this project from its callers: base of the host's comment commands. The sibling
-    /// copy (008) gives no screenshot text.
+    /// Base of the host's comment commands. The sibling copy (008) gives no screenshot text.
     /// </summary>
     public abstract class CommentsCommandsBase
     {
@@ -13,7 +12,7 @@ namespace TalbeZa.Core.Commands
     }
 
     /// <summary>
-    /// Written for this project from its callers: base of the host's clash commands.
+    /// Base of the host's clash commands.
     /// </summary>
     internal abstract class ClashCommandsBase
     {

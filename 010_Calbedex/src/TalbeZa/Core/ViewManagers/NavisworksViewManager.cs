@@ -5,8 +5,8 @@ using PluginCore.RPC.Models;
 namespace TalbeZa.Core.ViewManagers
 {
     /// <summary>
-    /// Written for this project from its callers: the host view of one document, where a comment's
-    /// view is applied (camera, hidden and selected items, section planes).
+    /// The host view of one document, where a comment's view is applied (camera, hidden and
+    /// selected items, section planes).
     /// </summary>
     internal sealed class NavisworksViewManager
     {

@@ -1,7 +1,7 @@
 namespace Calbedex.Plugins.Core.Config
 {
     /// <summary>
-    /// A plug-in setting read as a flag (written from its callers; the Box/CAD building page).
+    /// A plug-in setting read as a flag (by the Box/CAD building page).
     /// </summary>
     internal static class PluginConfigKeyExtensions
     {

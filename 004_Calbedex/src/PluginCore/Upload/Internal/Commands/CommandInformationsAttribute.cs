@@ -1,8 +1,7 @@
 namespace PluginCore.Upload.Internal.Commands
 {
     /// <summary>
-    /// Written for this project from its caller (UploadServiceCommands): the description of a
-    /// command the page can call.
+    /// The description of a command the page can call.
     /// </summary>
     [System.AttributeUsage(System.AttributeTargets.Method)]
     internal sealed class CommandInformationsAttribute : System.Attribute

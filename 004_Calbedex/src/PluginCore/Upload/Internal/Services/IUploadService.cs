@@ -4,8 +4,8 @@ using Calbedex.Plugins.Core.Upload.RPC.Models;
 namespace PluginCore.Upload.Internal.Services
 {
     /// <summary>
-    /// Written for this project from its caller (UploadServiceCommands): the upload window as the
-    /// upload page reaches it; the same object is the window's service host.
+    /// The upload window as the upload page reaches it; the same object is the window's service
+    /// host.
     /// </summary>
     internal interface IUploadService
     {
@@ -23,7 +23,7 @@ namespace PluginCore.Upload.Internal.Services
         void UpdateFilesToUpload(List<PluginWeb_File> filesToUpload);
     }
 
-    /// <summary>Written for this project from its caller: the upload command set's contract with the page.</summary>
+    /// <summary>The upload command set's contract with the page.</summary>
     internal interface IUploadServiceCommands
     {
     }

@@ -3,8 +3,7 @@ using System.Runtime.Serialization;
 namespace Calbedex.Plugins.Core.RPC
 {
     /// <summary>
-    /// A model id already taken by another model, as the server sends it; no file of the first commit defines
-    /// it. Written for this project from its readers (010 ConflictExtensions, 005 ConflictConverter).
+    /// A model id already taken by another model, as the server sends it.
     /// </summary>
     [DataContract]
     public class AllocationConflict

@@ -3,8 +3,7 @@ using System.Runtime.Serialization;
 namespace Calbedex.Plugins.Core.RPC
 {
     /// <summary>
-    /// The ids the server gives back for a plug-in upload; no file of the first commit defines it. Written for
-    /// this project from its readers (010 PluginUploadMapping, 005 PluginUploadResultMapping).
+    /// The ids the server gives back for a plug-in upload.
     /// </summary>
     [DataContract]
     public class PluginUploadResult

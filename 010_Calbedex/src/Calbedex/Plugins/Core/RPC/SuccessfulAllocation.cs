@@ -3,8 +3,7 @@ using System.Runtime.Serialization;
 namespace Calbedex.Plugins.Core.RPC
 {
     /// <summary>
-    /// A model id the server allocated, with its external id; no file of the first commit defines it. Written
-    /// for this project from its reader (010 AllocationExtensions).
+    /// A model id the server allocated, with its external id.
     /// </summary>
     [DataContract]
     public class SuccessfulAllocation

@@ -4,8 +4,7 @@ using System.Runtime.Serialization;
 namespace Calbedex.Plugins.Core.RPC
 {
     /// <summary>
-    /// A model uploaded but not yet committed, as the server sends it; no file of the first commit defines it.
-    /// Written for this project from its readers (010 UncommittedModelMapper, ViewBuildingModelExtensions).
+    /// A model uploaded but not yet committed, as the server sends it.
     /// </summary>
     [DataContract]
     public class UncommittedModelInfo

@@ -1,5 +1,5 @@
-// Written for this project from the callers of the comment models (010): the image kind of a
-// snapshot and the view-state parts a saved location may carry (no member of them is read).
+// The image kind of a comment's snapshot and the view-state parts a saved location may carry (no
+// member of them is read).
 global using ProjectionType = PluginCore.RPC.Models.BaseProjection.ProjectionType;
 
 namespace Calbedex.Plugins.Core.Comments.Models

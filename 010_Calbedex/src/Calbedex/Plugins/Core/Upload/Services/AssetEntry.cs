@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Written for this project from its caller (PluginWeb_LevelMapping): one level of the open models,
-/// with the models that use it and the Calbedex level it was last mapped to.
+/// One level of the open models, with the models that use it and the Calbedex level it was last
+/// mapped to.
 /// </summary>
 internal sealed class AssetEntry
 {

@@ -4,8 +4,7 @@ using Autodesk.Navisworks.Api;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Written for this project from its caller (BasepointSelectorCommands): the basepoints the upload
-/// can use, one per open model (its origin), and the one committed.
+/// The basepoints the upload can use, one per open model (its origin), and the one committed.
 /// </summary>
 internal sealed class BasepointService
 {

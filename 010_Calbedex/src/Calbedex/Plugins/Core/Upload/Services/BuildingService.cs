@@ -4,10 +4,9 @@ using Autodesk.Navisworks.Api;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Written for this project from its callers (BuildingSelectorCommands, BuildingSelectorFMCommands):
-/// the buildings the open models were last uploaded to, kept as properties of each model
-/// (BuildingId, BuildingBaseId, BuildingName), the facility-management buildings
-/// the project gave, and the building the user committed.
+/// The buildings the open models were last uploaded to, kept as properties of each model
+/// (BuildingId, BuildingBaseId, BuildingName), the facility-management buildings the project gave,
+/// and the building the user committed.
 /// </summary>
 internal sealed class BuildingService
 {

@@ -4,8 +4,7 @@ using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Written for this project from its caller (DisciplineMappingServiceCommands): maps the open
-/// models' properties to the project's disciplines, as the property mapping does.
+/// Maps the open models' properties to the project's disciplines, as the property mapping does.
 /// </summary>
 internal sealed class DisciplineMappingService : PropertyMappingService
 {

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Written for this project from its caller (IFCConfigurationServiceCommands): the IFC export
-/// configurations offered and the one selected.
+/// The IFC export configurations offered and the one selected.
 /// </summary>
 internal sealed class IfcConfigurationService
 {

@@ -3,8 +3,8 @@ using System.Linq;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Written for this project from its caller (LevelCreationServiceCommands): the levels the committed
-/// level mapping exports, existing Calbedex levels and the new ones to create. Commit keeps them.
+/// The levels the committed level mapping exports, existing Calbedex levels and the new ones to
+/// create. Commit keeps them.
 /// </summary>
 internal sealed class LevelCreationService
 {

@@ -5,9 +5,8 @@ using Autodesk.Navisworks.Api;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Written for this project from its caller (LevelMappingServiceCommands): the levels of the open
-/// models' grids, each mapped to a Calbedex level or to a new one. Commit keeps the mapping for the
-/// level-creation step.
+/// The levels of the open models' grids, each mapped to a Calbedex level or to a new one. Commit
+/// keeps the mapping for the level-creation step.
 /// </summary>
 internal sealed class LevelMappingService
 {

@@ -4,8 +4,8 @@ using Autodesk.Navisworks.Api;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Written for this project from its caller (LocalFileMappingServiceCommands): the open models as
-/// local files, each mapped to a Calbedex file of the committed building or to a new one.
+/// The open models as local files, each mapped to a Calbedex file of the committed building or to a
+/// new one.
 /// </summary>
 internal sealed class LocalFileMappingService
 {

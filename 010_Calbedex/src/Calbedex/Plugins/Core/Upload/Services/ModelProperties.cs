@@ -4,7 +4,7 @@ using System.Linq;
 using Autodesk.Navisworks.Api;
 
 /// <summary>
-/// Written for this project: finds the open models the upload steps name, by guid or by source file.
+/// Finds the open models the upload steps name, by guid or by source file.
 /// </summary>
 internal static class ModelProperties
 {

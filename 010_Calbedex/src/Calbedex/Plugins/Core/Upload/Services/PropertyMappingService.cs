@@ -5,9 +5,9 @@ using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
 /// <summary>
-/// Written for this project from its caller (PropertyMappingServiceCommands): maps the open models'
-/// properties (source, read by PropertyExtractor) to the project's properties (target); values the
-/// user typed per file come as property changes. Commit keeps both for the upload.
+/// Maps the open models' properties (source, read by PropertyExtractor) to the project's properties
+/// (target); values the user typed per file come as property changes. Commit keeps both for the
+/// upload.
 /// </summary>
 internal class PropertyMappingService
 {

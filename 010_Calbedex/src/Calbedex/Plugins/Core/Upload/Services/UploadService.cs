@@ -9,9 +9,8 @@ using PluginCore.Upload.Internal.Services;
 using TalbeZa.Core.SharedCommands;
 
 /// <summary>
-/// Written for this project from its callers (UploadServiceCommands, CalbedexCommandPlugin): the
-/// model-upload window, a web plug-in like the point-cloud one, whose command sets are the upload
-/// page's steps over the active document. The project's buildings, properties and IFC
+/// The model-upload window, a web plug-in like the point-cloud one, whose command sets are the
+/// upload page's steps over the active document. The project's buildings, properties and IFC
 /// configurations come from the server, which this build does not reach: they start empty.
 /// </summary>
 internal sealed class UploadService : IServiceHost, IUploadService

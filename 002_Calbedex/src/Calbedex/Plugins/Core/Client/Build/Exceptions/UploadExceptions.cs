@@ -4,8 +4,7 @@ using System.Xml.Linq;
 namespace Calbedex.Plugins.Core.Client.Build.Exceptions
 {
     /// <summary>
-    /// Written for this project from its callers (KnownServerException): the server said the model
-    /// changed or the upload was refused while it ran.
+    /// The server said the model changed or the upload was refused while it ran.
     /// </summary>
     internal sealed class ChangeDuringUploadException : Exception
     {
@@ -15,8 +14,7 @@ namespace Calbedex.Plugins.Core.Client.Build.Exceptions
     }
 
     /// <summary>
-    /// Written for this project from its callers (KnownServerException): the server said another
-    /// upload is still running.
+    /// The server said another upload is still running.
     /// </summary>
     internal sealed class UploadInProgressException : Exception
     {

@@ -2,7 +2,6 @@ namespace Calbedex.Plugins.Core.PointClouds.Frontend.Models
 {
     /// <summary>
     /// A point-cloud file offered to the page: the model's Guid as text and its file name.
-    /// Written from its callers (the first commit has no copy).
     /// </summary>
     public class PluginWeb_PointCloudFile
     {
@@ -13,7 +12,6 @@ namespace Calbedex.Plugins.Core.PointClouds.Frontend.Models
 
     /// <summary>
     /// A capture group chosen on the page; an empty Guid means a new group of that name.
-    /// Written from its callers (the first commit has no copy).
     /// </summary>
     public class PluginWeb_PointCloudCaptureGroup
     {

@@ -1,8 +1,7 @@
 namespace Calbedex.Plugins.Core.Upload.RPC.Models
 {
     /// <summary>
-    /// Written for this project from its caller (BasepointSelectorCommands): a basepoint the upload
-    /// can use, named by its id.
+    /// A basepoint the upload can use, named by its id.
     /// </summary>
     internal class PluginWeb_Basepoint
     {
