@@ -1,5 +1,5 @@
 // Stand-in for the Navisworks host's document model (Autodesk.Navisworks.Api): plain in-memory
-// objects filled by the stand-in host from its model file. Written for this project.
+// objects filled by the stand-in host from its model file.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 

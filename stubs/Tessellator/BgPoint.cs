@@ -1,6 +1,6 @@
 /// <summary>
 /// A tessellator vertex: its position and the caller's data (Weld), which the tessellator hands
-/// back with the vertex. Written for this project from VertexIndexer.
+/// back with the vertex.
 /// </summary>
 internal struct BgPoint
 {

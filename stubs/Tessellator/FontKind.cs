@@ -1,6 +1,6 @@
 /// <summary>
 /// The fill rule Mesh.Triangulate applies to the contours; Default is even-odd (a contour inside
-/// another is a hole). Written for this project from VertexIndexer and PolygonMeshBuilder.
+/// another is a hole).
 /// </summary>
 internal enum FontKind
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// How Mesh.AddPolygon takes a contour; None keeps it as given. Written for this project from
-/// VertexIndexer (MeshVolume and LayoutCalculator name it asn, PolygonMeshBuilder IndexingMode).
+/// How Mesh.AddPolygon takes a contour; None keeps it as given. MeshVolume and LayoutCalculator
+/// name it asn, PolygonMeshBuilder IndexingMode.
 /// </summary>
 internal enum MeshOptions
 {

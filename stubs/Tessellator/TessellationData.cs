@@ -1,7 +1,7 @@
 /// <summary>
 /// A tessellator position (X, Y, Z as floats): a vertex's Position, the combine callback's point
-/// and the normal passed to Mesh.Triangulate (zero: the tessellator finds it). Written for this
-/// project from VertexIndexer; MethodInvoker names it ScriptEngine.
+/// and the normal passed to Mesh.Triangulate (zero: the tessellator finds it). MethodInvoker names
+/// it ScriptEngine.
 /// </summary>
 internal struct TessellationData
 {

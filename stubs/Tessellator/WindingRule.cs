@@ -1,6 +1,5 @@
 /// <summary>
-/// What Mesh.Triangulate writes; Default: polygons of at most polySize indices each. Written for
-/// this project from VertexIndexer.
+/// What Mesh.Triangulate writes; Default: polygons of at most polySize indices each.
 /// </summary>
 internal enum WindingRule
 {
