@@ -5,7 +5,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Export job (issue 6): the chunked upload of an exported package (ChunkedFileProcessor).
+/// Export job: the chunked upload of an exported package (ChunkedFileProcessor).
 /// </summary>
 public class ExportTests
 {

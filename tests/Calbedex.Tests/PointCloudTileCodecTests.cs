@@ -7,7 +7,7 @@ using Xunit;
 /// The point-cloud tile codec ImageLoader2 decodes each downloaded chunk with: gunzip, then planar
 /// X/Y/Z and colour planes repacked per point.
 /// </summary>
-public class Part010R4PointCloudTests
+public class PointCloudTileCodecTests
 {
     // Two points: X (1, 2), Y (3, 4), Z (5, 6), then colour planes R (10, 11), G (20, 21), B (30, 31).
     private static readonly byte[] Tile =

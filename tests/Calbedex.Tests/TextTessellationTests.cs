@@ -5,10 +5,9 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Part 010 round 4 (text/font/tessellation family): the tessellated caps of an extruded outline,
-/// a mesh's volume and the DDS reader.
+/// The tessellated caps of an extruded outline, a mesh's volume and the DDS reader.
 /// </summary>
-public class Part010R4TextTests
+public class TextTessellationTests
 {
     private static List<Vector33> Square(double min, double max) => new List<Vector33>
     {

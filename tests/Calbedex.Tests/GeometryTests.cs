@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using Xunit;
 
 /// <summary>
-/// Part 010 round 4, geometry: the polygon rules (ContourSet, SurfaceBuilder, the result tree) on GeometryOps.
+/// The polygon rules (ContourSet, SurfaceBuilder, the result tree) on GeometryOps.
 /// </summary>
-public class Part010R4GeometryTests
+public class PolygonGeometryTests
 {
     private static TokenList Loop(params double[] xy)
     {
@@ -89,9 +89,10 @@ public class Part010R4GeometryTests
 }
 
 /// <summary>
-/// Part 010 round 4, geometry: the mesh boolean (CsgMesh) and the delta decoding of model blocks (DeltaCodec).
+/// The mesh boolean (CsgMesh), the delta decoding of model blocks (DeltaCodec) and a feature's length scale
+/// (MeasuredFeature).
 /// </summary>
-public class Part010R4MeshTests
+public class MeshGeometryTests
 {
     private static CsgMesh Cube(double at)
     {

@@ -5,9 +5,10 @@ using Calbedex.Plugins.Core.Upload.RPC.Models;
 using Xunit;
 
 /// <summary>
-/// Part 010 (issue 20): mappings and the buffer view brought into the build.
+/// The enum mappings (modules, application and product types, capture kinds), the custom property ids,
+/// the short buffer view, edge spacing and the CSV row reader.
 /// </summary>
-public class Part010Tests
+public class MappingAndReaderTests
 {
     [Theory]
     [InlineData(ModuleKind.Comments, ChildItem.Comments)]
@@ -40,10 +41,10 @@ public class Part010Tests
     [Fact]
     public void CustomPropertyNamesGetIdsBelowTheFixedOnesOncePerName()
     {
-        int first = CustomPropertyIdRegistry.GetOrAssignId("Part010 Name A");
+        int first = CustomPropertyIdRegistry.GetOrAssignId("Custom Name A");
         Assert.True(first < (int)CustomPropertyId.IfcModelPropertyConfig);
-        Assert.Equal(first, CustomPropertyIdRegistry.GetOrAssignId("PART010 name a"));
-        Assert.Equal(first - 1, CustomPropertyIdRegistry.GetOrAssignId("Part010 Name B"));
+        Assert.Equal(first, CustomPropertyIdRegistry.GetOrAssignId("CUSTOM name a"));
+        Assert.Equal(first - 1, CustomPropertyIdRegistry.GetOrAssignId("Custom Name B"));
     }
 
     [Fact]
