@@ -10,7 +10,6 @@ using Xunit;
 
 /// <summary>
 /// The comment plug-in and the clash page's calls through the bridge to the command set it registers.
-/// Held back (see Calbedex.Tests.csproj) while ClashUtilities is out of the build.
 /// </summary>
 public class CommentsPluginTests
 {
