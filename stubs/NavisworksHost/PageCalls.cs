@@ -23,7 +23,12 @@ internal static class PageCalls
     /// <summary>The command sets each job's code builds for its window.</summary>
     public static List<CommandRegistryBase> JobSets()
     {
-        SignInHost();
+        // The page runs behind the plug-in's start: the sign-in host the start would set is set here
+        // when the start stopped before it.
+        if (ClientServices2.GetHost() == null)
+        {
+            ClientServices2.SetHost(new PluginHost());
+        }
         // The sign-in window opens over the main window, as the Comments command opens it; the
         // sign-in program hands the signed-in user's result (none while signed out) to the host.
         Program.Report("sign-in", () => "result " + (ClientServices2.GetHost().FindPanel(Application.Gui.MainWindow.Handle) != null));
@@ -31,22 +36,11 @@ internal static class PageCalls
         return UploadSets().Concat(CommentSets()).Concat(PointCloudSets()).Concat(ProjectSets()).ToList();
     }
 
-    // The page runs behind the plug-in's start: the sign-in host the start would set is set here
-    // when the start stopped before it.
-    private static void SignInHost()
-    {
-        if (ClientServices2.GetHost() == null)
-        {
-            ClientServices2.SetHost(new PluginHost());
-        }
-    }
-
     public static CommandDispatcher CreateBridge(IEnumerable<CommandRegistryBase> jobSets)
     {
         CommandDispatcher bridge = new CommandDispatcher();
         Action<Action> dispatcher = action => action();
         bridge.RegisterCommands(new MessageBoxCommands(), dispatcher);
-        SignInHost();
         // The host's main thread is the UI thread; the plug-in sends its UI work there through the
         // context ThreadingHelper captures (no file calls CaptureContext yet: the start's place).
         System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Threading.SynchronizationContext());
