@@ -4,6 +4,11 @@ using System.Net;
 
 public delegate void Callback();
 
+internal sealed class ToggleEventArgs : EventArgs
+{
+    public bool IsVisible;
+    public bool IsEnabled;
+}
 
 /// <summary>
 /// Value 2 is not used, so casting numbers from other button enums onto this one can give a value

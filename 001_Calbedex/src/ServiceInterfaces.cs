@@ -60,7 +60,18 @@ internal interface IIndexedBuffer : IIndexedSource
     void Select(uint index);
 }
 
+internal interface ICommitWorkflow<TItem, TResult>
+{
+    void Commit(TItem item);
+    bool CanCommit(TItem item);
+    TResult Initialize();
+}
 
+internal interface IExportHandler
+{
+    void ExportFiles(List<string> files, Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_UploadExportSettings settings);
+    bool CustomWindow(string title, List<string> files);
+}
 
 internal interface IPluginConfigReader
 {
@@ -71,6 +82,11 @@ internal interface IPluginConfigReader
     IReadOnlyList<ProgramInfo> GetPrograms(Calbedex.Plugins.Core.Client.Shared.Models.CadProgram program);
 }
 
+internal interface IValueStore
+{
+    string GetValue();
+    void SetValue(string value);
+}
 
 
 public interface IDataService
@@ -113,6 +129,14 @@ internal interface IMapperService
     FolderResponse ConvertBct(FolderRequest source);
 }
 
+public interface AbstractFileData
+{
+    string NativeCadName { get; }
+    string Title { get; }
+    string FileName { get; }
+    string NativeFileGuid { get; }
+    Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_Property GetPropertyIfExists(EntityId id);
+}
 
 internal interface IMappingService
 {
@@ -206,6 +230,10 @@ internal interface IElementFactory
     FileDownloadInfo CreateDownload(DownloadData data);
 }
 
+internal interface ISettingsProvider
+{
+    IIterableCursor GetSettings();
+}
 
 internal interface IPointCloudService
 {
@@ -252,6 +280,11 @@ public interface IDataRepository
     List<HistoryEntry> GetHistory(long projectId);
 }
 
+internal interface IXmlPayloadReader
+{
+    byte[] ReadPayload(XElement element, string name);
+    Stream OpenStream(XElement element, string name);
+}
 
 internal interface IValidator
 {
@@ -271,4 +304,15 @@ internal interface IErrorLogger
     string GetNameOf(KeyPair pair);
 }
 
+internal interface IConverter<T>
+{
+    string Format(T value);
+    T Parse(object value);
+}
 
+internal interface INamedNode
+{
+    string GetName();
+    INamedNode Merge(INamedNode other);
+    bool HasChildren();
+}

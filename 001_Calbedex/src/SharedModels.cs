@@ -1,12 +1,65 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
+public struct SectionSpec
+{
+    public string Type;
+    public int Version;
+    public List<ClippingPlane> Planes;
+    /// <summary>
+    /// Nullable so a section can be described by clipping planes alone, with no oriented box.
+    /// </summary>
+    public System.Nullable<OrientedBoundingBox> OrientedBox;
+    public bool Enabled;
+    public bool Linked;
+}
+
+public struct OrientedBoundingBox
+{
+    public string Type;
+    public int Version;
+    public bool Enabled;
+    /// <summary>
+    /// A list of coordinate lists, so the per-corner layout is set by whoever builds it rather than
+    /// by this type.
+    /// </summary>
+    public List<List<double>> Box;
+    public List<double> Rotation;
+}
+
+internal sealed class NamePair
+{
+    public string Key;
+    public string Value;
+}
+
+internal sealed class ModelOptions
+{
+    public string Name;
+    public string Description;
+    public bool IsEnabled;
+    public bool IsHidden;
+}
 
 
+internal sealed class GridSettings
+{
+    public string Name;
+    public double Scale;
+    public int Width;
+    public int Height;
+    public int Columns;
+    public int Rows;
+    public double OffsetX;
+    public double OffsetY;
+}
 
-
-
-
+internal sealed class LabeledValue
+{
+    public string Key;
+    public string Value;
+    public string Label;
+}
 
 internal sealed class TreeData
 {
@@ -16,6 +69,13 @@ internal sealed class TreeData
     public string Label;
 }
 
+internal sealed class Rectangle4d
+{
+    public double X;
+    public double Y;
+    public double Width;
+    public double Height;
+}
 
 /// <summary>
 /// Keeps tree links and sibling links side by side, so any reshaping code has to keep Left, Right,
@@ -62,6 +122,23 @@ public enum ViewType
     IFC = 4
 }
 
+/// <summary>
+/// The numbers jump in groups (20, 30, 40) and are presumably matched elsewhere by value, so
+/// existing members should not be renumbered.
+/// </summary>
+public enum SheetViewType
+{
+    Drawing = 0,
+    FloorPlan = 1,
+    CeilingPlan = 2,
+    EngineeringPlan = 3,
+    AreaPlan = 4,
+    Elevation = 5,
+    Section = 20,
+    Detail = 21,
+    Sheet = 30,
+    Document = 40
+}
 
 public enum FieldType
 {
@@ -72,3 +149,11 @@ public enum FieldType
     Folder = 4
 }
 
+/// <summary>
+/// Numbering starts at 1, so default(AuthMode), which is 0, matches no named mode.
+/// </summary>
+internal enum AuthMode
+{
+    NordeBexAuth = 1,
+    ServiceToken = 2
+}

@@ -60,6 +60,22 @@ public sealed class TypedValue
     public int? Index;
 }
 
+/// <summary>
+/// Value type, so copies are independent. Edits to a copy do not reach the stored state, except
+/// through the shared lists.
+/// </summary>
+public struct ClipState
+{
+    public string Type;
+    public int Version;
+    public List<PlaneData> Planes;
+    /// <summary>
+    /// Null means no box clip is present.
+    /// </summary>
+    public OrientedBoxData? OrientedBox;
+    public bool Enabled;
+    public bool Linked;
+}
 
 /// <summary>
 /// Box holds corner points as lists of coordinates. Rotation is a separate list of values.
@@ -110,6 +126,24 @@ internal sealed class FolderCollection : ajm
     public List<FolderInfo> Folders;
 }
 
+/// <summary>
+/// Only the Min values and MaxX are required. The other extents and the transform values may be
+/// absent.
+/// </summary>
+internal sealed class BoundingData
+{
+    public string Name;
+    public string Type;
+    public double MinX;
+    public double MinY;
+    public double MinZ;
+    public double MaxX;
+    public double? MaxY;
+    public double? MaxZ;
+    public double? Offset;
+    public double? Scale;
+    public double? Rotation;
+}
 
 internal sealed class ProjectContext : ajm
 {
@@ -126,9 +160,43 @@ internal sealed class PropertyMapping
     public string Target;
 }
 
+internal sealed class MappingEventArgs : EventArgs
+{
+    public bool IsChanged;
+    public bool IsValid;
+}
 
+/// <summary>
+/// Splits one list into added, removed and unchanged items.
+/// </summary>
+internal sealed class ListPair<T>
+{
+    public List<T> Added;
+    public List<T> Removed;
+    public List<T> Unchanged;
+}
 
+/// <summary>
+/// The optional numeric fields bound a value range. Null means no limit or default is set.
+/// </summary>
+internal sealed class PropertyGroup
+{
+    public string Name;
+    public List<string> Values;
+    public double? MinValue;
+    public double? MaxValue;
+    public double? Step;
+    public double? Default;
+}
 
+internal sealed class ModelInfo
+{
+    public string Name;
+    public string Guid;
+    public string Path;
+    public BoundingData Placement;
+    public PropertyGroup Properties;
+}
 
 internal sealed class ProjectSettings : ajm
 {

@@ -24,6 +24,13 @@ public enum MessageIcon
     Information = 64
 }
 
+internal enum BimSoftware
+{
+    Revit = 1,
+    ArchiCAD = 2,
+    Navisworks = 3,
+    Tekla = 4
+}
 
 [GeneratedCode("NJsonSchema", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
 internal enum BuildRole
@@ -34,6 +41,11 @@ internal enum BuildRole
     Build_Service = 1
 }
 
+internal enum NodeKind
+{
+    Class = 0,
+    Enum = 1
+}
 
 public enum DialogButtons
 {

@@ -50,12 +50,21 @@ internal interface ICommitter<TTarget, TState>
     TState Initialize();
 }
 
+internal interface IItemCollection<T> : IValueProvider
+{
+    IResettableValue<T> GetEnumerator();
+}
 
 internal interface IMappingResolver
 {
     ae ResolveMapping(ble source, List<jm> items);
 }
 
+public interface INamedItem
+{
+    string Name { get; }
+    string Guid { get; }
+}
 
 [GeneratedCode("NSwag", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
 internal interface IRemoteCollectionClient
@@ -113,6 +122,12 @@ internal interface IDisciplineMapper
     PluginWeb_DisciplineSelection MapDisciplines(PluginWeb_DisciplineSelection selection, List<PluginWeb_PropertyChanges> changes, List<KeyValueRpc_IdString> properties);
 }
 
+internal abstract class ModelCommandBase
+{
+    public abstract void Register<T>(IValueHolder holder) where T : class, IChangeTracker<T>, new();
+    public abstract T Resolve<T>() where T : class, IChangeTracker<T>, new();
+    public abstract void Update<T>(ref T value) where T : class, IChangeTracker<T>, new();
+}
 
 internal interface IFileMappingService
 {
@@ -208,6 +223,10 @@ internal interface IFileClient
     Task<atw> GetFileAsync(string id, CancellationToken cancellationToken);
 }
 
+internal interface IValueReader
+{
+    T ReadValue<T>(string key);
+}
 
 internal interface IBatchProcessor<TBatch, TItem>
 {
@@ -236,6 +255,14 @@ public interface IDocumentSession : IEnvironmentInfo
 }
 
 
+internal interface IFilterState
+{
+    string GetLabel();
+    BimBuildingId? GetFilterType();
+    void Reset();
+    void SetThreshold(double threshold);
+    bool IsActive();
+}
 
 internal interface IPluginSession : IAppSession, IDisposable
 {
@@ -270,3 +297,11 @@ public interface IPluginItem
     void SetSelected(bool selected);
 }
 
+public interface IPropertySource
+{
+    string NativeCadName { get; }
+    string Title { get; }
+    string FileName { get; }
+    string NativeFileGuid { get; }
+    PluginWeb_Property GetPropertyIfExists(BimBuildingId propertyId);
+}

@@ -42,6 +42,10 @@ internal interface IStreamWriter
     uint GetLength();
 }
 
+internal interface IStreamConsumer
+{
+    void SetStream(Stream stream);
+}
 
 /// <summary>
 /// The Guid must match the native interface id exactly. Methods bind by vtable slot, so their order
@@ -70,6 +74,21 @@ internal interface IComDocument
     void GetArchiveElementName(uint index, [MarshalAs(UnmanagedType.BStr)] string name, ref uint propertyId, ref ushort varType);
 }
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000300040000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComByteStream
+{
+    /// <summary>
+    /// SizeParamIndex = 1 makes the marshaller take the array length from size. The buffer must
+    /// hold at least size bytes.
+    /// </summary>
+    [PreserveSig]
+    int ReadBytes([In] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, uint size, IntPtr processedSize);
+    void Seek(long offset, uint origin, IntPtr newPosition);
+    [PreserveSig]
+    int GetPosition(long position);
+}
 
 /// <summary>
 /// Same rule as above: the method order mirrors the native vtable.
@@ -94,6 +113,14 @@ internal interface IComTreeNode
     long GetIndex(IntPtr handle);
 }
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000000050000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComKeyed
+{
+    void SetKey(ulong key);
+    void GetKey([In] ref ulong key);
+}
 
 [ComImport]
 [Guid("23170F69-40C1-278A-0000-000600200000")]
@@ -111,4 +138,23 @@ internal interface IComStreamSource
     void SetParent(le parent);
 }
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000600400000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComFactory
+{
+    [return: MarshalAs(UnmanagedType.Interface)]
+    INativeFileReader CreateInstance(uint index);
+}
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000300020000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComByteWriter
+{
+    /// <summary>
+    /// Writes up to size bytes. processedSize may receive the count actually taken.
+    /// </summary>
+    [PreserveSig]
+    int WriteBytes([In] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, uint size, IntPtr processedSize);
+}

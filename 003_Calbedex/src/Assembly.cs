@@ -1,5 +1,20 @@
+internal interface IPropertyMapping
+{
+    System.Collections.Generic.List<Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_File> GetMappingFiles();
+    System.Collections.Generic.List<Calbedex.Plugins.Core.Client.Shared.Models.KeyValueRpc_IdString> GetSourceProperties();
+    System.Collections.Generic.List<Calbedex.Plugins.Core.Client.Shared.Models.KeyValueRpc_IdString> GetTargetProperties();
+    System.Collections.Generic.List<Calbedex.Plugins.Core.Client.Shared.Models.KeyValueStringString> GetPropertyValuesOnFiles(System.Collections.Generic.List<string> p0, string p1, EntityId p2);
+    System.Collections.Generic.List<Calbedex.Plugins.Core.Client.Shared.Models.KeyValueRpc_IdString> GetSavedMappings();
+    System.Collections.Generic.List<Calbedex.Plugins.Core.Client.Shared.Models.KeyValueRpc_IdString> GetSavedUserInputMappings();
+    bool RevertMappingToInitialState();
+}
 
 
+internal interface ITransactionScope : System.IDisposable
+{
+    bool HasChanges();
+    bool IsReadOnly();
+}
 
 public enum MessageButtons
 {
@@ -28,6 +43,14 @@ internal interface IItemsClient
     System.Threading.Tasks.Task<bbv> GetItemAsync(string p0, System.Threading.CancellationToken p1);
 }
 
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000000050000")]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeValueHolder
+{
+    void SetValue(ulong p0);
+    void GetValue([System.Runtime.InteropServices.In] ref ulong p0);
+}
 
 public interface ISessionHost : System.IDisposable
 {
@@ -111,6 +134,11 @@ internal interface IItemReader
     System.Threading.Tasks.Task<bbv> GetItemAsync(string p0, System.Threading.CancellationToken p1);
 }
 
+internal interface ICommentPanel
+{
+    void BoxCommentShow(EntityId p0);
+    void BoxCommentAdd();
+}
 
 internal interface IVisitor
 {
@@ -156,6 +184,13 @@ internal sealed class ResultResponse : aty
     public ana ResponseEnum;
 }
 
+internal sealed class FilterOption
+{
+    public string name;
+    public string hint;
+    public bool isRequired;
+    public bool isHidden;
+}
 
 public interface IRecordRepository
 {
@@ -167,6 +202,11 @@ public interface IRecordRepository
     fs Find(string p0);
 }
 
+public sealed class ExportOptions : Calbedex.Plugins.Core.Shared.Models.Plugin_AbstractData
+{
+    public bool includeHidden;
+    public bool includeEmpty;
+}
 
 [System.CodeDom.Compiler.GeneratedCode("NSwag", "14.0.2.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
 internal interface IEntityClient
@@ -185,6 +225,14 @@ internal interface IEntityClient
     System.Threading.Tasks.Task<bbv> GetCurrentAsync(System.Threading.CancellationToken p0);
 }
 
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000600100000")]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeHandlePair
+{
+    void SetHandles(nint p0, nint p1);
+    void GetHandles(nint p0, nint p1);
+}
 
 [System.Runtime.InteropServices.ComImport]
 [System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000600800000")]
@@ -203,9 +251,45 @@ internal interface INativeDocumentHost
     long GetSize(nint p0);
 }
 
+public enum PlanType
+{
+    Drawing = 0,
+    FloorPlan = 1,
+    CeilingPlan = 2,
+    EngineeringPlan = 3,
+    AreaPlan = 4,
+    Elevation = 5,
+    Section = 20,
+    Detail = 21,
+    Sheet = 30,
+    Document = 40,
+}
 
+internal interface IProgressIndicator
+{
+    string GetCaption();
+    System.Nullable<EntityId> GetSelectedKey();
+    void Reset();
+    void SetProgress(double p0);
+    bool IsComplete();
+}
 
+public enum ModelSourceKind
+{
+    None = 0,
+    View = 1,
+    Drawing = 2,
+    Model = 3,
+    IFC = 4,
+}
 
+internal sealed class BoundingBox
+{
+    public double minX;
+    public double minY;
+    public double maxX;
+    public double maxY;
+}
 
 internal interface IRefreshable
 {
@@ -225,6 +309,14 @@ internal interface ILevelMapper
     System.Text.StringBuilder BuildReport(System.Collections.Generic.List<Calbedex.Plugins.Core.Upload.RPC.Models.PluginWeb_LevelMapping> p0, System.Collections.Generic.List<CalbedexLevel> p1, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, double>> p2);
 }
 
+internal interface IResourcePath : System.IEquatable<IResourcePath>
+{
+    string ToDisplayString();
+    System.Collections.Generic.IReadOnlyList<string> GetSegments();
+    IResourcePath GetParent();
+    IResourcePath GetNormalized();
+    bool IsRoot();
+}
 
 public interface IProjectService
 {
@@ -276,6 +368,14 @@ public interface IModelRepository
     bru BuildSelection(EntityId p0, System.Collections.Generic.List<long> p1);
 }
 
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000600400000")]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComStreamProvider
+{
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+    IComBufferReader CreateStream(uint p0);
+}
 
 public sealed class SelectionEventArgs : System.EventArgs
 {
@@ -311,6 +411,13 @@ internal interface IPluginSettings
     System.Collections.Generic.IReadOnlyList<bmh> GetProgramsFor(Calbedex.Plugins.Core.Client.Shared.Models.CadProgram p0);
 }
 
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000600030000")]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeProcessor
+{
+    int ProcessHandles(nint p0, nint p1, int p2);
+}
 
 internal interface IEntryRegistry
 {
@@ -422,6 +529,11 @@ internal interface IRequestHandler
     void HandleError(string p0);
 }
 
+public sealed class ScoredItem
+{
+    public double score;
+    public Vector3 source;
+}
 
 public enum LicenseEdition
 {
@@ -455,6 +567,14 @@ public interface IListSelection
 [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.StdCall)]
 internal delegate int ComQueryHandler([System.Runtime.InteropServices.In] ref System.Guid p0, [System.Runtime.InteropServices.In] ref System.Guid p1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] out object p2);
 
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.Guid("23170F69-40C1-278A-0000-000300020000")]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComBufferWriter
+{
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    int WriteBuffer([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] p0, uint p1, nint p2);
+}
 
 internal sealed class FolderResponse : aty
 {

@@ -116,3 +116,7 @@ internal interface IPlaneBuilder {
     acb BuildPlanes(aqf box, List<im> planes);
 }
 
+internal interface IExportBridge {
+    void ExportFiles(List<string> files, PluginWeb_UploadExportSettings settings);
+    bool CustomWindow(string title, List<string> files);
+}

@@ -1,7 +1,20 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
+internal sealed class ColorValue {
+    public double Red;
+    public double Green;
+    public double Blue;
+    public double Alpha;
+    public bool Visible;
+}
 
+internal struct Viewport {
+    public int X;
+    public int Y;
+    public int Width;
+    public int Height;
+}
 
 /// <summary>
 /// Location is a Double3 and is kept alongside the scale it applies to.
@@ -22,6 +35,22 @@ internal struct SizedRecord {
     public ajm Body;
 }
 
+/// <summary>
+/// This is a struct holding List references, so copying it copies only the references and both
+/// copies share the same Planes list. A default ClipSettings has null Planes and a null
+/// OrientedBox.
+/// </summary>
+public struct ClipSettings {
+    public string Type;
+    public int Version;
+    public List<ClipPlane> Planes;
+    /// <summary>
+    /// Null means no oriented box is set. Check HasValue before reading Box or Rotation.
+    /// </summary>
+    public OrientedBoundingBox? OrientedBox;
+    public bool Enabled;
+    public bool Linked;
+}
 
 /// <summary>
 /// Normal is a list rather than a fixed vector, so nothing here enforces three components. Callers

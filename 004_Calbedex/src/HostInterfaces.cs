@@ -169,7 +169,25 @@ internal interface IWizardPage {
     void OnLeave();
 }
 
+public interface IUserProvider {
+    EntityId GetCurrentUser();
+}
 
+public interface IPropertySource {
+    string NativeCadName {
+        get;
+    }
+    string Title {
+        get;
+    }
+    string FileName {
+        get;
+    }
+    string NativeFileGuid {
+        get;
+    }
+    PluginWeb_Property GetPropertyIfExists(EntityId id);
+}
 
 public interface IModelInfo : IIdentifiable {
     Double3 GetOrigin();
@@ -178,3 +196,7 @@ public interface IModelInfo : IIdentifiable {
     bool IsEnabled();
 }
 
+internal interface INamedObject {
+    string GetName();
+    void SetName(string name);
+}

@@ -13,6 +13,12 @@ internal interface INativeBuffer {
     void GetHandle([In] ref ulong handle);
 }
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000600030000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeDrawing {
+    int Render(nint source, nint target, int flags);
+}
 
 [ComImport]
 [Guid("23170F69-40C1-278A-0000-000600600000")]

@@ -59,6 +59,14 @@ internal sealed class FileEntry {
     public long FolderID;
 }
 
+/// <summary>
+/// Password is held as a plain string field, so it stays in memory for as long as the object is
+/// referenced.
+/// </summary>
+internal sealed class LoginInfo {
+    public string UserName;
+    public string Password;
+}
 
 internal sealed class ConnectionInfo {
     public string Url;
@@ -67,4 +75,12 @@ internal sealed class ConnectionInfo {
     public bool IsEnabled;
 }
 
+internal sealed class LabelPair {
+    public string Label;
+    public string Title;
+}
 
+public sealed class ViewerOptionsData : Plugin_AbstractData {
+    public bool IsReadOnly;
+    public bool IsLocked;
+}

@@ -8,6 +8,18 @@ internal sealed class FilterSettings {
     public string Label;
 }
 
+/// <summary>
+/// Confirmed is tri-state: null means no answer has been given yet, which is distinct from true or
+/// false.
+/// </summary>
+public struct ErrorReporting {
+    /// <summary>
+    /// ErrorCallback may be null in a default struct, so invoke it conditionally.
+    /// </summary>
+    public Action<string, Exception> ErrorCallback;
+    public bool? Confirmed;
+    public Uri Endpoint;
+}
 
 internal sealed class ReportOptions {
     public string Title;
@@ -20,6 +32,14 @@ internal sealed class ReportOptions {
     public bool ShowHidden;
 }
 
+/// <summary>
+/// All three lists start as null. Callers must assign them before they add items.
+/// </summary>
+internal sealed class TripleList<T> {
+    public List<T> First;
+    public List<T> Second;
+    public List<T> Third;
+}
 
 /// <summary>
 /// Elements form a tree through Parent, the child links and the sibling links. When you insert or
@@ -45,3 +65,10 @@ internal sealed class ModelElement {
     internal bkt Cache;
 }
 
+/// <summary>
+/// Both fields are readonly, so a HandlePair cannot change after it is constructed.
+/// </summary>
+internal struct HandlePair {
+    private readonly uint id;
+    private readonly nint handle;
+}

@@ -50,7 +50,13 @@ internal interface IStreamCopier {
     void CopyStream(Stream source, Stream target, long offset, long length, IIntervalSink progress);
 }
 
+internal interface IIntervalSink {
+    void Report(long completed, long total);
+}
 
+internal interface IStreamSaver {
+    void Save(Stream stream);
+}
 
 internal interface IByteSink {
     void Write(byte[] data);
@@ -68,3 +74,8 @@ internal interface IBinaryBuffer {
     uint GetChecksum();
 }
 
+internal interface INativeMatrix : IBinaryBuffer {
+    void SetRegion(uint left, uint top, uint right, uint bottom);
+    uint HashBlocks(uint[] blocks);
+    void SetSeed(uint seed);
+}

@@ -46,6 +46,20 @@ internal sealed class StateChangedEventArgs : EventArgs
     public bool IsHandled;
 }
 
+/// <summary>
+/// As a struct, ReportSettings is copied on assignment, so changing a copy leaves the original as
+/// it was.
+/// </summary>
+public struct ReportSettings
+{
+    public Action<string, Exception> ErrorHandler;
+    /// <summary>
+    /// A null value here means no choice was made, which is kept apart from an explicit true or
+    /// false.
+    /// </summary>
+    public bool? ShowDialog;
+    public Uri ReportUri;
+}
 
 internal sealed class PropertyChangeSet
 {
@@ -59,6 +73,14 @@ internal sealed class PropertyChangeSet
     public bool IsReadOnly;
 }
 
+internal sealed class ScriptCallRecord
+{
+    public string TypeName;
+    public string MemberName;
+    public MethodBase Method;
+    public object[] Arguments;
+    public bool IsStatic;
+}
 
 /// <summary>
 /// Version and Marker are declared on the type, so adding, removing or renaming fields should stay
@@ -100,6 +122,11 @@ public sealed class LinkedItem
     public int? Position;
 }
 
+public sealed class ExtendedPluginData : Plugin_AbstractData
+{
+    public bool IsEnabled;
+    public bool IsReadOnly;
+}
 
 public struct PluginBundle2
 {
@@ -109,4 +136,26 @@ public struct PluginBundle2
 }
 
 
+internal sealed class MeasurementRecord
+{
+    public string Code;
+    public string Name;
+    public double Left;
+    public double Top;
+    public double Right;
+    public double Bottom;
+    /// <summary>
+    /// These five values are nullable, so an unset one reads as null rather than zero.
+    /// </summary>
+    public double? Scale;
+    public double? Rotation;
+    public double? Elevation;
+    public double? Offset;
+    public double? Threshold;
+}
 
+internal sealed class NameMappingPair
+{
+    public string Source;
+    public string Target;
+}

@@ -1,3 +1,14 @@
+/// <summary>
+/// default(ImageKind) is Invalid (0), not Unknown, which is -1.
+/// </summary>
+public enum ImageKind
+{
+    Unknown = -1,
+    Invalid = 0,
+    PointCloud = 1,
+    Image360 = 2,
+    Image2D = 3,
+}
 
 /// <summary>
 /// default(TenantKind) is Unknown, and PureBim carries no TenantCode attribute, so a lookup by that
@@ -37,3 +48,11 @@ public enum DrawingKind
     Document = 40,
 }
 
+public enum RepresentationKind
+{
+    None = 0,
+    View = 1,
+    Drawing = 2,
+    Model = 3,
+    IFC = 4,
+}

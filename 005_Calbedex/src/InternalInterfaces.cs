@@ -7,6 +7,17 @@ using Calbedex.Plugins.Core.Config;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 using FluentValidation.Results;
 
+internal interface INode
+{
+    string GetName();
+
+    /// <summary>
+    /// Merge returns an INode rather than changing the receiver in place.
+    /// </summary>
+    INode Merge(INode other);
+
+    bool IsValid();
+}
 
 internal interface IPropertyMapper
 {
@@ -26,7 +37,31 @@ internal interface IPluginConfig
     IReadOnlyList<CadProgramInfo> GetProgramInfos(CadProgram program);
 }
 
+internal interface IBinaryBuffer
+{
+    void Read(Stream stream);
 
+    void Reset();
+
+    void Flush();
+
+    byte ReadByte(int offset);
+
+    /// <summary>
+    /// The mask and shift parameters let one call pull a bit field out of the word at offset.
+    /// </summary>
+    uint ReadUInt(int offset, uint mask, uint shift);
+
+    uint GetPosition();
+}
+
+internal interface IStreamMerger
+{
+    /// <summary>
+    /// Only the range from start for length bytes is merged, and notifier is given that range.
+    /// </summary>
+    void MergeStreams(Stream source, Stream target, long start, long length, IRangeNotifier notifier);
+}
 
 internal interface ICommitHandler<TItem, TState>
 {
@@ -40,6 +75,10 @@ internal interface ICommitHandler<TItem, TState>
     TState Initialize();
 }
 
+internal interface IStreamSink
+{
+    void Write(Stream stream);
+}
 
 internal interface IPropertyConverter
 {
@@ -101,6 +140,13 @@ internal interface IPointCloudReader
     void Clear();
 }
 
+internal interface IRangeNotifier
+{
+    /// <summary>
+    /// start and end are long so that ranges past 2 GB fit.
+    /// </summary>
+    void SetRange(long start, long end);
+}
 
 internal interface IBatchStore<TKey, TItem>
 {
@@ -117,6 +163,22 @@ internal interface IBatchStore<TKey, TItem>
     void Remove(TKey key);
 }
 
+/// <summary>
+/// IEquatable means these nodes are compared by Equals, so implementations should keep GetHashCode
+/// consistent with it.
+/// </summary>
+internal interface IStringNode : IEquatable<IStringNode>
+{
+    string GetKey();
+
+    IReadOnlyList<string> GetPath();
+
+    IStringNode GetParent();
+
+    IStringNode GetRoot();
+
+    bool IsLeaf();
+}
 
 internal interface IBoxCommentView
 {

@@ -120,6 +120,16 @@ public sealed class PointCloudImportPlugin : PluginBase
 		return list;
 	}
 }
+internal sealed class AtSignSplitter
+{
+	public static string[] SplitAtSign(string value)
+	{
+		char[] separator = new char[1] { '@' };
+		// At most 3 parts are returned, so every '@' after the second stays inside the last part;
+		// for "a@b@c@d" the result is "a", "b" and "c@d".
+		return value.Split(separator, 3);
+	}
+}
 internal static class TempWorkspace
 {
 	private static string _folderName = ResourceStringCache.GetString(-1250909658);

@@ -35,8 +35,41 @@ internal interface IStorageFactory
     int GetStorage([MarshalAs(UnmanagedType.LPWStr)] string name, [MarshalAs(UnmanagedType.Interface)] out INativeBuffer storage);
 }
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000300020000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeWriter
+{
+    /// <summary>
+    /// The HRESULT comes back as an int rather than as an exception, and size gives the array
+    /// length to marshal.
+    /// </summary>
+    [PreserveSig]
+    int WriteBuffer([In] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, uint size, IntPtr processedSize);
+}
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000600100000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeResourceMap
+{
+    void Register(IntPtr key, IntPtr value);
 
+    void Unregister(IntPtr key, IntPtr value);
+}
+
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000000050000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeCounter
+{
+    void AddReference(ulong total);
+
+    /// <summary>
+    /// completed is passed by reference, so the native side reads the caller's variable in place.
+    /// </summary>
+    void Release([In] ref ulong completed);
+}
 
 [ComImport]
 [Guid("23170F69-40C1-278A-0000-000300010000")]
@@ -87,6 +120,22 @@ internal interface INativeFactory
     void Detach(IntPtr handle);
 }
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000300040000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface INativeBuffered
+{
+    /// <summary>
+    /// Only size bytes of data are marshaled, so size must stay within the array length.
+    /// </summary>
+    [PreserveSig]
+    int WriteChunk([In] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, uint size, IntPtr processedSize);
+
+    void Seek(long offset, uint origin, IntPtr newPosition);
+
+    [PreserveSig]
+    int SetSize(long size);
+}
 
 /// <summary>
 /// StdCall must match the native export's calling convention, or the stack is left unbalanced after

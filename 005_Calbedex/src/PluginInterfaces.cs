@@ -27,7 +27,32 @@ public interface IPluginContext
     IPluginApiService GetApiForProgram(CadProgram program, string version);
 }
 
+public interface FileDataBase
+{
+    string NativeCadName { get; }
 
+    string Title { get; }
+
+    string FileName { get; }
+
+    string NativeFileGuid { get; }
+
+    PluginWeb_Property GetPropertyIfExists(EntityId id);
+}
+
+public interface IPropertySelection
+{
+    /// <summary>
+    /// A null id means no property is selected.
+    /// </summary>
+    EntityId? GetPropertyId();
+
+    void SetPropertyId(EntityId? id);
+
+    List<IDisplayItem> GetItems();
+
+    string GetDisplayName();
+}
 
 public interface IDialogWindow
 {
@@ -93,7 +118,67 @@ public interface ICustomButtonProvider
     void Configure(ElementHandle element, List<string> values);
 }
 
+public interface IFlagSet
+{
+    bool IsSelected();
 
+    void SetSelected(bool value);
+
+    bool IsExpanded();
+
+    void SetExpanded(bool value);
+
+    bool IsVisible();
+
+    void SetVisible(bool value);
+}
+
+public interface IFileEntry
+{
+    EntityId GetId();
+
+    void SetId(EntityId id);
+
+    string Name { get; set; }
+
+    string GetDescription();
+
+    void SetDescription(string description);
+
+    bool IsHidden();
+
+    void SetHidden(bool value);
+
+    bool IsFavorite();
+
+    void SetFavorite(bool value);
+
+    bool IsDeleted();
+
+    void SetDeleted(bool value);
+
+    /// <summary>
+    /// A null parent id marks an entry with no parent folder.
+    /// </summary>
+    long? GetParentId();
+
+    void SetParentId(long? parentId);
+
+    List<ModuleKind> GetTags();
+
+    void SetTags(List<ModuleKind> tags);
+
+    /// <summary>
+    /// Size is nullable so an unknown size can be told apart from zero.
+    /// </summary>
+    long? GetSize();
+
+    void SetSize(long? size);
+
+    bool IsArchived();
+
+    void SetArchived(bool value);
+}
 
 public interface IValueResolver
 {

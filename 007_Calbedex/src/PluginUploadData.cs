@@ -6,7 +6,7 @@ using Calbedex.Plugins.Core.Shared.Models;
 /// Upload payload with a sheet list; the list is stored and returned by reference, so changes by
 /// the caller show through.
 /// </summary>
-public sealed class PluginUploadData : Plugin_AbstractData
+internal sealed class PluginUploadData : Plugin_AbstractData
 {
     private string m_name;
     private string m_title;

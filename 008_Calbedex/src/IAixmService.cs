@@ -163,6 +163,11 @@ public interface IServiceClient : IDisposable
     void SetHandle(IntPtr handle);
 }
 
+internal sealed class StringPair
+{
+    public string Key;
+    public string Value;
+}
 
 internal sealed class GridSettings
 {

@@ -20,6 +20,19 @@ internal interface IComBufferWriter
   void Flush(IntPtr handle);
 }
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000300030000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComBufferReader
+{
+  /// <summary>
+  /// SizeParamIndex = 1 tells the marshaller that size gives the length of data; size must not
+  /// exceed the array length.
+  /// </summary>
+  uint ReadChunk([Out] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, uint size);
+
+  void Seek(long offset, uint origin, IntPtr newPosition);
+}
 
 /// <summary>
 /// StdCall is required so the native caller and the managed delegate agree on stack cleanup.
@@ -36,6 +49,14 @@ internal interface IComFactory
   IComStreamReader CreateInstance(uint index);
 }
 
+[ComImport]
+[Guid("23170F69-40C1-278A-0000-000300020000")]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+internal interface IComStreamWriter
+{
+  [PreserveSig]
+  int Read([In] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, uint size, IntPtr processedSize);
+}
 
 [ComImport]
 [Guid("23170F69-40C1-278A-0000-000300010000")]

@@ -226,6 +226,24 @@ internal interface IDisciplineResolver
   PluginWeb_DisciplineSelection ResolveDiscipline(PluginWeb_DisciplineSelection selection, List<PluginWeb_PropertyChanges> changes, List<KeyValueRpc_IdString> properties);
 }
 
+/// <summary>
+/// Equality is part of the contract, so two tags with the same parts must compare equal.
+/// </summary>
+internal interface IVersionTag : IEquatable<IVersionTag>
+{
+  string GetTag();
+
+  IReadOnlyList<string> GetParts();
+
+  /// <summary>
+  /// GetNext and GetPrevious give neighbouring tags; check IsValid before relying on the result.
+  /// </summary>
+  IVersionTag GetNext();
+
+  IVersionTag GetPrevious();
+
+  bool IsValid();
+}
 
 internal interface IChunkReader
 {
@@ -452,6 +470,10 @@ internal interface IBinaryStream
   uint GetPosition();
 }
 
+internal interface IRangeSetter
+{
+  void SetRange(long start, long end);
+}
 
 public interface IEnvironmentInfo
 {

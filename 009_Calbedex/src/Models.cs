@@ -70,6 +70,23 @@ internal sealed class NameValuePair
   public string Value;
 }
 
+internal sealed class CoordinateRecord
+{
+  public string  Label;
+  public string  Code;
+  public double  MinX;
+  public double  MinY;
+  public double  MaxX;
+  public double  MaxY;
+  /// <summary>
+  /// Offsets and scales are nullable so an absent value can be told apart from an explicit zero.
+  /// </summary>
+  public double? OffsetX;
+  public double? OffsetY;
+  public double? OffsetZ;
+  public double? ScaleX;
+  public double? ScaleY;
+}
 
 internal sealed class MeasurementRecord
 {
@@ -120,6 +137,18 @@ internal sealed class InvocationRecord
   public bool       IsSuccessful;
 }
 
+/// <summary>
+/// Box is a list of coordinate lists, one inner list per corner or axis; Version lets readers
+/// reject layouts they don't understand.
+/// </summary>
+public struct SceneTransform
+{
+  public string             Type;
+  public int                Version;
+  public bool               Enabled;
+  public List<List<double>> Box;
+  public List<double>       Rotation;
+}
 
 internal sealed class FileResponseCollection : ResponseBase
 {

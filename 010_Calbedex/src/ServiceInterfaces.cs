@@ -63,6 +63,14 @@ internal interface IDialogService
 
 
 
+internal interface IProgressTracker
+{
+    string GetName();
+    EntityId? GetStatus();
+    void Reset();
+    void SetProgress(double progress);
+    bool IsRunning();
+}
 
 
 
@@ -132,6 +140,11 @@ internal interface IProgressSink
     void Report(long done, long total);
 }
 
+internal interface ISerializer<T>
+{
+    string Serialize(T value);
+    T Deserialize(object value);
+}
 
 internal interface INavigationHandler
 {
@@ -143,6 +156,7 @@ internal interface IStreamWriter
 {
     void WriteStream(Stream stream);
 }
+
 
 
 

@@ -1,8 +1,0 @@
-using System;
-using System.IO;
-using System.Runtime.InteropServices;
-
-internal interface IStreamConsumer
-{
-    void SetStream(Stream stream);
-}

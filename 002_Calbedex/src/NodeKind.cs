@@ -1,8 +1,0 @@
-using System.CodeDom.Compiler;
-using System.Runtime.Serialization;
-
-internal enum NodeKind
-{
-    Class = 0,
-    Enum = 1
-}

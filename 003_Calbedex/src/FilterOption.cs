@@ -1,7 +1,0 @@
-internal sealed class FilterOption
-{
-    public string name;
-    public string hint;
-    public bool isRequired;
-    public bool isHidden;
-}

@@ -1,5 +1,0 @@
-internal interface ICommentPanel
-{
-    void BoxCommentShow(EntityId p0);
-    void BoxCommentAdd();
-}

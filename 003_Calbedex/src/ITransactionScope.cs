@@ -1,5 +1,0 @@
-internal interface ITransactionScope : System.IDisposable
-{
-    bool HasChanges();
-    bool IsReadOnly();
-}

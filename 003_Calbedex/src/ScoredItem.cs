@@ -1,5 +1,0 @@
-public sealed class ScoredItem
-{
-    public double score;
-    public Vector3 source;
-}

@@ -1,7 +1,0 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-
-public interface IUserProvider {
-    EntityId GetCurrentUser();
-}

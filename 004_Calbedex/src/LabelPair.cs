@@ -1,7 +1,0 @@
-using System;
-using System.Collections.Generic;
-
-internal sealed class LabelPair {
-    public string Label;
-    public string Title;
-}

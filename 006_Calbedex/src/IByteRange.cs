@@ -1,9 +1,0 @@
-using System;
-using System.Collections.Generic;
-using System.Threading;
-using System.Threading.Tasks;
-
-interface IByteRange
-{
-  void CopyRange(long start, long end);
-}

@@ -1,8 +1,0 @@
-using System;
-using System.Collections.Generic;
-
-internal sealed class BuildingQuery : RequestBase<EnumResponse>
-{
-    public long ProjectID;
-    public List<long> BuildingModelIds;
-}

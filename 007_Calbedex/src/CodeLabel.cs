@@ -1,8 +1,0 @@
-using System;
-using System.Collections.Generic;
-
-internal sealed class CodeLabel
-{
-    public string Code;
-    public string Label;
-}

@@ -1,8 +1,0 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-
-internal interface IHandleProvider
-{
-    IHandle GetSourceHandle();
-}

@@ -1,9 +1,0 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-
-internal interface IReadableSession : IDisposable
-{
-    bool IsReadable();
-    bool IsWritable();
-}

@@ -1,9 +1,0 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-
-internal interface IRuleEvaluator
-{
-    void Prepare(RuleInput input);
-    bool Validate(RuleInput input, RuleOutcome outcome);
-}

@@ -1,7 +1,0 @@
-using System;
-using System.Collections.Generic;
-
-internal sealed class LanguageQuery : RequestBase<LanguageRecord>
-{
-    public long ProjectID;
-}

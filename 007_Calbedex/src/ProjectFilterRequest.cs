@@ -1,7 +1,0 @@
-using System;
-using System.Collections.Generic;
-
-internal sealed class ProjectFilterRequest : RequestBase<ProjectFolders>
-{
-    public long ProjectID;
-}

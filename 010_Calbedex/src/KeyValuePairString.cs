@@ -1,9 +1,0 @@
-using System;
-using System.Collections.Generic;
-using System.Reflection;
-
-internal sealed class KeyValuePairString
-{
-    public string Name;
-    public string Value;
-}

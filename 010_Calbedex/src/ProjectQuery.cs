@@ -1,8 +1,0 @@
-using System;
-using System.Collections.Generic;
-using System.Reflection;
-
-internal sealed class ProjectQuery : RequestBase<FolderTree>
-{
-    public long ProjectID;
-}
