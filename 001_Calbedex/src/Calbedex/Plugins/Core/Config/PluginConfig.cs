@@ -58,14 +58,14 @@ namespace Calbedex.Plugins.Core.Config
         }
 
         /// <summary>
-        /// outputPath is treated as a directory: the file name is appended below, and the parent of
-        /// outputPath is what gets created beforehand.
+        /// outputPath is treated as a directory: the file name is appended below, and outputPath
+        /// itself is what gets created beforehand.
         /// </summary>
         public static bool GenerateConfigFile(string outputPath)
         {
             try
             {
-                var directoryName = Path.GetDirectoryName(outputPath);
+                var directoryName = outputPath;
                 if (!Directory.Exists(directoryName))
                 {
                     Directory.CreateDirectory(directoryName);
