@@ -244,9 +244,10 @@ namespace NavisworksBIM2022
             dialog.ShowDialog();
             string path = dialog.GetSelectedPath();
             BoxCADFolder folder = dialog.GetSelectedFolder();
-            // If the dialog returns no folder, it is cancelled, or nothing is chosen, FolderID
-            // becomes null. ValidateFiles then rejects that file as a folder upload.
-            int? folderId = folder != null ? folder.ID : (int?)null;
+            // A cancelled dialog, or one closed with no folder chosen, leaves every file unchanged.
+            if (folder == null)
+                return;
+            int? folderId = folder.ID;
 
             // Only files new to Box (no MasterID) can be moved. Existing files keep their folder.
             foreach (var item in SelectedFiles.Where(file => file.NewToBox))
@@ -303,6 +304,8 @@ namespace NavisworksBIM2022
             foreach (var column in GetViewModel().Columns)
             {
                 var gridColumn = CreatePropertyColumn(column);
+                if (gridColumn == null)
+                    continue;
                 FilesGrid.Columns.Add(gridColumn);
                 addedColumns.Add(gridColumn);
             }
@@ -414,8 +417,8 @@ namespace NavisworksBIM2022
 
                 var items = new List<FileItem>();
                 var exportNames = new List<KeyValueStringString>();
-                // The dictionary is built from exportNames before GetUploadData runs. Anything the
-                // client adds to exportNames during that call never reaches this map.
+                // The dictionary is rebuilt from exportNames after each GetUploadData call, so it
+                // holds what the client adds to exportNames during that call.
                 var exportNamesMap = exportNames.ToDictionary(pair => pair.Key, pair => pair.Value);
 
                 var success = true;
@@ -428,6 +431,7 @@ namespace NavisworksBIM2022
                         int? folderId = entry.FolderId == 0 ? (int?)null : entry.FolderId;
 
                         BoxCADUploadData uploadData = Client.GetUploadData(exportNames, Options.Merge, title, folderId, Options.Settings);
+                        exportNamesMap = exportNames.ToDictionary(pair => pair.Key, pair => pair.Value);
                         // Folders and Columns are overwritten on each loop pass, so after the loop
                         // they hold the last model entry's values only.
                         Folders = uploadData.Folders;
@@ -472,9 +476,9 @@ namespace NavisworksBIM2022
                             else
                             {
                                 // Drawing rows look up their title by ExternalID in
-                                // exportNamesMap. That map is built from an empty list just above,
-                                // so the indexer throws KeyNotFoundException for any drawing file,
-                                // and the catch below then reports the failure.
+                                // exportNamesMap. That map is rebuilt after GetUploadData above,
+                                // so a missing ExternalID makes the indexer throw
+                                // KeyNotFoundException, and the catch below then reports it.
                                 items.Add(new FileItem
                                 {
                                     Title = exportNamesMap[file.ExternalID],
