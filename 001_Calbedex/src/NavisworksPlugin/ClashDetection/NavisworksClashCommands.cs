@@ -151,7 +151,7 @@ namespace NavisworksPlugin.ClashDetection
                 return false;
             }
 
-            var testsData = (doc.Clash as DocumentClash)?.TestsData;
+            var testsData = (doc?.Clash as DocumentClash)?.TestsData;
             // With no clash data at all, the null-coalescing makes this false and the "not found"
             // dialog is shown.
             var childrenTests = testsData?.Tests.Any(tests => ((ClashTest) tests).Children.Count > 0) ?? false;
