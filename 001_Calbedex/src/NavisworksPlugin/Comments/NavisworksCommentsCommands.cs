@@ -167,7 +167,7 @@ namespace NavisworksPlugin.Comments
             model.UpVector = ViewHelper.NormalizeToArray(model.UpVector);
             // Inverse of the scaling in GetModel, so stored positions map back into the current
             // document's units.
-            model.ViewPoint = ViewHelper.NormalizeViewPoint(model.ViewPoint,  1 / _viewManager._document.Units.ToDouble());
+            model.ViewPoint = ViewHelper.NormalizeViewPoint(model.ViewPoint, _viewManager._document.Units.ToDouble());
             var viewpoint = ViewpointConverter.TransformIntoViewpoint(model);
             if (viewpoint == null)
             {
