@@ -103,11 +103,12 @@ namespace PelleRex.WpfViewWizards
                     // transform matched by name.
                     ModelItem revitLink = revitLinks.FirstOrDefault(i => gridFileNames.Contains(Path.GetFileNameWithoutExtension(i.DisplayName)));
                     revitFile = Path.GetFileNameWithoutExtension(revitLink.DisplayName);
-                    // The last ancestor is what decides the result. A later ancestor with no
-                    // matching transform overwrites an earlier match with null.
+                    // The first ancestor with a matching transform is what decides the result.
                     foreach (ModelItem ancestor in revitLink.Ancestors)
                     {
                         revitLevels = Options.RevitLinkTransforms.FirstOrDefault(t => t.FileName == ancestor.DisplayName);
+                        if (revitLevels != null)
+                            break;
                     }
                 }
                 // Grids whose model has no transform get no rows, because each row needs the
@@ -232,18 +233,18 @@ namespace PelleRex.WpfViewWizards
 
         private void CheckBox_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            // Queued to the thread pool, so the enabled flags change off the UI thread. Only
+            // Run on the UI thread, so the list is not changed while it is read. Only
             // IsEnabled raises a change notice; IsChecked and IsExisting do not.
-            System.Threading.ThreadPool.QueueUserWorkItem(ViewModel.ManageLevels, ((CheckBox)sender).DataContext);
+            ViewModel.ManageLevels(((CheckBox)sender).DataContext);
         }
 
         private ModelItemCollection GetRevitLinks()
         {
             Search s = new Autodesk.Navisworks.Api.Search();
-            // Finds visible items whose GeometryFileName property equals the given name. The whole
+            // Finds visible items that have a GeometryFileName property. The whole
             // document is searched, descendants included.
             s.SearchConditions.Add(SearchCondition.HasPropertyByName(PropertyCategoryNames.Item, DataPropertyNames.ItemHidden).EqualValue(VariantData.FromBoolean(false)));
-            s.SearchConditions.Add(SearchCondition.HasPropertyByName(PropertyCategoryNames.Item, "GeometryFileName").EqualValue(VariantData.FromDisplayString("omniclass.rvt")));
+            s.SearchConditions.Add(SearchCondition.HasPropertyByName(PropertyCategoryNames.Item, "GeometryFileName"));
             s.Selection.SelectAll();
             s.Locations = SearchLocations.Descendants;
 
