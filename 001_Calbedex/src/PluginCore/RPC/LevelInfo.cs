@@ -37,5 +37,5 @@ public class LevelInfo{
 	///     Gets/Sets UserType to present this level in FM tables
 	/// </summary>
 	[System.Runtime.Serialization.DataMember(IsRequired = false)]
-	public LevelUserTypeEnum UserType { get; set; } = LevelUserTypeEnum.Default;
+	public LevelUserTypeEnum UserType { get; set; } = default;
 }
