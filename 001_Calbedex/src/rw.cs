@@ -73,6 +73,7 @@ internal sealed partial class rw
                         groups[j].fxa.fcf(boxes[i].fbz);
                         groups[j].fxa.fcf(boxes[i].fca);
                         groups[j].fwz.Add(loops[i]);
+                        break;
                     }
                 }
                 // A loop whose box meets no existing group starts a new group.
@@ -327,7 +328,7 @@ internal sealed partial class rw
             // equals end, the sign is zero and no point is added at all.
             int direction = Math.Sign(endAngle - startAngle);
             double step = 0.15 * direction;
-            while (direction == Math.Sign(endAngle - startAngle))
+            while (direction != 0 && direction == Math.Sign(endAngle - startAngle))
             {
                 // When started is true, the caller already holds the point where this arc begins.
                 // Skipping it keeps joined arcs from repeating the shared point.
