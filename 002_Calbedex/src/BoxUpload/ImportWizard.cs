@@ -279,11 +279,13 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 
 					private void MoveForward() {
 						int index = SelectedIndex + 1;
-						// No upper bound check: if the current step is the last one, or every
-						// later step sets SkipPage, the index runs past the steps array and throws
-						// IndexOutOfRangeException.
-						while (steps[index].SkipPage) {
+						// Bounded by the steps array: if the current step is the last one, or every
+						// later step sets SkipPage, the selection stays where it is.
+						while (index < steps.Length && steps[index].SkipPage) {
 							index++;
+						}
+						if (index >= steps.Length) {
+							return;
 						}
 						SelectedIndex = index;
 						// Raised after SelectedIndex is stored, so handlers already see the new
