@@ -51,12 +51,12 @@ namespace Calbedex.Plugins.Core.RPC
 		/// </summary>
 		private static readonly List<string> s_ChangesDuringUploadErrorMsgList = new List<string>
 		{
-			"Model corrupt or changed!",
-			"Model corrupt or has changed",
-			"Insufficient rights for Model",
-			"Upload canceled"
+			"Modelcorruptorchanged!",
+			"Modelcorruptorhaschanged",
+			"InsufficientrightsforModel",
+			"Uploadcanceled"
 		};
 
-		private static readonly List<string> s_UploadInProgressErrorMsgList = new List<string> { "Upload in progress" };
+		private static readonly List<string> s_UploadInProgressErrorMsgList = new List<string> { "Uploadinprogress" };
 	}
 }
