@@ -56,9 +56,9 @@ namespace Calbedex.Plugins.Navisworks.Comments
                 {
                     Viewpoint viewpoint = this._viewManager.GetActivePlugInView().CreateViewpointCopy();
 
-                    // Switching runs only when the saved model is orthogonal and the current view
-                    // is already orthographic.
-                    if (model.CameraProjectionType == ProjectionType.Orthogonal)
+                    // Switching runs only when the saved model is perspective and the current view
+                    // is orthographic.
+                    if (model.CameraProjectionType == ProjectionType.Perspective)
                     {
                         if (viewpoint.Projection == ViewpointProjection.Orthographic)
                         {
