@@ -57,8 +57,8 @@ public static class NavisworksExtensions
             }
             else
             {
-                // Perspective:
-                double fieldOfViewVertical = viewpoint.FocalDistance;
+                // Perspective: the vertical view angle, given in radians, is sent in degrees.
+                double fieldOfViewVertical = viewpoint.HeightField * 180.0 / Math.PI;
                 comment.CameraProjectionType = ProjectionType.Perspective;
                 comment.FieldOfView = fieldOfViewVertical;
             }
