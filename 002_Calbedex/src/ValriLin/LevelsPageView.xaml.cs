@@ -306,10 +306,17 @@ namespace ValriLin
                 // with a half-marked list.
                 NextEnabled = false;
                 ViewLevel[] existLevels = new ViewLevel[0];
-                // Blocking remote call; an exception here escapes on the pool thread and
-                // NextEnabled is never set back to true.
-                LevelMapping lm = Options.GetClient().GetLevelMapping(Options.levelMappingId, null);
-                if (lm.Levels != null)
+                // Blocking remote call; if it fails the list is left without mapping marks and
+                // NextEnabled is still set back to true.
+                LevelMapping lm = null;
+                try
+                {
+                    lm = Options.GetClient().GetLevelMapping(Options.levelMappingId, null);
+                }
+                catch (Exception)
+                {
+                }
+                if (lm != null && lm.Levels != null)
                 {
 
                     if (lm.Levels.Count > 0)
@@ -541,7 +548,7 @@ namespace ValriLin
         {
             // The checkbox fires on every check change; the clash pass is queued so the handler
             // returns at once.
-            ThreadPool.QueueUserWorkItem(GetViewModel().CheckLevelIntersections, ((System.Windows.Controls.CheckBox)sender).DataContext);
+            Dispatcher.BeginInvoke(new Action<object>(GetViewModel().CheckLevelIntersections), ((System.Windows.Controls.CheckBox)sender).DataContext);
         }
 
         private ObservableCollection<LevelPageViewModel.Level> GetGridLevels(
