@@ -470,7 +470,7 @@ public sealed class Messages
             string text = _text.Replace(ResourceStrings.Get(-1626772371), Environment.NewLine ?? string.Empty);
             // With no arguments string.Format is skipped, so braces in the text stay literal. With
             // arguments, literal braces must be doubled or string.Format throws a FormatException.
-            if (_arguments.Length != 0)
+            if (_arguments != null && _arguments.Length != 0)
             {
                 return string.Format(text, _arguments);
             }
