@@ -409,7 +409,7 @@ public sealed class BoxCommentLocator
             Vector32 normalizedVector = Vector32.iic(normal, refVec);
             var lenght = Vector32.iib(normal, refVec);
 
-            double coefficient = 1 / (1 * lenght);
+            double coefficient = 1 / (1 + lenght);
 
             // Create matrix
             var n11 = normalizedVector.Y * normalizedVector.Z * coefficient +
