@@ -91,9 +91,9 @@ internal sealed class BufferedStreamWriter
     {
         if (this.count == 0U)
             return;
-        // FlushBuffer does not add to written, so GetPosition only counts bytes still in the
-        // buffer beyond that offset.
+        // FlushBuffer adds the flushed bytes to written, so GetPosition stays the total offset.
         this.stream.Write(this.buffer, 0, (int)this.count);
+        this.written += this.count;
         this.count = 0U;
     }
 
