@@ -337,20 +337,23 @@ internal sealed class CacheManager
     {
         while (true)
         {
+            FileStream f;
             try
             {
                 // FileShare.None makes this open fail while another instance holds the index. That
                 // failure is the lock between processes.
-                using (var f = new FileStream(GetIndexPath(), FileMode.OpenOrCreate, acc, FileShare.None))
-                {
-                    action(f);
-                    break;
-                }
+                f = new FileStream(GetIndexPath(), FileMode.OpenOrCreate, acc, FileShare.None);
             }
             catch
             {
                 var delay = BookkeepingFileHandeOpeningRetryIntervalms;
                 Thread.Sleep(delay);
+                continue;
+            }
+            using (f)
+            {
+                action(f);
+                break;
             }
         }
     }
@@ -372,7 +375,7 @@ internal sealed class CacheManager
         var components = line.Split(' ');
         var _processes = new List<int>();
         // components[2] must exist, so a line with no process ids or a malformed line throws. That
-        // exception also aborts the surrounding withDataFile retry loop only by retrying it.
+        // exception propagates out of the surrounding withDataFile call.
         var _ = components[2].Split(',');
         foreach (var _id in _)
             _processes.Add(int.Parse(_id.Replace("{", string.Empty).Replace("}", string.Empty)));
@@ -457,6 +460,9 @@ internal sealed class CacheManager
                     }
                 }
             }
+
+            if (this.dirty)
+                saveTrackingData(file_handle);
         }, FileAccess.ReadWrite);
     }
 
@@ -510,7 +516,8 @@ internal sealed class CacheManager
     private long deleteFiles(string file_path)
     {
         // Every file whose name is the key's base name followed by any extension is removed.
-        var files_in_directory = new DirectoryInfo(Path.Combine((string)directory, Path.GetDirectoryName(file_path))).GetFiles($"{Path.GetFileName(file_path)}.*");
+        var dir_info = new DirectoryInfo(Path.Combine((string)directory, Path.GetDirectoryName(file_path)));
+        var files_in_directory = dir_info.Exists ? dir_info.GetFiles($"{Path.GetFileName(file_path)}.*") : new FileInfo[0];
 
         long space_freed = 0;
         foreach (var file in files_in_directory)
