@@ -87,9 +87,9 @@ namespace Calbedex.Plugins.Core.Config
         {
             try
             {
-                // GetDirectoryName returns the parent of outputPath, yet the file goes inside
-                // outputPath itself, so outputPath must already exist or be created by its caller.
-                string directoryPath = Path.GetDirectoryName(outputPath);
+                // The file goes inside outputPath itself, so outputPath is created here when
+                // missing.
+                string directoryPath = outputPath;
                 if (!Directory.Exists(directoryPath))
                 {
                     Directory.CreateDirectory(directoryPath);
