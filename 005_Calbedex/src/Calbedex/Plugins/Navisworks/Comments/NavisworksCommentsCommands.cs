@@ -52,9 +52,9 @@ namespace Calbedex.Plugins.Navisworks.Comments
                 Action modelAction = new Action(() =>
                 {
                     var currentViewPoint = this._viewManager.GetActiveView().CreateViewpointCopy();
-                    // The current projection is only switched when the comment is orthographic and
-                    // the view is already orthographic; other combinations keep the view as it is.
-                    if (model.CameraProjectionType == ProjectionType.ORTHOGRAPHIC)
+                    // The current projection is only switched when the comment is perspective and
+                    // the view is orthographic; other combinations keep the view as it is.
+                    if (model.CameraProjectionType == ProjectionType.Perspective)
                     {
                         if (currentViewPoint.Projection == ViewpointProjection.Orthographic)
                         {
@@ -162,8 +162,9 @@ namespace Calbedex.Plugins.Navisworks.Comments
 
                     if (!this.CanCreate())
                     {
-                        // When no model is loaded the flag stays false, so an empty model with no
-                        // Guid is returned rather than null.
+                        // When no model is loaded the flag is set, so null is returned rather than
+                        // an empty model with no Guid.
+                        stopActionBecauseOfDrawingErrors = true;
                         return;
                     }
 
