@@ -46,7 +46,7 @@ internal sealed class PackedShortView
         // not the array size, limits what may be read.
         bytes = stream?.GetBuffer() ?? new byte[0];
         // An odd trailing byte is dropped, so a stream of length 7 gives 3 shorts.
-        shortCount = (int)(stream.Length / 2L);
+        shortCount = (int)((stream?.Length ?? 0L) / 2L);
     }
 
     public PackedShortView([In] [AttributeTag] ref MemoryStream stream, int byteOffset, int byteLength)
