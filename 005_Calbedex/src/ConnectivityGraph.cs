@@ -408,7 +408,7 @@ internal sealed partial class ConnectivityGraph
         {
             Vector32 fourth = Mesh.GetVertex(element.GetFourth());
             double partialArea = area;
-            cross = Vector32.Cross(second - fourth, third - fourth);
+            cross = Vector32.Cross(third - first, fourth - first);
             area = partialArea + cross.Length();
         }
 
