@@ -37,7 +37,7 @@ public sealed partial class ClashReportHelper
         else
         {
             modelItemsUsedInClashResult = new ModelItemCollection();
-            Logger.Log($"The ClashResult named {clashResult.DisplayName} with {clashResult.Guid} was disposed", null);
+            Logger.Log("A ClashResult was disposed", null);
         }
 
         return modelItemsUsedInClashResult;
