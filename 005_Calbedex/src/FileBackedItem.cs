@@ -44,11 +44,16 @@ internal abstract class FileBackedItem : ModelBase
         {
             using (FileStream stream = File.OpenRead(path))
             {
-                // The first hash reads the stream to its end, and then the salt is appended. The
-                // value returned comes from a second ComputeHash on the stream, now at its end.
-                md5.ComputeHash(stream);
+                // The stream is fed to the hash to its end, and then the salt is appended. The
+                // value returned covers both the content and the salt.
+                byte[] buffer = new byte[4096];
+                int read;
+                while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    md5.TransformBlock(buffer, 0, read, null, 0);
+                }
                 md5.TransformFinalBlock(Salt, 0, Salt.Length);
-                return HashFormatter.ToHex(md5.ComputeHash(stream));
+                return HashFormatter.ToHex(md5.Hash);
             }
         }
     }
