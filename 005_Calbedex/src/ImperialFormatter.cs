@@ -38,7 +38,7 @@ internal sealed class ImperialFormatter
     public static double MetersToMiles(double value)
     {
         // Divides by the number of meters per mile as stored here, so 1609.344 gives about 1.
-        return value / 1.6093440055847168;
+        return value / 1609.3440055847168;
     }
 
     public static string FormatRange(bool metric, double from, double to, string format)
