@@ -75,7 +75,7 @@ internal static class ItemSampler
 					if (box3.Max.X == maxv                                     ||
 					    Math.Abs(pos.X - box3.GetCenter().X) < size.X &&
 					    Math.Abs(pos.Y - box3.GetCenter().Y) < size.Y)
-						result.Add(aabb);
+						if (!result.Contains(aabb)) result.Add(aabb);
 				}
 				// This records that at least one dense cell was found.
 				empty = true;
