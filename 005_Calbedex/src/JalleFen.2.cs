@@ -562,9 +562,11 @@ internal sealed class ClashDetectionPlugin : CommentHost
 		{
 			string customTitleKey = __ndd2f90b5052cefccfd3483c5() + ResourceStringCache.GetString(-1250851037);
 			EntityId? num = run.Item.wvy;
-			// The id is read with Value, so an item without an id throws here instead of updating
-			// the panel.
-			_clashPanel.vvc(num.Value, customTitleKey);
+			// The panel is updated only when the item has an id.
+			if (num.HasValue)
+			{
+				_clashPanel.vvc(num.Value, customTitleKey);
+			}
 		}
 		base.UpdateReportPane(run);
 	}
