@@ -159,7 +159,7 @@ internal sealed class ApiClient
         NameValueCollection form = body as NameValueCollection;
         if (form != null) {
             contentType = ResourceStringCache.GetString(-1250838989);
-            string content = form.ToString();
+            string content = string.Join("&", form.AllKeys.SelectMany(k => (form.GetValues(k) ?? new string[0]).Select(v => WebUtility.UrlEncode(k) + "=" + WebUtility.UrlEncode(v))));
             // An empty form is rejected here instead of being sent as a body with no fields.
             if (content == ResourceStringCache.GetString(-1250838933)) {
                 throw new ArgumentException(ResourceStringCache.GetString(-1250838896), ResourceStringCache.GetString(-1250838868));
@@ -194,6 +194,7 @@ internal sealed class ApiClient
         public string ReadContent() {
             // 204 No Content yields null rather than an empty string.
             if (response.StatusCode == HttpStatusCode.NoContent) {
+                response.Close();
                 return null;
             }
             string content = null;
