@@ -84,7 +84,7 @@ internal static class AcousticMetrics
 			return 1.0;
 		}
 		List<int> sizes = nodes.Select((PointCloudNode node) => 1 + TreeAggregates.dbr(new List<PointCloudNode> { node }, (PointCloudNode child) => child.Children())).ToList();
-		double average = sizes.Sum() / sizes.Count;
+		double average = (double)sizes.Sum() / sizes.Count;
 		double largest = sizes.Max();
 		// The ratio of average size to largest size is never above 1.
 		return average / largest;
