@@ -112,7 +112,7 @@ internal sealed partial class ModelArchive
             if (node.Attributes["meshoffset"] != null)
             {
                 var center = Vector3F.Parse(ArchiveHelper.GetAttribute(node, "meshoffset"));
-                var radius = float.Parse(ArchiveHelper.GetAttribute(node, "meshradius"));
+                var radius = float.Parse(ArchiveHelper.GetAttribute(node, "meshradius"), Culture.Invariant);
                 bounds = new BoundingSphere { Center = center, Radius = radius };
             }
         }
@@ -261,9 +261,10 @@ internal sealed partial class ModelArchive
             {
                 for (int i = 0; i < positions.Length; ++i)
                 {
+                    result[i] = positions[i] * bounds.Value.Radius + bounds.Value.Center;
                     if (mirrored)
-                        result[i] = new Vector3F(scaleSign.X * positions[i].X, scaleSign.Y * positions[i].Y, scaleSign.Z * positions[i].Z);
-                    result[i] = transform.Transform(positions[i] * bounds.Value.Radius + bounds.Value.Center);
+                        result[i] = new Vector3F(scaleSign.X * result[i].X, scaleSign.Y * result[i].Y, scaleSign.Z * result[i].Z);
+                    result[i] = transform.Transform(result[i]);
                 }
             }
         }
@@ -273,7 +274,7 @@ internal sealed partial class ModelArchive
             {
                 if (mirrored)
                     result[i] = new Vector3F(scaleSign.X * positions[i].X, scaleSign.Y * positions[i].Y, scaleSign.Z * positions[i].Z);
-                result[i] = transform.Transform(positions[i]);
+                result[i] = transform.Transform(mirrored ? result[i] : positions[i]);
             }
         }
         return result;
@@ -687,7 +688,7 @@ internal sealed partial class ModelArchive
         {
             if (ElementType.Contains("10"))
                 return true;
-            return (ElementType.Contains("float4"));
+            return (ElementType.Contains("float4") || ElementType.Contains("half4"));
         }
         private void CheckRange(System.IO.BinaryReader reader)
         {
