@@ -89,7 +89,12 @@ internal sealed class ModelInstance
 		int[] ints = buffer.IntView;
 		while (read > 0)
 		{
-			read = input.Read(buffer.ByteView, 0, buffer.ByteView.Length);
+			read = 0;
+			int got;
+			while (read < buffer.ByteView.Length && (got = input.Read(buffer.ByteView, read, buffer.ByteView.Length - read)) > 0)
+			{
+				read += got;
+			}
 			if (asShorts)
 			{
 				// Only whole shorts are decoded; if a read ends on an odd byte, that trailing byte
