@@ -186,14 +186,14 @@ internal static class ModelPackager2
 
         // The metadata part is written first because the settings loaded from it name the entries
         // of all other parts.
-        using (FileStream metadataStream = File.OpenWrite(metadataPath))
+        using (FileStream metadataStream = new FileStream(metadataPath, FileMode.Create, FileAccess.Write, FileShare.None))
         {
             extract(sourcePath, metadataStream, ResourceStringCache.GetString(-1250841524));
         }
 
         SettingsDocument settings = SettingsDocument.Load(metadataPath);
 
-        using (FileStream attributeStream = File.OpenWrite(attributePath))
+        using (FileStream attributeStream = new FileStream(attributePath, FileMode.Create, FileAccess.Write, FileShare.None))
         {
             extract(sourcePath, attributeStream, settings.GetShape(ResourceStringCache.GetString(-1250843389)).EntryName);
         }
@@ -204,7 +204,7 @@ internal static class ModelPackager2
         using (MemoryStream secondBodies = ReadLayer(sourcePath, settings, ResourceStringCache.GetString(-1250843341), extract))
         using (MemoryStream otherBodies = ReadLayer(sourcePath, settings, ResourceStringCache.GetString(-1250843321), extract))
         using (MemoryStream tails = ReadLayer(sourcePath, settings, ResourceStringCache.GetString(-1250843285), extract))
-        using (FileStream indexStream = File.OpenWrite(indexPath))
+        using (FileStream indexStream = new FileStream(indexPath, FileMode.Create, FileAccess.Write, FileShare.None))
         {
             ReassembleIndex(indexStream, records, heads, firstBodies, secondBodies, otherBodies, tails, settings.limit);
 
