@@ -928,14 +928,29 @@ public sealed partial class NavisworksExporter
     {
         // The catalogue is written on a pool thread while the caller blocks on the event that
         // WriteMetadata sets at the end.
-        ThreadPool.QueueUserWorkItem(new WaitCallback(this.WriteMetadata), Path.Combine(path, ResourceStringCache.GetString(-1250916040)));
+        metadataWritten.Reset();
+        Exception error = null;
+        ThreadPool.QueueUserWorkItem(new WaitCallback(s =>
+        {
+            try
+            {
+                this.WriteMetadata(s);
+            }
+            catch (Exception e)
+            {
+                error = e;
+                metadataWritten.Set();
+            }
+        }), Path.Combine(path, ResourceStringCache.GetString(-1250916040)));
         metadataWritten.WaitOne();
+        if (error != null)
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
     }
 
     public void WriteMetadata(object state)
     {
         // The event is cleared at the start and set only after the file is saved. If saving
-        // throws, it is never set and the waiting caller stays blocked.
+        // throws, it is not set here; ExportToFolder sets it and passes the error on.
         metadataWritten.Reset();
         XDocument document = new XDocument();
         XElement root = new XElement(ResourceStringCache.GetString(-1250884667));
