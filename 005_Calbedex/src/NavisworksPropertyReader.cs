@@ -56,6 +56,10 @@ internal sealed class NavisworksPropertyReader
 		{
 			return false;
 		}
+		if (vData.DataType == VariantDataType.None)
+		{
+			return false;
+		}
 		return true;
 	}
 
