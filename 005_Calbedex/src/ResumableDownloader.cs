@@ -49,7 +49,7 @@ internal sealed class ResumableDownloader : WebClient
 		{
 			using (Stream inputStream = OpenRead(url))
 			{
-				using (FileStream fileStream = File.OpenWrite(filePath))
+				using (FileStream fileStream = File.Create(filePath))
 				{
 					const int BLOCK_SIZE = 8192;
 					int nBytesToRead = BLOCK_SIZE;
@@ -106,7 +106,8 @@ internal sealed class ResumableDownloader : WebClient
 			int blocksize = 1024 * 1024 * 10;
 			// Each part asks for one 10 MiB range; with offset 10485760 the range is 10485760 to
 			// 20971519.
-			req.AddRange(offset, offset + blocksize - 1); // Setting our range for the request
+			long start = (long)index * blocksize;
+			req.AddRange(start, start + blocksize - 1); // Setting our range for the request
 			using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
 			{
 				// A full-sized 206 response suggests more data follows, so the next part is
@@ -121,7 +122,7 @@ internal sealed class ResumableDownloader : WebClient
 					segments.Add(next);
 					ThreadPool.QueueUserWorkItem(state =>
 					{
-						DownloadPart(url, targetPath, offset + blocksize, index + 1, next, segments);
+						DownloadPart(url, targetPath, unchecked(offset + blocksize), index + 1, next, segments);
 					});
 				}
 				using (Stream inputStream = response.GetResponseStream())
@@ -151,7 +152,12 @@ internal sealed class ResumableDownloader : WebClient
 		{
 			// Only one error is kept; any part failing stops the others' read loops, which check
 			// error.
-			error = exception;
+			WebException webException = exception as WebException;
+			HttpWebResponse errorResponse = webException != null ? webException.Response as HttpWebResponse : null;
+			if (index == 0 || errorResponse == null || errorResponse.StatusCode != HttpStatusCode.RequestedRangeNotSatisfiable)
+			{
+				error = exception;
+			}
 		}
 		finally
 		{
@@ -230,7 +236,7 @@ internal sealed class ResumableDownloader : WebClient
 			}
 			else
 			{
-				using (FileStream fileStream = File.OpenWrite(filePath))
+				using (FileStream fileStream = File.Create(filePath))
 				{
 					// Parts are joined in list order, which matches their byte offsets because
 					// each part appends its successor.
