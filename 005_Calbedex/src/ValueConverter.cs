@@ -51,7 +51,7 @@ internal class ValueConverter : ValueConverterBase
         else if (type == typeof(int?))
         {
             type = typeof(int);
-            value = value == null ? "0" : value;
+            value = value == null ? 0 : value;
         }
         else if (type == typeof(float?) || type == typeof(double?))
         {
