@@ -43,9 +43,9 @@ internal static class ZipExtractor
         header.FileNameLength = BitConverter.ToInt16(buffer, 26);
 
         short extraLength = BitConverter.ToInt16(buffer, 28);
-        // A zero extra-field length is replaced by 4, so the data offset always counts at least 4
-        // extra bytes.
-        header.ExtraFieldLength = extraLength != 0 ? extraLength : 4;
+        // Four bytes are added to the extra-field length, so the data offset always counts 4
+        // bytes beyond the extra field.
+        header.ExtraFieldLength = extraLength + 4;
 
         byte[] nameBytes = new byte[header.FileNameLength];
         stream.Read(nameBytes, 0, header.FileNameLength);
@@ -134,12 +134,13 @@ internal static class ZipExtractor
             }
 
             // Stored entries are copied through ZipArchive by matching on name, not read in place.
-            using (var archive = new ZipArchive(stream, ZipArchiveMode.Read))
+            long storedStart = stream.Position;
+            using (var archive = new ZipArchive(stream, ZipArchiveMode.Read, true))
             using (FileStream output = entryName != null ? File.Create(target) : File.Create(GetEntryPath(target, header.FileName)))
             {
                 foreach (ZipArchiveEntry entry in archive.Entries)
                 {
-                    if (entry.Name == header.FileName)
+                    if (entry.FullName == header.FileName)
                     {
                         using (Stream entryStream = entry.Open())
                         {
@@ -147,12 +148,12 @@ internal static class ZipExtractor
                             entryStream.Read(data, 0, (int)entryStream.Length);
                             output.Write(data, 0, data.Length);
                             output.Flush();
-                            stream.Position += header.UncompressedSize - 4;
                         }
                         break;
                     }
                 }
             }
+            stream.Position = storedStart + header.CompressedSize - 4;
         }
 
         if (header.IsUnixHost)
