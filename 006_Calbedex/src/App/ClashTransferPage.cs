@@ -624,11 +624,15 @@ namespace App
 		private void GoNext()
 		{
 			int selectedIndex = SelectedIndex + 1;
-			// Forward moves skip pages whose SkipPage is set. There is no upper bound: if every
-			// later page skips, the index runs past the end of Pages and throws.
-			while (this.Pages[selectedIndex].SkipPage)
+			// Forward moves skip pages whose SkipPage is set. The index never runs past the end
+			// of Pages: if no later page remains, the wizard stays on the current page.
+			while (selectedIndex < this.Pages.Length && this.Pages[selectedIndex].SkipPage)
 			{
 				selectedIndex++;
+			}
+			if (selectedIndex >= this.Pages.Length)
+			{
+				return;
 			}
 			// Setting the index raises UpdateVisibility, then stateChanged, then OnStateChanged,
 			// then refreshed. Refreshed therefore fires before nextRequested below, and both fire
