@@ -124,7 +124,7 @@ namespace App
 		public void NavigateToPath(EntityId id, string baseAddress, string suffix)
 		{
 			string idText = id.ToString();
-			// Parts are joined with a single space, so "a", "b" and an empty suffix give "a b "
+			// Parts are joined with slashes, so "a", "b" and an empty suffix give "a/b/"
 			// before Uri parsing.
 			string text = JoinUrlParts(new string[3]
 			{
@@ -137,7 +137,7 @@ namespace App
 
 		private string JoinUrlParts(string[] parts)
 		{
-			string separator = " ";
+			string separator = "/";
 			return string.Join(separator, parts);
 		}
 
