@@ -181,7 +181,7 @@ namespace App
 		{
 			StringSourceSetter setter = new StringSourceSetter();
 			setter.Owner = this;
-			// The order is first, third, second, joined by spaces, so "a", "b", "c" give "a c b".
+			// The order is first, third, second, joined by slashes, so "a", "b", "c" give "a/c/b".
 			setter.Path = JoinUrlParts(new string[3]
 			{
 				first,
@@ -197,7 +197,7 @@ namespace App
 
 		protected string JoinUrlParts(string[] parts)
 		{
-			string separator = " ";
+			string separator = "/";
 			return string.Join(separator, parts);
 		}
 
