@@ -54,6 +54,8 @@ namespace App
             private EventHandler readyHandler;
             private PropertyChangedEventHandler propertyChanged;
             private ExportSettings exportSettings;
+            private int captureGroupLoad;
+            private readonly object captureGroupLock = new object();
             /// <summary>
             /// The operation is created while the model is being constructed, so it captures that
             /// thread's synchronization context. Posts made through it run on that context.
@@ -515,6 +517,8 @@ namespace App
             {
                 ViewCaptureGroup[] groups;
 
+                var load = Interlocked.Increment(ref captureGroupLoad);
+
                 // This only runs for a real site. Prompt and message items load no groups.
                 if (!(SelectedSite is ViewSite)) return;
 
@@ -553,13 +557,19 @@ namespace App
                     items.AddRange(groups);
                 }
 
-                SelectedCaptureGroup = items[0];
+                lock (captureGroupLock)
+                {
+                    // Only the most recently started load may publish its groups.
+                    if (load != Volatile.Read(ref captureGroupLoad)) return;
 
-                // The selection is assigned before the list is published. Both are set from the
-                // worker thread that runs this method.
-                CaptureGroups = items;
+                    SelectedCaptureGroup = items[0];
 
-                CaptureGroupsEnabled = true;
+                    // The selection is assigned before the list is published. Both are set from the
+                    // worker thread that runs this method.
+                    CaptureGroups = items;
+
+                    CaptureGroupsEnabled = true;
+                }
             }
 
             /// <summary>
