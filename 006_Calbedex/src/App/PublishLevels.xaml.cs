@@ -104,11 +104,15 @@ namespace App
                     ModelItem item = var_items.FirstOrDefault(i => grids.Contains(Path.GetFileNameWithoutExtension(i.DisplayName)));
                     filename = Path.GetFileNameWithoutExtension(item.DisplayName);
                     // When there is no direct file match, the linked model is looked up through
-                    // the item's ancestors. Each pass overwrites the last, so only the outermost
-                    // ancestor's lookup result is kept, and that result may be null.
+                    // the item's ancestors. The first ancestor with a matching linked model is
+                    // kept, and the result is null when no ancestor matches.
                     foreach (ModelItem model in item.Ancestors)
                     {
                         linkedModel = GetOptions().LinkedModels.FirstOrDefault(m => m.FileName == model.DisplayName);
+                        if (linkedModel != null)
+                        {
+                            break;
+                        }
                     }
                 }
                 // Grid systems that resolve to no linked model produce no rows.
@@ -290,9 +294,9 @@ namespace App
 
         private void GridCellCheckboxClick(object sender, RoutedEventArgs e)
         {
-            // The enabled state is recomputed off the UI thread after each check or uncheck. The
+            // The enabled state is recomputed on the UI thread after each check or uncheck. The
             // sender's row is passed only so that the null test in UpdateLevelEnabledState passes.
-            ThreadPool.QueueUserWorkItem(((LevelImportViewModel)DataContext).UpdateLevelEnabledState, ((System.Windows.Controls.CheckBox)sender).DataContext);
+            ((LevelImportViewModel)DataContext).UpdateLevelEnabledState(((System.Windows.Controls.CheckBox)sender).DataContext);
         }
 
         private ModelItemCollection FindModelItems()
@@ -418,8 +422,16 @@ namespace App
             {
                 NextEnabled = false;
                 ViewLevel[] viewLevels = new ViewLevel[0];
-                LevelMapping mapping = Options.GetClient().GetLevelMapping(Options.ProjectId, default(int?));
-                if (mapping.Levels != null)
+                LevelMapping mapping = null;
+                try
+                {
+                    mapping = Options.GetClient().GetLevelMapping(Options.ProjectId, default(int?));
+                }
+                catch (Exception)
+                {
+                    mapping = null;
+                }
+                if (mapping != null && mapping.Levels != null)
                 {
                     if (mapping.Levels.Count > 0)
                     {
