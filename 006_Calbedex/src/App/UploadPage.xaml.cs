@@ -988,9 +988,16 @@ namespace App
                 {
                     viewBuildingModels = null;
                 }
-                // Unlike dlh above, this call is not wrapped in try, so a failure here propagates
-                // out of the pool-thread work item.
-                ExportOptions.epm = service.dlo(selectedBuilding.BuildingID, null).LevelsAllowed;
+                // If the building settings cannot be read, nothing below runs and no match list is
+                // filled.
+                try
+                {
+                    ExportOptions.epm = service.dlo(selectedBuilding.BuildingID, null).LevelsAllowed;
+                }
+                catch
+                {
+                    return;
+                }
                 foreach (ModelMatch modelMatch in ModelMatches)
                 {
                     List<object> items = new List<object>();
