@@ -359,6 +359,10 @@ namespace App
 			foreach (BoxCADColumn column in GetViewModel().Columns)
 			{
 				DataGridColumn propertyColumn = CreatePropertyColumn(column);
+				if (propertyColumn == null)
+				{
+					continue;
+				}
 				fileGrid.Columns.Add(propertyColumn);
 				dynamicColumns.Add(propertyColumn);
 			}
@@ -1075,6 +1079,7 @@ namespace App
 						string projectFileName = System.IO.Path.GetFileNameWithoutExtension(current.eqd);
 						// A zero eqg is sent as null, so zero means no value here.
 						BoxCADUploadData boxCADUploadData = Service.lra(drawingNames, Options.epc, projectFileName, (current.eqg != 0) ? new int?(current.eqg) : null, Options.eoz);
+						dictionary = drawingNames.ToDictionary(pair => pair.Key, pair => pair.Value);
 						Folders = boxCADUploadData.Folders;
 						Columns = boxCADUploadData.Columns;
 						foreach (BoxCADFile boxFile in boxCADUploadData.Files)
