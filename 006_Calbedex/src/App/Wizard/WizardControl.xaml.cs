@@ -152,7 +152,9 @@ public sealed partial class WizardControl : global::System.Windows.Controls.User
 
     public void SetState(global::App.Wizard.WizardControl.WizardState value)
     {
+        this.GetState()?.RemoveRefreshed(this.OnStateRefreshed);
         this.DataContext = value;
+        value?.AddRefreshed(this.OnStateRefreshed);
     }
 
     /// <summary>
@@ -179,10 +181,12 @@ public sealed partial class WizardControl : global::System.Windows.Controls.User
     private void Advance()
     {
         var nextPage = this.SelectedIndex + 1;
-        // Pages whose SkipPage is true are passed over, so from index 0 with page 1 skipping, the
-        // next page is 2.
-        while (this.pages[nextPage].SkipPage)
+        // Pages whose SkipPage is true are passed over. When no later page remains, as on the last
+        // page or from index 0 with page 1 skipping, the wizard stays on the current page.
+        while (nextPage < this.pages.Length && this.pages[nextPage].SkipPage)
             nextPage++;
+        if (nextPage >= this.pages.Length)
+            return;
         this.SelectedIndex = nextPage;
         // Subscribers see the new SelectedIndex, because it is set before this event and before
         // the page's own change action runs.
@@ -198,7 +202,7 @@ public sealed partial class WizardControl : global::System.Windows.Controls.User
         this.refreshed?.Invoke(default, default);
     }
 
-    public global::System.Boolean ExportEnabled { get => this.pages[this.SelectedIndex] is global::App.Wizard.ExportPage; }
+    public global::System.Boolean ExportEnabled { get => this.SelectedIndex >= 0 && this.pages[this.SelectedIndex] is global::App.Wizard.ExportPage; }
 
     public global::System.Boolean CancelEnabled { get => true; }
 
