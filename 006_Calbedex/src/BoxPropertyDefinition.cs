@@ -160,9 +160,9 @@ internal sealed class BoxPropertyDefinition : PropertyDefinitionBase
                 default: Logger.GetInstance().Log(string.Format(StringTable.Get(-1973999074), Property.PropertyType), null, false, true); break;
                 // A value that is not a string is stored as null.
                 case PropertyTypeEnum.Text: instance.TextValue = value as string; break;
-                // A value that is not a DateTime makes Value throw; the catch below logs it.
-                // TextValue holds the long date form.
-                case PropertyTypeEnum.Date: instance.DateTimeValue = value as DateTime?; instance.TextValue = instance.DateTimeValue.Value.ToLongDateString(); break;
+                // A string is parsed as a date; any other value that is not a DateTime makes Value
+                // throw and the catch below logs it. TextValue holds the long date form.
+                case PropertyTypeEnum.Date: DateTime? date = value is string s ? DateTime.Parse(s) : value as DateTime?; instance.TextValue = date.Value.ToLongDateString(); instance.DateTimeValue = date; break;
                 case PropertyTypeEnum.Enum:
                     string key = value as string;
                     // Find returns null for an unknown key, so the next line throws and the catch
