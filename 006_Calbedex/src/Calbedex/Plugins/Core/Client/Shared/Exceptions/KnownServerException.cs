@@ -25,7 +25,7 @@ namespace Calbedex.Plugins.Core.Client.Shared.Exceptions
             s_changesDuringUploadErrorMsgList = changesDuringUploadErrorMsgList;
             s_uploadInProgressErrorMsgList = new List<string>()
             {
-                "Den seneste m2m-overførsel er endnu ikke blevet gennemført, eller FTP tjekkeren kører muligvis ikke."
+                Regex.Replace("Den seneste m2m-overførsel er endnu ikke blevet gennemført, eller FTP tjekkeren kører muligvis ikke.", RegexPattern, string.Empty)
             };
         }
 
