@@ -70,7 +70,7 @@ namespace Calbedex.Plugins.Core.Config
             try
             {
                 // create the path if it doesn't exist
-                var outputDirectory = Path.GetDirectoryName(outputPath);
+                var outputDirectory = outputPath;
                 if (!Directory.Exists(outputDirectory))
                 {
                     Directory.CreateDirectory(outputDirectory);
