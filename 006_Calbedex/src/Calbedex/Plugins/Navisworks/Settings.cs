@@ -67,7 +67,7 @@ namespace Calbedex.Plugins.Navisworks
                 Type customSettingsClass = GetSettingsType();
 
                 // Instantiate the default DC3TSettings from a custom derived class if supplied or default class otherwise
-                var scratchSettings = customSettingsClass.GetConstructor(System.Type.EmptyTypes).Invoke(new object[] { }) as Settings;
+                var scratchSettings = customSettingsClass.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null).Invoke(new object[] { }) as Settings;
                 // A user file wins over the installed defaults whenever it exists.
                 var defaultSettingsFile = (File.Exists(CustomFile) ? CustomFile : BaseFile);
 
