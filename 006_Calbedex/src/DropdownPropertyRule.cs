@@ -77,7 +77,7 @@ internal sealed class DropdownPropertyRule : PropertyDefinitionBase
 
     public static string GetSelectedDisplayValue(PluginWeb_File pwFile)
     {
-        return pwFile?.GetPropertyIfExists(EntityId.UPLOAD_FILE_STATUS)?.DropdownValue?.SelectedEntry.DisplayValue;
+        return pwFile?.GetPropertyIfExists(EntityId.UPLOAD_FILE_STATUS)?.DropdownValue?.SelectedEntry?.DisplayValue;
     }
 
     public static string GetSelectedId(PluginWeb_File pwFile)
