@@ -37,8 +37,8 @@ internal sealed class ExportQuota
         }
 
         int cpayload = _projectRepository.FindParent(_projectId, substanceRemaining).GetMaxOrgSubstanceCount();
-        // Growth in used storage since construction, added on every call.
-        _cpayload += _maxPayloadCount - cpayload;
+        // Growth in used storage since construction, recomputed on every call.
+        _cpayload = _maxPayloadCount - cpayload;
         _exdata += byteSize;
 
         // Projected usage. Example: base 500, exported 300, growth 100 gives 700.
