@@ -143,8 +143,11 @@ namespace App.Wizard {
 
         private void GoNext() {
             int index = SelectedIndex + 1;
-            while (steps[index].SkipPage) {
+            while (index < steps.Length && steps[index].SkipPage) {
                 index++;
+            }
+            if (index >= steps.Length) {
+                return;
             }
             SelectedIndex = index;
             advanced?.Invoke(null, null);
