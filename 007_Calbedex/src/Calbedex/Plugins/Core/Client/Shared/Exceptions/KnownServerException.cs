@@ -30,7 +30,7 @@ namespace Calbedex.Plugins.Core.Client.Shared.Exceptions
             {
                 "Export failed since item should have been set read only",
                 "Export failed since item should have been set read only it was not",
-                "[BXE-000001/1]  Chain cannot be changed during operation.",
+                "[BXE-/]  Chain cannot be changed during operation.",
                 "Export failed since documents should have been set read only"
             };
 
