@@ -58,7 +58,7 @@ namespace Calbedex.Plugins.Navisworks.Comments
                 model.UpVector = model.UpVector.ConvertForGismospaceCoordinateSystem();
                 // Scales by the inverse of the document length factor, so a factor of 0.001 gives
                 // 1000.
-                model.ViewPoint = model.ViewPoint.Add(1.0 / _viewManager.CSActiveDoc.Units.GetLengthConversionFactor());
+                model.ViewPoint = model.ViewPoint * (1.0 / _viewManager.CSActiveDoc.Units.GetLengthConversionFactor());
 
                 var commentLocationSection = model.CreateGeometrySection();
                 // Throws outside the try, so the outer catch logs it and no progress bar is
