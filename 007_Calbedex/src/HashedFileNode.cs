@@ -50,9 +50,14 @@ internal abstract class HashedFileNode : CommandRecord
         {
             using (FileStream stream = File.OpenRead(pathToFile))
             {
-                md5Hash.ComputeHash(stream);
+                byte[] buffer = new byte[4096];
+                int read;
+                while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    md5Hash.TransformBlock(buffer, 0, read, null, 0);
+                }
                 md5Hash.TransformFinalBlock(s_md5Suffix, 0, s_md5Suffix.Length);
-                return HashFormatter.FormatHex(md5Hash.ComputeHash(stream));
+                return HashFormatter.FormatHex(md5Hash.Hash);
             }
         }
     }
