@@ -121,11 +121,13 @@ namespace NorriRix
                     // file matched directly.
                     Autodesk.Navisworks.Api.ModelItem marker = mar.FirstOrDefault(x => par.Contains(Path.GetFileNameWithoutExtension(x.DisplayName)));
                     sourceFile = Path.GetFileNameWithoutExtension(marker.DisplayName);
-                    // Each ancestor overwrites dwg, so the result comes from the outermost
-                    // ancestor the loop reaches, and it can be null even when a nearer ancestor
-                    // matched.
+                    // The first ancestor that names an export file supplies dwg.
                     foreach (Autodesk.Navisworks.Api.ModelItem parent in marker.Ancestors)
+                    {
                         dwg = ViewModel.Options.Files.FirstOrDefault(x => x.FolderPath == parent.DisplayName);
+                        if (dwg != null)
+                            break;
+                    }
                 }
                 if (dwg != null)
                 {
@@ -290,7 +292,7 @@ namespace NorriRix
 
         private void CheckBox_OnChecked3(object sender, RoutedEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem(ViewModel.DisableLevels, ((CheckBox)sender).DataContext);
+            ViewModel.DisableLevels(((CheckBox)sender).DataContext);
         }
 
         /// <summary>
@@ -383,7 +385,7 @@ namespace NorriRix
             }
 
             /// <summary>
-            /// Runs on a pool thread, queued from every Checked or Unchecked event. It sets
+            /// Runs on the UI thread, called from every Checked or Unchecked event. It sets
             /// IsEnabled, which raises PropertyChanged, but it never changes IsChecked. The
             /// argument only acts as a non-null gate, and the whole list is re-evaluated each time,
             /// which is quadratic in the number of rows.
@@ -438,8 +440,15 @@ namespace NorriRix
             {
                 NextEnabled = false;
                 var levelMapping = new ViewLevel[] { };
-                LevelMapping _levelMapping = Options.GetServer().GetLevelMapping(Options.ProjectId, null);
-                if (_levelMapping.Levels != null)
+                LevelMapping _levelMapping = null;
+                try
+                {
+                    _levelMapping = Options.GetServer().GetLevelMapping(Options.ProjectId, null);
+                }
+                catch (Exception)
+                {
+                }
+                if (_levelMapping != null && _levelMapping.Levels != null)
                     if (_levelMapping.Levels.Count > 0)
                         levelMapping = _levelMapping.Levels.ToArray();
                 // Server levels without an elevation, or with NaN, are dropped, so every later
