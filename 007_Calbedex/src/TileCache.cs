@@ -233,10 +233,11 @@ internal sealed class TileCache : IDisposable
                 try
                 {
                     // Drains both write lists every sleepDelay milliseconds. Setting
-                    // flushRequested leaves this inner loop, and the finally block clears it
-                    // again.
+                    // flushRequested leaves this inner loop after one more drain, and the finally
+                    // block clears it again.
                     while (!flushRequested)
                     {
+                        Thread.Sleep(cacheState.sleepDelay);
                         lock (cacheState)
                         {
                             if (cacheState.primaryWrites != null && cacheState.primaryWrites.Count > 0)
@@ -248,7 +249,7 @@ internal sealed class TileCache : IDisposable
                                 cacheState.primaryWrites.Clear();
                             }
                             // Secondary writes are only applied when a secondary store exists;
-                            // otherwise they stay in the list.
+                            // workers queue none otherwise.
                             if (cacheState.secondaryWrites != null && cacheState.secondaryWrites.Count > 0 && cacheState.secondaryStore != null)
                             {
                                 foreach (Tuple<string, int> entry in cacheState.secondaryWrites)
@@ -258,7 +259,6 @@ internal sealed class TileCache : IDisposable
                                 cacheState.secondaryWrites.Clear();
                             }
                         }
-                        Thread.Sleep(cacheState.sleepDelay);
                     }
                 }
                 catch (Exception)
@@ -335,7 +335,7 @@ internal sealed class TileCache : IDisposable
                                 if (state.loaders.TryRemove(handle, out loader) && !pauseRequested && loader != null)
                                 {
                                     string data = loader();
-                                    if (data != null)
+                                    if (data != null && state.secondaryStore != null)
                                     {
                                         lock (state)
                                         {
@@ -365,6 +365,7 @@ internal sealed class TileCache : IDisposable
                                 }
                                 next = state.requests[state.nextIndex];
                                 state.nextIndex++;
+                                current = next;
                             }
                             if (next == null)
                             {
@@ -379,6 +380,7 @@ internal sealed class TileCache : IDisposable
                                 || (1 < next.GetIndex() && next.GetScreenSize() < 25d)
                                 || next.IsDisposed())
                             {
+                                current = null;
                                 continue;
                             }
                             // current stays set for the whole Load, which is what Pause and
