@@ -350,6 +350,8 @@ internal sealed class BackgroundCache : IDisposable
             Interlocked.Exchange(ref pendingCount, 0);
             for (int index = 0; index < files.Length; index++)
             {
+                if (files[index] == null)
+                    continue;
                 // With interval 500, file 2 saves once elapsed passes 500 + 2*500/2.5 = 900, or
                 // once it passes 0.9*length/1500 from the size term.
                 files[index].Save((elapsed, length) =>
