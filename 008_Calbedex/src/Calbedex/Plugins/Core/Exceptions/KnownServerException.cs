@@ -36,6 +36,9 @@ namespace Calbedex.Plugins.Core.Exceptions
             {
                 "A DRAWING OR THE FOLDER YOU ARE TRYING TO UPLOAD INTO IS CURRENTLY BEING UPLOADED BY A DIFFERENT USER",
             };
+
+            s_ChangesDuringUploadErrorMsgList = s_ChangesDuringUploadErrorMsgList.ConvertAll(m => Regex.Replace(m, regex, ""));
+            s_UploadInProgressErrorMsgList = s_UploadInProgressErrorMsgList.ConvertAll(m => Regex.Replace(m, regex, ""));
         }
 
         /// <summary>
