@@ -347,6 +347,7 @@ internal sealed class RegionPartitioner
         // The extra Capacity entry is the id used for "no site". Its index, siteIds.Count - 1, is
         // what leaves return when no site covers a cell.
         siteIds.Add(Capacity);
+        bounds = new BoundingBox2();
         foreach (Edge item in list)
         {
             bounds.Include(item.Start);
@@ -756,8 +757,8 @@ internal sealed class RegionPartitioner
 
     public Point2 GetCellCenter(int column, int row, int columns, int rows)
     {
-        double x = bounds.Min.X + bounds.Size().X * ((float)column / (float)columns);
-        double y = bounds.Min.Y + bounds.Size().Y * ((float)row / (float)rows);
+        double x = bounds.Min.X + bounds.Size().X * (((float)column + 0.5f) / (float)columns);
+        double y = bounds.Min.Y + bounds.Size().Y * (((float)row + 0.5f) / (float)rows);
         return new Point2(x, y);
     }
 
