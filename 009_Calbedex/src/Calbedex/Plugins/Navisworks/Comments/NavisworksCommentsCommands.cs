@@ -58,10 +58,14 @@ namespace Calbedex.Plugins.Navisworks.Comments
                     // The stored point is in feet, so it is divided by feet-per-unit to return to
                     // document units; e.g. with 0.3048 feet per unit, 10 feet becomes about 32.8
                     // units. GetModel applies the inverse.
+                    var originalUpVector = model.UpVector;
+                    var originalViewPoint = model.ViewPoint;
                     model.UpVector = CameraConversions.ToNavisworksVector(model.UpVector);
                     model.ViewPoint = CameraConversions.ScalePoint(model.ViewPoint, 1d / UnitConversions.GetFeetPerUnit(_viewManager.Document.Units));
 
                     var viewpoint = NavisworksCommentHelpers.ConvertToViewpoint(model);
+                    model.UpVector = originalUpVector;
+                    model.ViewPoint = originalViewPoint;
                     if (viewpoint == null)
                         throw new Exception("Unable to create a viewpoint from the comment location.");
 
