@@ -248,8 +248,9 @@ sealed class DiskCache
 			{
 				try
 				{
+					long length = file.Length;
 					file.Delete();
-					freedBytes += file.Length;
+					freedBytes += length;
 				}
 				catch (Exception)
 				{
@@ -507,6 +508,11 @@ sealed class DiskCache
 					{
 					}
 				}
+			}
+
+			if (this.isDirty)
+			{
+				this.SaveIndex(stream);
 			}
 		};
 
