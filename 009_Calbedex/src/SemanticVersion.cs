@@ -12,6 +12,8 @@ internal sealed class SemanticVersion : IComparable
 
     private int number;
 
+    private int minor;
+
     public SemanticVersion(string version)
     {
         try
@@ -22,9 +24,9 @@ internal sealed class SemanticVersion : IComparable
                 throw new ArgumentException();
             }
 
-            // Parts are concatenated as text before parsing, so "1.10" becomes 110 and "2.0"
-            // becomes 20, making 1.10 greater than 2.0.
-            number = int.Parse(parts[0] + parts[1]);
+            // Parts are parsed separately, so "1.10" orders below "2.0" and above "1.9".
+            number = int.Parse(parts[0]);
+            minor = int.Parse(parts[1]);
             source = version;
         }
         catch
@@ -35,22 +37,22 @@ internal sealed class SemanticVersion : IComparable
 
     public static bool operator <(SemanticVersion left, SemanticVersion right)
     {
-        return left.number < right.number;
+        return Compare(left, right) < 0;
     }
 
     public static bool operator >(SemanticVersion left, SemanticVersion right)
     {
-        return left.number > right.number;
+        return Compare(left, right) > 0;
     }
 
     public static bool operator <=(SemanticVersion left, SemanticVersion right)
     {
-        return left.number <= right.number;
+        return Compare(left, right) <= 0;
     }
 
     public static bool operator >=(SemanticVersion left, SemanticVersion right)
     {
-        return left.number >= right.number;
+        return Compare(left, right) >= 0;
     }
 
     public string GetSource()
@@ -62,7 +64,13 @@ internal sealed class SemanticVersion : IComparable
     {
         SemanticVersion other = obj as SemanticVersion;
         // Other types and null become null here and throw a NullReferenceException.
-        return number.CompareTo(other.number);
+        return Compare(this, other);
+    }
+
+    private static int Compare(SemanticVersion left, SemanticVersion right)
+    {
+        int result = left.number.CompareTo(right.number);
+        return result != 0 ? result : left.minor.CompareTo(right.minor);
     }
 
     /// <summary>
