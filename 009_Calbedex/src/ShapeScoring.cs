@@ -98,9 +98,9 @@ static class ShapeScoring
         List<int> flatNodeCubeSizes = allCubes
             .Select(doc => 1 + TreeExtensions.utn<ResourceKey>(new List<ResourceKey> { doc }, child => child.dkg()))
             .ToList();
-        // Integer division: the sum is truncated before it becomes a double, so 7 / 2 gives 3, not
-        // 3.5.
-        double averageCubesPerCloud = flatNodeCubeSizes.Sum() / flatNodeCubeSizes.Count;
+        // Floating-point division: the sum becomes a double before dividing, so 7 / 2 gives 3.5, not
+        // 3.
+        double averageCubesPerCloud = (double)flatNodeCubeSizes.Sum() / flatNodeCubeSizes.Count;
         double max = flatNodeCubeSizes.Max();
         // Ratio is at most 1, because an average never exceeds the maximum.
         var result = averageCubesPerCloud / max;
