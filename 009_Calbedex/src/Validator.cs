@@ -32,7 +32,7 @@ internal static partial class Validator
 
     public static bool ThrowIfFalse(bool condition, string message)
     {
-        if (condition)
+        if (!condition)
             throw new ValidationException(@"(listed in Annex II)" + message);
 
         return true;
