@@ -225,7 +225,7 @@ namespace a
                 {
                     switch (Path.GetExtension(fileModel.FileName))
                     {
-                        case ".smVkc":
+                        case ".smc":
                             sm++;
                             break;
                         case ".cb":
