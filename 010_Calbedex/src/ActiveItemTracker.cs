@@ -40,8 +40,8 @@ public sealed class ActiveItemTracker
     public double GetAngle()
     {
         Resolve(out double angle, out Vector33 offset);
-        // Returns the Y component of the rotated offset, not the angle produced by Resolve.
-        return offset.Y;
+        // Returns the angle produced by Resolve.
+        return angle;
     }
 
     public string GetName()
