@@ -14,8 +14,8 @@ namespace App.Export
         /// </summary>
         private bool _isClosed;
         /// <summary>
-        /// Net count of hide requests: each hide adds one and each show subtracts one. It can go
-        /// negative when shows outnumber hides.
+        /// Net count of hide requests: each hide adds one and each show subtracts one. It never
+        /// goes below zero, so surplus shows are ignored.
         /// </summary>
         private int _hideRequestStack;
 
@@ -158,9 +158,11 @@ namespace App.Export
         {
             if (visible)
             {
-                // A show is counted even when no hide is outstanding, so after two shows and one
-                // hide the count is -1 and the window stays visible.
-                _hideRequestStack--;
+                // A show only matches an outstanding hide, so the count never drops below zero.
+                if (_hideRequestStack > 0)
+                {
+                    _hideRequestStack--;
+                }
             }
             else
             {
