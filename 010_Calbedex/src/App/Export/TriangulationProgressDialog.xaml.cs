@@ -196,19 +196,20 @@ namespace App.Export
         }
 
         /// <summary>
-        /// Advances to the next page not marked SkipPage. The loop has no upper bound, so calling
-        /// it from the last page, or when all later pages are skipped, indexes past the array and
-        /// throws.
+        /// Advances to the next page not marked SkipPage. When called from the last page, or when
+        /// all later pages are skipped, the index stays on the current page.
         /// </summary>
         private void MoveNext()
         {
             int index;
 
             index = this.SelectedIndex + 1;
-            while(steps[index].SkipPage)
+            while(index < steps.Length && steps[index].SkipPage)
             {
                 index++;
             }
+            if (index >= steps.Length)
+                index = this.SelectedIndex;
             this.SelectedIndex = index;
             // Listeners are told after the index changes, so they see the new step; Validate then
             // runs on that step.
