@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Version of the form "major.minor". Ordering uses only VersionNumber, and versionText is kept for
+/// Version of the form "major.minor". Ordering uses only the numeric major and minor parts, and versionText is kept for
 /// display.
 /// </summary>
 internal sealed class AppVersion : IComparable
@@ -9,6 +9,10 @@ internal sealed class AppVersion : IComparable
 	private string versionText;
 
 	private int VersionNumber;
+
+	private int majorPart;
+
+	private int minorPart;
 
 	public AppVersion(string version)
 	{
@@ -23,6 +27,8 @@ internal sealed class AppVersion : IComparable
 			}
 			// The two parts are joined as text before parsing, e.g. "2.5" gives 25.
 			VersionNumber = int.Parse(array[0] + array[1]);
+			majorPart = int.Parse(array[0]);
+			minorPart = int.Parse(array[1]);
 			versionText = version;
 		}
 		catch
@@ -31,24 +37,30 @@ internal sealed class AppVersion : IComparable
 		}
 	}
 
+	private static int CompareParts(AppVersion x, AppVersion y)
+	{
+		int result = x.majorPart.CompareTo(y.majorPart);
+		return result != 0 ? result : x.minorPart.CompareTo(y.minorPart);
+	}
+
 	public static bool operator <(AppVersion x, AppVersion y)
 	{
-		return x.VersionNumber < y.VersionNumber;
+		return CompareParts(x, y) < 0;
 	}
 
 	public static bool operator >(AppVersion x, AppVersion y)
 	{
-		return x.VersionNumber > y.VersionNumber;
+		return CompareParts(x, y) > 0;
 	}
 
 	public static bool operator <=(AppVersion x, AppVersion y)
 	{
-		return x.VersionNumber <= y.VersionNumber;
+		return CompareParts(x, y) <= 0;
 	}
 
 	public static bool operator >=(AppVersion x, AppVersion y)
 	{
-		return x.VersionNumber >= y.VersionNumber;
+		return CompareParts(x, y) >= 0;
 	}
 
 	public string GetVersionText()
@@ -59,7 +71,7 @@ internal sealed class AppVersion : IComparable
 	public int CompareTo(object obj)
 	{
 		AppVersion version = obj as AppVersion;
-		return VersionNumber.CompareTo(version.VersionNumber);
+		return CompareParts(this, version);
 	}
 
 	/// <summary>
