@@ -107,7 +107,7 @@ internal sealed class ArchiveWriter2 : INativeNodeTable, IDisposable
     /// </summary>
     public void Register(ErrorCode errorCode)
     {
-        if (_fileStream != null)
+        if (!_singleStream && _fileStream != null)
         {
             _fileStream.Dispose();
             _fileStream = null;
