@@ -903,7 +903,7 @@ public sealed partial class Messages
 
         public static implicit operator LocalizedMessage((string Key, List<object> Values) value)
         {
-            return new LocalizedMessage(value.Key, new object[] { value.Values });
+            return new LocalizedMessage(value.Key, value.Values.ToArray());
         }
 
         public string Localize()
