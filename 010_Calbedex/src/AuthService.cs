@@ -126,7 +126,7 @@ internal sealed partial class AuthService
                     // salts, using the bare Hash without the login prefix, before the session salt
                     // is applied.
                     if (authInput.CodeType == UserAuthenticationInputTypeEnum.HashedPassword)
-                        authCode = HashPasswordValue(client, login, authInput.Code).Hash;
+                        authCode = HashPasswordValue(client, login ?? userIdentity.Value, authInput.Code).Hash;
                     var saltedCode = CryptoHelper.SaltString(authCode, sessionSalt);
                     saltedInputs.Add(new UserAuthenticationInput { Code = saltedCode, CodeType = authInput.CodeType });
                 }
