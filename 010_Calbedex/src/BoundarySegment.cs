@@ -73,10 +73,10 @@ internal sealed class BoundarySegment
 		double crossToOther = Point2D.vhx(toOther, otherDirection);
 		double crossDirections = Point2D.vhx(direction, otherDirection);
 		intersection = Point2D.vgv();
-		// A zero cross product means other.Start lies on this segment's line. The result then
+		// A zero cross product with parallel directions means the lines are collinear. The result then
 		// depends only on whether other.Start falls strictly between Start and End on some axis,
 		// and the point reported is Start, not a computed crossing.
-		if (crossToDirection == 0.0)
+		if (crossToDirection == 0.0 && crossDirections == 0.0)
 		{
 			if ((other.Start.X - Start.X < 0.0 != other.Start.X - End.X < 0.0) || (other.Start.Y - Start.Y < 0.0 != other.Start.Y - End.Y < 0.0))
 			{
