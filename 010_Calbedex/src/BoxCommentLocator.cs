@@ -389,7 +389,7 @@ public sealed class BoxCommentLocator
 
             var cross = Vector33.CrossProduct(direction, xAxis);
             var dot = Vector33.DotProduct(direction, xAxis);
-            var num = 1.0 / (1.0 * dot);
+            var num = 1.0 / (1.0 + dot);
             var matrix3D11 = (cross.Y * cross.Z * num) + cross.X;
             var matrix3D12 = (cross.Z * cross.Z * num) + dot;
             var num2 = (cross.X * cross.Z * num) - cross.Y;
