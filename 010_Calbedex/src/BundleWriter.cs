@@ -107,7 +107,7 @@ internal static class BundleWriter
     private static void Reassemble(Stream output, Stream index, Stream headers, Stream bodies0, Stream bodies1, Stream otherBodies, Stream tails, uint limit)
     {
         int recordSize = Marshal.SizeOf<RecordCodec.ItemRecord>();
-        int recordCount = (int)index.Length / recordSize;
+        int recordCount = (int)((index.Length - index.Position) / recordSize);
         RecordCodec.RecordBuffer buffer = new RecordCodec.RecordBuffer();
         buffer.Bytes = new byte[recordSize];
         // Reads one record ahead, because a record's end offset depends on the record that follows
