@@ -227,10 +227,11 @@ internal sealed class CacheStore
             {
                 try
                 {
+                    var fileLength = cachedFile.Length;
                     cachedFile.Delete();
-                    // Length is read after Delete. FileInfo keeps the size it had already cached,
-                    // but a failed deletion adds nothing.
-                    bytesRemoved += cachedFile.Length;
+                    // Length is read before Delete and counted only once the deletion succeeded,
+                    // so a failed deletion adds nothing.
+                    bytesRemoved += fileLength;
                 }
                 catch (Exception) { }
             }
@@ -393,7 +394,7 @@ internal sealed class CacheStore
                     break;
                 }
             }
-            catch
+            catch (IOException)
             {
                 // Just call back until the index file is released.
                 Thread.Sleep(50);
