@@ -180,10 +180,13 @@ public sealed class CadExportPackage : IDisposable
         WriteLinkedModelXml(version, programVersion);
         tempArchivePath = Path.ChangeExtension(Path.Combine(WorkingDirectory, Path.GetRandomFileName()), StringResolver.ResolveString(194165011));
         var storage = new ZipWriter(tempArchivePath, true);
-        // Find returns null when no item has the main file path, and the next line would then
-        // throw; the indexed route checks for this case.
+        // Find returns null when no item has the main file path; the main file is then skipped,
+        // as in the indexed route.
         var main = Items.Find(x => x.FilePath == StringResolver.ResolveString(194165137));
-        storage.skg(Path.Combine(WorkingDirectory, main.FilePath), main.FilePath);
+        if (main != null)
+        {
+            storage.skg(Path.Combine(WorkingDirectory, main.FilePath), main.FilePath);
+        }
         storage.skg(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194165088)), StringResolver.ResolveString(194165088));
         var nestedPath = Path.ChangeExtension(Path.Combine(WorkingDirectory, Path.GetRandomFileName()), StringResolver.ResolveString(194164997));
         var storage2 = new ZipWriter(nestedPath, true);
