@@ -168,8 +168,8 @@ namespace Calbedex.Plugins.Navisworks.ClashDetection
         private bool ValidateSelectClash()
         {
             var document = Autodesk.Navisworks.Api.Application.ActiveDocument;
-            // When no document is active this check is skipped, and the Clash access below then
-            // dereferences null.
+            // When no document is active the load model warning shows as well, before the Clash
+            // access below.
             if (document != null)
             {
                 if (document.Models.Count < 1)
@@ -177,6 +177,11 @@ namespace Calbedex.Plugins.Navisworks.ClashDetection
                     _host.CommandHost.ShowLoadModelWarning();
                     return false;
                 }
+            }
+            else
+            {
+                _host.CommandHost.ShowLoadModelWarning();
+                return false;
             }
 
             var clashTests = ClashTestExtensions.GetClashTests((document.Clash as DocumentClash).TestsData);
