@@ -43,7 +43,7 @@ internal sealed class ChunkedDownloader : WebClient
         try
         {
             using (Stream inStream = OpenRead(url))
-            using (FileStream outStream = File.OpenWrite(filePath))
+            using (FileStream outStream = File.Create(filePath))
             {
                 int bufferSize = 8192;
                 int bytesRead = bufferSize;
@@ -81,10 +81,10 @@ internal sealed class ChunkedDownloader : WebClient
     }
     
     /// <summary>
-    /// Downloads one 10485760-byte range into filePath.NNNN. If the range came back full, the next
-    /// range is queued first.
+    /// Downloads one 10485760-byte range into NAME.NNNN in the folder filePath.dx_download. If the
+    /// range came back full, the next range is queued first.
     /// </summary>
-    private void DownloadSection(string url, string filePath, int start, int index, Part part, List<Part> parts)
+    private void DownloadSection(string url, string filePath, long start, int index, Part part, List<Part> parts)
     {
         try
         {
@@ -121,7 +121,7 @@ internal sealed class ChunkedDownloader : WebClient
                 // Begin downloading on the current thread
                 using (Stream stream = response.GetResponseStream())
                 {
-                    part.FilePath = filePath + "." + index.ToString("0000");
+                    part.FilePath = Path.Combine(filePath + ".dx_download", Path.GetFileName(filePath) + "." + index.ToString("0000"));
                     
                     using (FileStream fileStream = File.OpenWrite(part.FilePath))
                     {
@@ -224,7 +224,7 @@ internal sealed class ChunkedDownloader : WebClient
             }
 
             // Concatenate downloaded parts
-            using (FileStream dowloadedDataStream = File.OpenWrite(filePath))
+            using (FileStream dowloadedDataStream = File.Create(filePath))
             {
                 // Parts are joined in download order, and each is deleted after it is copied.
                 foreach (var part in list)
