@@ -281,7 +281,10 @@ internal sealed class ClashDetectionPlugin : CommentsPluginBase
 			EntityId? folderId = e.Target.FolderId;
 			// Reloads the pane for the folder of the activation target, but only once the pane has
 			// been created.
-			_navisworksPlugin.Load(folderId.Value, paneUrl, null);
+			if (folderId.HasValue)
+			{
+				_navisworksPlugin.Load(folderId.Value, paneUrl, null);
+			}
 		}
 
 		base.OnActivated(e);
