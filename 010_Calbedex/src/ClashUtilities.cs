@@ -48,7 +48,7 @@ public sealed class ClashUtilities
             result = new ModelItemCollection();
             // A disposed result yields an empty collection instead of throwing, so callers build a
             // location without peeling elements.
-            Logger.LogFatal($"'{selectedResult.DisplayName}' CLASH '{selectedResult.Guid}' is not in the clash result group, has been deleted you cannot use the clash.", null);
+            Logger.LogFatal("CLASH is not in the clash result group, has been deleted you cannot use the clash.", null);
         }
         return result;
     }
@@ -144,10 +144,9 @@ public sealed class ClashUtilities
     private static (ModelItemCollection Items1, ModelItemCollection Items2) GetMostRelevantItems(
         ClashResultGroup group, ClashTest details)
     {
-        // This assumes the group has at least two results; a group with fewer makes the indexer
-        // throw.
+        // A group with a single result uses that result for both sides.
         var result1 = (ClashResult)group.Children[0];
-        var result2 = (ClashResult)group.Children[1];
+        var result2 = group.Children.Count > 1 ? (ClashResult)group.Children[1] : result1;
 
         var items1 = NavisworksUtils.GetClashItems(result1, details.MergeComposites);
         var items2 = NavisworksUtils.GetClashItems(result2, details.MergeComposites);
