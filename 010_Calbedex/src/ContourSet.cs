@@ -108,7 +108,7 @@ internal sealed class ContourSet
 
                         for (int loopB = 0; loopB < contours[b].Loops.Count; loopB++)
                         {
-                            if (!GeometryOps.ivb(contours[a].Loops[loopA]))
+                            if (!GeometryOps.ivb(contours[b].Loops[loopB]))
                                 continue;
 
                             TokenList pointsB = contours[b].Loops[loopB];
