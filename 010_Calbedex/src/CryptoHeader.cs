@@ -457,7 +457,7 @@ internal sealed class CryptoHeader : IStreamCopier, IByteSink
 		{
 			dictionarySize += (uint)(properties[1 + i] << i * 8);
 		}
-		SetDictionarySize(dictionarySize * 2);
+		SetDictionarySize(dictionarySize);
 		SetLiteralProperties(lp, lc);
 		SetPosBitsProperties(pb);
 	}
