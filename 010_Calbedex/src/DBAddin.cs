@@ -231,10 +231,10 @@ internal sealed class CompositeNode : SegmentBase
     internal static CompositeNode FromXml(XElement element, int indent)
     {
         List<SegmentBase> list = new List<SegmentBase>();
-        // Descendants() walks every nested level, not only direct children, so a grandchild
-        // element is read both on its own and inside its parent's result. Elements that
+        // Elements() walks only direct children, so a grandchild element is read only inside
+        // its parent's result. Elements that
         // Deserialize turns into null are dropped.
-        IEnumerable<XElement> enumerable = element.Descendants().ToList();
+        IEnumerable<XElement> enumerable = element.Elements().ToList();
         foreach (XElement item in enumerable)
         {
             SegmentBase node = SegmentBase.Deserialize(item, indent);
