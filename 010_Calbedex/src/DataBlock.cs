@@ -254,10 +254,10 @@ internal sealed class DataBlock
         }
         else if (type == "ui16" || type == "ui16;")
         {
-            // Signed 16-bit reads sign-extend, so values above 32767 come out negative.
-            // ReadUInt32Values reads these unsigned.
+            // Unsigned 16-bit reads, so values above 32767 stay positive, as in
+            // ReadUInt32Values.
             for (var i = 0; i < size; i++)
-                arr[i] = reader.ReadInt16();
+                arr[i] = reader.ReadUInt16();
         }
         else
         {
