@@ -155,7 +155,7 @@ internal sealed class DdsReader
 		}
 		else if (isRGB && (isRgbOrder | isBgrOrder))
 		{
-			pixelFormat = (hasAlphaPixels ? PixelFormat.Rgba32 : PixelFormat.Rgb24);
+			pixelFormat = (hasAlphaPixels ? PixelFormat.Rgba32 : (context.Header.Version.VersionField4 == 32 ? PixelFormat.Rgbx32 : PixelFormat.Rgb24));
 		}
 		else if (!isRGB && isAlpha != isLuminance)
 		{
