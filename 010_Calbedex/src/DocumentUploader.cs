@@ -29,7 +29,7 @@ internal sealed class DocumentUploader
         AccessLevel accessLevel = _context.wob.wvl;
         BlobWriter writer = new BlobWriter(accessLevel.GetHelpUrl(), new TimeSpan?(TimeSpan.FromMinutes(20.0)));
         int nameIndex = 0;
-        for (int i = 0; i < agents.Count; ++i)
+        for (int i = 0; i < packages.Count; ++i)
         {
             Agent agent = agents[i];
             CadExportPackage package = packages[i];
