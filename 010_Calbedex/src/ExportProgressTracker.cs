@@ -45,9 +45,9 @@ internal sealed class ExportProgressTracker
             return ExportResult.CreateWithError(ExportStatus.FAILED, Messages.CompositeFromParams(new Messages.IMessage[] { Messages.Message194145559, Messages.CreateWithFormattedInt(binaryLength), Messages.Message194145482 }), false, string.Empty);
         }
         int index = pipeReader.GetExportHandle(pipeOffset, currentStreamPosition).GetIndex();
-        // The gap between the start index and the current one is added on every call, so it
-        // accumulates across calls rather than being set.
-        totalReadInMemory += initialPos - index;
+        // The gap between the start index and the current one is set on every call, so it
+        // reflects the current position rather than accumulating across calls.
+        totalReadInMemory = initialPos - index;
         totalPipeRead += binaryLength;
         // Estimated occupancy: start position plus everything sent minus what has been taken out.
         int actual = initialPos + totalPipeRead - totalReadInMemory;
