@@ -178,11 +178,13 @@ internal sealed class ZipPackageReader
 			{
 				byte[] array = new byte[num];
 				int num2 = 0;
-				// Unlike ReadDataBlocks this loop has no end-of-stream check, so it only ends once
-				// the full declared length has been read.
-				while (num2 < num)
+				int read = int.MaxValue;
+				// Like ReadDataBlocks this loop stops early if the stream ends before the declared
+				// length, leaving the rest of the buffer zeroed.
+				while (num2 < num && read != 0)
 				{
-					num2 += stream.Read(array, num2, num - num2);
+					read = stream.Read(array, num2, num - num2);
+					num2 += read;
 				}
 				bool flag = dataBlockXml.Attribute(XName.Get(StringResolver.ResolveString(194123427))) != null;
 				bool flag2 = dataBlockXml.Attribute(XName.Get(StringResolver.ResolveString(194123344))) != null;
