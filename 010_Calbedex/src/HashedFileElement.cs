@@ -47,9 +47,14 @@ internal abstract class HashedFileElement : IElementNode
 		{
 			using (FileStream fileStream = File.OpenRead(path))
 			{
-				mD.ComputeHash(fileStream);
+				byte[] buffer = new byte[4096];
+				int read;
+				while ((read = fileStream.Read(buffer, 0, buffer.Length)) > 0)
+				{
+					mD.TransformBlock(buffer, 0, read, null, 0);
+				}
 				mD.TransformFinalBlock(hashPadding, 0, hashPadding.Length);
-				return HashHelper2.BytesToHex(mD.ComputeHash(fileStream));
+				return HashHelper2.BytesToHex(mD.Hash);
 			}
 		}
 	}
