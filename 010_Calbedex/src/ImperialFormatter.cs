@@ -61,9 +61,9 @@ internal sealed class ImperialFormatter
         {
             return FormatImperial(first) + StringResolver.ResolveString(194129394) + FormatImperial(second);
         }
-        // The values are divided by the km-to-mile factor without first dividing by 1000.
-        return Math.Round(KilometresToMiles(first)).ToString(format) + StringResolver.ResolveString(194129394)
-            + Math.Round(KilometresToMiles(second)).ToString(format) + StringResolver.ResolveString(194203047);
+        // The values are divided by 1000 before the km-to-mile factor is applied.
+        return Math.Round(KilometresToMiles(first / 1000d)).ToString(format) + StringResolver.ResolveString(194129394)
+            + Math.Round(KilometresToMiles(second / 1000d)).ToString(format) + StringResolver.ResolveString(194203047);
     }
 
     public static string FormatImperial(double metres)
@@ -97,7 +97,7 @@ internal sealed class ImperialFormatter
         {
             return FormatFeetInches(value);
         }
-        return Math.Round(KilometresToMiles(value)).ToString(format) + StringResolver.ResolveString(194203047);
+        return Math.Round(KilometresToMiles(value / 1000d)).ToString(format) + StringResolver.ResolveString(194203047);
     }
 
     /// <summary>
