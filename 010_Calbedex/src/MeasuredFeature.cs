@@ -62,8 +62,8 @@ internal sealed class MeasuredFeature
 
     private static double ParseScaleFactor(string text)
     {
-        // A "UN(FT)" or "UN(MM)" tag wins over everything else. Both return a foot-sized factor,
-        // and the MM value is the survey-foot factor, not 0.001.
+        // A "UN(FT)" or "UN(MM)" tag wins over everything else. FT returns a foot-sized factor,
+        // and MM returns the millimetre factor 0.001.
         Match match = Regex.Match(text, "UN\\((FT|MM)\\)");
         if (match.Success)
         {
@@ -74,7 +74,7 @@ internal sealed class MeasuredFeature
             }
             if (unit == "MM")
             {
-                return 0.3048006096012192;
+                return 0.001;
             }
         }
         // Otherwise the first parenthesised text after "ID:" is parsed as a number using the

@@ -141,7 +141,7 @@ public class MeshGeometryTests
 
     [Theory]
     [InlineData("A UN(FT) ID: x (2.5)", 0.3048)]
-    [InlineData("UN(MM)", 0.3048006096012192)]
+    [InlineData("UN(MM)", 0.001)]
     [InlineData("ID: x (2.5)", 2.5)]
     [InlineData("plain", 1.0)]
     public void FeatureScaleComesFromTheLengthText(string lengthText, double scale)
