@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 #pragma warning disable 1591
 
 /// <summary>
@@ -188,6 +189,7 @@ internal sealed class MeshUtils
         // Faces whose normals lie within maxAngle of this face are averaged. For example, 30
         // degrees gives a threshold of about 0.866.
         var cosThreshold = (float)Math.Cos(maxAngle / 180d * Math.PI);
+        var pending = new CountdownEvent(1);
 
         // Work is split into blocks of 20000 positions. Each block writes only its own range of
         // smoothed and only reads the shared tables.
@@ -230,11 +232,16 @@ internal sealed class MeshUtils
             if (end == positions.Length)
                 action.Invoke();
             else
-                scheduler.QueueWorkItem(_ => { action.Invoke(); });
+            {
+                pending.AddCount();
+                scheduler.QueueWorkItem(_ => { try { action.Invoke(); } finally { pending.Signal(); } });
+            }
         }
 
-        // Waits only on a scheduler created here. With a scheduler passed in, queued blocks may
-        // still be running when the array is returned.
+        // Waits for every queued block, whichever scheduler ran it, before the array is returned.
+        pending.Signal();
+        pending.Wait();
+        pending.Dispose();
         if (ownsScheduler)
         {
             scheduler.WaitAll(0);
