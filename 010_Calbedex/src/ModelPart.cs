@@ -84,7 +84,11 @@ internal sealed class ModelPart
         int[] ints = buffer.Ints;
         while (read > 0)
         {
-            read = input.Read(buffer.Bytes, 0, buffer.Bytes.Length);
+            read = 0;
+            for (int n = 1; n > 0 && read < buffer.Bytes.Length; read += n)
+            {
+                n = input.Read(buffer.Bytes, read, buffer.Bytes.Length - read);
+            }
             if (asShorts)
             {
                 for (int count = read / 2, i = 0; i < count; i++)
