@@ -137,14 +137,16 @@ public sealed class NavisworksExporter : IPluginDataProvider
 
             // Get a list of all the internal model items
             var internalModelItems = searchRevitLevels.FindAll(navisworksDocument, false);
-            // The level item must carry the same category and property as its descendants,
-            // otherwise the name lookup below fails on it.
+            // The level item may lack the category or property of its descendants; such an item
+            // contributes no name below.
             internalModelItems.Add(revitLevel); // FindAll() does not find the starting point
 
             // NOTE: the names are stored without extension
             List<string> allNavisworksGridSystemNames = internalModelItems
-                                                            .Select(x => x.PropertyCategories.FindCategoryByName(StringResolver.ResolveString(194197220)).Properties)
-                                                            .Select(x => Path.GetFileNameWithoutExtension(x.FindPropertyByName(StringResolver.ResolveString(194198640)).Value.ToString())).ToList();
+                                                            .Select(x => x.PropertyCategories.FindCategoryByName(StringResolver.ResolveString(194197220))?.Properties)
+                                                            .Select(x => x?.FindPropertyByName(StringResolver.ResolveString(194198640)))
+                                                            .Where(p => p != null)
+                                                            .Select(p => Path.GetFileNameWithoutExtension(p.Value.ToString())).ToList();
 
             // Grid systems match on their display name as is or with its extension removed, since
             // the collected names never carry an extension.
