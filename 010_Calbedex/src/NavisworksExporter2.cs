@@ -224,6 +224,7 @@ public sealed partial class NavisworksExporter2
 
             // Per-file status. It is reset to SUCCESS before each file is uploaded.
             ExportStatus dxf = ExportStatus.SUCCESS;
+            bool anyUploaded = false;
 
             {
                 // The same manifest element is reused for every file's CompleteUpload call.
@@ -368,9 +369,9 @@ public sealed partial class NavisworksExporter2
                             {
                                 // Status rule: the first failure sets FAILED. A success after any
                                 // failure turns it into SOMEFAILED. A failure that follows earlier
-                                // successes leaves SUCCESS in place.
+                                // successes sets SOMEFAILED.
                                 if (overallStatus == ExportStatus.SUCCESS)
-                                    overallStatus = ExportStatus.FAILED;
+                                    overallStatus = anyUploaded ? ExportStatus.SOMEFAILED : ExportStatus.FAILED;
 
                                 Logger.LogFatal(StringResolver.ResolveString(194196600), null);
                                 view.AddStatus(StringResolver.ResolveString(194196504) + f.ProjectName, true);
@@ -378,6 +379,7 @@ public sealed partial class NavisworksExporter2
                             }
                             else
                             {
+                                anyUploaded = true;
                                 if (overallStatus == ExportStatus.FAILED)
                                     overallStatus = ExportStatus.SOMEFAILED;
 
