@@ -242,6 +242,10 @@ public sealed partial class NavisworksSceneExporter
                                 batch.faceGroups.Add(builder.Vertices.Count, new MeshPart(builder));
                                 builder = new PrimitiveMeshBuilder();
                                 builder.PrimitiveKind = this.displayUnit;
+                                builder.IsTessellated = geometry.IsSolid;
+                                builder.SearchRadius = spacing / scale;
+                                builder.CellSize = 1.0 / (spacing / scale);
+                                builder.UnitScale = scale;
                             }
                         }
                         Transform3D transform = item.Geometry.ActiveTransform;
