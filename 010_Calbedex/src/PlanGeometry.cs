@@ -264,9 +264,9 @@ internal sealed class PlanGeometry
                 range.CellMaxJ = column;
             }
         }
-        // The column bound uses FirstIndex and the row bound below uses LastIndex, the reverse of
+        // The column bound uses LastIndex and the row bound below uses FirstIndex, matching
         // the search ranges above.
-        if (column < section.FirstIndex - 1)
+        if (column < section.LastIndex - 1)
         {
             neighbour = PlanGeometry.GetCorner(section, row, column + 1, useSecondary);
             if ((current.Position.X >= x && x >= neighbour.Position.X) || (current.Position.X <= x && x <= neighbour.Position.X))
@@ -284,7 +284,7 @@ internal sealed class PlanGeometry
                 range.CellMaxI = row;
             }
         }
-        if (row < section.LastIndex - 1)
+        if (row < section.FirstIndex - 1)
         {
             neighbour = PlanGeometry.GetCorner(section, row + 1, column, useSecondary);
             if ((current.Position.Y >= y && y >= neighbour.Position.Y) || (current.Position.Y <= y && y <= neighbour.Position.Y))
