@@ -303,14 +303,14 @@ internal sealed class PointCloudSet : IDisposable
                 {
                     continue;
                 }
-                obj.ResetDisposal();
                 double dif = 0;
-                // The estimate is read after ResetDisposal, so it reflects whatever data the node
-                // still holds at that point.
+                // The estimate is read before ResetDisposal, so it reflects the data the node
+                // holds before it is released.
                 obj.Pending.Read(guard =>
                 {
                     dif += EstimateMemory(guard, obj.HasPostLoad(), obj.Flagged);
                 });
+                obj.ResetDisposal();
                 controller.StoreCurrent(obj);
                 offset -= dif;
             }
@@ -396,8 +396,12 @@ internal sealed class PointCloudSet : IDisposable
         messageUpdate(false, StringResolver.ResolveString(194118977), string.Empty);
         // Starts from an inverted infinite box so the first corner added sets both ends.
         BoundingBox2 total2 = new BoundingBox2(new Vector33(double.PositiveInfinity, double.PositiveInfinity, double.PositiveInfinity), new Vector33(double.NegativeInfinity, double.NegativeInfinity, double.NegativeInfinity));
-        // With no offset given, the first loaded extent's global offset becomes the origin. This
-        // throws if no extent was loaded.
+        // With no offset given, the first loaded extent's global offset becomes the origin. No
+        // set is created if no extent was loaded.
+        if (extents.Count == 0)
+        {
+            return null;
+        }
         Vector33 geolocStart = offset == null ? extents.First().GetProcessingData().GlobalOffset.ToDouble3() : offset.Value;
 
         total2.ddt(extents.Aggregate(new List<Vector33>(), (corners, e) =>
