@@ -192,9 +192,9 @@ internal sealed class Polygon
 			}
 		}
 
-		foreach (var _ in GetVertices())
+		foreach (var vertex in GetVertices())
 		{
-			if (other.ContainsPoint(GetVertices()[0]))
+			if (other.ContainsPoint(vertex))
 			{
 				return 0;
 			}
