@@ -212,9 +212,7 @@ internal sealed class PrimitiveMeshBuilder : InwSimplePrimitivesCB
     private ulong GetCellKey(Vector33 position)
     {
         // Negative coordinates wrap under the mask, so their keys can collide with far cells.
-        return ((ulong)(position.X * CellSize) << 40 & 0x0FFFFF0000000000UL) |
-            ((ulong)(position.Y * CellSize) << 20 & 0xFFFFF00000UL) |
-            ((ulong)(position.Z * CellSize) & 0xFFFFFUL);
+        return GetNeighbourKey(position, 0, 0, 0);
     }
 
     private ulong GetNeighbourKey(Vector33 position, short dx, short dy, short dz)
