@@ -30,8 +30,9 @@ internal sealed class PropertyExtractor
 
     private static bool IsDisplayable(VariantData data)
     {
-        // Named constants and points are excluded because FormatValue throws for them, so listed
-        // names stay formattable.
+        // Named constants, points and empty values are excluded because FormatValue throws for them,
+        // so listed names stay formattable.
+        if (data.DataType == VariantDataType.None) return false;
         if (data.IsNamedConstant) return false;
         if (data.IsPoint2D) return false;
         if (data.IsPoint3D) return false;
