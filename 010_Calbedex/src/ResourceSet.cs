@@ -46,8 +46,19 @@ internal sealed class ResourceSet : IDisposable
             {
                 sharedStreams[stream.Key] = stream.Value;
             }
-            // The previous set now shares its layers and streams with this one, so its dispose
-            // must not free them.
+            // The previous set's blocks and rows are not taken over, so they are freed here; it now
+            // shares its layers and streams with this one, so its dispose must not free them.
+            previous.DisposeChildren();
+            foreach (ViewerBundle block in previous.Blocks)
+            {
+                block.Dispose();
+            }
+            previous.Blocks.Clear();
+            foreach (LayerRow row in previous.Rows)
+            {
+                row.Dispose();
+            }
+            previous.Rows.Clear();
             previous.ownsResources = false;
         }
         XElement group = element.Element(StringResolver.ResolveString(194123273));
