@@ -73,7 +73,7 @@ internal readonly struct Result<T0, T1>
     {
         if (!isSuccess)
         {
-            return new Result2<T1>(Error, false);
+            return new Result2<T1>(Error, true);
         }
         return binder(GetValue());
     }
@@ -82,10 +82,10 @@ internal readonly struct Result<T0, T1>
     {
         if (!isSuccess)
         {
-            return new Result2<T1>(Error, false);
+            return new Result2<T1>(Error, true);
         }
         // Drops the success value, keeping only whether it succeeded and the error.
-        return new Result2<T1>(default(T1), true);
+        return new Result2<T1>(default(T1), false);
     }
 
     /// <summary>
