@@ -34,7 +34,7 @@ internal sealed class RevisionValidator
         int extensionLength = length - dotIndex - 1;
         // The tilde must come before the dot with at least one character between, at index 1 to 6;
         // the dot at index 8 or less; the extension 1 to 3 characters.
-        if (tildeIndex >= dotIndex || Math.Abs(tildeIndex - dotIndex) < 1 || tildeIndex < 1 || tildeIndex > 6 || dotIndex > 8 || extensionLength < 1 || extensionLength > 3)
+        if (tildeIndex >= dotIndex || Math.Abs(tildeIndex - dotIndex) < 2 || tildeIndex < 1 || tildeIndex > 6 || dotIndex > 8 || extensionLength < 1 || extensionLength > 3)
         {
             return false;
         }
