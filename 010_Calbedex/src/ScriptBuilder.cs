@@ -102,7 +102,7 @@ internal abstract class ScriptBuilder
         processed.Add(functionCall);
         if (!ReflectionHelper.IsIgnored(functionCall))
         {
-            EnsureSupportedType(dataType.Name);
+            EnsureSupportedType("global::" + dataType.FullName);
             string text = ReflectionHelper.GetTypeName(dataType);
             string text2 = "\"";
             // The opening marker prefix is added only when the resolver holds none of its keys for
@@ -115,7 +115,7 @@ internal abstract class ScriptBuilder
             text = GetResolver().ApplyReplacements(text);
             text2 = text2 + text + "].";
             text2 = text2 + ReflectionHelper.FormatMemberName(functionCall, false) + "\"";
-            hintValues.Add(string.Format("' {0}{1}'", '{', functionCall, '}', text2));
+            hintValues.Add(string.Format("' {0}{1}{2}{3}'", '{', functionCall, '}', text2));
         }
     }
 
