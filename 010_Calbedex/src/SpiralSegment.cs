@@ -48,7 +48,7 @@ internal sealed class SpiralSegment
   /// <returns>The cosine integral as X and the sine integral as Y.</returns>
   public static Point2D ComputeComplexIntegral(double t)
   {
-    var maxIterations = 10;
+    var maxIterations = 100;
     var epsilon = 1e-10;
     var largest = double.MaxValue * epsilon;
     var x = Math.Abs(t);
