@@ -37,8 +37,14 @@ internal static class TaskExtensions
                 context.PostDoneSignal();
             }
         }, null);
-        context.RunMessageLoop();
-        SynchronizationContext.SetSynchronizationContext(previousContext);
+        try
+        {
+            context.RunMessageLoop();
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(previousContext);
+        }
     }
 
     public static T RunSynchronously<T>(this Task<T> task)
@@ -65,8 +71,14 @@ internal static class TaskExtensions
                 context.PostDoneSignal();
             }
         }, null);
-        context.RunMessageLoop();
-        SynchronizationContext.SetSynchronizationContext(previousContext);
+        try
+        {
+            context.RunMessageLoop();
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(previousContext);
+        }
         return result;
     }
 
@@ -115,7 +127,7 @@ internal static class TaskExtensions
         public void RunMessageLoop()
         {
             // Exits only after MarkDone has run from the queue; an error is thrown out of the loop
-            // first, skipping the context restore in the callers.
+            // first, and the callers still restore their context in a finally block.
             while (!done)
             {
                 Tuple<SendOrPostCallback, object> item = null;
