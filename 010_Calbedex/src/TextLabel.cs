@@ -26,8 +26,7 @@ internal sealed class TextLabel : SegmentBase
     }
 
     /// <summary>
-    /// Numbers use the current culture here, while Parse reads them with Culture.rao, so the two
-    /// match only when those cultures format numbers alike.
+    /// Numbers are written with Culture.rao, the same culture Parse reads them with.
     /// </summary>
     public override string ToString()
     {
@@ -39,25 +38,25 @@ internal sealed class TextLabel : SegmentBase
             StringResolver.ResolveString(194205347),
             Label,
             fieldSeparator,
-            Origin.X.ToString(),
+            Origin.X.ToString(Culture.rao),
             fieldSeparator,
-            Origin.Y.ToString(),
+            Origin.Y.ToString(Culture.rao),
             fieldSeparator,
-            Size.ToString(),
+            Size.ToString(Culture.rao),
             fieldSeparator,
             Align.ToString(),
             fieldSeparator,
-            Start.X.ToString(),
+            Start.X.ToString(Culture.rao),
             componentSeparator,
-            Start.Y.ToString(),
+            Start.Y.ToString(Culture.rao),
             componentSeparator,
-            Start.Z.ToString(),
+            Start.Z.ToString(Culture.rao),
             fieldSeparator,
-            End.X.ToString(),
+            End.X.ToString(Culture.rao),
             componentSeparator,
-            End.Y.ToString(),
+            End.Y.ToString(Culture.rao),
             componentSeparator,
-            End.Z.ToString()
+            End.Z.ToString(Culture.rao)
         });
     }
 
