@@ -80,7 +80,7 @@ internal static class TextureCodec
 				"_",
 				key,
 				compressed ? ".tc" : ".ct"
-			}), FileMode.Open))
+			}), FileMode.Open, FileAccess.Read, FileShare.Read))
 			{
 				bool flag2 = compressed;
 				if (flag2)
