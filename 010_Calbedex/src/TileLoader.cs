@@ -353,7 +353,7 @@ internal sealed class TileLoader : IDisposable
                                 if (_state.jobs.TryRemove(waiting, out job) && !busy && job != null)
                                 {
                                     string result = job();
-                                    if (result != null)
+                                    if (result != null && _state.secondary != null)
                                     {
                                         lock (_state)
                                         {
@@ -510,8 +510,8 @@ internal sealed class TileLoader : IDisposable
                                 }
                                 state.pendingWrites.Clear();
                             }
-                            // Without a secondary cache the follow-up results stay in the list and
-                            // are never handed on.
+                            // Without a secondary cache no follow-up results are recorded, so
+                            // there is nothing to hand on.
                             if (state.pendingDeletes != null && state.pendingDeletes.Count > 0 && state.secondary != null)
                             {
                                 foreach (Tuple<string, int> delete in state.pendingDeletes)
