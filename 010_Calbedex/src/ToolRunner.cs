@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -169,9 +170,9 @@ internal sealed class ToolRunner : ProcessRunner
         parts[8] = StringResolver.ResolveString(194124230);
         parts[9] = (thirdFlag ? 1 : 0).ToString();
         parts[10] = StringResolver.ResolveString(194124230);
-        // The scale is formatted with the current culture, so the decimal separator follows the
-        // user's locale.
-        parts[11] = scale.ToString();
+        // The scale is formatted with the invariant culture, so the decimal separator does not
+        // follow the user's locale.
+        parts[11] = scale.ToString(CultureInfo.InvariantCulture);
         ProcessStartInfo startInfo = ProcessRunner.CreateStartInfo(string.Concat(parts), toolName, StringResolver.ResolveString(194194287));
         try
         {
@@ -209,8 +210,8 @@ internal sealed class ToolRunner : ProcessRunner
         parts[8] = StringResolver.ResolveString(194124230);
         parts[9] = (thirdFlag ? 1 : 0).ToString();
         parts[10] = StringResolver.ResolveString(194124230);
-        // The offset is formatted with the current culture, as the scale is.
-        parts[11] = offset.ToString();
+        // The offset is formatted with the invariant culture, as the scale is.
+        parts[11] = offset.ToString(CultureInfo.InvariantCulture);
         ProcessStartInfo startInfo = ProcessRunner.CreateStartInfo(string.Concat(parts), toolName, StringResolver.ResolveString(194194287));
         try
         {
