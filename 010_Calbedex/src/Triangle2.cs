@@ -30,25 +30,30 @@ internal sealed class Triangle2 : SegmentBase
         string[] strArray = new string[12]
         {
             StringResolver.ResolveString(194205366),
-            this.VertexA.X.ToString(),
+            this.VertexA.X.ToString((IFormatProvider)CultureInfo.InvariantCulture),
             StringResolver.ResolveString(194124230),
-            this.VertexA.Y.ToString(),
+            this.VertexA.Y.ToString((IFormatProvider)CultureInfo.InvariantCulture),
             StringResolver.ResolveString(194124230),
-            this.VertexB.X.ToString(),
+            this.VertexB.X.ToString((IFormatProvider)CultureInfo.InvariantCulture),
             StringResolver.ResolveString(194124230),
-            this.VertexB.Y.ToString(),
+            this.VertexB.Y.ToString((IFormatProvider)CultureInfo.InvariantCulture),
             StringResolver.ResolveString(194124230),
-            this.VertexC.X.ToString(),
+            this.VertexC.X.ToString((IFormatProvider)CultureInfo.InvariantCulture),
             StringResolver.ResolveString(194124230),
-            this.VertexC.Y.ToString()
+            this.VertexC.Y.ToString((IFormatProvider)CultureInfo.InvariantCulture)
         };
         return string.Concat(strArray);
     }
 
     /// <summary>
-    /// Only the start point moves; the middle and end points stay where they are.
+    /// All three points, start, middle and end, move by the same offset.
     /// </summary>
-    public override void Shift(Point2D difference) => this.VertexA += difference;
+    public override void Shift(Point2D difference)
+    {
+        this.VertexA += difference;
+        this.VertexB += difference;
+        this.VertexC += difference;
+    }
 
     public override void Rescale(double rate)
     {
