@@ -553,7 +553,7 @@ internal sealed partial class TriangleMesh
 				list.Add(new TriangleMesh.MeshPart
 				{
 					Start = firstTriangles.Count,
-					Count = this.Triangles.Length,
+					Count = secondTriangles.Count,
 					Bounds = secondBounds
 				});
 			}
