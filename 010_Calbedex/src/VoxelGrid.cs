@@ -349,7 +349,7 @@ internal sealed class VoxelGrid
 		invOrigin = invOrigin3;
 		double val = System.Math.Min(System.Math.Min(invOrigin2.X, invOrigin2.Y), invOrigin2.Z);
 		double num = System.Math.Max(System.Math.Max(invOrigin.X, invOrigin.Y), invOrigin.Z);
-		if (!(val >= num))
+		if (!(val >= num) || val < 0.0)
 		{
 			return null;
 		}
