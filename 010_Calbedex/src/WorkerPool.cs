@@ -127,6 +127,18 @@ internal sealed class WorkerPool
 				{
 					threadMessage = threadMessages.Dequeue();
 				}
+				else
+				{
+					// Frees this thread's slot while the queue is locked, so a later Enqueue
+					// starts a new worker instead of relying on this exiting one.
+					for (int k = 0; k < blockingThreads.Length; k++)
+					{
+						if (blockingThreads[k] == Thread.CurrentThread)
+						{
+							blockingThreads[k] = null;
+						}
+					}
+				}
 			}
 			// An empty queue after the wait ends the thread; a later Enqueue starts a new one in
 			// its slot.
