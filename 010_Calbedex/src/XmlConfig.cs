@@ -8,20 +8,20 @@ internal sealed class XmlConfig
 {
 	public XmlConfig(XmlDocument document)
 	{
-		// SelectSingleNode on the document looks only at the root, so a missing root name yields
+		// Both nodes are searched for anywhere in the document, so a missing node yields
 		// null and the attribute reads below throw.
-		XmlNode cloudNode = document.SelectSingleNode("PointCloud");
-		XmlNode countNode = document.SelectSingleNode("PointCount");
+		XmlNode cloudNode = document.SelectSingleNode("//PointCloud");
+		XmlNode countNode = document.SelectSingleNode("//PointCount");
 		// Min and max come from the "Time" and "Count" attributes of the same PointCount node.
 		Vector33 min = Vector33.Parse(countNode.Attributes["Time"].Value);
 		Vector33 max = Vector33.Parse(countNode.Attributes["Count"].Value);
 		// Any WriteComplete attribute counts as complete, whatever its value; a missing Footer
 		// leaves Enabled false.
-		bool writeComplete = document.SelectSingleNode("Footer")?.Attributes?["WriteComplete"] != null;
+		bool writeComplete = document.SelectSingleNode("//Footer")?.Attributes?["WriteComplete"] != null;
 		this.Version = uint.Parse(cloudNode.Attributes["Version"].Value);
 		this.Range = new BoundingBox2(min, max);
 		// ToDictionary throws on two chunks with the same Kind.
-		this.Nodes = document.SelectNodes("PointCloudChunk").Cast<XmlNode>().Select((XmlNode node) => new EncodingInfo(node)).ToDictionary((EncodingInfo info) => info.Kind);
+		this.Nodes = document.SelectNodes("//PointCloudChunk").Cast<XmlNode>().Select((XmlNode node) => new EncodingInfo(node)).ToDictionary((EncodingInfo info) => info.Kind);
 		this.Sections = countNode.ChildNodes.Cast<XmlNode>().ToDictionary((XmlNode node) => node.Name, (XmlNode node) => new VersionAttributes(node));
 		this.Enabled = writeComplete;
 		if (cloudNode.Attributes["Size"] == null)
