@@ -159,12 +159,12 @@ internal static class ZipExtractor
 
 			// The zip entry is looked up by name, and the master stream is then moved on by the
 			// uncompressed size less 4.
-			using (var archive = new ZipArchive(master, ZipArchiveMode.Read))
+			using (var archive = new ZipArchive(master, ZipArchiveMode.Read, true))
 			using (var saveStream = entryName != null ? File.Create(saveAs) : File.Create(GetEntryPath(saveAs, header.FileName)))
 			{
 				foreach (var entry in archive.Entries)
 				{
-					if (entry.Name != header.FileName)
+					if (entry.FullName != header.FileName)
 					{
 						continue;
 					}
