@@ -433,7 +433,7 @@ internal sealed partial class LayerParser
             LayerParser.PathElement clip = new LayerParser.PathElement(null, null, null, null, null, clipPath, parent);
             // A clip whose first polyline is empty leaves both Bounds and Paths null, so this
             // transform does not inherit any clip from its parent.
-            if (clip.Polylines.Count > 0 && clip.Polylines[0].Count <= 0)
+            if (clip.Polylines.Count <= 0 || clip.Polylines[0].Count <= 0)
             {
                 return;
             }
