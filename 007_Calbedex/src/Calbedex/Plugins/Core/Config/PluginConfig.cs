@@ -76,7 +76,7 @@ namespace Calbedex.Plugins.Core.Config
             try
             {
                 // Ensure output folder exists
-                pluginFolder = Path.GetDirectoryName(outputPath);
+                pluginFolder = outputPath;
                 if (Directory.Exists(pluginFolder) == false)
                     Directory.CreateDirectory(pluginFolder);
 
