@@ -1486,6 +1486,10 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		foreach (Calbedex.Plugins.Core.RPC.BoxCADColumn item in GetViewModel().Columns)
 		{
 			DataGridColumn dataGridColumn3 = CreatePropertyColumn(item);
+			if (dataGridColumn3 == null)
+			{
+				continue;
+			}
 			ResultsGrid.Columns.Add(dataGridColumn3);
 			dynamicColumns.Add(dataGridColumn3);
 		}
@@ -1494,8 +1498,8 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 	private DataGridColumn CreatePropertyColumn(Calbedex.Plugins.Core.RPC.BoxCADColumn column)
 	{
 		// Single() throws when Properties2 does not hold exactly one property for the column's
-		// definition. Value types without a column factory return null and are then added to the
-		// grid as a null column.
+		// definition. Value types without a column factory return null, and no column is added for
+		// them.
 		Calbedex.Plugins.Core.RPC.BoxCADProperty prop = GetViewModel().Properties2.Single(property => (long)property.PropertyDefinitionMasterID == (long)column.PropertyDefinitionMasterID);
 		int index = GetViewModel().Properties2.IndexOf(prop);
 		return column.ValueType switch
