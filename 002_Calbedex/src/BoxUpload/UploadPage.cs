@@ -717,8 +717,8 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			client = new UploadClient(Options.ServerAddress, Options.Project.ProjectID, Options.SourcePath);
 			List<UploadItem> items = new List<UploadItem>();
 			List<Calbedex.Plugins.Core.RPC.KeyValueStringString> source = new List<Calbedex.Plugins.Core.RPC.KeyValueStringString>();
-			// The source list is empty here, so this dictionary is always empty; any non-model
-			// file therefore throws KeyNotFoundException when its title is looked up below.
+			// The dictionary is rebuilt from source after each GetUploadData call, so it holds the
+			// titles the client adds to source during that call.
 			Dictionary<string, string> titles = source.ToDictionary(entry => entry.Key, entry => entry.Value);
 			bool success = true;
 			try
@@ -728,6 +728,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 					string title = System.IO.Path.GetFileNameWithoutExtension(item.Title);
 					// A zero GeometryId is sent as null rather than as 0.
 					Calbedex.Plugins.Core.RPC.BoxCADUploadData boxCADUploadData = client.GetUploadData(source, Options.Merge, title, item.GeometryId == 0 ? (int?)null : item.GeometryId, Options.BuildingBaseId);
+					titles = source.ToDictionary(entry => entry.Key, entry => entry.Value);
 					Folders = boxCADUploadData.Folders;
 					Columns = boxCADUploadData.Columns;
 					foreach (Calbedex.Plugins.Core.RPC.BoxCADFile file in boxCADUploadData.Files)
