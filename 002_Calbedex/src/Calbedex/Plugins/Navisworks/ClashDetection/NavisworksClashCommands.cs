@@ -194,6 +194,11 @@ namespace Calbedex.Plugins.Navisworks.ClashDetection
                     return false;
                 }
             }
+            else
+            {
+                _host.ModelManager.SendNoFileSelectedMessage();
+                return false;
+            }
 
             // Check if any clashes exist.
             List<ClashTest> navTests = ClashTestHelpers.ProcessNavisworksTests((doc.Clash as DocumentClash).TestsData);
