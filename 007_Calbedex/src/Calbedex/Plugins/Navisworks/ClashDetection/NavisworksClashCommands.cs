@@ -183,8 +183,8 @@ namespace Calbedex.Plugins.Navisworks.ClashDetection
         {
             var doc = Application.ActiveDocument;
 
-            // A null active document does not match this pattern, so it passes this check.
-            if (doc is { Models.Count: < 1 })
+            // A null active document counts as no model loaded.
+            if (doc is null or { Models.Count: < 1 })
             {
                 _host.MessageBox.OnNoModelLoaded();
                 return false;
