@@ -55,7 +55,7 @@ namespace Calbedex.Plugins.Navisworks.ClashDetection
         {
             var doc = Autodesk.Navisworks.Api.Application.ActiveDocument;
 
-            if (doc?.Models.Count < 1)
+            if (doc == null || doc.Models.Count < 1)
             {
                 _host.ActiveMessageBoxInfo.OpenMessageBox_WithoutModel_Error();
                 return false;
