@@ -137,8 +137,8 @@ public class NavisworksClashCommands(NavisworksViewManager viewManager, Naviswor
     {
         Document document = Autodesk.Navisworks.Api.Application.ActiveDocument;
 
-        // A null document does not match this pattern and falls through to the clash check below.
-        if (document is { Models.Count: < 1 })
+        // A null document counts as no model loaded.
+        if (document is null or { Models.Count: < 1 })
         {
             host.ShowMessageBoxWarning(PluginMessages.ModelNotLoaded_ErrorMessage);
             return false;
