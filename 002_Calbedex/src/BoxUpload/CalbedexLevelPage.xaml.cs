@@ -143,7 +143,7 @@ namespace BoxUpload
         }
         private void LevelAdd_CheckBoxChanged(object sender, RoutedEventArgs e)
         {
-            ThreadPool.QueueUserWorkItem(new WaitCallback(GetContext().CheckSimilarLevels), ((System.Windows.Controls.CheckBox)sender).DataContext);
+            GetContext().CheckSimilarLevels(((System.Windows.Controls.CheckBox)sender).DataContext);
         }
         #region Methods
         private ObservableCollection<CalbedexLevelPageViewModel.Level> GetLevelsList(ModelItemCollection modelItemCollection, GridSystemCollection systemCollection)

@@ -88,7 +88,7 @@ namespace BoxUpload
             #region Methods
 
             /// <summary>
-            /// Called from a pool thread with the toggled row as state, and a null state does
+            /// Called on the UI thread with the toggled row as state, and a null state does
             /// nothing. A row is disabled when any other checked or existing row lies within 0.2 m,
             /// so checking one level greys out its neighbours. Existing rows are never re-enabled
             /// here.
