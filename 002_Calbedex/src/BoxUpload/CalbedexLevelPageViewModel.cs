@@ -138,9 +138,16 @@ namespace BoxUpload
                 ExistingLevelInfo[] levels = new ExistingLevelInfo[0];
                 // NextEnabled is cleared before the project request and set again only after the
                 // list is merged and sorted, so Next stays off while the check runs.
-                LevelQueryResult response = Options.GetClient().GetLevelMapping(Options.ProjectID, null);
+                LevelQueryResult response = null;
+                try
+                {
+                    response = Options.GetClient().GetLevelMapping(Options.ProjectID, null);
+                }
+                catch (Exception)
+                {
+                }
 
-                if (response.Levels != null)
+                if (response != null && response.Levels != null)
                     if (response.Levels.Count > 0)
                         levels = response.Levels.ToArray();
                 // Hub levels with a null or NaN elevation are dropped here. This lets the
