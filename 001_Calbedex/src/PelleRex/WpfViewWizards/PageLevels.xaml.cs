@@ -402,10 +402,17 @@ namespace PelleRex.WpfViewWizards
                 NextEnabled = false;
                 ViewLevel[] levelsArray = new ViewLevel[]{};
                 // Called from a thread-pool thread, so this request does not block the UI.
-                LevelMapping calbedexLevels = Options.GetAbstractionProvider().GetLevelMapping(Options.JULine, null);
+                LevelMapping calbedexLevels = null;
+                try
+                {
+                    calbedexLevels = Options.GetAbstractionProvider().GetLevelMapping(Options.JULine, null);
+                }
+                catch (Exception)
+                {
+                }
              
                 
-                if (calbedexLevels.Levels != null)
+                if (calbedexLevels != null && calbedexLevels.Levels != null)
                 {
                     if (calbedexLevels.Levels.Count > 0)
                     {
