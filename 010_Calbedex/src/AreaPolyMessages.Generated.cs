@@ -872,8 +872,8 @@ public sealed partial class Messages
         private readonly object[] _args;
 
         /// <summary>
-        /// With params, a lone null argument leaves _args null. Localize accepts that, but Format
-        /// reads _args.Length and needs a non-null array.
+        /// With params, a lone null argument leaves _args null. Localize and Format both accept
+        /// that.
         /// </summary>
         public LocalizedMessage(string key, params object[] args)
         {
@@ -920,7 +920,7 @@ public sealed partial class Messages
             // With no arguments string.Format is skipped, so braces in the key stay literal text.
             // With arguments, every placeholder index must be below _args.Length or string.Format
             // throws FormatException; "{0} of {1}" with one argument throws.
-            if (_args.Length != 0)
+            if (_args != null && _args.Length != 0)
             {
                 return string.Format(text, _args);
             }
