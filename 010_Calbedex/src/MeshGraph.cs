@@ -409,7 +409,7 @@ internal sealed partial class MeshGraph
       if (triangle.IsQuad())
       {
         var fourth = this.Mesh.GetVertex(triangle.Fourth());
-        cross = Vector33.idt(second - fourth, third - fourth);
+        cross = Vector33.idt(third - first, fourth - first);
         area = area + cross.idp();
       }
 
