@@ -74,8 +74,8 @@ internal static class DensityFilter
                         var bounds = new BoundingBox2();
                         segment.GetBounds(bounds);
                         // Segments with empty bounds are always kept, as are those centered within
-                        // one cell size of the dense cell.
-                        if (bounds.Max.X == emptyMaxX || Math.Abs(cellCenter.X - bounds.GetCenter().X) < cellSize.X && Math.Abs(cellCenter.Y - bounds.GetCenter().Y) < cellSize.Y)
+                        // one cell size of the dense cell; each is added only once.
+                        if ((bounds.Max.X == emptyMaxX || Math.Abs(cellCenter.X - bounds.GetCenter().X) < cellSize.X && Math.Abs(cellCenter.Y - bounds.GetCenter().Y) < cellSize.Y) && !result.Contains(segment))
                         {
                             result.Add(segment);
                         }
