@@ -242,7 +242,7 @@ sealed class DiskCache
 		string name = Path.GetFileName(key);
 		// Every file whose name starts with the key's name is removed, covering all extensions of
 		// one entry.
-		foreach (var file in new DirectoryInfo(directory).GetFiles(name + StringTable.Get(319341075)))
+		foreach (var file in Directory.Exists(directory) ? new DirectoryInfo(directory).GetFiles(name + StringTable.Get(319341075)) : new FileInfo[0])
 		{
 			if (file.Exists)
 			{
@@ -393,9 +393,9 @@ sealed class DiskCache
 		{
 			try
 			{
-				// FileShare.None gives one instance exclusive use of the index at a time. Any
-				// failure, including one thrown by the action, is retried every 50 ms with no
-				// limit.
+				// FileShare.None gives one instance exclusive use of the index at a time. An I/O
+				// failure, such as the index being held by another instance, is retried every 50 ms
+				// with no limit; other failures, such as a malformed index line, propagate.
 				FileStream stream = new FileStream(this.GetIndexPath(), FileMode.OpenOrCreate, access, FileShare.None);
 				try
 				{
@@ -407,7 +407,7 @@ sealed class DiskCache
 					stream.Dispose();
 				}
 			}
-			catch
+			catch (IOException)
 			{
 				Thread.Sleep(50);
 			}
