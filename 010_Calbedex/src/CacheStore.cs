@@ -219,7 +219,7 @@ internal sealed class CacheStore
         var cachedDir = Path.Combine((string)this.Root, Path.GetDirectoryName(key));
         var fileStemName = Path.GetFileName(key);
 
-        var cachedFiles = new DirectoryInfo(cachedDir).GetFiles(fileStemName + StringResolver.ResolveString(194124286));
+        var cachedFiles = Directory.Exists(cachedDir) ? new DirectoryInfo(cachedDir).GetFiles(fileStemName + StringResolver.ResolveString(194124286)) : new FileInfo[0];
 
         foreach (var cachedFile in cachedFiles)
         {
@@ -509,6 +509,11 @@ internal sealed class CacheStore
                 {
                 }
             }
+        }
+
+        if (this.isDirty)
+        {
+            this.WriteIndex(indexStream);
         }
     }
 
