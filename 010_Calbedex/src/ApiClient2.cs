@@ -123,7 +123,7 @@ internal sealed class ApiClient2
         if (body is NameValueCollection collection)
         {
             contentType = StringResolver.ResolveString(194120933);
-            var data = collection.ToString();
+            var data = string.Join("&", collection.AllKeys.SelectMany(k => (collection.GetValues(k) ?? new string[0]).Select(v => WebUtility.UrlEncode(k) + "=" + WebUtility.UrlEncode(v))));
             // A collection whose string form equals the resolved sentinel is rejected with an
             // ArgumentException.
             if (data == StringResolver.ResolveString(194120893)) throw new ArgumentException(StringResolver.ResolveString(194120774), StringResolver.ResolveString(194120826));
@@ -164,7 +164,10 @@ internal sealed class ApiClient2
         {
             // A 204 response returns null without reading the stream.
             if (this.httpWebResponse.StatusCode == HttpStatusCode.NoContent)
+            {
+                this.httpWebResponse.Close();
                 return null;
+            }
 
             string result = null;
 
