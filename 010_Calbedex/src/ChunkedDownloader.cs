@@ -145,8 +145,12 @@ internal sealed class ChunkedDownloader : WebClient
         catch (Exception ex)
         {
             // Only the last error is kept; it also stops the other threads' loops and stops more
-            // ranges from being queued.
-            error = ex;
+            // ranges from being queued. A range past the end after a full last part is no error.
+            HttpWebResponse errorResponse = (ex as WebException)?.Response as HttpWebResponse;
+            if (index == 0 || errorResponse == null || errorResponse.StatusCode != HttpStatusCode.RequestedRangeNotSatisfiable)
+            {
+                error = ex;
+            }
         }
         finally
         {
