@@ -47,8 +47,9 @@ internal static class ZipExtractor
 		header.UncompressedSize = BitConverter.ToInt32(fileProps.Skip(22).Take(4).ToArray(), 0);
 		header.NameLength = BitConverter.ToInt16(fileProps.Skip(26).Take(2).ToArray(), 0);
 		var extraLen = BitConverter.ToInt16(fileProps.Skip(28).Take(2).ToArray(), 0);
-		// An extra length of zero is taken as 4.
-		header.ExtraLength = extraLen == 0 ? 4 : extraLen;
+		// Four bytes are added to the extra length, so the data offset always counts 4 bytes
+		// beyond the extra field.
+		header.ExtraLength = extraLen + 4;
 
 		var fileNameBytes = new byte[header.NameLength];
 
@@ -68,7 +69,7 @@ internal static class ZipExtractor
 		var fileNameLength = header.NameLength;
 		var payloadExtraLength = header.ExtraLength;
 
-		// Moves past the header, name and extra field to the first byte of the entry data.
+		// Moves past the header, name and extra field, to 4 bytes into the entry data.
 		stream.Position = pos + (fixedHeaderLength + fileNameLength + payloadExtraLength);
 	}
 
@@ -157,8 +158,9 @@ internal static class ZipExtractor
 				}
 			}
 
-			// The zip entry is looked up by name, and the master stream is then moved on by the
-			// uncompressed size less 4.
+			// The zip entry is looked up by name, and the master stream is then moved on from the
+			// data by the compressed size less 4.
+			var dataStart = master.Position;
 			using (var archive = new ZipArchive(master, ZipArchiveMode.Read, true))
 			using (var saveStream = entryName != null ? File.Create(saveAs) : File.Create(GetEntryPath(saveAs, header.FileName)))
 			{
@@ -178,13 +180,12 @@ internal static class ZipExtractor
 						saveStream.Write(buffer, 0, buffer.Length);
 
 						saveStream.Flush();
-
-						master.Position += header.UncompressedSize - 4;
 					}
 
 					break;
 				}
 			}
+			master.Position = dataStart + header.CompressedSize - 4;
 		}
 
 		// The descriptor holds CRC-32 and both sizes, 4 bytes each.
