@@ -594,13 +594,14 @@ namespace App
 		}
 
 		/// <summary>
-		/// Replacing the state rebinds the page grids, but the stateChanged handler from the
-		/// constructor stays on the old state object. Later index changes on the new state will not
-		/// raise refreshed.
+		/// Replacing the state rebinds the page grids and moves the stateChanged handler from the
+		/// old state object to the new one, so later index changes still raise refreshed.
 		/// </summary>
 		public void SetState(WizardState state)
 		{
+			GetState()?.RemoveStateChanged(OnStateChanged);
 			DataContext = state;
+			state?.AddStateChanged(OnStateChanged);
 		}
 
 		public void SetHeading(string value)
