@@ -349,9 +349,9 @@ namespace App
 			get
 			{
 				ILevelImportPage[] array = this.Pages;
-				// This getter has no negative-index guard, unlike NextEnabled and Title. With
-				// SelectedIndex -1 it throws instead of returning false.
-				return array[SelectedIndex] is ConfirmStartPage;
+				// Like NextEnabled and Title, a negative index gives false instead of indexing the
+				// page array.
+				return SelectedIndex >= 0 && array[SelectedIndex] is ConfirmStartPage;
 			}
 		}
 
