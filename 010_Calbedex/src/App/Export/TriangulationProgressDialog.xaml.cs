@@ -166,7 +166,9 @@ namespace App.Export
 
         public void SetViewModel(WizardViewModel viewModel)
         {
+            GetViewModel()?.RemoveStepChanged(new EventHandler(OnStepChanged));
             this.DataContext = viewModel;
+            viewModel?.AddStepChanged(new EventHandler(OnStepChanged));
         }
 
         public int SelectedIndex
