@@ -230,9 +230,8 @@ namespace App.Export
 
         public bool ExportEnabled
         {
-            // Indexes steps directly, so this throws when SelectedIndex is negative or past the
-            // last page.
-            get { return this.steps[SelectedIndex] is OptionsPage; }
+            // A negative index gives false instead of indexing steps.
+            get { return SelectedIndex >= 0 && this.steps[SelectedIndex] is OptionsPage; }
         }
 
         public bool CancelEnabled
