@@ -122,7 +122,9 @@ namespace App.Wizard {
         }
 
         public void SetViewModel(WizardViewModel viewModel) {
+            GetViewModel()?.RemoveStateChanged(OnStateChanged);
             DataContext = viewModel;
+            viewModel?.AddStateChanged(OnStateChanged);
         }
 
         public int SelectedIndex {
