@@ -163,7 +163,7 @@ namespace App.Wizard {
         }
 
         public bool ExportEnabled {
-            get { return steps[SelectedIndex] is ExportPanel; }
+            get { return SelectedIndex >= 0 && steps[SelectedIndex] is ExportPanel; }
         }
 
         public bool CancelEnabled {
