@@ -251,9 +251,11 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 					}
 
 					public void SetState(WizardState state) {
-						// Replacing the state does not move the stateChanged subscription made in
-						// the constructor over to the new object.
+						// Replacing the state moves the stateChanged subscription made in the
+						// constructor over to the new object.
+						GetState()?.RemoveStateChanged(new System.EventHandler(OnStateChanged));
 						DataContext = state;
+						state?.AddStateChanged(new System.EventHandler(OnStateChanged));
 					}
 
 			public int SelectedIndex {
