@@ -311,9 +311,8 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 					}
 
 			public bool ExportEnabled {
-				// Has no guard for a negative index, so reading it while SelectedIndex is -1
-				// throws.
-				get { return steps[SelectedIndex] is BoxCadSummaryPage; }
+				// A negative index gives false instead of indexing steps.
+				get { return SelectedIndex >= 0 && steps[SelectedIndex] is BoxCadSummaryPage; }
 			}
 
 			public bool CancelEnabled {
