@@ -336,6 +336,10 @@ namespace App
 
             private ExportConfig exportSettings;
 
+            private int captureGroupLoad;
+
+            private readonly object captureGroupLock = new object();
+
             public System.Collections.ObjectModel.ObservableCollection<System.Windows.Controls.ComboBoxItem> cbItems { get { return this.comboBoxItems; } set { this.comboBoxItems = value; } }
 
             public System.Windows.Controls.ComboBoxItem SelectedcbItem { get { return this.selectedComboBoxItem; } set { this.selectedComboBoxItem = value; } }
@@ -475,6 +479,7 @@ namespace App
             internal void LoadCaptureGroups(object dispatcher) 
             {
                 CaptureGroup[] groups;
+                int load = System.Threading.Interlocked.Increment(ref this.captureGroupLoad);
                 if (!(this.SelectedSite is ItemGroup)) { return; } 
                 ItemGroup site = (ItemGroup)this.SelectedSite;
 
@@ -506,10 +511,15 @@ namespace App
 
                 // There is always at least one entry: either the error message, or the new-group
                 // entry. When groups exist, a prompt comes first and is selected, so Next stays
-                // off until a real group is chosen.
-                this.SelectedCaptureGroup = items[0];
-                this.CaptureGroups = items;
-                this.CaptureGroupsEnabled = true;
+                // off until a real group is chosen. Only the most recently started load may
+                // publish its groups.
+                lock (this.captureGroupLock)
+                {
+                    if (load != System.Threading.Volatile.Read(ref this.captureGroupLoad)) { return; }
+                    this.SelectedCaptureGroup = items[0];
+                    this.CaptureGroups = items;
+                    this.CaptureGroupsEnabled = true;
+                }
             }
 
             internal void DelayedRefresh(object d)
