@@ -434,6 +434,8 @@ namespace App.Export {
             private string message;
             private EventHandler dataChanged;
             private WizardSettings exportSettings;
+            private int captureGroupLoad;
+            private readonly object captureGroupLock = new object();
             /// <summary>
             /// Created at construction, so it captures the synchronization context of the thread
             /// that builds the view model.
@@ -717,6 +719,7 @@ namespace App.Export {
             internal void
                 LoadCaptureGroups(object state) {
                 NamedCounter[] groups;
+                int load = Interlocked.Increment(ref captureGroupLoad);
                 // If a notice is selected instead of a real site, no groups are loaded, and the
                 // group list keeps whatever SiteSelectionChanged cleared it to.
                 if (!(SelectedSite is StorageItem site))
@@ -749,11 +752,16 @@ namespace App.Export {
                     items.Add(newGroup);
                     items.AddRange(groups);
                 }
-                // This is set before CaptureGroups, so the selection can point to an item the
-                // combo box does not list yet.
-                SelectedCaptureGroup = items[0];
-                CaptureGroups = items;
-                CaptureGroupsEnabled = true;
+                lock (captureGroupLock) {
+                    // Only the most recently started load may publish its groups.
+                    if (load != Volatile.Read(ref captureGroupLoad))
+                        return;
+                    // This is set before CaptureGroups, so the selection can point to an item the
+                    // combo box does not list yet.
+                    SelectedCaptureGroup = items[0];
+                    CaptureGroups = items;
+                    CaptureGroupsEnabled = true;
+                }
             }
             internal void
                 InvokeModelRefresh(object dispatcher) {
