@@ -413,6 +413,8 @@ namespace a
             private EventHandler _Changed;
             private PropertyChangedEventHandler _PropertyChanged;
             private ExportConfig _ExportSettings;
+            private int captureGroupLoad;
+            private readonly object captureGroupLock = new object();
             /// <summary>
             /// Created when the view model is built, so it captures the SynchronizationContext of
             /// the constructing thread. Build the view model on the UI thread if Changed must be
@@ -703,6 +705,7 @@ namespace a
             // get the capture groups of the selected site from the server
             internal void LoadCaptureGroups(object state)
             {
+                int load = Interlocked.Increment(ref captureGroupLoad);
                 // Placeholder, notice and error entries are not Sites. Nothing is loaded for them.
                 if (!(SelectedSite is Site))
                 {
@@ -740,11 +743,19 @@ namespace a
                     items.Add(newGroup);
                     items.AddRange(groups);
                 }
-                // As with sites, items is never empty here. With no existing groups there is no
-                // prompt, so "Non Existing Account" is first and selected.
-                SelectedCaptureGroup = items[0];
-                CaptureGroups = items;
-                CaptureGroupsEnabled = true;
+                lock (captureGroupLock)
+                {
+                    // Only the most recently started load may publish its groups.
+                    if (load != Volatile.Read(ref captureGroupLoad))
+                    {
+                        return;
+                    }
+                    // As with sites, items is never empty here. With no existing groups there is no
+                    // prompt, so "Non Existing Account" is first and selected.
+                    SelectedCaptureGroup = items[0];
+                    CaptureGroups = items;
+                    CaptureGroupsEnabled = true;
+                }
             }
 
             internal void DelayedLoadModels(object state)
