@@ -921,7 +921,12 @@ namespace a {
                     catch {
                         buildingModels = null;
                     }
-                    this.Options.pyt = client.ozc(building.BuildingID, null).LevelsAllowed;
+                    try {
+                        this.Options.pyt = client.ozc(building.BuildingID, null).LevelsAllowed;
+                    }
+                    catch {
+                        return;
+                    }
                     foreach (ModelMatch match in this.ModelMatches) {
                         System.Collections.Generic.List<object> files = new System.Collections.Generic.List<object>();
                         if ((buildingModels == null)) {
