@@ -100,9 +100,9 @@ namespace Calbedex.Plugins.Navisworks
 				string text = null;
 				if (type2 != null)
 				{
-					// Requires a public parameterless constructor on the chosen type, which the
-					// XmlSerializer also needs.
-					object obj = type2.GetConstructor(new Type[0]).Invoke(new object[0]);
+					// Uses the chosen type's parameterless constructor, public or not, since Settings
+					// itself has only a protected one.
+					object obj = type2.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[0], null).Invoke(new object[0]);
 					Settings settings = obj as Settings;
 					if (settings != null)
 					{
