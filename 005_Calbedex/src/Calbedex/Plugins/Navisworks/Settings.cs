@@ -106,9 +106,9 @@ namespace Calbedex.Plugins.Navisworks
             try
             {
                 type = Settings.GetInstancedSettingsType();
-                // Needs a public parameterless constructor on the chosen type, else this throws
-                // and null is returned.
-                settings = (type.GetConstructor(new Type[0]).Invoke(new object[0]) as Settings);
+                // Uses the chosen type's parameterless constructor, public or not, since Settings
+                // itself has only a protected one.
+                settings = (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[0], null).Invoke(new object[0]) as Settings);
                 text = (File.Exists(Settings.CustomFile) ? Settings.CustomFile : Settings.BaseFile);
                 if (File.Exists(text))
                 {
