@@ -74,7 +74,7 @@ namespace Calbedex.Plugins.Navisworks
             try
             {
                 var generatedSettingsType = GetSettingsType();
-                var settings = generatedSettingsType.GetConstructor(Array.Empty<Type>()).Invoke(Array.Empty<object>()) as Settings;
+                var settings = generatedSettingsType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Array.Empty<Type>(), null).Invoke(Array.Empty<object>()) as Settings;
                 // The per-user file takes precedence; the file beside the assembly acts as shared
                 // defaults.
                 var file = File.Exists(CustomFile) ? CustomFile : BaseFile;
