@@ -82,7 +82,7 @@ internal sealed class DropdownPropertyRule : PropertyDefinitionBase
 
     public static string GetSelectedId(PluginWeb_File pwFile)
     {
-        return pwFile?.GetPropertyIfExists(EntityId.UPLOAD_FILE_STATUS)?.DropdownValue?.SelectedEntry.Id;
+        return pwFile?.GetPropertyIfExists(EntityId.UPLOAD_FILE_STATUS)?.DropdownValue?.SelectedEntry?.Id;
     }
 
     public static CAD_DropdownEntry GetSelectedEntry(PluginWeb_File pwFile)
