@@ -532,6 +532,10 @@ internal sealed class TileCache : IDisposable
             Interlocked.Exchange(ref pendingCount, 0);
             for (int index = 0; index < stores.Length; index++)
             {
+                if (stores[index] == null)
+                {
+                    continue;
+                }
                 // The lambda captures the loop variable; C# for-loops share one variable, so the
                 // index seen depends on when Flush calls the predicate.
                 stores[index].Flush((age, size) => IsDue(index, age, size));
