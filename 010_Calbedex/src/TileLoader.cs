@@ -385,6 +385,7 @@ internal sealed class TileLoader : IDisposable
                                 }
                                 node = _state.pending[_state.nextIndex];
                                 _state.nextIndex++;
+                                current = node;
                             }
                             if (node == null)
                             {
@@ -398,6 +399,7 @@ internal sealed class TileLoader : IDisposable
                                 || 1 < node.GetLayer() && node.GetWeight() < 25d
                                 || node.IsSelected())
                             {
+                                current = null;
                                 continue;
                             }
                             current = node;
