@@ -502,6 +502,7 @@ internal sealed class TileLoader : IDisposable
                     // results to the secondary, then empties both lists under the same lock.
                     while (!idle)
                     {
+                        Thread.Sleep(state.idleMs);
                         lock (state)
                         {
                             if (state.pendingWrites != null && state.pendingWrites.Count > 0)
@@ -523,7 +524,6 @@ internal sealed class TileLoader : IDisposable
                                 state.pendingDeletes.Clear();
                             }
                         }
-                        Thread.Sleep(state.idleMs);
                     }
                 }
                 catch (Exception)
