@@ -446,6 +446,7 @@ internal sealed class BackgroundCache : IDisposable
                                     break;
                                 item = state.items[state.nextIndex];
                                 state.nextIndex++;
+                                current = item;
                             }
 
                             if (item == null)
@@ -458,7 +459,10 @@ internal sealed class BackgroundCache : IDisposable
                                 || 1 < item.GetIndex() && state.policy.Evaluate(item.Key) == SourcePolicy.Decision.Excluded
                                 || 1 < item.GetIndex() && item.GetQuality() < 25d
                                 || item.IsHidden())
+                            {
+                                current = null;
                                 continue;
+                            }
 
                             current = item;
                             string path = state.primaryStore == null ? null : state.primaryStore.GetEntryPath(item.GetIndex());
