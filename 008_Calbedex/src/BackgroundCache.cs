@@ -210,9 +210,10 @@ internal sealed class BackgroundCache : IDisposable
                     try
                     {
                         // Drains the pending lists about every flushDelay milliseconds until
-                        // Dispose raises flushRequested.
+                        // Dispose raises flushRequested, and once more after it.
                         while (!flushRequested)
                         {
+                            Thread.Sleep(this.state.flushDelay);
                             lock (this.state)
                             {
                                 if (this.state.pendingWrites != null && this.state.pendingWrites.Count > 0)
@@ -235,7 +236,6 @@ internal sealed class BackgroundCache : IDisposable
                                     this.state.pendingUpdates.Clear();
                                 }
                             }
-                            Thread.Sleep(this.state.flushDelay);
                         }
                     }
                     catch (Exception)
