@@ -422,7 +422,7 @@ internal sealed class BackgroundCache : IDisposable
                                 if (state.pendingCallbacks.TryRemove(waiting, out var callback) && !pauseRequested && callback != null)
                                 {
                                     string entry = callback();
-                                    if (entry != null)
+                                    if (entry != null && state.secondaryStore != null)
                                     {
                                         lock (state)
                                         {
