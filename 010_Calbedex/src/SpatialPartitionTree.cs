@@ -84,6 +84,7 @@ internal sealed class SpatialPartitionTree
             layerIndex[e[i].Layer] = i;
         }
         itemIds.Add(sentinelIndex);
+        mapBB = new BoundingBox2();
         foreach (Edge edge in edges)
         {
             mapBB.Include(edge.Start);
