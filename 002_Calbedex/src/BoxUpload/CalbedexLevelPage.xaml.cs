@@ -168,8 +168,9 @@ namespace BoxUpload
                 // Source file names are stripped of their extension. A grid system then matches
                 // whether its display name has the extension or not, so "A.rvt" and "A" both match
                 // a source "A.rvt".
-                List<string> colrowsGuids = subItemCollection.Select(x => x.PropertyCategories.FindCategoryByName("LcOaBasepointExportProperties").Properties)
-                    .Select(x => Path.GetFileNameWithoutExtension(x.FindPropertyByName("LcOaBaseSourceFileName").Value.ToString())).ToList();
+                List<string> colrowsGuids = subItemCollection.Select(x => x.PropertyCategories.FindCategoryByName("LcOaBasepointExportProperties")?.Properties)
+                    .Select(x => x?.FindPropertyByName("LcOaBaseSourceFileName")).Where(p => p != null)
+                    .Select(p => Path.GetFileNameWithoutExtension(p.Value.ToString())).ToList();
 
                 var systems = systemCollection.Where(s => colrowsGuids.Contains(s.DisplayName) || colrowsGuids.Contains(Path.GetFileNameWithoutExtension(s.DisplayName)));
                 // A null key means the item is under no selected model, and its grid levels are
