@@ -93,11 +93,13 @@ public sealed class NavisworksDataSource : IProjectDataProvider
 			ModelItemCollection modelItemCollection = search.FindAll(this.m_document, false);
 			// The level item is added after the search so its own source file name is matched too.
 			modelItemCollection.Add(levelItem);
-			// Throws if an item lacks the looked-up category or property; the search conditions
-			// above restrict results to items carrying the property.
+			// An item lacking the looked-up category or property, such as the level item added
+			// above, contributes no name.
 			List<string> allowedNames = ((IEnumerable<ModelItem>)modelItemCollection)
-				.Select(x => x.PropertyCategories.FindCategoryByName(ResourceStringCache.GetString(-1250915278)).Properties)
-				.Select(x => Path.GetFileNameWithoutExtension(x.FindPropertyByName(ResourceStringCache.GetString(-1250916698)).Value.ToString()))
+				.Select(x => x.PropertyCategories.FindCategoryByName(ResourceStringCache.GetString(-1250915278))?.Properties)
+				.Select(x => x?.FindPropertyByName(ResourceStringCache.GetString(-1250916698)))
+				.Where(p => p != null)
+				.Select(p => Path.GetFileNameWithoutExtension(p.Value.ToString()))
 				.ToList<string>();
 			IEnumerable<GridSystem> matchingSystems = ((IEnumerable<GridSystem>)systems).Where(x =>
 				allowedNames.Contains(x.DisplayName) || allowedNames.Contains(Path.GetFileNameWithoutExtension(x.DisplayName)));
