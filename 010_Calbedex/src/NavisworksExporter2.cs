@@ -92,7 +92,7 @@ public sealed partial class NavisworksExporter2
             exportDialog.BindDocument(Autodesk.Navisworks.Api.Application.ActiveDocument);
             exportDialog.SetExporter(this);
             exportDialog.SetTitle(exportDialog.GetPageOptions().DisplayName);
-            exportDialog.wizard.steps[0].Initialize();
+            exportDialog.wizard.steps[0].Validate();
 
             // Parenting the WPF dialog to the Navisworks main window keeps it modal over the host
             // application.
