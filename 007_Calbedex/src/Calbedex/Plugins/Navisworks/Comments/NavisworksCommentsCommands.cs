@@ -211,7 +211,7 @@ namespace Calbedex.Plugins.Navisworks.Comments
 
         public bool CanCreate()
         {
-            // A null active document passes this check, as in ValidateSelectClash.
+            // A null active document passes this check.
             if (Autodesk.Navisworks.Api.Application.ActiveDocument is { Models.Count: < 1 })
             {
                 _host.MessageBox.OnNoModelLoaded();
