@@ -64,7 +64,7 @@ public sealed partial class ClashReportHelper
         // first result in the group
         var oneClash = (ClashResult)clashResultGroup.Children[0];
         // second result in the group
-        var TwoClash = (ClashResult)clashResultGroup.Children[1];
+        var TwoClash = clashResultGroup.Children.Count > 1 ? (ClashResult)clashResultGroup.Children[1] : oneClash;
 
         //Get the first results model selection set
         firstResultSelectionSet = NavisworksHelpers.GetClashSelection(oneClash, clashTest.MergeComposites);
