@@ -80,7 +80,7 @@ internal sealed partial class DdsReader
             }
         }
         else if (flag4 && (flag7 || flag8))
-            format = flag5 ? DdsReader.TextureFormat.Rgba32 : DdsReader.TextureFormat.Rgb24;
+            format = flag5 ? DdsReader.TextureFormat.Rgba32 : (document.lhs.liq.lje == 32U ? DdsReader.TextureFormat.Rgbx32 : DdsReader.TextureFormat.Rgb24);
         else if (!flag4 && flag2 != flag6)
             format = DdsReader.TextureFormat.R8;
         else
