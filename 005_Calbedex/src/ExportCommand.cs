@@ -167,6 +167,7 @@ public sealed partial class ExportCommand
             Autodesk.Navisworks.Api.Application.BeginProgress(ResourceStringCache.GetString(-1250906009));
         const ExportStatus ExportStatusSUCCESS = ExportStatus.SUCCESS;
         ExportStatus exportStatus = ExportStatusSUCCESS;
+        bool anyUploaded = false;
 
         try
         {
@@ -421,7 +422,7 @@ public sealed partial class ExportCommand
                         {
                             if (exportStatus == ExportStatusSUCCESS)
                             {
-                                exportStatus = ExportStatus.FAILED;
+                                exportStatus = anyUploaded ? ExportStatus.SOMEFAILED : ExportStatus.FAILED;
                             }
 
                             Logger.Error(ResourceStringCache.GetString(-1250914642), null);
@@ -432,6 +433,7 @@ public sealed partial class ExportCommand
                         }
                         else
                         {
+                            anyUploaded = true;
                             // A success that follows an earlier failure downgrades the whole run
                             // to SOMEFAILED. A later failure does not move it back to FAILED.
                             if (exportStatus == ExportStatus.FAILED)
