@@ -64,6 +64,17 @@ public class CommentsPluginTests
         Assert.DoesNotContain("Not run yet", reply);
     }
 
+    [Fact]
+    public void SelectingAClashTestWithNoActiveDocumentWarnsWithoutAnError()
+    {
+        CommandDispatcher page = Page(Test("Walls vs Beams", 2));
+        Application.ActiveDocument = null;
+
+        string reply = page.Call("clashServiceCommands", "SelectClashTest", "[]");
+
+        Assert.Contains("\"error\":null", reply);
+    }
+
     /// <summary>
     /// A test's own name wins over its display name; a group of results counts as one entry.
     /// </summary>
