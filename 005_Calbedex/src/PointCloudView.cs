@@ -386,6 +386,10 @@ internal sealed class PointCloudView : IDisposable
 			models.ToList<ProjectModel>().ForEach(new Action<ProjectModel>(loadContext.AddModel));
 			loadContext.Logger(false, ResourceStringCache.GetString(-1250836585), string.Empty);
 			BoundingBox2 bounds = new BoundingBox2(new Vector32(double.PositiveInfinity, double.PositiveInfinity, double.PositiveInfinity), new Vector32(double.NegativeInfinity, double.NegativeInfinity, double.NegativeInfinity));
+			if (loadContext.Nodes.Count == 0)
+			{
+				return null;
+			}
 			loadContext.Origin = ((origin != null) ? origin.Value : loadContext.Nodes.First<PointCloudProcessor>().GetProcessingData().GlobalOffset.ToDouble3());
 			bounds.Encapsulate(loadContext.Nodes.Aggregate(new List<Vector32>(), new Func<List<Vector32>, PointCloudProcessor, List<Vector32>>(loadContext.AppendBounds)));
 			double num = computeTolerance(loadContext.Nodes);
@@ -486,10 +490,10 @@ internal sealed class PointCloudView : IDisposable
 				}
 				if (tracker.Node.HasLoadedData())
 				{
-					tracker.Node.ReleaseLoaded();
 					// The budget only drops when the reader calls back. A node whose chunk reads
 					// as null subtracts nothing.
 					tracker.Node.Loader.Read(new Action<ChunkData>(tracker.SubtractRenderCost));
+					tracker.Node.ReleaseLoaded();
 					this.Owner.GetContext().Unload(tracker.Node);
 				}
 			}
