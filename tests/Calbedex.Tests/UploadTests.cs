@@ -143,6 +143,16 @@ public class UploadTests
         Assert.Equal("Structural", Assert.Single(commands.GetPropertyValuesOnFiles(new List<string> { file }, "Discipline", 1)).Value);
     }
 
+    // A property without a value cannot be read on its file, so it is not offered as a source.
+    [Fact]
+    public void APropertyWithoutAValueIsNotOfferedAsASource()
+    {
+        var s = new Steps();
+        s.Doc.Models.Add(Model("Site.nwc", ("Phase", null)));
+        var commands = new PropertyMappingServiceCommands(new PropertyMappingService(s.Doc, Targets()));
+        Assert.DoesNotContain("Phase", commands.GetSourceProperties().Select(p => p.Value));
+    }
+
     [Fact]
     public void BuildingWithoutIdIsRefused()
     {
