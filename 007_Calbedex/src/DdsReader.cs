@@ -10,7 +10,7 @@ internal sealed partial class DdsReader
     /// Reads only the header's first fields and fills width and height; pixel data is not read.
     /// Throws if the file is missing or if either header check fails.
     /// </summary>
-    public static void ReadHeader(string path, out int width, out int height)
+    public static void ReadHeader(string path, out int height, out int width)
     {
         width = 0;
         height = 0;
@@ -30,8 +30,8 @@ internal sealed partial class DdsReader
             // Height comes before width in the header, so the first value read goes to height.
             int num2 = (int)binaryReader.ReadUInt32();
             int num3 = (int)binaryReader.ReadUInt32();
-            width = num2;
-            height = num3;
+            width = num3;
+            height = num2;
         }
     }
 
