@@ -22,9 +22,9 @@ internal sealed class ZipArchiveWriter : AbstractZipFile
     {
     }
 
-    public override void WriteEntry(string entryname, string entryPath)
+    public override void WriteEntry(string entryPath, string entryname)
     {
-        _archive.CreateEntryFromFile(entryname, entryPath, CompressionLevel.Optimal);
+        _archive.CreateEntryFromFile(entryPath, entryname, CompressionLevel.Optimal);
     }
 
     public override void WriteEntry(Stream entryStream, string entryName, bool compress)
