@@ -30,14 +30,13 @@ internal sealed class RecordBuffer
         Count = (int)((memoryStream?.Length ?? 0) / Marshal.SizeOf<Record> ());
     }
 
-    public RecordBuffer (in MemoryStream memoryStream, int byteStartIndex, int byteEndIndex)
+    public RecordBuffer (in MemoryStream memoryStream, int byteStartIndex, int byteLength)
     {
         __underlyingRecordArray = null;
         __underlyingByteArray = memoryStream?.GetBuffer () ?? new byte[0];
         __beginIndex = byteStartIndex / Marshal.SizeOf<Record> ();
-        // Count comes from the end offset alone, not end minus start, so indexing stops at begin
-        // plus Count.
-        Count = byteEndIndex / Marshal.SizeOf<Record> ();
+        // Count comes from the byte length of the range, so indexing stops at begin plus Count.
+        Count = byteLength / Marshal.SizeOf<Record> ();
 
     }
 
