@@ -190,7 +190,7 @@ internal sealed class UploadWorkflow : IDocumentGateway
     public IProjectApi OpenSession(CadProgram program, string accessCode)
     {
         string hostName = view.GetName();
-        return new ck(hostName, program, accessCode, TimeSpan.FromMinutes(20d));
+        return new SessionClient(hostName, program, accessCode, TimeSpan.FromMinutes(20d));
     }
 
     /// <summary>

@@ -109,14 +109,14 @@ internal static class PageCalls
     // (GetSessionInfo) carries its command set.
     private static IEnumerable<CommandRegistryBase> ProjectSets()
     {
-        ck.Projects.AddRange((ModelFile.Root?["projects"] ?? new Newtonsoft.Json.Linq.JArray()).Select(p => new StorageItem
+        SessionClient.Projects.AddRange((ModelFile.Root?["projects"] ?? new Newtonsoft.Json.Linq.JArray()).Select(p => new StorageItem
         {
             Id = (long)p["id"],
             Name = (string)p["name"],
             Children = (p["products"] ?? new Newtonsoft.Json.Linq.JArray()).Select(t => (ProductType)Enum.Parse(typeof(ProductType), (string)t)).ToList()
         }));
         Program.Report("page change project", () => { ProjectSelector.Show(null); return "shown"; });
-        var projects = ck.Projects.Select(item => new UploadJob(item)).ToList();
+        var projects = SessionClient.Projects.Select(item => new UploadJob(item)).ToList();
         var handler = new ProjectSelectorHandler(FeatureFlags.SetProject, projects, "https://page.invalid/");
         Build("change project", handler, typeof(ProjectSelectorHandler), "GetSessionInfo");
         return new[] { (CommandRegistryBase)typeof(ProjectSelectorHandler).GetField("commands", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(handler) };

@@ -10,19 +10,19 @@ internal sealed class bcn : IProjectServices
     {
     }
 
-    public List<IPropertyRecord> GetRecords() => throw ck.NotServed();
-    public IPropertyRecord GetDocumentItem(EntityId id) => throw ck.NotServed();
-    public List<BoxFolder> GetFolders() => throw ck.NotServed();
-    public List<BoxFileInfo> GetMeasures(long folderId) => throw ck.NotServed();
-    public IVisibilityFlags GetVisibility(long id) => throw ck.NotServed();
-    public ItemDescriptor OpenSession() => throw ck.NotServed();
-    public IPropertyRecord GetRootItem() => throw ck.NotServed();
-    public SessionMarker GetProjectContext() => throw ck.NotServed();
-    public EntityId CreateDocumentId(EntityId parentId, string name) => throw ck.NotServed();
-    public void DeleteDocument(EntityId id) => throw ck.NotServed();
-    public ItemFilterSet GetFilterSet(long id, List<CadIdentifier> identifiers) => throw ck.NotServed();
-    public Section2 ExportItems(long id, List<Record> records) => throw ck.NotServed();
-    public void UpdateElements(EntityId id, ElementFilter filter, List<ViewModelItem> items, long version) => throw ck.NotServed();
-    public ImportRequest CreateImportRequest(EntityId id, List<PropertyUpdate> updates) => throw ck.NotServed();
-    public ModelChangeset GetChangeset(EntityId id, List<long> ids) => throw ck.NotServed();
+    public List<IPropertyRecord> GetRecords() => throw SessionClient.NotServed();
+    public IPropertyRecord GetDocumentItem(EntityId id) => throw SessionClient.NotServed();
+    public List<BoxFolder> GetFolders() => throw SessionClient.NotServed();
+    public List<BoxFileInfo> GetMeasures(long folderId) => throw SessionClient.NotServed();
+    public IVisibilityFlags GetVisibility(long id) => throw SessionClient.NotServed();
+    public ItemDescriptor OpenSession() => throw SessionClient.NotServed();
+    public IPropertyRecord GetRootItem() => throw SessionClient.NotServed();
+    public SessionMarker GetProjectContext() => throw SessionClient.NotServed();
+    public EntityId CreateDocumentId(EntityId parentId, string name) => throw SessionClient.NotServed();
+    public void DeleteDocument(EntityId id) => throw SessionClient.NotServed();
+    public ItemFilterSet GetFilterSet(long id, List<CadIdentifier> identifiers) => throw SessionClient.NotServed();
+    public Section2 ExportItems(long id, List<Record> records) => throw SessionClient.NotServed();
+    public void UpdateElements(EntityId id, ElementFilter filter, List<ViewModelItem> items, long version) => throw SessionClient.NotServed();
+    public ImportRequest CreateImportRequest(EntityId id, List<PropertyUpdate> updates) => throw SessionClient.NotServed();
+    public ModelChangeset GetChangeset(EntityId id, List<long> ids) => throw SessionClient.NotServed();
 }

@@ -12,10 +12,10 @@ internal sealed class nd : IModelQueryService
     {
     }
 
-    public List<ProjectInfo2> GetModelEntries() => throw ck.NotServed();
-    public void SetPageIndex(int pageIndex) => throw ck.NotServed();
-    public bool MatchesFilter(FileLayout layout) => throw ck.NotServed();
-    public ModelGroup3 GetModelGroups(List<long> ids) => throw ck.NotServed();
-    public List<CloudInfo> FindModels(string query) => throw ck.NotServed();
-    public CloudInfo FindModel(string query) => throw ck.NotServed();
+    public List<ProjectInfo2> GetModelEntries() => throw SessionClient.NotServed();
+    public void SetPageIndex(int pageIndex) => throw SessionClient.NotServed();
+    public bool MatchesFilter(FileLayout layout) => throw SessionClient.NotServed();
+    public ModelGroup3 GetModelGroups(List<long> ids) => throw SessionClient.NotServed();
+    public List<CloudInfo> FindModels(string query) => throw SessionClient.NotServed();
+    public CloudInfo FindModel(string query) => throw SessionClient.NotServed();
 }

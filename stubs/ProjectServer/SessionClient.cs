@@ -1,4 +1,4 @@
-// Stand-in for the cloud service's session client (ck, an IProjectApi), whose server address is a
+// Stand-in for the cloud service's session client (an IProjectApi), whose server address is a
 // hidden string: no server is reached. It answers from in-memory stores that a test or the host
 // stand-in fills (the host: the model file's projects); the members no built code calls say so.
 using System;
@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Calbedex.Plugins.Core.Client.Shared.Models;
 
-internal sealed class ck : IProjectApi
+internal sealed class SessionClient : IProjectApi
 {
     /// <summary>The signed-in user's projects.</summary>
     public static readonly List<StorageItem> Projects = new List<StorageItem>();
@@ -20,7 +20,7 @@ internal sealed class ck : IProjectApi
     /// <summary>What was sent: created items and the logger's live lines.</summary>
     public static readonly List<object[]> Sent = new List<object[]>();
 
-    public ck(string hostName, CadProgram program, string accessCode, TimeSpan timeout)
+    public SessionClient(string hostName, CadProgram program, string accessCode, TimeSpan timeout)
     {
     }
 
