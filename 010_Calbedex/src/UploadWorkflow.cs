@@ -80,8 +80,8 @@ internal sealed class UploadWorkflow : IDocumentGateway
             EntityId projectId = (EntityId)(view.GetStatusService().maa()?.Id ?? 0L);
             accessLevel = view.GetSettings().CurrentProduct;
             string title = accessLevel.GetTitle();
-            // The settings title is passed as the first bcn argument, while OnUploadCompleted
-            // passes a service URL in that place.
+            // The settings title is passed as the first ProjectServicesClient argument, while
+            // OnUploadCompleted passes a service URL in that place.
             ConnectProjectServices(hostName, projectId, title, cadProgram);
         }
 
@@ -204,13 +204,13 @@ internal sealed class UploadWorkflow : IDocumentGateway
         string serviceUrl = view.GetSettings().GetFallbackToken();
         CadProgram cadProgram = ProjectContext.GetCadProgram();
         Logger.LogDebug(string.Format(StringResolver.ResolveString(194128444), serviceUrl, cadProgram), null);
-        SetProjectServices(new bcn(serviceUrl, hostName, cadProgram, projectId));
+        SetProjectServices(new ProjectServicesClient(serviceUrl, hostName, cadProgram, projectId));
     }
 
     private void ConnectProjectServices(string hostName, EntityId projectId, string title, CadProgram cadProgram)
     {
         Logger.LogDebug(MethodBase.GetCurrentMethod()?.Name + StringResolver.ResolveString(194139646), null);
-        SetProjectServices(new bcn(title, hostName, cadProgram, projectId));
+        SetProjectServices(new ProjectServicesClient(title, hostName, cadProgram, projectId));
         Logger.LogDebug(MethodBase.GetCurrentMethod()?.Name + StringResolver.ResolveString(194139549), null);
         Logger.LogError(MethodBase.GetCurrentMethod()?.Name + StringResolver.ResolveString(194139569) + title + StringResolver.ResolveString(194123022), null);
     }

@@ -1,12 +1,12 @@
-// Stand-in for the cloud service's project-services client (bcn, an IProjectServices), whose server
+// Stand-in for the cloud service's project-services client (an IProjectServices), whose server
 // address is a hidden string: no server is reached. No built code calls any of its members, so each
 // says that it is not served.
 using System.Collections.Generic;
 using Calbedex.Plugins.Core.Client.Shared.Models;
 
-internal sealed class bcn : IProjectServices
+internal sealed class ProjectServicesClient : IProjectServices
 {
-    public bcn(string serviceUrl, string hostName, CadProgram program, EntityId projectId)
+    public ProjectServicesClient(string serviceUrl, string hostName, CadProgram program, EntityId projectId)
     {
     }
 
