@@ -88,7 +88,7 @@ internal sealed class UploadWorkflow : IDocumentGateway
         accessLevel = view.GetSettings().CurrentProduct;
         // The query service is always replaced at the end, whichever path set the project
         // services.
-        SetQueryService(new nd(hostName, string.Empty, accessLevel.GetIconUrl(), default(TimeSpan?)));
+        SetQueryService(new ModelQueryClient(hostName, string.Empty, accessLevel.GetIconUrl(), default(TimeSpan?)));
     }
 
     public IProjectApi GetSession()
@@ -228,7 +228,7 @@ internal sealed class UploadWorkflow : IDocumentGateway
     /// </summary>
     internal void QueueMessage(string message, UploadJob job, string iconUrl)
     {
-        SetQueryService(new nd(message, job.TargetName, iconUrl, default(TimeSpan?)));
+        SetQueryService(new ModelQueryClient(message, job.TargetName, iconUrl, default(TimeSpan?)));
     }
 
     /// <summary>

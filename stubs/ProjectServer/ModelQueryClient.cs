@@ -1,4 +1,4 @@
-// Stand-in for the cloud service's model query client (nd, an IModelQueryService), whose server
+// Stand-in for the cloud service's model query client (an IModelQueryService), whose server
 // address is a hidden string: no server is reached. No built code calls any of its members, so each
 // says that it is not served.
 using System;
@@ -6,9 +6,9 @@ using System.Collections.Generic;
 using Calbedex.Plugins.Core.Client.Shared.Models;
 using Calbedex.Plugins.Core.Upload.RPC.Models;
 
-internal sealed class nd : IModelQueryService
+internal sealed class ModelQueryClient : IModelQueryService
 {
-    public nd(string hostName, string targetName, string iconUrl, TimeSpan? timeout)
+    public ModelQueryClient(string hostName, string targetName, string iconUrl, TimeSpan? timeout)
     {
     }
 
