@@ -1,4 +1,4 @@
-internal sealed class ReportSectionBuilder : aao
+internal sealed class ReportSectionBuilder : UserServiceClientBase
 {
     protected int level = 1;
 

@@ -1,14 +1,14 @@
-// Stand-in for the base of the cloud service's user-service client (aao), whose server address is a
+// Stand-in for the base of the cloud service's user-service client, whose server address is a
 // hidden string: no server is reached. It answers the session claims a test or the host stand-in
 // sets, and TokenFail while none are set.
 using NordeBex.ClientLib.UserService;
 
-internal abstract class aao
+internal abstract class UserServiceClientBase
 {
     /// <summary>The signed-in user's session claims.</summary>
     public static UserSessionClaims Claims;
 
-    protected aao(string baseUrl, bool anonymous)
+    protected UserServiceClientBase(string baseUrl, bool anonymous)
     {
     }
 
