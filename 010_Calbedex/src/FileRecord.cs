@@ -13,7 +13,7 @@ internal sealed class FileRecord
 
     private string checksum;
 
-    private akj owner;
+    private FileOwner owner;
 
     private DateTime createdAt;
 
@@ -29,7 +29,7 @@ internal sealed class FileRecord
     /// Every argument is stored as given with no validation, so null strings or references and
     /// negative lengths are kept.
     /// </summary>
-    public FileRecord(int recordId, long recordLength, int recordVersion, string recordChecksum, akj recordOwner, DateTime recordCreatedAt, arr recordFormat, string recordComment, BoundingBox3 recordCategory, string recordFileName)
+    public FileRecord(int recordId, long recordLength, int recordVersion, string recordChecksum, FileOwner recordOwner, DateTime recordCreatedAt, arr recordFormat, string recordComment, BoundingBox3 recordCategory, string recordFileName)
     {
         SetId(recordId);
         SetLength(recordLength);
@@ -83,12 +83,12 @@ internal sealed class FileRecord
         checksum = value;
     }
 
-    public akj GetOwner()
+    public FileOwner GetOwner()
     {
         return owner;
     }
 
-    private void SetOwner(akj value)
+    private void SetOwner(FileOwner value)
     {
         owner = value;
     }

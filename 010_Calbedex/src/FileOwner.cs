@@ -1,6 +1,6 @@
 /// <summary>
 /// The owner FileRecord stores for a record; no member is read anywhere.
 /// </summary>
-internal sealed class akj
+internal sealed class FileOwner
 {
 }
