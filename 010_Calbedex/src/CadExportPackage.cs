@@ -53,7 +53,7 @@ public sealed class CadExportPackage : IDisposable
     {
         // The generated path is deleted first so construct can create a directory in its place;
         // otherwise construct would throw because the path already exists.
-        var absPath = biy.qjg();
+        var absPath = TempPaths.qjg();
         File.Delete(absPath);
         construct(absPath);
     }
@@ -148,7 +148,7 @@ public sealed class CadExportPackage : IDisposable
     private void ExportFullPackage(CADVersion version, string programVersion)
     {
         WriteModelXml(version, programVersion);
-        tempArchivePath = biy.qjg();
+        tempArchivePath = TempPaths.qjg();
         // The generated path is removed so the zip writer starts from an absent file.
         File.Delete(tempArchivePath);
         var storage = new ZipWriter(tempArchivePath, true);

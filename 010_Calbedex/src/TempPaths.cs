@@ -4,7 +4,7 @@ using System.IO;
 /// Temporary paths for export packages (CadExportPackage deletes the created file to put a
 /// directory or an archive in its place).
 /// </summary>
-internal static class biy
+internal static class TempPaths
 {
     public static string qjg() => Path.GetTempFileName();
 }
