@@ -1,6 +1,6 @@
 internal static class ResultExtensions
 {
-    internal static Section2 ToResult(this oa fileUploadResult)
+    internal static Section2 ToResult(this FileUploadResult fileUploadResult)
     {
         // Null input maps to null, not an empty section.
         if (fileUploadResult == null)
