@@ -1,14 +1,14 @@
 using System;
 
 /// <summary>
-/// bsq: what the readers throw when the data file a block names is missing (the message and the
-/// FileNotFoundException inside).
+/// MissingDataFileException: what the readers throw when the data file a block names is missing
+/// (the message and the FileNotFoundException inside).
 /// </summary>
 internal sealed partial class BinaryDataReference
 {
-    internal sealed class bsq : Exception
+    internal sealed class MissingDataFileException : Exception
     {
-        public bsq(string message, Exception inner) : base(message, inner)
+        public MissingDataFileException(string message, Exception inner) : base(message, inner)
         {
         }
     }

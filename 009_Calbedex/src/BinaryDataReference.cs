@@ -58,7 +58,7 @@ internal sealed partial class BinaryDataReference
         }
         catch (FileNotFoundException ex)
         {
-            throw new BinaryDataReference.bsq(ex.Message, ex);
+            throw new BinaryDataReference.MissingDataFileException(ex.Message, ex);
         }
     }
 
@@ -85,7 +85,7 @@ internal sealed partial class BinaryDataReference
         }
         catch (FileNotFoundException ex)
         {
-            throw new BinaryDataReference.bsq(ex.Message, ex);
+            throw new BinaryDataReference.MissingDataFileException(ex.Message, ex);
         }
     }
 
@@ -115,7 +115,7 @@ internal sealed partial class BinaryDataReference
         }
         catch (FileNotFoundException ex)
         {
-            throw new BinaryDataReference.bsq(ex.Message, ex);
+            throw new BinaryDataReference.MissingDataFileException(ex.Message, ex);
         }
         return values;
     }
@@ -157,7 +157,7 @@ internal sealed partial class BinaryDataReference
         }
         catch (FileNotFoundException ex)
         {
-            throw new BinaryDataReference.bsq(ex.Message, ex);
+            throw new BinaryDataReference.MissingDataFileException(ex.Message, ex);
         }
     }
 
@@ -202,7 +202,7 @@ internal sealed partial class BinaryDataReference
         }
         catch (FileNotFoundException ex)
         {
-            throw new BinaryDataReference.bsq(ex.Message, ex);
+            throw new BinaryDataReference.MissingDataFileException(ex.Message, ex);
         }
     }
 
@@ -256,7 +256,7 @@ internal sealed partial class BinaryDataReference
         }
         catch (FileNotFoundException ex)
         {
-            throw new BinaryDataReference.bsq(ex.Message, ex);
+            throw new BinaryDataReference.MissingDataFileException(ex.Message, ex);
         }
     }
 
