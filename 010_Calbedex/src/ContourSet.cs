@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Clipper2Lib;
 
 /// <summary>
 /// Group of polygon loops on one layer with a running bounding box; Segments stays null until
@@ -213,12 +214,12 @@ internal sealed class ContourSet
         foreach (TokenList loop in Loops)
         {
             bool isHole = !GeometryOps.ivb(loop);
-            atl position = GeometryOps.iwq(probe, loop, 2);
+            PointInPolygonResult position = GeometryOps.iwq(probe, loop, 2);
 
-            if (position == atl.Inside && isHole)
+            if (position == PointInPolygonResult.IsInside && isHole)
                 return false;
 
-            if (position == atl.Inside && !isHole)
+            if (position == PointInPolygonResult.IsInside && !isHole)
                 touches = true;
         }
 
