@@ -67,13 +67,13 @@ namespace BoxUpload {
         /// </summary>
         public void AddRoutedHandler(System.Windows.RoutedEventHandler handler) {
             System.Windows.RoutedEventHandler original;
-            System.Windows.RoutedEventHandler current = (System.Windows.RoutedEventHandler)(this.routedHandler);
+            System.Windows.RoutedEventHandler current = this.routedHandler;
             do {
                 original = current;
                 System.Windows.RoutedEventHandler combined = (System.Windows.RoutedEventHandler)(System.Delegate.Combine(original, handler));
                 current = System.Threading.Interlocked.CompareExchange(ref this.routedHandler, combined, original);
             }
-            while ((object)current != (object)original);
+            while (current != (object)original);
         }
         
         /// <summary>
@@ -82,35 +82,35 @@ namespace BoxUpload {
         /// </summary>
         public void RemoveRoutedHandler(System.Windows.RoutedEventHandler handler) {
             System.Windows.RoutedEventHandler original;
-            System.Windows.RoutedEventHandler current = (System.Windows.RoutedEventHandler)(this.routedHandler);
+            System.Windows.RoutedEventHandler current = this.routedHandler;
             do {
                 original = current;
                 System.Windows.RoutedEventHandler remaining = (System.Windows.RoutedEventHandler)(System.Delegate.Remove(original, handler));
                 current = System.Threading.Interlocked.CompareExchange(ref this.routedHandler, remaining, original);
             }
-            while ((object)current != (object)original);
+            while (current != (object)original);
         }
         
         public void AddCompletedHandler(ImportCompletedHandler handler) {
             ImportCompletedHandler original;
-            ImportCompletedHandler current = (ImportCompletedHandler)(this.completedHandler);
+            ImportCompletedHandler current = this.completedHandler;
             do {
                 original = current;
                 ImportCompletedHandler combined = (ImportCompletedHandler)(System.Delegate.Combine(original, handler));
                 current = System.Threading.Interlocked.CompareExchange(ref this.completedHandler, combined, original);
             }
-            while ((object)current != (object)original);
+            while (current != (object)original);
         }
         
         public void RemoveCompletedHandler(ImportCompletedHandler handler) {
             ImportCompletedHandler original;
-            ImportCompletedHandler current = (ImportCompletedHandler)(this.completedHandler);
+            ImportCompletedHandler current = this.completedHandler;
             do {
                 original = current;
                 ImportCompletedHandler remaining = (ImportCompletedHandler)(System.Delegate.Remove(original, handler));
                 current = System.Threading.Interlocked.CompareExchange(ref this.completedHandler, remaining, original);
             }
-            while ((object)current != (object)original);
+            while (current != (object)original);
         }
         
         /// <summary>

@@ -52,7 +52,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 					System.EventHandler combined = (System.EventHandler)System.Delegate.Combine(previous, handler);
 					current = System.Threading.Interlocked.CompareExchange(ref advanced, combined, previous);
 				}
-				while ((object)current != (object)previous);
+				while (current != (object)previous);
 			}
 
 			public void RemoveAdvanced(System.EventHandler handler) {
@@ -65,7 +65,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 					System.EventHandler combined = (System.EventHandler)System.Delegate.Remove(previous, handler);
 					current = System.Threading.Interlocked.CompareExchange(ref advanced, combined, previous);
 				}
-				while ((object)current != (object)previous);
+				while (current != (object)previous);
 			}
 
 			public void AddInitialized(System.EventHandler handler) {
@@ -76,7 +76,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 					System.EventHandler combined = (System.EventHandler)System.Delegate.Combine(previous, handler);
 					current = System.Threading.Interlocked.CompareExchange(ref initialized, combined, previous);
 				}
-				while ((object)current != (object)previous);
+				while (current != (object)previous);
 			}
 
 			public void RemoveInitialized(System.EventHandler handler) {
@@ -87,7 +87,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 					System.EventHandler combined = (System.EventHandler)System.Delegate.Remove(previous, handler);
 					current = System.Threading.Interlocked.CompareExchange(ref initialized, combined, previous);
 				}
-				while ((object)current != (object)previous);
+				while (current != (object)previous);
 			}
 
 					private void CreatePcSteps() {
@@ -341,7 +341,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 								System.EventHandler combined = (System.EventHandler)System.Delegate.Combine(previous, handler);
 								current = System.Threading.Interlocked.CompareExchange(ref stateChanged, combined, previous);
 							}
-							while ((object)current != (object)previous);
+							while (current != (object)previous);
 						}
 
 						public void RemoveStateChanged(System.EventHandler handler) {
@@ -352,7 +352,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 								System.EventHandler combined = (System.EventHandler)System.Delegate.Remove(previous, handler);
 								current = System.Threading.Interlocked.CompareExchange(ref stateChanged, combined, previous);
 							}
-							while ((object)current != (object)previous);
+							while (current != (object)previous);
 						}
 
 						private void OnPropertyChanged(string propertyName) {
@@ -517,7 +517,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 						System.ComponentModel.PropertyChangedEventHandler combined = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Combine(previous, value);
 						current = System.Threading.Interlocked.CompareExchange(ref propertyChanged, combined, previous);
 					}
-					while ((object)current != (object)previous);
+					while (current != (object)previous);
 				}
 
 				remove {
@@ -528,7 +528,7 @@ public sealed partial class ImportWizard : System.Windows.Controls.UserControl {
 						System.ComponentModel.PropertyChangedEventHandler combined = (System.ComponentModel.PropertyChangedEventHandler)System.Delegate.Remove(previous, value);
 						current = System.Threading.Interlocked.CompareExchange(ref propertyChanged, combined, previous);
 					}
-					while ((object)current != (object)previous);
+					while (current != (object)previous);
 				}
 			}
 			}

@@ -483,7 +483,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 				{
 					// A reference comparison: assigning a different list with the same contents
 					// still raises the notification.
-					if ((object)_DropdownValues != value)
+					if (_DropdownValues != value)
 					{
 						_DropdownValues = value;
 						RaisePropertyChanged(ResourceStrings.klh(190452849));
@@ -727,7 +727,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 				{
 					string title = System.IO.Path.GetFileNameWithoutExtension(item.Title);
 					// A zero GeometryId is sent as null rather than as 0.
-					Calbedex.Plugins.Core.RPC.BoxCADUploadData boxCADUploadData = client.GetUploadData(source, Options.Merge, title, item.GeometryId == 0 ? (int?)null : item.GeometryId, Options.BuildingBaseId);
+					Calbedex.Plugins.Core.RPC.BoxCADUploadData boxCADUploadData = client.GetUploadData(source, Options.Merge, title, item.GeometryId == 0 ? null : item.GeometryId, Options.BuildingBaseId);
 					titles = source.ToDictionary(entry => entry.Key, entry => entry.Value);
 					Folders = boxCADUploadData.Folders;
 					Columns = boxCADUploadData.Columns;
@@ -934,7 +934,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			DataGridTemplateColumn column = new DataGridTemplateColumn
 			{
 				Header = boxColumn.Name,
-				Width = (double)Math.Max(100, boxColumn.ColumnWidth)
+				Width = Math.Max(100, boxColumn.ColumnWidth)
 			};
 			DataTemplate dataTemplate = new DataTemplate();
 			string propertiesPath = ResourceStrings.klh(190548067);
@@ -994,7 +994,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			DataGridTemplateColumn column = new DataGridTemplateColumn
 			{
 				Header = boxColumn.Name,
-				Width = (double)Math.Max(100, boxColumn.ColumnWidth)
+				Width = Math.Max(100, boxColumn.ColumnWidth)
 			};
 			DataTemplate dataTemplate = new DataTemplate();
 			string propertiesPath = ResourceStrings.klh(190548067);
@@ -1051,7 +1051,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 			DataGridTemplateColumn dataGridTemplateColumn = new DataGridTemplateColumn
 			{
 				Header = boxColumn.Name,
-				Width = (double)Math.Max(100, boxColumn.ColumnWidth)
+				Width = Math.Max(100, boxColumn.ColumnWidth)
 			};
 			DataTemplate dataTemplate = new DataTemplate();
 			string propertiesPath = ResourceStrings.klh(190548067);
@@ -1501,7 +1501,7 @@ public sealed partial class UploadPage : UserControl, IWizardPage
 		// Single() throws when Properties2 does not hold exactly one property for the column's
 		// definition. Value types without a column factory return null, and no column is added for
 		// them.
-		Calbedex.Plugins.Core.RPC.BoxCADProperty prop = GetViewModel().Properties2.Single(property => (long)property.PropertyDefinitionMasterID == (long)column.PropertyDefinitionMasterID);
+		Calbedex.Plugins.Core.RPC.BoxCADProperty prop = GetViewModel().Properties2.Single(property => property.PropertyDefinitionMasterID == (long)column.PropertyDefinitionMasterID);
 		int index = GetViewModel().Properties2.IndexOf(prop);
 		return column.ValueType switch
 		{
