@@ -32,7 +32,7 @@ internal static class TriangleHelpers {
         if (IsLongEdge(record)) {
             // For long edges only the mid-to-end distance counts, doubled; endIndex below midIndex
             // wraps as unsigned.
-            return ((uint) record.endIndex - (uint) record.midIndex) * 2u;
+            return (record.endIndex - (uint) record.midIndex) * 2u;
         }
 
         // Integer division truncates first, so a head gap of 5 gives 5/2*4 = 8.

@@ -49,7 +49,7 @@ internal sealed partial class BinaryDataReference
         {
             using (FileStream stream = File.OpenRead(this.FilePath))
             {
-                stream.Seek((long)this.Offset, SeekOrigin.Begin);
+                stream.Seek(this.Offset, SeekOrigin.Begin);
                 byte[] buffer = new byte[this.GetByteSize()];
                 stream.Read(buffer, 0, buffer.Length);
                 byte[] array = buffer;
@@ -73,7 +73,7 @@ internal sealed partial class BinaryDataReference
         {
             using (FileStream fileStream = File.OpenRead(this.FilePath))
             {
-                fileStream.Seek((long)this.Offset, SeekOrigin.Begin);
+                fileStream.Seek(this.Offset, SeekOrigin.Begin);
                 // The size check comes after the seek, so a missing file throws before the buffer
                 // is replaced.
                 if (buffer == null || buffer.Length < this.GetByteSize())
@@ -96,7 +96,7 @@ internal sealed partial class BinaryDataReference
         {
             using (FileStream stream = File.OpenRead(this.FilePath))
             {
-                stream.Seek((long)this.Offset, SeekOrigin.Begin);
+                stream.Seek(this.Offset, SeekOrigin.Begin);
                 using (BinaryReader binaryReader = new BinaryReader(stream))
                 {
                     if (this.Format == StringTable.uzz(319343405))
@@ -130,7 +130,7 @@ internal sealed partial class BinaryDataReference
         {
             using (FileStream stream = File.OpenRead(this.FilePath))
             {
-                stream.Seek((long)this.Offset, SeekOrigin.Begin);
+                stream.Seek(this.Offset, SeekOrigin.Begin);
                 using (BinaryReader binaryReader = new BinaryReader(stream))
                 {
                     if (this.Format == StringTable.uzz(319342786))
@@ -193,7 +193,7 @@ internal sealed partial class BinaryDataReference
         {
             using (FileStream stream = File.OpenRead(this.FilePath))
             {
-                stream.Seek((long)this.Offset, SeekOrigin.Begin);
+                stream.Seek(this.Offset, SeekOrigin.Begin);
                 using (BinaryReader binaryReader = new BinaryReader(stream))
                 {
                     return BinaryDataReference.ReadIntArray(binaryReader, this.Count, this.Format);
@@ -247,7 +247,7 @@ internal sealed partial class BinaryDataReference
         {
             using (FileStream fileStream = File.OpenRead(this.FilePath))
             {
-                fileStream.Seek((long)this.Offset, SeekOrigin.Begin);
+                fileStream.Seek(this.Offset, SeekOrigin.Begin);
                 using (BinaryReader reader = new BinaryReader(fileStream))
                 {
                     return this.ReadVectorsCore(reader, this.Count, precisionBits, converter);
@@ -264,7 +264,7 @@ internal sealed partial class BinaryDataReference
     {
         // Seeks again from the stream start, so this uses Offset regardless of where the reader
         // currently is.
-        reader.BaseStream.Seek((long)this.Offset, SeekOrigin.Begin);
+        reader.BaseStream.Seek(this.Offset, SeekOrigin.Begin);
         Vector32[] array = new Vector32[count];
         if (this.Format == StringTable.uzz(319342991))
         {
@@ -278,7 +278,7 @@ internal sealed partial class BinaryDataReference
             // Divisor for normalising: 19 bits gives 262143, 17 bits gives 65535, and any other
             // value uses 15-bit scaling with 32767.
             int num = (precisionBits == 19) ? 262143 : ((precisionBits == 17) ? 65535 : 32767);
-            float num2 = 1f / (float)num;
+            float num2 = 1f / num;
             for (int j = 0; j < count; j++)
             {
                 int x = reader.ReadInt16();
@@ -292,16 +292,16 @@ internal sealed partial class BinaryDataReference
                     // Each 16-bit axis shifts left by 3 and takes 3 low bits from the fourth
                     // short. The bit positions differ per axis, so they must match the writer
                     // exactly.
-                    array[j] = new Vector32((float)(x << 3 | extra >> 1 & 7), (float)(y << 3 | extra >> 8 & 6 | (extra & 1)), (float)(z << 3 | extra >> 13 & 4 | extra >> 7 & 3)) * num2;
+                    array[j] = new Vector32(x << 3 | extra >> 1 & 7, y << 3 | extra >> 8 & 6 | (extra & 1), z << 3 | extra >> 13 & 4 | extra >> 7 & 3) * num2;
                 }
                 else if (precisionBits == 17)
                 {
                     // One extra low bit per axis, taken from bits 0, 7 and 15 of the fourth short.
-                    array[j] = new Vector32((float)(x << 1 | extra & 1), (float)(y << 1 | extra >> 7 & 1), (float)(z << 1 | extra >> 15 & 1)) * num2;
+                    array[j] = new Vector32(x << 1 | extra & 1, y << 1 | extra >> 7 & 1, z << 1 | extra >> 15 & 1) * num2;
                 }
                 else
                 {
-                    array[j] = new Vector32((float)x, (float)y, (float)z) * num2;
+                    array[j] = new Vector32(x, y, z) * num2;
                 }
                 // Every packed vector passes through the converter after scaling; float vectors
                 // are returned unconverted.
