@@ -505,7 +505,7 @@ internal sealed partial class CsgMesh
 
     private Vertex FindOrAddVertex(Vector33 position, float tolerance)
     {
-        ICollection<Vertex> candidates = (vertexHash != null) ? vertexHash.FindNear(position.ToVector3(), tolerance) : (ICollection<Vertex>)vertices;
+        ICollection<Vertex> candidates = (vertexHash != null) ? vertexHash.FindNear(position.ToVector3(), tolerance) : vertices;
         float toleranceSquared = tolerance * tolerance;
         foreach (Vertex candidate in candidates)
         {

@@ -137,7 +137,7 @@ static class DeltaCodec
                 parts[i] = File.OpenRead(backupPath);
                 // Three readers on the same backup start at 0, one third and two thirds of its
                 // length, one for each block.
-                parts[i].Seek(parts[i].Length * (long)i / 3L, SeekOrigin.Begin);
+                parts[i].Seek(parts[i].Length * i / 3L, SeekOrigin.Begin);
                 chunks[i] = new ModelPart.BufferView { Bytes = new byte[4096] };
             }
 

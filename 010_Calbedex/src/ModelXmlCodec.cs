@@ -170,18 +170,18 @@ internal sealed partial class ModelXmlCodec {
 			if (!(this.ComponentType == StringResolver.ResolveString(194122338))) {
 				if (this.ComponentType == StringResolver.ResolveString(194122388)) {
 					int maxValue = (this.Precision != 19) ? ((this.Precision == 17) ? 65535 : 32767) : 262143;
-					float inverse = 1f / (float)maxValue;
+					float inverse = 1f / maxValue;
 					for (int i = 0; i < this.Count; i++) {
 						short x = binaryReader.ReadInt16();
 						short y = binaryReader.ReadInt16();
 						short z = binaryReader.ReadInt16();
 						short extra = binaryReader.ReadInt16();
 						if (this.Precision == 19) {
-							values[i] = new Vector32((float)(((int)x << 3) | ((int)extra >> 1 & 7)), (float)(((int)y << 3) | ((int)extra >> 8 & 6) | ((int)extra & 1)), (float)(((int)z << 3) | ((int)extra >> 13 & 4) | ((int)extra >> 7 & 3))) * inverse;
+							values[i] = new Vector32((x << 3) | (extra >> 1 & 7), (y << 3) | (extra >> 8 & 6) | (extra & 1), (z << 3) | (extra >> 13 & 4) | (extra >> 7 & 3)) * inverse;
 						} else if (this.Precision == 17) {
-							values[i] = new Vector32((float)(((int)x << 1) | ((int)extra & 1)), (float)(((int)y << 1) | ((int)extra >> 7 & 1)), (float)(((int)z << 1) | ((int)extra >> 15 & 1))) * inverse;
+							values[i] = new Vector32((x << 1) | (extra & 1), (y << 1) | (extra >> 7 & 1), (z << 1) | (extra >> 15 & 1)) * inverse;
 						} else {
-							values[i] = new Vector32((float)x, (float)y, (float)z) * inverse;
+							values[i] = new Vector32(x, y, z) * inverse;
 						}
 					}
 				} else {
@@ -209,11 +209,11 @@ internal sealed partial class ModelXmlCodec {
 				int packed = binaryReader.ReadInt16();
 				Vector32 normal;
 				if (this.Precision == 16) {
-					normal = new Vector32((float)(packed & 127) / 63.5f - 1f, (float)(packed >> 7 & 127) / 63.5f - 1f, 0f);
+					normal = new Vector32((packed & 127) / 63.5f - 1f, (packed >> 7 & 127) / 63.5f - 1f, 0f);
 				} else if (this.Precision == 17) {
-					normal = new Vector32((float)(packed >> 1 & 63) / 31.5f - 1f, (float)(packed >> 8 & 63) / 31.5f - 1f, 0f);
+					normal = new Vector32((packed >> 1 & 63) / 31.5f - 1f, (packed >> 8 & 63) / 31.5f - 1f, 0f);
 				} else {
-					normal = new Vector32((float)(packed >> 4 & 7) / 3.5f - 1f, (float)(packed >> 11 & 7) / 3.5f - 1f, 0f);
+					normal = new Vector32((packed >> 4 & 7) / 3.5f - 1f, (packed >> 11 & 7) / 3.5f - 1f, 0f);
 				}
 				float lengthSquared = Vector32.nxq(normal, normal);
 				if (lengthSquared >= 1f) {
@@ -258,7 +258,7 @@ internal sealed partial class ModelXmlCodec {
 	}
 
 	public static void WriteArchive(MemoryStream[] streams, MemoryStream manifest, string path, bool compress) {
-		OutputFileBase writer = (!compress) ? (OutputFileBase)new ArchiveWriter(path, true) : new ResourceBundleWriter(path, true, CompressionLevel.Fastest);
+		OutputFileBase writer = (!compress) ? new ArchiveWriter(path, true) : new ResourceBundleWriter(path, true, CompressionLevel.Fastest);
 		manifest.Seek(0L, SeekOrigin.Begin);
 		writer.WriteStream(manifest, StringResolver.ResolveString(194123418), true);
 		for (int i = 0; i < streams.Length; i++) {
@@ -271,7 +271,7 @@ internal sealed partial class ModelXmlCodec {
 	public static void WriteArchive(BufferWriter.BufferStream buffers, string path, bool compress) {
 		var source = Enumerable.Select(buffers.sjl, (BufferWriter.StreamEntry entry) => (MemoryStream)entry.sjp.BaseStream).ToArray();
 
-		OutputFileBase writer = (!compress) ? (OutputFileBase)new ArchiveWriter(path, true) : new ResourceBundleWriter(path, true, CompressionLevel.Fastest);
+		OutputFileBase writer = (!compress) ? new ArchiveWriter(path, true) : new ResourceBundleWriter(path, true, CompressionLevel.Fastest);
 		for (int i = 0; i < source.Length; i++) {
 			source[i].Seek(0L, SeekOrigin.Begin);
 			writer.WriteStream(source[i], StringResolver.ResolveString(194125095) + i.ToString(StringResolver.ResolveString(194194757)), true);
@@ -419,7 +419,7 @@ internal sealed partial class ModelXmlCodec {
 			scale = Vector33.ieb(xmlNode.Attributes[StringResolver.ResolveString(194122715)].Value);
 		}
 		if (convertRotation) {
-			scaleSigns = new Vector32((float)Math.Sign(scale.X), (float)Math.Sign(scale.Y), (float)Math.Sign(scale.Z));
+			scaleSigns = new Vector32(Math.Sign(scale.X), Math.Sign(scale.Y), Math.Sign(scale.Z));
 			mirrored = (scaleSigns.nvq * scaleSigns.nvr * scaleSigns.nvs < 0f);
 			if (mirrored) {
 				scale = new Vector33(Math.Abs(scale.X), Math.Abs(scale.Y), Math.Abs(scale.Z));
@@ -800,7 +800,7 @@ internal sealed partial class ModelXmlCodec {
 		int shift = (mode == PackingMode.Medium) ? 1 : 3;
 		float normalScale = (mode == PackingMode.Medium) ? 31.5f : 3.5f;
 		int step = (halfExtent > 32f) ? 1 : ((halfExtent > 8f) ? 2 : 4);
-		float scale = (float)((1 << bits - 1) - 1) / (halfExtent * (float)step);
+		float scale = ((1 << bits - 1) - 1) / (halfExtent * step);
 		for (int i = 0; i < mesh.Vertices.Length; i++) {
 			Vector32 local = (mesh.Vertices[i] - center) * scale;
 			int x = (int)Math.Round((double)local.nvq) * step;
@@ -843,10 +843,10 @@ internal sealed partial class ModelXmlCodec {
 		float halfExtent = (float)Math.Max(size.nvq, Math.Max(size.nvr, size.nvs)) * 0.5f;
 		Vector32 center = (max + min) * 0.5f;
 		int iterations;
-		for (iterations = 0; iterations < 15 && (float)mask * halfExtent / 32767f * 2f < tolerance; mask = (short)((int)mask * 2 + 1), iterations++) {
+		for (iterations = 0; iterations < 15 && mask * halfExtent / 32767f * 2f < tolerance; mask = (short)(mask * 2 + 1), iterations++) {
 		}
-		bool highPrecision = (int)mask == 1;
-		mask = (short)(~(int)(mask >> 1));
+		bool highPrecision = mask == 1;
+		mask = (short)(~(mask >> 1));
 		for (int i = 0; i < vertices.Vertices.Length; i++) {
 			if (highPrecision) {
 				Vector32 local = (vertices.Vertices[i] - center) * (1f / halfExtent) * 1.048575E+06f;
@@ -865,9 +865,9 @@ internal sealed partial class ModelXmlCodec {
 				int x = (int)local.nvq;
 				int y = (int)local.nvr;
 				int z = (int)local.nvs;
-				x &= (int)mask;
-				y &= (int)mask;
-				z &= (int)mask;
+				x &= mask;
+				y &= mask;
+				z &= mask;
 				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, x)));
 				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, y)));
 				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, z)));

@@ -224,7 +224,7 @@ public sealed partial class NavisworksSceneExporter
                                     // Once any fragment reports vertex properties, the flag stays
                                     // true for the rest of the export. BuildColoredPoints then
                                     // reads per-vertex colours from every part.
-                                    this.hasVertexColors = this.hasVertexColors ? this.hasVertexColors : ((int)fragment.VertexProps != 0);
+                                    this.hasVertexColors = this.hasVertexColors ? this.hasVertexColors : (fragment.VertexProps != 0);
                                     builder.ReadTransform(fragment.GetLocalToWorldMatrix());
                                     fragment.GenerateSimplePrimitives(Autodesk.Navisworks.Api.Interop.ComApi.nwEVertexProperty.eNORMAL | Autodesk.Navisworks.Api.Interop.ComApi.nwEVertexProperty.eCOLOR, builder);
                                 }
@@ -1127,7 +1127,7 @@ public sealed partial class NavisworksSceneExporter
             Point2D max = new Point2D(-3.4028234663852886E+38, -3.4028234663852886E+38);
             foreach (System.Numerics.Vector3 point in points)
             {
-                Vector33 rotated = rotation.lfd(new Vector33((double)point.X, (double)point.Y, (double)point.Z));
+                Vector33 rotated = rotation.lfd(new Vector33(point.X, point.Y, point.Z));
                 if (rotated.X < min.X)
                 {
                     min.X = rotated.X;
@@ -1284,7 +1284,7 @@ public sealed partial class NavisworksSceneExporter
             if (!seen.Contains(quantized))
             {
                 seen.Add(quantized);
-                points.Add(new System.Numerics.Vector3(((float)quantized.X) / resolution, ((float)quantized.Y) / resolution, ((float)quantized.Z) / resolution));
+                points.Add(new System.Numerics.Vector3(quantized.X / resolution, quantized.Y / resolution, quantized.Z / resolution));
             }
         }
     }

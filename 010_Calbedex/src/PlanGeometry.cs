@@ -214,9 +214,9 @@ internal sealed class PlanGeometry
     private static PlanGeometry.GridCellRange FindCell(ViewSection section, double x, double y, bool useSecondary)
     {
         double lowColumn = 0.0;
-        double highColumn = (double)(section.LastIndex - 1);
+        double highColumn = section.LastIndex - 1;
         double lowRow = 0.0;
-        double highRow = (double)(section.FirstIndex - 1);
+        double highRow = section.FirstIndex - 1;
         int row = 0;
         int column = 0;
         PlanGeometry.CellCorner current;
@@ -230,11 +230,11 @@ internal sealed class PlanGeometry
             // Greater Y moves the search to higher rows, so rows are assumed to decrease in Y.
             if (current.Position.Y > y)
             {
-                lowRow = (double)(row + 1);
+                lowRow = row + 1;
             }
             else
             {
-                highRow = (double)(row - 1);
+                highRow = row - 1;
             }
         }
         row = (int)Math.Floor((lowRow + highRow) / 2.0);
@@ -244,11 +244,11 @@ internal sealed class PlanGeometry
             current = PlanGeometry.GetCorner(section, row, column, useSecondary);
             if (current.Position.X > x)
             {
-                lowColumn = (double)(column + 1);
+                lowColumn = column + 1;
             }
             else
             {
-                highColumn = (double)(column - 1);
+                highColumn = column - 1;
             }
         }
         column = (int)Math.Floor((lowColumn + highColumn) / 2.0);

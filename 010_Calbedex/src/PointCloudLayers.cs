@@ -126,7 +126,7 @@ internal sealed class PointCloudLayers
 		this.SetLayerEpsilons(new double[this.GetProcessingData().NumberOfLayers]);
 		for (int layer = 0; layer < this.GetProcessingData().NumberOfLayers; layer++)
 		{
-			this.GetLayerSizes()[layer] = this.GetProcessingData().Step / Math.Pow(2.0, (double)layer);
+			this.GetLayerSizes()[layer] = this.GetProcessingData().Step / Math.Pow(2.0, layer);
 			this.GetLayerEpsilons()[layer] = this.GetLayerSizes()[layer] / 65536.0;
 		}
 	}

@@ -71,7 +71,7 @@ internal struct ProbabilityModel
     {
         // For symbol 1 the XOR with all ones turns prob - 1 into 2048 - prob modulo 2048, so one
         // lookup prices either bit.
-        return priceTable[(((long)(this.prob - symbol) ^ -(int)symbol) & 0x7FF) >> 2];
+        return priceTable[(((this.prob - symbol) ^ -(int)symbol) & 0x7FF) >> 2];
     }
 
     public uint GetPriceOfZero()

@@ -121,6 +121,6 @@ internal sealed class RangeEncoder
 	{
 		// Counts bytes already written plus the pending cache bytes, plus 4 for the rest of Low
 		// still to be flushed.
-		return (long)cacheSize + stream.Position - startPosition + 4;
+		return cacheSize + stream.Position - startPosition + 4;
 	}
 }

@@ -159,28 +159,28 @@ internal static class TextureCodec
 				memoryStream2.Seek(0L, SeekOrigin.Begin);
 				for (int i = 0; i < num; i++)
 				{
-					memoryStream.Seek((long)(4 + i * 2), SeekOrigin.Begin);
+					memoryStream.Seek(4 + i * 2, SeekOrigin.Begin);
 					memoryStream.Read(array6, 0, 2);
 					memoryStream2.Write(array6, 0, 2);
-					memoryStream.Seek((long)(4 + i * 2 + num3), SeekOrigin.Begin);
+					memoryStream.Seek(4 + i * 2 + num3, SeekOrigin.Begin);
 					memoryStream.Read(array6, 0, 2);
 					memoryStream2.Write(array6, 0, 2);
-					memoryStream.Seek((long)(4 + i * 2 + num3 * 2), SeekOrigin.Begin);
+					memoryStream.Seek(4 + i * 2 + num3 * 2, SeekOrigin.Begin);
 					memoryStream.Read(array6, 0, 2);
 					memoryStream2.Write(array6, 0, 2);
 					ushort num5 = 0;
 					bool flag2 = channels == 3;
 					if (flag2)
 					{
-						memoryStream.Seek((long)(num4 + i), SeekOrigin.Begin);
+						memoryStream.Seek(num4 + i, SeekOrigin.Begin);
 						memoryStream.Read(array5, 0, 1);
 						// Packs three channels as 5-6-5 bits: 255, 255, 255 gives 0xF800 + 0x07E0
 						// + 0x001F = 0xFFFF.
 						num5 += (ushort)((array5[0] & 248) << 8);
-						memoryStream.Seek((long)(num4 + num + i), SeekOrigin.Begin);
+						memoryStream.Seek(num4 + num + i, SeekOrigin.Begin);
 						memoryStream.Read(array5, 0, 1);
 						num5 += (ushort)((array5[0] & 252) << 3);
-						memoryStream.Seek((long)(num4 + num * 2 + i), SeekOrigin.Begin);
+						memoryStream.Seek(num4 + num * 2 + i, SeekOrigin.Begin);
 						memoryStream.Read(array5, 0, 1);
 						num5 += (ushort)((array5[0] & 248) >> 3);
 					}
@@ -189,11 +189,11 @@ internal static class TextureCodec
 						bool flag3 = channels == 1;
 						if (flag3)
 						{
-							memoryStream.Seek((long)(num4 + i), SeekOrigin.Begin);
+							memoryStream.Seek(num4 + i, SeekOrigin.Begin);
 							memoryStream.Read(array5, 0, 1);
 							// A single channel lands in the low byte only; any other channel count
 							// leaves the colour zero.
-							num5 += (ushort)array5[0];
+							num5 += array5[0];
 						}
 					}
 					// Written low byte first.
@@ -235,32 +235,32 @@ internal static class TextureCodec
 				memoryStream2.Seek(0L, SeekOrigin.Begin);
 				for (int i = 0; i < num; i++)
 				{
-					memoryStream2.Seek((long)(i * 6), SeekOrigin.Begin);
-					memoryStream.Seek((long)(4 + i * 2), SeekOrigin.Begin);
+					memoryStream2.Seek(i * 6, SeekOrigin.Begin);
+					memoryStream.Seek(4 + i * 2, SeekOrigin.Begin);
 					memoryStream.Read(array3, 0, 2);
 					memoryStream2.Write(array3, 0, 2);
-					memoryStream.Seek((long)(4 + i * 2 + num3), SeekOrigin.Begin);
+					memoryStream.Seek(4 + i * 2 + num3, SeekOrigin.Begin);
 					memoryStream.Read(array3, 0, 2);
 					memoryStream2.Write(array3, 0, 2);
-					memoryStream.Seek((long)(4 + i * 2 + num3 * 2), SeekOrigin.Begin);
+					memoryStream.Seek(4 + i * 2 + num3 * 2, SeekOrigin.Begin);
 					memoryStream.Read(array3, 0, 2);
 					memoryStream2.Write(array3, 0, 2);
 					bool flag2 = channels > 0;
 					if (flag2)
 					{
 						// Jumps to this point's slot in the colour block after the position block.
-						memoryStream2.Seek((long)(num * 6 + i * channels), SeekOrigin.Begin);
+						memoryStream2.Seek(num * 6 + i * channels, SeekOrigin.Begin);
 					}
 					bool flag3 = channels == 3;
 					if (flag3)
 					{
-						memoryStream.Seek((long)(num4 + i), SeekOrigin.Begin);
+						memoryStream.Seek(num4 + i, SeekOrigin.Begin);
 						memoryStream.Read(array2, 0, 1);
 						memoryStream2.WriteByte(array2[0]);
-						memoryStream.Seek((long)(num4 + num + i), SeekOrigin.Begin);
+						memoryStream.Seek(num4 + num + i, SeekOrigin.Begin);
 						memoryStream.Read(array2, 0, 1);
 						memoryStream2.WriteByte(array2[0]);
-						memoryStream.Seek((long)(num4 + num * 2 + i), SeekOrigin.Begin);
+						memoryStream.Seek(num4 + num * 2 + i, SeekOrigin.Begin);
 						memoryStream.Read(array2, 0, 1);
 						memoryStream2.WriteByte(array2[0]);
 					}
@@ -269,7 +269,7 @@ internal static class TextureCodec
 						bool flag4 = channels == 1;
 						if (flag4)
 						{
-							memoryStream.Seek((long)(num4 + i), SeekOrigin.Begin);
+							memoryStream.Seek(num4 + i, SeekOrigin.Begin);
 							memoryStream.Read(array2, 0, 1);
 							memoryStream2.WriteByte(array2[0]);
 						}
@@ -289,7 +289,7 @@ internal static class TextureCodec
 		// The source must hold the header plus 6 position bytes and the colour bytes for every
 		// point; long arithmetic keeps the product from overflowing.
 		long colourBytes = channels == 3 ? 3L : (channels == 1 ? 1L : 0L);
-		if (count < 0 || 4L + (long)count * (6L + colourBytes) > (long)sourceLength || (long)count * (long)outputBytesPerPoint > (long)int.MaxValue)
+		if (count < 0 || 4L + count * (6L + colourBytes) > sourceLength || count * (long)outputBytesPerPoint > int.MaxValue)
 		{
 			throw new InvalidDataException("Point count does not match the data length.");
 		}

@@ -49,9 +49,9 @@ internal sealed class VoxelGrid
 	{
 		HashSet<int> hashSet = new HashSet<int>();
 		Vector33 dVector = AbsOffset(start);
-		int num = (int)(dVector.X / (double)blockGridSize);
-		int num2 = (int)(dVector.Y / (double)blockGridSize);
-		int num3 = (int)(dVector.Z / (double)blockGridSize);
+		int num = (int)(dVector.X / blockGridSize);
+		int num2 = (int)(dVector.Y / blockGridSize);
+		int num3 = (int)(dVector.Z / blockGridSize);
 		if (!IsInsideGrid(num, num2, num3))
 		{
 			Vector33? dVector2 = DistanceFieldToLineSegment(dVector, dir, new Vector33(xBlocks * blockGridSize, yBlocks * blockGridSize, zBlocks * blockGridSize), default(Vector33));
@@ -60,12 +60,12 @@ internal sealed class VoxelGrid
 				return hashSet;
 			}
 			dVector = dVector2.Value;
-			num = System.Math.Max(0, System.Math.Min(xBlocks - 1, (int)(dVector.X / (double)blockGridSize)));
-			num2 = System.Math.Max(0, System.Math.Min(yBlocks - 1, (int)(dVector.Y / (double)blockGridSize)));
-			num3 = System.Math.Max(0, System.Math.Min(zBlocks - 1, (int)(dVector.Z / (double)blockGridSize)));
+			num = System.Math.Max(0, System.Math.Min(xBlocks - 1, (int)(dVector.X / blockGridSize)));
+			num2 = System.Math.Max(0, System.Math.Min(yBlocks - 1, (int)(dVector.Y / blockGridSize)));
+			num3 = System.Math.Max(0, System.Math.Min(zBlocks - 1, (int)(dVector.Z / blockGridSize)));
 		}
 		VoxelCell block = blocks[num, num2, num3];
-		Vector33 pos = new Vector33(((double)num + 0.5) * (double)blockGridSize, ((double)num2 + 0.5) * (double)blockGridSize, ((double)num3 + 0.5) * (double)blockGridSize);
+		Vector33 pos = new Vector33((num + 0.5) * blockGridSize, (num2 + 0.5) * blockGridSize, (num3 + 0.5) * blockGridSize);
 		if (block != null)
 		{
 			hashSet.UnionWith(block.Indices);
@@ -76,9 +76,9 @@ internal sealed class VoxelGrid
 		double val = AxisCorrectionFactor(num4, dir.X, dVector.X, pos.X);
 		double val2 = AxisCorrectionFactor(num5, dir.Y, dVector.Y, pos.Y);
 		double val3 = AxisCorrectionFactor(num6, dir.Z, dVector.Z, pos.Z);
-		double num7 = (double)(int)blockGridSize / dir.X * num4;
-		double num8 = (double)(int)blockGridSize / dir.Y * num5;
-		double num9 = (double)(int)blockGridSize / dir.Z * num6;
+		double num7 = blockGridSize / dir.X * num4;
+		double num8 = blockGridSize / dir.Y * num5;
+		double num9 = blockGridSize / dir.Z * num6;
 		int num10;
 		if (num4 <= 0)
 		{
@@ -179,7 +179,7 @@ internal sealed class VoxelGrid
 
 	private Vector33 removeRotation(Vector33 pos)
 	{
-		return new Vector33(pos.X - (double)xAbsOffset, pos.Y - (double)yAbsOffset, pos.Z - (double)zAbsOffset);
+		return new Vector33(pos.X - xAbsOffset, pos.Y - yAbsOffset, pos.Z - zAbsOffset);
 	}
 
 	private Vector33 applyOffsetAndRotation(Vector33 pos)
@@ -204,19 +204,19 @@ internal sealed class VoxelGrid
 		foreach (Vector33 item in queryArea.GetCorners())
 		{
 			Vector33 dVector4 = item + Offset;
-			dVector2.X = System.Math.Min(dVector2.X, (dVector4.X - xAbsOffset) / (double)blockGridSize);
-			dVector2.Y = System.Math.Min(dVector2.Y, (dVector4.Y - yAbsOffset) / (double)blockGridSize);
-			dVector2.Z = System.Math.Min(dVector2.Z, (dVector4.Z - zAbsOffset) / (double)blockGridSize);
-			dVector3.X = System.Math.Max(dVector3.X, (dVector4.X - xAbsOffset) / (double)blockGridSize);
-			dVector3.Y = System.Math.Max(dVector3.Y, (dVector4.Y - yAbsOffset) / (double)blockGridSize);
-			dVector3.Z = System.Math.Max(dVector3.Z, (dVector4.Z - zAbsOffset) / (double)blockGridSize);
+			dVector2.X = System.Math.Min(dVector2.X, (dVector4.X - xAbsOffset) / blockGridSize);
+			dVector2.Y = System.Math.Min(dVector2.Y, (dVector4.Y - yAbsOffset) / blockGridSize);
+			dVector2.Z = System.Math.Min(dVector2.Z, (dVector4.Z - zAbsOffset) / blockGridSize);
+			dVector3.X = System.Math.Max(dVector3.X, (dVector4.X - xAbsOffset) / blockGridSize);
+			dVector3.Y = System.Math.Max(dVector3.Y, (dVector4.Y - yAbsOffset) / blockGridSize);
+			dVector3.Z = System.Math.Max(dVector3.Z, (dVector4.Z - zAbsOffset) / blockGridSize);
 		}
 		int num = System.Math.Max(0, (int)dVector2.X);
 		int num2 = System.Math.Max(0, (int)dVector2.Y);
 		int num3 = System.Math.Max(0, (int)dVector2.Z);
-		int num4 = System.Math.Min((int)xBlocks, (int)System.Math.Ceiling(dVector3.X));
-		int num5 = System.Math.Min((int)yBlocks, (int)System.Math.Ceiling(dVector3.Y));
-		int num6 = System.Math.Min((int)zBlocks, (int)System.Math.Ceiling(dVector3.Z));
+		int num4 = System.Math.Min(xBlocks, (int)System.Math.Ceiling(dVector3.X));
+		int num5 = System.Math.Min(yBlocks, (int)System.Math.Ceiling(dVector3.Y));
+		int num6 = System.Math.Min(zBlocks, (int)System.Math.Ceiling(dVector3.Z));
 		HashSet<int> hashSet = new HashSet<int>();
 		for (int i = num; i < num4; i++)
 		{
@@ -237,7 +237,7 @@ internal sealed class VoxelGrid
 
 	private double DistanceToCenter(VoxelCell block, Obstacle plane)
 	{
-		return (double)block.Center.Dot(new Vector33(plane.X, plane.Y, plane.Z)) + plane.W + (double)blockGridSize * 0.5;
+		return (double)block.Center.Dot(new Vector33(plane.X, plane.Y, plane.Z)) + plane.W + blockGridSize * 0.5;
 	}
 
 	public static VoxelGrid Load(Stream stream, Vector33 offset)
@@ -314,7 +314,7 @@ internal sealed class VoxelGrid
 				{
 					array2[num, num2, num3] = new VoxelCell
 					{
-						Center = new Vector33((double)(num + 0.5f), (double)(num2 + 0.5f), (double)(num3 + 0.5f)) * (double)blockGridSize + new Vector33(xAbsOffset, yAbsOffset, zAbsOffset)
+						Center = new Vector33((double)(num + 0.5f), (double)(num2 + 0.5f), (double)(num3 + 0.5f)) * blockGridSize + new Vector33(xAbsOffset, yAbsOffset, zAbsOffset)
 					};
 				}
 				array2[num, num2, num3].AddIndex(num4);
@@ -322,7 +322,7 @@ internal sealed class VoxelGrid
 				num4 = BitConverter.ToUInt16(array, 0);
 			}
 		}
-		aqpQueryEngine.blockSuperDiagonalLength = System.Math.Sqrt((double)blockGridSize * 0.5 * ((double)blockGridSize * 0.5) * 3.0);
+		aqpQueryEngine.blockSuperDiagonalLength = System.Math.Sqrt(blockGridSize * 0.5 * (blockGridSize * 0.5) * 3.0);
 		aqpQueryEngine.blocks = array2;
 		return aqpQueryEngine;
 	}
@@ -369,7 +369,7 @@ internal sealed class VoxelGrid
 		{
 			return double.MaxValue;
 		}
-		double val = (cx + (double)(sx * (int)blockGridSize / 2) - or) / dx;
+		double val = (cx + sx * blockGridSize / 2 - or) / dx;
 		return System.Math.Abs(val);
 	}
 }
