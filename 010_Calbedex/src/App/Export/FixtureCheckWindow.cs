@@ -24,17 +24,17 @@ namespace App.Export
       this.SetState(new FixtureCheckWindow.WizardState());
       this.WindowStartupLocation = WindowStartupLocation.CenterScreen;
       // Wizard events are hooked only at run time, so the designer shows default button states.
-      if (!DesignerProperties.GetIsInDesignMode((DependencyObject) this))
+      if (!DesignerProperties.GetIsInDesignMode(this))
       {
         this.wizard.AddPageChanged(new EventHandler(this.OnPageChanged));
-        this.wizard.AddStepAdvanced((EventHandler) ((sender, e) =>
+        this.wizard.AddStepAdvanced((sender, e) =>
         {
           this.GetState().MenuSelectedIndex = this.wizard.SelectedIndex;
           this.UpdateMenu();
-        }));
+        });
         // Called once by hand so the buttons and title match the wizard's first page before any
         // PageChanged event fires.
-        this.OnPageChanged((object) null, (EventArgs) null);
+        this.OnPageChanged(null, null);
       }
       this.UpdateMenu();
     }
@@ -46,15 +46,15 @@ namespace App.Export
 
     private void InitializeMenu()
     {
-      this.menuList.Items.Add((object) new Label()
+      this.menuList.Items.Add(new Label()
       {
-        Content = (object) "1.初期設定",
-        Foreground = (Brush) Brushes.Black
+        Content = "1.初期設定",
+        Foreground = Brushes.Black
       });
-      this.menuList.Items.Add((object) new Label()
+      this.menuList.Items.Add(new Label()
       {
-        Content = (object) "2.器具チェック",
-        Foreground = (Brush) Brushes.Black
+        Content = "2.器具チェック",
+        Foreground = Brushes.Black
       });
     }
 
@@ -62,7 +62,7 @@ namespace App.Export
     {
       // Marshals RefreshState onto the window's thread, because PageChanged may be raised from
       // another thread and the bound state properties drive the UI.
-      this.Dispatcher.Invoke((Delegate) new System.Windows.Forms.MethodInvoker(this.RefreshState), Array.Empty<object>());
+      this.Dispatcher.Invoke(new System.Windows.Forms.MethodInvoker(this.RefreshState), Array.Empty<object>());
     }
 
     public void ApplyEnvironment(EnvironmentConfig config)
@@ -76,8 +76,8 @@ namespace App.Export
       // is skipped and black otherwise.
       for (int index = 0; index < this.menuList.Items.Count; index++)
       {
-        ((Label) this.menuList.Items[index]).Foreground = (Brush) new SolidColorBrush(this.GetState().MenuSelectedIndex == index ? Colors.White : (this.wizard.steps[index].SkipPage ? Colors.DarkGray : Colors.Black));
-        ((Label) this.menuList.Items[index]).Background = (Brush) new SolidColorBrush(this.GetState().MenuSelectedIndex == index ? Color.FromRgb((byte) 8, (byte) 36, (byte) 107) : Colors.Transparent);
+        ((Label) this.menuList.Items[index]).Foreground = new SolidColorBrush(this.GetState().MenuSelectedIndex == index ? Colors.White : (this.wizard.steps[index].SkipPage ? Colors.DarkGray : Colors.Black));
+        ((Label) this.menuList.Items[index]).Background = new SolidColorBrush(this.GetState().MenuSelectedIndex == index ? Color.FromRgb(8, 36, 107) : Colors.Transparent);
       }
     }
 
@@ -123,7 +123,7 @@ namespace App.Export
 
     public FixtureCheckWindow.WizardState GetState() => (FixtureCheckWindow.WizardState) this.DataContext;
 
-    public void SetState(FixtureCheckWindow.WizardState state) => this.DataContext = (object) state;
+    public void SetState(FixtureCheckWindow.WizardState state) => this.DataContext = state;
 
     internal void BindDocument(Autodesk.Navisworks.Api.Document document) => this.GetPageOptions().BindDocument(document);
 
@@ -169,7 +169,7 @@ namespace App.Export
       {
         if (this.PropertyChanged == null)
           return;
-        this.PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+        this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
       }
 
       public event PropertyChangedEventHandler PropertyChanged;

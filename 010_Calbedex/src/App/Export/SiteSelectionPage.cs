@@ -624,7 +624,7 @@ namespace App.Export {
                     // this view model, so it runs later on that creating context rather than
                     // inside this setter.
                     asyncOperation.Post(RaiseDataChanged,
-                        (object)null);
+                        null);
                 }
             }
             public object SelectedSite {
