@@ -8,7 +8,7 @@ internal static class BoundingVolumeMapping
     {
         ProgramElement.BoundingVolumeForModel boundingVolumeForModel = source;
         if (boundingVolumeForModel == null)
-            return (ValueHolder) null;
+            return null;
         ValueHolder holder = new ValueHolder();
         holder.SetNumber(boundingVolumeForModel.BuildingModelId);
         holder.SetText(source?.BoundingVolume);

@@ -9,7 +9,7 @@ internal static class BuildingViewMapping
     {
         ProgramElement.ViewBuilding buildingViewForModel = buildingView;
         if (buildingViewForModel == null)
-            return (ModelRecord2) null;
+            return null;
         ModelRecord2 record = new ModelRecord2();
         record.SetId(buildingViewForModel.BuildingID);
         record.SetParentId(buildingViewForModel.BaseID);

@@ -65,8 +65,8 @@ public abstract class ClientServiceBase
 		{
 			throw new Exception(StringResolver.ResolveString(194218381));
 		}
-		ReturnType result = ((JToken)document).Value<JToken>(StringResolver.ResolveString(194218251)).ToObject<ReturnType>();
-		string error = ((JToken)document).Value<JToken>(StringResolver.ResolveString(194218296)).ToObject<string>();
+		ReturnType result = document.Value<JToken>(StringResolver.ResolveString(194218251)).ToObject<ReturnType>();
+		string error = document.Value<JToken>(StringResolver.ResolveString(194218296)).ToObject<string>();
 		// An error only throws when no result came back; a non-null result wins over an error.
 		if (result == null && error != null)
 		{

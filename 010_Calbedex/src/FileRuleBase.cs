@@ -187,7 +187,7 @@ public abstract class FileRuleBase
 		foreach (FileRuleBase dependent in context.GetProject().FindRules(rule => dependencyInternalPropertyId.Contains(rule.GetDefinitionId())))
 		{
 			// A rule that lists its own id is skipped, avoiding self-recursion.
-			if ((object)dependent == (object)this)
+			if (dependent == this)
 			{
 				continue;
 			}

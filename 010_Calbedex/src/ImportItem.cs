@@ -1,5 +1,5 @@
-[Version((byte)2)]
-[DataBlob((byte)0)]
+[Version(2)]
+[DataBlob(0)]
 internal sealed class ImportItem
 {
     public Document2 Source;

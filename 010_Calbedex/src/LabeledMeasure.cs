@@ -53,7 +53,7 @@ internal sealed class LabeledMeasure : IElementNode
 		// Starts from the base element, then adds name, label and value attributes.
 		XElement xElement = base.ToXml();
 		xElement.SetAttributeValue(StringResolver.ResolveString(194120453), name);
-		xElement.SetAttributeValue(StringResolver.ResolveString(194165720), (object)GetLabel());
+		xElement.SetAttributeValue(StringResolver.ResolveString(194165720), GetLabel());
 		xElement.SetAttributeValue(StringResolver.ResolveString(194164737), value);
 		return xElement;
 	}

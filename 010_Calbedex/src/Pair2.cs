@@ -56,10 +56,10 @@ internal sealed class Pair2<T0, T1>
     public override string ToString()
     {
         // Null components are formatted as empty text.
-        return string.Format((IFormatProvider)null, StringResolver.ResolveString(194123207), new object[2]
+        return string.Format(null, StringResolver.ResolveString(194123207), new object[2]
         {
-            (object) this.key?.ToString(),
-            (object) this.value?.ToString()
+            this.key?.ToString(),
+            this.value?.ToString()
         });
     }
 }

@@ -131,7 +131,7 @@ internal sealed class PluginFileWriter
                 else
                 {
                     variant.VarType = 8;
-                    variant.PointerValue = (System.IntPtr)Marshal.StringToBSTR(item.Value);
+                    variant.PointerValue = Marshal.StringToBSTR(item.Value);
                 }
                 list2.Add(variant);
             }

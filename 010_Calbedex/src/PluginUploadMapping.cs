@@ -7,7 +7,7 @@ internal static class PluginUploadMapping
     {
         ProgramElement.PluginUploadResult pluginUploadResult = source;
         if (pluginUploadResult == null)
-            return (PluginUpload) null;
+            return null;
         return new PluginUpload()
         {
             BaseBuildingModelId = pluginUploadResult.BaseBuildingModelId,

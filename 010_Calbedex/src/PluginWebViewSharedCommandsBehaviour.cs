@@ -17,7 +17,7 @@ internal sealed class PluginWebViewSharedCommandsBehaviour : IViewSettings
     public EntityId? GetDefaultTarget()
     {
         long id = FeatureFlags.GetProject().Id;
-        return id == 0L ? (EntityId?)null : id;
+        return id == 0L ? null : id;
     }
 
     public void ResetView()

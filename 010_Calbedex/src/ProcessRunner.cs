@@ -74,7 +74,7 @@ internal partial class ProcessRunner
         try
         {
             process.Refresh();
-            if ((double)process.PagedMemorySize64 > memoryLimit)
+            if (process.PagedMemorySize64 > memoryLimit)
             {
                 try
                 {

@@ -14,8 +14,8 @@ internal static class ProductMapping
         productEntity.SetPath(item.ItemId);
         productEntity.SetPublic(item.IsFavorite);
         productEntity.SetLabel(item.PhotoUrl);
-        // The cast to long widens the site user id into the size field.
-        productEntity.SetSizeBytes((long)item.SiteUserId);
+        // The site user id is stored in the size field.
+        productEntity.SetSizeBytes(item.SiteUserId);
         productEntity.SetReadOnly(item.Blocked);
         productEntity.SetCreatedAt(item.LastUseDate);
 

@@ -11,7 +11,7 @@ internal static class ProjectMapping
 
         var latestId = src.LatestProjectID;
         // A missing latest project id stays null instead of becoming a default id.
-        EntityId? projectID = latestId.HasValue ? (EntityId?)(EntityId)latestId.GetValueOrDefault() : null;
+        EntityId? projectID = latestId.HasValue ? (EntityId)latestId.GetValueOrDefault() : null;
 
         bearerModel.SetProjectId(projectID);
         return bearerModel;

@@ -53,7 +53,7 @@ internal sealed class TaskScheduler
     /// Wraps the argument in a closure so the generic overload goes through the same queue and
     /// limit.
     /// </summary>
-    public static Task RunAsTask<T>(Action<T> action, T obj) => TaskScheduler.RunAsTask((Action) (() => action(obj)));
+    public static Task RunAsTask<T>(Action<T> action, T obj) => TaskScheduler.RunAsTask(() => action(obj));
     public static void ForRange(int start, int end, Action<int> action) => TaskScheduler.ForRangeWithLimit(start, end, int.MaxValue, action);
     public static void ForRangeWithLimit(int start, int end, int maxThreads, Action<int> action)
     {

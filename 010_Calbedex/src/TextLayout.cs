@@ -417,6 +417,6 @@ internal sealed class TextLayout : IEnumerable<Glyph>
 
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-        return (System.Collections.IEnumerator)this.GetEnumerator();
+        return this.GetEnumerator();
     }
 }

@@ -27,7 +27,7 @@ internal static class ThreadingHelper
         {
             stopExecute.ReleaseMutex();
         };
-        Send(release, (object)null);
+        Send(release, null);
     }
 
     public static void Send(Action action, object state)
@@ -35,7 +35,7 @@ internal static class ThreadingHelper
         ExceptionDispatchInfo errorInfo = null;
         // Exceptions are captured inside the callback and rethrown here so the caller sees them
         // with their original stack trace.
-        mainContext.Send((SendOrPostCallback)(_ =>
+        mainContext.Send(_ =>
         {
             try
             {
@@ -45,7 +45,7 @@ internal static class ThreadingHelper
             {
                 errorInfo = ExceptionDispatchInfo.Capture(ex);
             }
-        }), state);
+        }, state);
         if (errorInfo != null)
             errorInfo.Throw();
     }
@@ -53,7 +53,7 @@ internal static class ThreadingHelper
     public static void Send(Action<object> action, object state)
     {
         ExceptionDispatchInfo errorInfo = null;
-        mainContext.Send((SendOrPostCallback)(state1 =>
+        mainContext.Send(state1 =>
         {
             try
             {
@@ -63,7 +63,7 @@ internal static class ThreadingHelper
             {
                 errorInfo = ExceptionDispatchInfo.Capture(ex);
             }
-        }), state);
+        }, state);
         if (errorInfo != null)
             errorInfo.Throw();
     }
@@ -72,7 +72,7 @@ internal static class ThreadingHelper
     {
         T local = default(T);
         Exception error = null;
-        mainContext.Send((SendOrPostCallback)(_ =>
+        mainContext.Send(_ =>
         {
             try
             {
@@ -82,7 +82,7 @@ internal static class ThreadingHelper
             {
                 error = ex;
             }
-        }), (object)null);
+        }, null);
         if (error != null)
             ExceptionDispatchInfo.Capture(error).Throw();
         return local;
@@ -102,7 +102,7 @@ internal static class ThreadingHelper
     /// </summary>
     public static void RunOnNewThread(Action action)
     {
-        new Thread((ThreadStart)(() => action())).Start();
+        new Thread(() => action()).Start();
     }
 
     /// <summary>
@@ -110,7 +110,7 @@ internal static class ThreadingHelper
     /// </summary>
     public static void RunOnStaThread(Action action)
     {
-        Thread thread = new Thread((ThreadStart)(() => action()));
+        Thread thread = new Thread(() => action());
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
     }
@@ -120,7 +120,7 @@ internal static class ThreadingHelper
     /// </summary>
     public static void RunInBackground(Action action)
     {
-        new Thread((ThreadStart)(() => action()))
+        new Thread(() => action())
         {
             IsBackground = true
         }.Start();

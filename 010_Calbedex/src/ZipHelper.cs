@@ -43,7 +43,7 @@ internal sealed class ZipHelper
                         // keep reallocating; it is capped at int.MaxValue because MemoryStream
                         // capacity is an int.
                         if (memoryStream.Position + entry.Length > memoryStream.Capacity)
-                            memoryStream.Capacity = (int)Math.Min((long)int.MaxValue, memoryStream.Position + entry.Length);
+                            memoryStream.Capacity = (int)Math.Min(int.MaxValue, memoryStream.Position + entry.Length);
                     }
                     using (Stream stream = entry.Open())
                         stream.CopyTo(destination);
@@ -70,7 +70,7 @@ internal sealed class ZipHelper
             return destination;
         }
         // Null means extraction failed; the MemoryStream is then left undisposed.
-        return (MemoryStream)null;
+        return null;
     }
 
     public static bool ExtractEntry(string sourceFile, string entryPath, string destinationPath)
@@ -89,7 +89,7 @@ internal sealed class ZipHelper
             // File.Create truncates an existing file, so a failed extraction can leave an empty or
             // partial file behind.
             FileStream fileStream = File.Create(destinationPath);
-            bool result = ZipHelper.ExtractEntry(sourceFile, entryPath, (Stream)fileStream);
+            bool result = ZipHelper.ExtractEntry(sourceFile, entryPath, fileStream);
             fileStream.Close();
             return result;
         }
@@ -133,7 +133,7 @@ internal sealed class ZipHelper
             }
             else
             {
-                ReadOnlyCollection<ZipArchiveEntry> entries = (ReadOnlyCollection<ZipArchiveEntry>)null;
+                ReadOnlyCollection<ZipArchiveEntry> entries = null;
                 // Entry metadata stays readable after disposal; each entry is then reopened by
                 // path, which reopens the archive once per entry.
                 using (ZipArchive zipArchive = ZipFile.OpenRead(sourceFile))

@@ -20,7 +20,7 @@ public class PluginWeb_Property
 			PropertyName             = propertyDefinition?.GetTitle(),
 			IsEditable               = propertyDefinition?.IsLocked() ?? true,
 			PropertyDefinitionMasterID = propertyDefinition?.GetStatus() ?? default( EntityId ),
-			PropertyType             = (ParentModel)( propertyDefinition?.GetKind() ?? ParentModel.Unknown ),
+			PropertyType             = propertyDefinition?.GetKind() ?? ParentModel.Unknown,
 			TextValue                = propertyValue?.GetLabel(),
 			DateTimeValue            = propertyValue?.GetUpdatedDate(),
 			DropdownValue            = CreateBoxPropertyDropdown( propertyDefinition, propertyValue ),
