@@ -43,7 +43,6 @@ internal struct SourceLocation
         string format = ResourceStrings.ozy(-1821478061);
         object arg = GetLine();
         // Argument 0 is the line and 1 is the bare file name without directory.
-        string result = string.Format(format, arg, Path.GetFileName(FileName));
-        return result;
+        return string.Format(format, arg, Path.GetFileName(FileName));
     }
 }

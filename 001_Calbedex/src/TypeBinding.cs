@@ -14,8 +14,7 @@ internal abstract class TypeBinding
 
     public Type GetClrType()
     {
-        TypeBinding m = this;
-        return m._type;
+        return this._type;
     }
 
     public string GetClrTypeFullName()

@@ -19,32 +19,28 @@ internal static class SecureRandom
 		var bytes = new byte[4];
 		generator.GetBytes(bytes);
 		// Any 32-bit pattern can come out, so the result may be negative.
-		var value = BitConverter.ToInt32(bytes, 0);
-		return value;
+		return BitConverter.ToInt32(bytes, 0);
 	}
 
 	public static uint NextUInt()
 	{
 		var bytes = new byte[4];
 		generator.GetBytes(bytes);
-		var value = BitConverter.ToUInt32(bytes, 0);
-		return value;
+		return BitConverter.ToUInt32(bytes, 0);
 	}
 
 	public static long NextLong()
 	{
 		var bytes = new byte[8];
 		generator.GetBytes(bytes);
-		var value = BitConverter.ToInt64(bytes, 0);
-		return value;
+		return BitConverter.ToInt64(bytes, 0);
 	}
 
 	public static ulong NextULong()
 	{
 		var bytes = new byte[8];
 		generator.GetBytes(bytes);
-		var value = BitConverter.ToUInt64(bytes, 0);
-		return value;
+		return BitConverter.ToUInt64(bytes, 0);
 	}
 
 	public static double NextDouble()
@@ -53,7 +49,6 @@ internal static class SecureRandom
 		generator.GetBytes(bytes);
 		// Dropping the low 11 bits leaves 53 random bits, and dividing by 2^53 gives a value in
 		// [0, 1) that never reaches 1.
-		var value = BitConverter.ToUInt64(bytes, 0) / 2048ul / 9007199254740992.0;
-		return value;
+		return BitConverter.ToUInt64(bytes, 0) / 2048ul / 9007199254740992.0;
 	}
 }

@@ -26,8 +26,7 @@ internal sealed class MultiPolygonGeometry : GeometryBase
 	{
 		get
 		{
-			MultiPolygonGeometry geometry = this;
-			return geometry.coordinates;
+			return this.coordinates;
 		}
 		set
 		{

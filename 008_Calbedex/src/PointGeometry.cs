@@ -20,9 +20,7 @@ internal sealed class PointGeometry : GeometryBase
 	{
 		get
 		{
-            PointGeometry geometry = this;
-            double[] array = geometry.coordinates;
-            return array;
+            return this.coordinates;
         }
         set
 		{

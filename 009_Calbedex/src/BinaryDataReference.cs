@@ -52,8 +52,7 @@ internal sealed partial class BinaryDataReference
                 stream.Seek(this.Offset, SeekOrigin.Begin);
                 byte[] buffer = new byte[this.GetByteSize()];
                 stream.Read(buffer, 0, buffer.Length);
-                byte[] array = buffer;
-                return array;
+                return buffer;
             }
         }
         catch (FileNotFoundException ex)

@@ -225,8 +225,7 @@ namespace BoxUpload
             search.Selection.SelectAll();
             search.Locations = SearchLocations.DescendantsAndSelf;
 
-            ModelItemCollection modelItemCollection = search.FindAll(Application.ActiveDocument, false);
-            return modelItemCollection;
+            return search.FindAll(Application.ActiveDocument, false);
         }
         #endregion
 
