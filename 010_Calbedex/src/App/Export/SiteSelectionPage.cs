@@ -377,8 +377,7 @@ namespace App.Export {
             }
             public object CheckedModel {
                 get {
-                    object value = checkedModel;
-                    return value;
+                    return checkedModel;
                 }
                 set {
                     // Equality here is by reference, so assigning the same object again raises
@@ -405,8 +404,7 @@ namespace App.Export {
             }
             public List<object> Files {
                 get {
-                    List<object> value = files;
-                    return value;
+                    return files;
                 }
                 set {
                     if ((this.files == value)) {
@@ -508,8 +506,7 @@ namespace App.Export {
             }
             public List<object> Sites {
                 get {
-                    List<object> value = sites;
-                    return value;
+                    return sites;
                 }
                 set {
                     if ((sites == value)) {
@@ -521,8 +518,7 @@ namespace App.Export {
             }
             public string AccountRestrictions {
                 get {
-                    string value = accountRestrictions;
-                    return value;
+                    return accountRestrictions;
                 }
                 set {
                     if ((accountRestrictions == value)) {
@@ -629,8 +625,7 @@ namespace App.Export {
             }
             public object SelectedSite {
                 get {
-                    object value = selectedSite;
-                    return value;
+                    return selectedSite;
                 }
                 set {
                     if ((selectedSite == value)) {
@@ -642,8 +637,7 @@ namespace App.Export {
             }
             public object SelectedCaptureGroup {
                 get {
-                    object value = selectedCaptureGroup;
-                    return value;
+                    return selectedCaptureGroup;
                 }
                 set {
                     if ((selectedCaptureGroup == value)) {
@@ -655,8 +649,7 @@ namespace App.Export {
             }
             public string Message {
                 get {
-                    string value = message;
-                    return value;
+                    return message;
                 }
                 set {
                     if ((message == value)) {
@@ -854,15 +847,13 @@ namespace App.Export {
                     PropertyChanged;
                 public string FileName {
                     get {
-                        string value = fileName;
-                        return value;
+                        return fileName;
                     }
                     set { fileName = value; }
                 }
                 public bool Enabled {
                     get {
-                        bool value = enabled;
-                        return value;
+                        return enabled;
                     }
                     set {
                         enabled = value;
@@ -872,16 +863,13 @@ namespace App.Export {
                 public SolidColorBrush
                     Color {
                     get {
-                        SolidColorBrush value =
-                            color;
-                        return value;
+                        return color;
                     }
                     set { color = value; }
                 }
                 public bool Checked {
                     get {
-                        bool value = isChecked;
-                        return value;
+                        return isChecked;
                     }
                     set {
                         isChecked = value;
@@ -890,8 +878,7 @@ namespace App.Export {
                 }
                 public bool UploadRooms {
                     get {
-                        bool value = uploadRooms;
-                        return value;
+                        return uploadRooms;
                     }
                     set {
                         uploadRooms = value;
@@ -900,15 +887,13 @@ namespace App.Export {
                 }
                 public int Completion {
                     get {
-                        int value = completion;
-                        return value;
+                        return completion;
                     }
                     set { completion = value; }
                 }
                 public string path {
                     get {
-                        string value = filePath;
-                        return value;
+                        return filePath;
                     }
                     set { filePath = value; }
                 }

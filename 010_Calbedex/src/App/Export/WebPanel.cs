@@ -166,8 +166,7 @@ namespace App.Export
 		private string JoinPath(string[] parts)
 		{
 			string separator = "/";
-			string path = string.Join(separator, parts);
-			return path;
+			return string.Join(separator, parts);
 		}
 
 		protected virtual void Dispose2(bool disposing)
