@@ -140,8 +140,7 @@ internal sealed class ApiClient2
         };
 
         contentType = StringResolver.ResolveString(194120958);
-        var result = JsonConvert.SerializeObject(body, serializerSettings);
-        return result;
+        return JsonConvert.SerializeObject(body, serializerSettings);
     }
     
     public sealed class ApiResponse

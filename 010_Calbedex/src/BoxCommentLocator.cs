@@ -232,8 +232,7 @@ public sealed class BoxCommentLocator
         tmpIfcGuidSearch.Selection.CopyFrom(modelItems);
         tmpIfcGuidSearch.Locations = SearchLocations.DescendantsAndSelf;
 
-        var tmpComponents = tmpIfcGuidSearch.FindAll(Autodesk.Navisworks.Api.Application.ActiveDocument, false);
-        return tmpComponents;
+        return tmpIfcGuidSearch.FindAll(Autodesk.Navisworks.Api.Application.ActiveDocument, false);
     }
 
     public static List<Calbedex.Plugins.Core.Comments.Models.BoxCommentLocationModelClippingPlane> ReadClippingPlanes(

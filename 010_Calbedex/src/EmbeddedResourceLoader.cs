@@ -28,7 +28,6 @@ static class EmbeddedResourceLoader
 
         var resourcePath = matching.FirstOrDefault();
 
-        var resource = assem.GetManifestResourceStream(resourcePath);
-        return resource;
+        return assem.GetManifestResourceStream(resourcePath);
     }
 }

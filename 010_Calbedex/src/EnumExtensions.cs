@@ -13,9 +13,7 @@ internal static class EnumExtensions
 	public static string GetDescription(this Enum value)
 	{
 		Type type = value.GetType();
-		string description = type.GetMember(value.ToString())[0].GetCustomAttribute<DescriptionAttribute>().Description;
-
-		return description;
+		return type.GetMember(value.ToString())[0].GetCustomAttribute<DescriptionAttribute>().Description;
 	}
 
 	#endregion

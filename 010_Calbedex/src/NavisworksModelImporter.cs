@@ -92,8 +92,7 @@ public sealed class NavisworksModelImporter : PointCloudPluginBase
         {
             displayUnit = NavisworksSceneExporter.DisplayUnit.PointCloud
         };
-        List<ColoredPoint> list = exporter.CollectPoints(model.RootItem.Model, scaleToM, fileExtensionType);
-        return list;
+        return exporter.CollectPoints(model.RootItem.Model, scaleToM, fileExtensionType);
     }
 
     protected override List<PluginWeb_PointCloudFile> LoadFiles()

@@ -182,15 +182,11 @@ internal static class PlaneTriangulation
 		public SearchContext Context;
 		internal bool IsOtherPlane(BoxCommentLocationModelClippingPlane plane)
 		{
-			bool result = !ReferenceEquals(plane, Source);
-
-			return result;
+			return !ReferenceEquals(plane, Source);
 		}
 		internal bool HasSameDirection(BoxCommentLocationModelClippingPlane plane)
 		{
-			bool result = SphereGeometry.IsParallel(plane.Direction, Source.Direction, 0.001);
-
-			return result;
+			return SphereGeometry.IsParallel(plane.Direction, Source.Direction, 0.001);
 		}
 		internal bool MatchesPair(ValueTuple<int, int> pair)
 		{

@@ -50,8 +50,7 @@ internal sealed class PluginItemCollection
 	/// </summary>
 	public string GetGuid()
 	{
-		var localGuid = _baseGuid;
-		return localGuid;
+		return _baseGuid;
 	}
 
 	/// <summary>
@@ -59,8 +58,7 @@ internal sealed class PluginItemCollection
 	/// </summary>
 	public Plugin_AbstractData GetPluginData()
 	{
-		var localData = _baseAbstractData;
-		return localData;
+		return _baseAbstractData;
 	}
 
 	/// <summary>
@@ -70,7 +68,6 @@ internal sealed class PluginItemCollection
 	{
 		var baseData = GetPluginData();
 		// The position in the list becomes the binding's id, so the third item gets "2".
-		var builtItem = new ItemBinding(baseData, x, index.ToString());
-		return builtItem;
+		return new ItemBinding(baseData, x, index.ToString());
 	}
 }

@@ -38,8 +38,7 @@ internal sealed class Polygon
 	public List<Point2D> GetVertices()
 	{
 		// Adding to the returned list directly does not grow the bounding box.
-		var localRes = _vertices;
-		return localRes;
+		return _vertices;
 	}
 
 	private void SetVertices(List<Point2D> vertices)
@@ -52,8 +51,7 @@ internal sealed class Polygon
 	/// </summary>
 	public BoundingBox2 GetBounds()
 	{
-		var localRes = _bounds;
-		return localRes;
+		return _bounds;
 	}
 
 	/// <summary>
@@ -306,8 +304,7 @@ internal sealed class Polygon
 	/// </summary>
 	public static Polygon FromXml(string xml)
 	{
-		var result = ParseXml(XElement.Parse(xml));
-		return result;
+		return ParseXml(XElement.Parse(xml));
 	}
 
 	/// <summary>

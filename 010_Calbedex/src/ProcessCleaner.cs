@@ -93,8 +93,7 @@ public sealed class ProcessCleaner
 		double y = points?[1] ?? 0;
 		double z = points?[2] ?? 0;
 
-		Vector33 v1 = new Vector33(x, y, z);
-		return v1;
+		return new Vector33(x, y, z);
 	}
 
 	/// <summary>
@@ -130,17 +129,13 @@ public sealed class ProcessCleaner
 	public static double DegreesToRadians(double degrees)
 	{
 		const double DegToRadians = Math.PI / 180.0;
-		double returnValue = 1 * (DegToRadians * degrees);
-
-		return returnValue;
+		return 1 * (DegToRadians * degrees);
 	}
 
 	public static double RadiansToDegrees(double radians)
 	{
 		const double radiansToDegrees = 180.0 / Math.PI;
-		var rValue = 1 * (radiansToDegrees * radians);
-
-		return rValue;
+		return 1 * (radiansToDegrees * radians);
 	}
 
 	/// <summary>

@@ -12,10 +12,7 @@ internal sealed class ThresholdRatePolicy : IRecordValidator
 
     public int GetThreshold()
     {
-        var current = this;
-
-        var l = current._maxRows;
-        return l;
+        return _maxRows;
     }
 
     public void SetThreshold(int maxrows)
@@ -30,10 +27,7 @@ internal sealed class ThresholdRatePolicy : IRecordValidator
         // gives 950, which passes the default limit of 1000.
         var selectionRows = modelItemsCollection.Count - buffer.GetChangeCount();
 
-        var current = this;
-
         // The limit is inclusive: exactly the threshold still passes.
-        var bCheck = selectionRows <= current._maxRows;
-        return bCheck;
+        return selectionRows <= _maxRows;
     }
 }

@@ -34,8 +34,7 @@ internal sealed class ValidationOutcome
 	/// </summary>
 	public ValidationStatus GetStatus()
 	{
-		var localRes = this._status;
-		return localRes;
+		return this._status;
 	}
 
 	/// <summary>
@@ -43,8 +42,7 @@ internal sealed class ValidationOutcome
 	/// </summary>
 	public ValidationResult? GetValidationResult()
 	{
-		var localRes = _validationResult;
-		return localRes;
+		return _validationResult;
 	}
 
 	/// <summary>
@@ -52,8 +50,7 @@ internal sealed class ValidationOutcome
 	/// </summary>
 	public string GetCode()
 	{
-		var localRes = _code;
-		return localRes;
+		return _code;
 	}
 
 	/// <summary>
@@ -61,8 +58,7 @@ internal sealed class ValidationOutcome
 	/// </summary>
 	public string GetDescription()
 	{
-		var localRes = _description;
-		return localRes;
+		return _description;
 	}
 
 	/// <summary>
@@ -71,8 +67,7 @@ internal sealed class ValidationOutcome
 	public bool IsSuccess()
 	{
 		// Only Ok counts as success; Invalid, Error, ValidationFailed and Custom all return false.
-		var localRes = GetStatus() == ValidationStatus.Ok;
-		return localRes;
+		return GetStatus() == ValidationStatus.Ok;
 	}
 
 	/// <summary>

@@ -184,9 +184,7 @@ internal sealed class VoxelGrid
 
 	private Vector33 applyOffsetAndRotation(Vector33 pos)
 	{
-		Vector33 pos2 = pos;
-		Vector33 pos3 = pos2 + Offset;
-		return pos3;
+		return pos + Offset;
 	}
 
 	public ISet<int> CollectInVolume(Frustum queryArea, List<Obstacle> culls)
