@@ -313,7 +313,6 @@ namespace BoxUpload
 
         private void UserControl_IsVisibilityChanged(object sender, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            Visibility tmp = this.Visibility;
         }
 
         /// <summary>

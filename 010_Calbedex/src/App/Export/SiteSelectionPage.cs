@@ -124,8 +124,7 @@ namespace App.Export {
             this.modelGrid.UnselectAll();
         }
         private void ModelCheckBoxClicked(object sender, System.Windows.RoutedEventArgs e) {
-            System.Windows.Controls.CheckBox checkBox = null;
-            checkBox = sender as
+            System.Windows.Controls.CheckBox checkBox = sender as
                 System.Windows.Controls.CheckBox;
             // A three-state null value is ignored, since there is no true or false to copy.
             if ((checkBox != null) &&
@@ -294,10 +293,8 @@ namespace App.Export {
         private void CaptureGroupSelectionChanged(
             object sender,
             System.Windows.Controls.SelectionChangedEventArgs e) {
-            NamedCounter group = null;
-            NamedCounter selectedGroup =
+            NamedCounter group =
                 GetViewModel().SelectedCaptureGroup as NamedCounter;
-            group = selectedGroup;
             // A notice item is not a NamedCounter, so selecting one hides the name field and keeps
             // Next disabled.
             if (group == null) {
