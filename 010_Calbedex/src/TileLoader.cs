@@ -62,8 +62,7 @@ internal sealed class TileLoader : IDisposable
         {
             node.Flagged = true;
             _state.jobs.TryAdd(node, job);
-            PointCloudNode removed;
-            _state.queue.TryDequeue(out removed);
+            _state.queue.TryDequeue(out _);
         }
     }
 

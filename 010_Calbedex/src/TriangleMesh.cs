@@ -454,8 +454,7 @@ internal sealed partial class TriangleMesh
 				bounds.ddu(vertex);
 			}
 			Vector32 axis;
-			Vector32 secondaryAxis;
-			this.ChooseSplitAxes(bounds, out axis, out secondaryAxis);
+			this.ChooseSplitAxes(bounds, out axis, out _);
 			center = bounds.ddk();
 			float dot = Vector32.nxq(axis, center.ica());
 			List<int> firstTriangles = new List<int>();
@@ -643,8 +642,7 @@ internal sealed partial class TriangleMesh
 
 	public bool Intersect(Vector32 origin, Vector32 direction, bool testBackFaces)
 	{
-		MeshRayCaster.RayHit[] hits;
-		return MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.nvw(), direction.nvw(), out hits, testBackFaces);
+		return MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.nvw(), direction.nvw(), out _, testBackFaces);
 	}
 
 	public bool Intersect(Vector32 origin, Vector32 direction, out MeshRayCaster.RayHit[] hits, bool testBackFaces)

@@ -108,8 +108,7 @@ internal sealed class VertexIndexer
 
     private static Mesh CreateMesh(List<List<Vector33>> groups, MeshOptions options)
     {
-        Vector33 origin;
-        return CreateMesh(groups, out origin, options);
+        return CreateMesh(groups, out _, options);
     }
 
     private static int[] ToIndices(Mesh mesh)
