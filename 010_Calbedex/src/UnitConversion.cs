@@ -11,9 +11,9 @@ internal static class UnitConversion
 
 	public static readonly double BytesPerKilobyte = 1024.0;
 
-	public static readonly double BytesPerMegabyte = Math.Pow(1024.0, 2.0);
+	public static readonly double BytesPerMegabyte = Math.Pow(BytesPerKilobyte, 2.0);
 
-	public static readonly double BytesPerGigabyte = Math.Pow(1024.0, 3.0);
+	public static readonly double BytesPerGigabyte = Math.Pow(BytesPerKilobyte, 3.0);
 
 	public static double FeetToMetres(double value)
 	{
