@@ -1,7 +1,6 @@
 // Names other parts give classes the build already has (same members and role).
 global using BimBuildingId = EntityId;
 global using Vector3 = Vector33;
-global using ajm = ModelBase;
 global using DrawingKind = Project;
 global using ViewKind = DocumentKind;
 global using LanguageTranslation = LanguageEntry;
