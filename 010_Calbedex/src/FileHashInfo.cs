@@ -1,7 +1,7 @@
 /// <summary>
 /// Carries a file id together with its computed hash.
 /// </summary>
-internal sealed class FileHashInfo : atb
+internal sealed class FileHashInfo : ModelBase
 {
 	private string fileId;
 	private string hash;

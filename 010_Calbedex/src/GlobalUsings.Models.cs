@@ -1,3 +1,2 @@
 // Part 010 (files M–Z): one class under several names (callers name these by their other names).
-global using atb = ModelBase;
 global using ElementDefinition = ProjectNode;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Profile that carries the groups a user belongs to.
 /// </summary>
-internal sealed class UserProfile : atb
+internal sealed class UserProfile : ModelBase
 {
     private List<IdentifiedName> userGroups;
 
