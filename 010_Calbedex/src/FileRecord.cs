@@ -17,7 +17,7 @@ internal sealed class FileRecord
 
     private DateTime createdAt;
 
-    private arr format;
+    private CaptureElementKind format;
 
     private string comment;
 
@@ -29,7 +29,7 @@ internal sealed class FileRecord
     /// Every argument is stored as given with no validation, so null strings or references and
     /// negative lengths are kept.
     /// </summary>
-    public FileRecord(int recordId, long recordLength, int recordVersion, string recordChecksum, FileOwner recordOwner, DateTime recordCreatedAt, arr recordFormat, string recordComment, BoundingBox3 recordCategory, string recordFileName)
+    public FileRecord(int recordId, long recordLength, int recordVersion, string recordChecksum, FileOwner recordOwner, DateTime recordCreatedAt, CaptureElementKind recordFormat, string recordComment, BoundingBox3 recordCategory, string recordFileName)
     {
         SetId(recordId);
         SetLength(recordLength);
@@ -103,12 +103,12 @@ internal sealed class FileRecord
         createdAt = value;
     }
 
-    public arr GetFormat()
+    public CaptureElementKind GetFormat()
     {
         return format;
     }
 
-    private void SetFormat(arr value)
+    private void SetFormat(CaptureElementKind value)
     {
         format = value;
     }

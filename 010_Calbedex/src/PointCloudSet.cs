@@ -345,7 +345,7 @@ internal sealed class PointCloudSet : IDisposable
             {
                 Action load = () =>
                 {
-                    if (ex.GetFormat() != arr.PointCloud)
+                    if (ex.GetFormat() != CaptureElementKind.PointCloud)
                     {
                         return;
                     }
