@@ -427,7 +427,7 @@ internal sealed class PointCloudSet : IDisposable
 
     public static PointCloudSet CreateFromFile(string path, Func<byte[], int, int, DisposeGuard> generator, Func<List<PointCloudLayers>, double> MaxDensityFunction, IServiceLocator licensing)
     {
-        IPointCloudProcessor processor = new bmz(licensing);
+        IPointCloudProcessor processor = new ImageLoader2(licensing);
         var cloud = new PointCloudLayers(processor.GetProcessingData(path), path);
         var file = processor.GetProcessingNode(path);
         var procBu = PointCloudNode.Create(file, cloud, generator, null);
