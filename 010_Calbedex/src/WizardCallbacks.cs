@@ -1,4 +1,3 @@
 // The parts name the wizards' no-argument callback differently; all are VoidCallback.
 global using ImportCompletedHandler = VoidCallback;
 global using CompletedHandler = VoidCallback;
-global using sj = VoidCallback;
