@@ -1,7 +1,5 @@
 // Part 010: one class under several names (callers name these by their other names).
 global using ProgramElement = Calbedex.Plugins.Core.RPC;
-// tp: the RPC namespace again (ProductTypeExtensions, ProductMapping name ProductTypeEnum/ProductItem through it).
-global using tp = Calbedex.Plugins.Core.RPC;
 global using ApiResponse = ModelBase;
 global using ModuleEntry = ModuleKind;
 global using ArchiveHeader = Point2D;

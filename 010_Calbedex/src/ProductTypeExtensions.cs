@@ -1,19 +1,19 @@
 internal static class ProductTypeExtensions
 {
-    public static CloudDescriptor ToBuildingKind(this tp.ProductTypeEnum productType)
+    public static CloudDescriptor ToBuildingKind(this Calbedex.Plugins.Core.RPC.ProductTypeEnum productType)
     {
         switch (productType)
         {
-            case tp.ProductTypeEnum.CalbedexFM:
+            case Calbedex.Plugins.Core.RPC.ProductTypeEnum.CalbedexFM:
                 {
                     return CloudDescriptor.CalbedexFM;
                 }
-            case tp.ProductTypeEnum.CalbedexApartment:
+            case Calbedex.Plugins.Core.RPC.ProductTypeEnum.CalbedexApartment:
                 {
                     return CloudDescriptor.CalbedexApartment;
                 }
             // Any unlisted product type maps to CalbedexBuild.
-            case tp.ProductTypeEnum.CalbedexBuild:
+            case Calbedex.Plugins.Core.RPC.ProductTypeEnum.CalbedexBuild:
             default:
                 {
                     return CloudDescriptor.CalbedexBuild;
