@@ -1,6 +1,5 @@
 using System;
 using ZipWriter = ArchiveWriter;
-using sb = EmbeddedFileReference;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -121,14 +120,14 @@ public sealed class CadExportPackage : IDisposable
     }
 
     /// <summary>
-    /// Only the first linked item decides the route: type sb takes the linked layout, type
+    /// Only the first linked item decides the route: type EmbeddedFileReference takes the linked layout, type
     /// GridElement or fallback mode takes the indexed layout, and anything else, including no
     /// linked item, takes the full layout.
     /// </summary>
     public void ExportPackage(CADVersion version, string programVersion)
     {
         var linked = Items.Find(x => x.IsLinked);
-        if (linked is sb)
+        if (linked is EmbeddedFileReference)
         {
             ExportLinkedPackage(version, programVersion);
             return;

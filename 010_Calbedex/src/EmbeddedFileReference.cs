@@ -1,6 +1,6 @@
 /// <summary>
 /// A package entry that refers to a linked file (LinkedFile and CadExportPackage only test an
-/// entry's type against it; CadExportPackage names the same type sb, its linked-layout route).
+/// entry's type against it; in CadExportPackage it picks the linked-layout route).
 /// </summary>
 internal abstract class EmbeddedFileReference : LinkedFile
 {
