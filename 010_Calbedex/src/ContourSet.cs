@@ -104,7 +104,7 @@ internal sealed class ContourSet
                             new Point2D(pointsA[previousA].X, pointsA[previousA].Y),
                             contours[a].Layer);
 
-                        if (edgeA.qzc < minEdgeLength || !edgeA.qzj(expandedBounds[b]))
+                        if (edgeA.Length < minEdgeLength || !edgeA.Overlaps(expandedBounds[b]))
                             continue;
 
                         for (int loopB = 0; loopB < contours[b].Loops.Count; loopB++)
@@ -122,20 +122,20 @@ internal sealed class ContourSet
                                     new Point2D(pointsB[previousB].X, pointsB[previousB].Y),
                                     contours[b].Layer);
 
-                                if (edgeB.qzc < minEdgeLength
-                                    || !edgeB.qzj(expandedBounds[a])
-                                    || Math.Abs(Point2D.vhx(edgeA.qzb, edgeB.qzb)) > maxAngle)
+                                if (edgeB.Length < minEdgeLength
+                                    || !edgeB.Overlaps(expandedBounds[a])
+                                    || Math.Abs(Point2D.vhx(edgeA.Direction, edgeB.Direction)) > maxAngle)
                                     continue;
 
-                                double startParameter = edgeA.qzg(edgeB.qyz);
-                                double endParameter = edgeA.qzg(edgeB.qza);
+                                double startParameter = edgeA.ParameterOf(edgeB.Start);
+                                double endParameter = edgeA.ParameterOf(edgeB.End);
                                 // The projections of B's end points onto A, clamped to the edge,
                                 // must cover at least 1% of A; otherwise the edges barely overlap.
                                 if (Math.Abs(Clamp01(startParameter) - Clamp01(endParameter)) < minParameterSpan)
                                     continue;
 
-                                Point2D foot = edgeA.qzf(startParameter);
-                                Point2D offset = foot - edgeB.qyz;
+                                Point2D foot = edgeA.PointAt(startParameter);
+                                Point2D offset = foot - edgeB.Start;
                                 double distance = offset.Length();
                                 // Edges already closer than minDistance are treated as coincident
                                 // and left alone.
@@ -156,16 +156,16 @@ internal sealed class ContourSet
                                 // placed onto its line.
                                 if (isSnappedA)
                                 {
-                                    Point2D newStart = edgeA.qzf(startParameter);
-                                    Point2D newEnd = edgeA.qzf(endParameter);
+                                    Point2D newStart = edgeA.PointAt(startParameter);
+                                    Point2D newEnd = edgeA.PointAt(endParameter);
                                     pointsB[j] = new Vector2(newStart.X, newStart.Y);
                                     pointsB[previousB] = new Vector2(newEnd.X, newEnd.Y);
                                     snapped[keyB] = true;
                                 }
                                 else if (isSnappedB)
                                 {
-                                    Point2D newStart = edgeB.qzf(edgeA.qyz);
-                                    Point2D newEnd = edgeB.qzf(edgeA.qza);
+                                    Point2D newStart = edgeB.FootOf(edgeA.Start);
+                                    Point2D newEnd = edgeB.FootOf(edgeA.End);
                                     pointsA[i] = new Vector2(newStart.X, newStart.Y);
                                     pointsA[previousA] = new Vector2(newEnd.X, newEnd.Y);
                                     snapped[keyA] = true;
@@ -175,12 +175,12 @@ internal sealed class ContourSet
                                     // Neither edge has moved yet, so both go to the line halfway
                                     // between them. For example, at distance 0.4, B shifts 0.2
                                     // toward A and A is projected onto that shifted line.
-                                    Point2D direction = (edgeB.qyz - foot) / distance;
-                                    Point2D middleStart = edgeB.qyz - direction * distance / 2d;
-                                    Point2D middleEnd = edgeB.qza - direction * distance / 2d;
+                                    Point2D direction = (edgeB.Start - foot) / distance;
+                                    Point2D middleStart = edgeB.Start - direction * distance / 2d;
+                                    Point2D middleEnd = edgeB.End - direction * distance / 2d;
                                     var middleEdge = new Edge(middleStart, middleEnd, 0u);
-                                    Point2D newStartA = middleEdge.qzf(edgeA.qyz);
-                                    Point2D newEndA = middleEdge.qzf(edgeA.qza);
+                                    Point2D newStartA = middleEdge.FootOf(edgeA.Start);
+                                    Point2D newEndA = middleEdge.FootOf(edgeA.End);
 
                                     pointsB[j] = new Vector2(middleStart.X, middleStart.Y);
                                     pointsB[previousB] = new Vector2(middleEnd.X, middleEnd.Y);
