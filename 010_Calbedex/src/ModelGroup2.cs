@@ -405,7 +405,7 @@ internal sealed class ModelGroup2
         WritePrimitiveGroups(writer, stream, groups);
         // Runs after every element has been written, so all buffers queued on the stream are
         // emitted last.
-        BufferWriter.six(writer, stream);
+        BufferWriter.WriteStreamList(writer, stream);
     }
 
     private static void WritePrimitiveGroups(XmlTextWriter writer, BufferWriter.BufferStream stream, Dictionary<string, ModelGroup2> groups)
@@ -523,7 +523,7 @@ internal sealed class ModelGroup2
                     // The flag passed here is true under 32768 vertices, and WriteAccessorRef
                     // chooses its type-name suffix with the same test, so both paths must keep the
                     // same threshold.
-                    refs.BufferViewId = BufferWriter.siz(writer, stream, this.Vertices.Count < 32768, this.Indices.ToArray(), false, false);
+                    refs.BufferViewId = BufferWriter.WriteIndices(writer, stream, this.Vertices.Count < 32768, this.Indices.ToArray(), false, false);
                 });
                 // Face IDs are written only for non-instanced parts, that is, when no index is
                 // passed.
@@ -531,7 +531,7 @@ internal sealed class ModelGroup2
                 {
                     XmlWriterExtensions.WriteElement(writer, StringResolver.ResolveString(194203317), delegate ()
                     {
-                        BufferWriter.siz(
+                        BufferWriter.WriteIndices(
                             writer, stream, false, this.FaceIds.ToArray(), false, false
                             );
                     });
@@ -540,13 +540,13 @@ internal sealed class ModelGroup2
                 {
                     // Each vertex takes 12 bytes, three 4-byte components written in the order
                     // nvq, nvr, nvs.
-                    var length = stream.sjo(this.Vertices.Count * 12, BufferWriter.BufferKind.Vertices);
-                    refs.AccessorId = BufferWriter.siy(writer, stream, this.Vertices.Count, StringResolver.ResolveString(194122338), length, 12);
+                    var length = stream.Reserve(this.Vertices.Count * 12, BufferWriter.BufferKind.Vertices);
+                    refs.AccessorId = BufferWriter.WriteAccessor(writer, stream, this.Vertices.Count, StringResolver.ResolveString(194122338), length, 12);
                     foreach (var vert in this.Vertices)
                     {
-                        stream.sjm(length).sjp.Write(vert.nvq);
-                        stream.sjm(length).sjp.Write(vert.nvr);
-                        stream.sjm(length).sjp.Write(vert.nvs);
+                        stream.EntryAt(length).Writer.Write(vert.nvq);
+                        stream.EntryAt(length).Writer.Write(vert.nvr);
+                        stream.EntryAt(length).Writer.Write(vert.nvs);
                     }
                 });
             });
@@ -629,7 +629,7 @@ internal sealed class ModelGroup2
                 {
                     XmlWriterExtensions.WriteElement(Writer3, StringResolver.ResolveString(194119458), delegate ()
                     {
-                        BufferWriter.siz(
+                        BufferWriter.WriteIndices(
                             Writer3, MsbState, false, this.EdgeIndices.ToArray(), false, false
                             );
                     });

@@ -248,11 +248,11 @@ internal sealed partial class ModelXmlCodec {
 	}
 
 	public static void WriteArchive(BufferWriter.BufferStream buffers, MemoryStream manifest, string path, bool compress) {
-		foreach (BufferWriter.StreamEntry current in buffers.sjl)
+		foreach (BufferWriter.StreamEntry current in buffers.Streams)
 		{
-			current.sjp.Flush();
+			current.Writer.Flush();
 		}
-		var source = Enumerable.Select(buffers.sjl, (BufferWriter.StreamEntry entry) => (MemoryStream)entry.sjp.BaseStream);
+		var source = Enumerable.Select(buffers.Streams, (BufferWriter.StreamEntry entry) => (MemoryStream)entry.Writer.BaseStream);
 
 		WriteArchive(source.ToArray(), manifest, path, compress);
 	}
@@ -269,7 +269,7 @@ internal sealed partial class ModelXmlCodec {
 	}
 
 	public static void WriteArchive(BufferWriter.BufferStream buffers, string path, bool compress) {
-		var source = Enumerable.Select(buffers.sjl, (BufferWriter.StreamEntry entry) => (MemoryStream)entry.sjp.BaseStream).ToArray();
+		var source = Enumerable.Select(buffers.Streams, (BufferWriter.StreamEntry entry) => (MemoryStream)entry.Writer.BaseStream).ToArray();
 
 		OutputFileBase writer = (!compress) ? new ArchiveWriter(path, true) : new ResourceBundleWriter(path, true, CompressionLevel.Fastest);
 		for (int i = 0; i < source.Length; i++) {
@@ -305,21 +305,21 @@ internal sealed partial class ModelXmlCodec {
 			}
 			int shortCount = (int)memoryStream.Length / 2;
 			short[] shorts = new BufferWriter.PackedBuffer {
-				sji = memoryStream.GetBuffer()
-			}.sjj;
-			if (BufferWriter.sjg(node, StringResolver.ResolveString(194123334))) {
+				Bytes = memoryStream.GetBuffer()
+			}.Shorts;
+			if (BufferWriter.GetFlagAttribute(node, StringResolver.ResolveString(194123334))) {
 				int[] ints = new BufferWriter.PackedBuffer {
-					sji = memoryStream.GetBuffer()
-				}.sjk;
+					Bytes = memoryStream.GetBuffer()
+				}.Ints;
 				for (int i = 1; i < shortCount / 2; i++) {
 					ints[i] += ints[i - 1];
 				}
-			} else if (BufferWriter.sjg(node, StringResolver.ResolveString(194123344))) {
+			} else if (BufferWriter.GetFlagAttribute(node, StringResolver.ResolveString(194123344))) {
 				for (int j = 1; j < shortCount; j++) {
 					shorts[j] += shorts[j - 1];
 				}
 			}
-			if (BufferWriter.sjg(node, StringResolver.ResolveString(194118931))) {
+			if (BufferWriter.GetFlagAttribute(node, StringResolver.ResolveString(194118931))) {
 				short[] copy = new short[shortCount];
 				Buffer.BlockCopy(shorts, 0, copy, 0, shortCount * 2);
 				for (int k = 0; k < shortCount; k += 4) {
@@ -346,13 +346,13 @@ internal sealed partial class ModelXmlCodec {
 		if (mode == LoadMode.Sphere) {
 			if (node.Attributes[StringResolver.ResolveString(194118053)] != null) {
 				SphereQuery sphere = default(SphereQuery);
-				sphere.Center = Vector32.nxx(BufferWriter.sje(node, StringResolver.ResolveString(194118053)));
-				sphere.Radius = float.Parse(BufferWriter.sje(node, StringResolver.ResolveString(194117970)));
+				sphere.Center = Vector32.nxx(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194118053)));
+				sphere.Radius = float.Parse(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194117970)));
 				result = new SphereQuery?(sphere);
 			}
 		} else if (node.Attributes[StringResolver.ResolveString(194121779)] != null && node.Attributes[StringResolver.ResolveString(194121767)] != null) {
-			Vector32 min = Vector32.nxx(BufferWriter.sje(node, StringResolver.ResolveString(194121779)));
-			Vector32 max = Vector32.nxx(BufferWriter.sje(node, StringResolver.ResolveString(194121767)));
+			Vector32 min = Vector32.nxx(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194121779)));
+			Vector32 max = Vector32.nxx(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194121767)));
 			Vector32 size = max - min;
 			SphereQuery item = new SphereQuery {
 				Center = (max + min) * 0.5f,
@@ -375,7 +375,7 @@ internal sealed partial class ModelXmlCodec {
 		xmlDocument.Load(stream);
 		List<BinaryReader> readers = OpenDataReaders(path, xmlDocument);
 		List<MeshGroup> groups = new List<MeshGroup>();
-		bool boxBounds = BufferWriter.sjf(xmlDocument.SelectSingleNode(StringResolver.ResolveString(194125137)), StringResolver.ResolveString(194122178)) == 2;
+		bool boxBounds = BufferWriter.GetIntAttribute(xmlDocument.SelectSingleNode(StringResolver.ResolveString(194125137)), StringResolver.ResolveString(194122178)) == 2;
 		int drawIndex = 0;
 		foreach (XmlNode node in xmlDocument.SelectNodes(StringResolver.ResolveString(194203353))) {
 			LoadNode(node, readers, transform, onDrawCall, groups, ref drawIndex, boxBounds);
@@ -641,15 +641,15 @@ internal sealed partial class ModelXmlCodec {
 			}
 		}
 		writer.WriteStartElement(StringResolver.ResolveString(194119428));
-		BufferWriter.siz(writer, buffers, false, indices.ToArray(), false, true);
+		BufferWriter.WriteIndices(writer, buffers, false, indices.ToArray(), false, true);
 		writer.WriteEndElement();
 		writer.WriteStartElement(StringResolver.ResolveString(194118045));
-		int streamIndex = buffers.sjo(mesh.VertexCount() * 12, BufferWriter.BufferKind.Vertex);
-		BufferWriter.siy(writer, buffers, mesh.VertexCount(), StringResolver.ResolveString(194122338), streamIndex, 12);
+		int streamIndex = buffers.Reserve(mesh.VertexCount() * 12, BufferWriter.BufferKind.Vertex);
+		BufferWriter.WriteAccessor(writer, buffers, mesh.VertexCount(), StringResolver.ResolveString(194122338), streamIndex, 12);
 		foreach (Vector33 vertex in mesh.EnumerateVertices()) {
-			buffers.sjm(streamIndex).sjp.Write((float)vertex.X);
-			buffers.sjm(streamIndex).sjp.Write((float)vertex.Y);
-			buffers.sjm(streamIndex).sjp.Write((float)vertex.Z);
+			buffers.EntryAt(streamIndex).Writer.Write((float)vertex.X);
+			buffers.EntryAt(streamIndex).Writer.Write((float)vertex.Y);
+			buffers.EntryAt(streamIndex).Writer.Write((float)vertex.Z);
 		}
 		writer.WriteEndElement();
 		writer.WriteEndElement();
@@ -722,22 +722,22 @@ internal sealed partial class ModelXmlCodec {
 
 	public static void WriteIndexBuffer(XmlWriter writer, BufferWriter.BufferStream buffers, List<uint> indices) {
 		writer.WriteStartElement(StringResolver.ResolveString(194119308));
-		int streamIndex = buffers.sjo(indices.Count * 4, BufferWriter.BufferKind.Index);
-		BufferWriter.siy(writer, buffers, indices.Count, StringResolver.ResolveString(194122729), streamIndex, 12);
+		int streamIndex = buffers.Reserve(indices.Count * 4, BufferWriter.BufferKind.Index);
+		BufferWriter.WriteAccessor(writer, buffers, indices.Count, StringResolver.ResolveString(194122729), streamIndex, 12);
 		foreach (uint current in indices) {
-			buffers.sjm(streamIndex).sjp.Write((int)current);
+			buffers.EntryAt(streamIndex).Writer.Write((int)current);
 		}
 		writer.WriteEndElement();
 	}
 
 	public static void WriteVector3Buffer(XmlWriter writer, BufferWriter.BufferStream buffers, List<Vector32> vectors) {
 		writer.WriteStartElement(StringResolver.ResolveString(194118045));
-		int streamIndex = buffers.sjo(vectors.Count * 12, BufferWriter.BufferKind.Vector);
-		BufferWriter.siy(writer, buffers, vectors.Count, StringResolver.ResolveString(194122338), streamIndex, 12);
+		int streamIndex = buffers.Reserve(vectors.Count * 12, BufferWriter.BufferKind.Vector);
+		BufferWriter.WriteAccessor(writer, buffers, vectors.Count, StringResolver.ResolveString(194122338), streamIndex, 12);
 		foreach (Vector32 current in vectors) {
-			buffers.sjm(streamIndex).sjp.Write(current.nvq);
-			buffers.sjm(streamIndex).sjp.Write(current.nvr);
-			buffers.sjm(streamIndex).sjp.Write(current.nvs);
+			buffers.EntryAt(streamIndex).Writer.Write(current.nvq);
+			buffers.EntryAt(streamIndex).Writer.Write(current.nvr);
+			buffers.EntryAt(streamIndex).Writer.Write(current.nvs);
 		}
 		writer.WriteEndElement();
 	}
@@ -751,12 +751,12 @@ internal sealed partial class ModelXmlCodec {
 			format += StringResolver.ResolveString(194207707);
 			margin *= 0.1f;
 		}
-		writer.WriteAttributeString(StringResolver.ResolveString(194118053), BufferWriter.sjc(sphere.Center, StringResolver.ResolveString(194140971)));
-		writer.WriteAttributeString(StringResolver.ResolveString(194117970), sphere.Radius.ToString(format, BufferWriter.siw));
-		string minText = BufferWriter.sjc(bounds.ddi.ica() - margin, format);
-		string maxText = BufferWriter.sjc(bounds.ddj.ica() + margin, format);
-		min = BufferWriter.sjd(minText);
-		max = BufferWriter.sjd(maxText);
+		writer.WriteAttributeString(StringResolver.ResolveString(194118053), BufferWriter.FormatVector(sphere.Center, StringResolver.ResolveString(194140971)));
+		writer.WriteAttributeString(StringResolver.ResolveString(194117970), sphere.Radius.ToString(format, BufferWriter.InvariantCulture));
+		string minText = BufferWriter.FormatVector(bounds.ddi.ica() - margin, format);
+		string maxText = BufferWriter.FormatVector(bounds.ddj.ica() + margin, format);
+		min = BufferWriter.ParseVector(minText);
+		max = BufferWriter.ParseVector(maxText);
 		writer.WriteAttributeString(StringResolver.ResolveString(194121779), minText);
 		writer.WriteAttributeString(StringResolver.ResolveString(194121767), maxText);
 	}
@@ -773,7 +773,7 @@ internal sealed partial class ModelXmlCodec {
 				i++;
 			}
 			writer.WriteStartElement(StringResolver.ResolveString(194119474));
-			BufferWriter.siz(writer, buffers, false, vertexGroups, false, true);
+			BufferWriter.WriteIndices(writer, buffers, false, vertexGroups, false, true);
 			writer.WriteEndElement();
 		}
 	}
@@ -793,8 +793,8 @@ internal sealed partial class ModelXmlCodec {
 			writer.WriteAttributeString(StringResolver.ResolveString(194118031), StringResolver.ResolveString(194203232));
 			break;
 		}
-		int streamIndex = buffers.sjo(mesh.Vertices.Length * 8, BufferWriter.BufferKind.PackedVertex);
-		BufferWriter.siy(writer, buffers, mesh.Vertices.Length, StringResolver.ResolveString(194122388), streamIndex, 12);
+		int streamIndex = buffers.Reserve(mesh.Vertices.Length * 8, BufferWriter.BufferKind.PackedVertex);
+		BufferWriter.WriteAccessor(writer, buffers, mesh.Vertices.Length, StringResolver.ResolveString(194122388), streamIndex, 12);
 		Vector32 center = (max + min) * 0.5f;
 		int bits = (mode == PackingMode.Medium) ? 17 : 19;
 		int shift = (mode == PackingMode.Medium) ? 1 : 3;
@@ -806,9 +806,9 @@ internal sealed partial class ModelXmlCodec {
 			int x = (int)Math.Round((double)local.nvq) * step;
 			int y = (int)Math.Round((double)local.nvr) * step;
 			int z = (int)Math.Round((double)local.nvs) * step;
-			buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, x >> shift)));
-			buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, y >> shift)));
-			buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, z >> shift)));
+			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, x >> shift)));
+			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, y >> shift)));
+			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, z >> shift)));
 			Vector32 normal = Vector32.nvu();
 			if (hasNormals && mesh.Normals[i] != Vector32.nvu()) {
 				normal = Vector32.nxs(mesh.Normals[i]) * normalScale + normalScale;
@@ -828,15 +828,15 @@ internal sealed partial class ModelXmlCodec {
 				extra += normalY << 11;
 				extra += ((normal.nvs < 3.5 & hasNormals) ? 16384 : 0) + ((z >> 2 & 1) << 15);
 			}
-			buffers.sjm(streamIndex).sjp.Write((short)extra);
+			buffers.EntryAt(streamIndex).Writer.Write((short)extra);
 		}
 		writer.WriteEndElement();
 	}
 
 	public static void WritePackedVertices(XmlWriter writer, BufferWriter.BufferStream buffers, PackedVertices vertices, Vector32 min, Vector32 max) {
 		writer.WriteStartElement(StringResolver.ResolveString(194118045));
-		int streamIndex = buffers.sjo(vertices.Vertices.Length * 8, BufferWriter.BufferKind.PackedVertex);
-		BufferWriter.siy(writer, buffers, vertices.Vertices.Length, StringResolver.ResolveString(194122388), streamIndex, 12);
+		int streamIndex = buffers.Reserve(vertices.Vertices.Length * 8, BufferWriter.BufferKind.PackedVertex);
+		BufferWriter.WriteAccessor(writer, buffers, vertices.Vertices.Length, StringResolver.ResolveString(194122388), streamIndex, 12);
 		short mask = 0;
 		float tolerance = 0.0008f;
 		Vector32 size = max - min;
@@ -853,13 +853,13 @@ internal sealed partial class ModelXmlCodec {
 				int x = (int)local.nvq;
 				int y = (int)local.nvr;
 				int z = (int)local.nvs;
-				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, x >> 5)));
-				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, y >> 5)));
-				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, z >> 5)));
+				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, x >> 5)));
+				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, y >> 5)));
+				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, z >> 5)));
 				int lowX = (x & 31) << 1;
 				int lowY = (y & 31) << 6;
 				int lowZ = (z & 31) << 11;
-				buffers.sjm(streamIndex).sjp.Write(Math.Min((short)32767, Math.Max((short)(-32768), (short)(lowX | lowY | lowZ))));
+				buffers.EntryAt(streamIndex).Writer.Write(Math.Min((short)32767, Math.Max((short)(-32768), (short)(lowX | lowY | lowZ))));
 			} else {
 				Vector32 local = (vertices.Vertices[i] - center) * 32767f * (1f / halfExtent);
 				int x = (int)local.nvq;
@@ -868,10 +868,10 @@ internal sealed partial class ModelXmlCodec {
 				x &= mask;
 				y &= mask;
 				z &= mask;
-				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, x)));
-				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, y)));
-				buffers.sjm(streamIndex).sjp.Write((short)Math.Min(32767, Math.Max(-32768, z)));
-				buffers.sjm(streamIndex).sjp.Write((short)0);
+				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, x)));
+				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, y)));
+				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, z)));
+				buffers.EntryAt(streamIndex).Writer.Write((short)0);
 			}
 		}
 		writer.WriteEndElement();

@@ -1041,7 +1041,7 @@ public sealed partial class NavisworksSceneExporter
             }
             // The buffered binary data is written after all batches and before the root element is
             // closed.
-            BufferWriter.six(writer, buffer);
+            BufferWriter.WriteStreamList(writer, buffer);
             writer.WriteEndElement();
             writer.WriteEndDocument();
             writer.Flush();

@@ -60,8 +60,8 @@ public partial struct Vector33
 
     public static Vector33 nxs(Vector33 v) => v.Normalized;
 
-    /// <summary>Reads three components written with the archive's separator (see BufferWriter.sjc).</summary>
-    public static Vector33 nxx(string text) => BufferWriter.sjd(text);
+    /// <summary>Reads three components written with the archive's separator (see BufferWriter.FormatVector).</summary>
+    public static Vector33 nxx(string text) => BufferWriter.ParseVector(text);
 
     public static Vector33 ieb(string text)
     {
