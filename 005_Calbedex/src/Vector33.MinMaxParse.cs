@@ -3,7 +3,7 @@ using System.Globalization;
 
 /// <summary>
 /// Members of Vector33 (= Vector32) that the 005 geometry and archive code calls;
-/// ige/iib/iic/iih/iii/iik are the 005 names of the same operations.
+/// ige/iib/iic/iik are the 005 names of the same operations.
 /// </summary>
 public partial struct Vector33
 {
@@ -16,10 +16,10 @@ public partial struct Vector33
     public static Vector33 Cross(Vector33 a, Vector33 b) => idt(a, b);
 
     /// <summary>Component-wise minimum.</summary>
-    public static Vector33 iih(Vector33 a, Vector33 b) => new Vector33(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Min(a.Z, b.Z));
+    public static Vector33 Min(Vector33 a, Vector33 b) => new Vector33(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Min(a.Z, b.Z));
 
     /// <summary>Component-wise maximum.</summary>
-    public static Vector33 iii(Vector33 a, Vector33 b) => new Vector33(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y), Math.Max(a.Z, b.Z));
+    public static Vector33 Max(Vector33 a, Vector33 b) => new Vector33(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y), Math.Max(a.Z, b.Z));
 
     /// <summary>Reads "x y z" (invariant culture), the form the archive writer puts in its attributes.</summary>
     public static Vector33 Parse(string text)

@@ -4,9 +4,9 @@
 /// </summary>
 internal sealed partial class BoundingBox2
 {
-    public Point2D uif => Min.wov;
+    public Point2D uif => Min.XY;
 
-    public Point2D uig => Max.wov;
+    public Point2D uig => Max.XY;
 
     public void uio(Point2D point) => Include(point);
 

@@ -110,7 +110,7 @@ internal static class BufferWriter
     public static string FormatVector(Vector33 vector, string format)
     {
         string separator = StringResolver.ResolveString(194124230);
-        return vector.nvq.ToString(format, InvariantCulture) + separator + vector.nvr.ToString(format, InvariantCulture) + separator + vector.nvs.ToString(format, InvariantCulture);
+        return vector.FloatX.ToString(format, InvariantCulture) + separator + vector.FloatY.ToString(format, InvariantCulture) + separator + vector.FloatZ.ToString(format, InvariantCulture);
     }
 
     public static Vector33 ParseVector(string text)

@@ -263,7 +263,7 @@ public sealed class CadExportPackage : IDisposable
         // (10,0,0), Offset (1,0,0) and a rotation that maps x to y, the result is (10,-1,0),
         // provided ley and lfd behave as rotation and transform.
         var minBox = Origin - Matrix4.ley(Rotation).lfd(Offset);
-        transform.SetAttributeValue(StringResolver.ResolveString(194166325), minBox.ibz(StringResolver.ResolveString(194164870)));
+        transform.SetAttributeValue(StringResolver.ResolveString(194166325), minBox.Format(StringResolver.ResolveString(194164870)));
         // Formatted with the invariant culture so the decimal separator does not depend on the
         // machine locale.
         transform.SetAttributeValue(StringResolver.ResolveString(194118704), Rotation.ToString(StringResolver.ResolveString(194164923), CultureInfo.InvariantCulture));
@@ -288,7 +288,7 @@ public sealed class CadExportPackage : IDisposable
         {
             model.Add(extension);
         }
-        model.SetAttributeValue(StringResolver.ResolveString(194164852), Offset.ibz(StringResolver.ResolveString(194164870)));
+        model.SetAttributeValue(StringResolver.ResolveString(194164852), Offset.Format(StringResolver.ResolveString(194164870)));
         transform.Add(model);
         if (Layers != null)
         {
@@ -340,7 +340,7 @@ public sealed class CadExportPackage : IDisposable
         {
             model.Add(extension);
         }
-        model.SetAttributeValue(StringResolver.ResolveString(194164852), Offset.ibz(StringResolver.ResolveString(194164870)));
+        model.SetAttributeValue(StringResolver.ResolveString(194164852), Offset.Format(StringResolver.ResolveString(194164870)));
         transform.Add(model);
         foreach (var entry in Items)
         {
@@ -373,7 +373,7 @@ public sealed class CadExportPackage : IDisposable
         {
             model.Add(extension);
         }
-        model.SetAttributeValue(StringResolver.ResolveString(194164852), Offset.ibz(StringResolver.ResolveString(194164870)));
+        model.SetAttributeValue(StringResolver.ResolveString(194164852), Offset.Format(StringResolver.ResolveString(194164870)));
         transform.Add(model);
         // Only linked items and the main file appear in this manifest, in their short form.
         var cached = Items.Where(x => x.IsLinked || x.FilePath == StringResolver.ResolveString(194165137));
@@ -394,7 +394,7 @@ public sealed class CadExportPackage : IDisposable
         var transform = new XElement(StringResolver.ResolveString(194165715));
         transform.SetAttributeValue(StringResolver.ResolveString(194165720), fileTitle);
         var minBox = Origin - Matrix4.ley(Rotation).lfd(Offset);
-        transform.SetAttributeValue(StringResolver.ResolveString(194166325), minBox.ibz(StringResolver.ResolveString(194164870)));
+        transform.SetAttributeValue(StringResolver.ResolveString(194166325), minBox.Format(StringResolver.ResolveString(194164870)));
         transform.SetAttributeValue(StringResolver.ResolveString(194118704), Rotation.ToString(StringResolver.ResolveString(194164923), CultureInfo.InvariantCulture));
         transform.SetAttributeValue(StringResolver.ResolveString(194122178), Guid);
         storage.Add(transform);

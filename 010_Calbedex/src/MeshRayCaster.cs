@@ -168,33 +168,33 @@ internal sealed class MeshRayCaster
 		{
 			projected = new Point2D[]
 			{
-				p0.woy,
-				p1.woy,
-				p2.woy,
-				p3.woy,
-				hitPoint.woy
+				p0.YZ,
+				p1.YZ,
+				p2.YZ,
+				p3.YZ,
+				hitPoint.YZ
 			};
 		}
 		else if (Math.Abs(normal.Y) == maxComponent)
 		{
 			projected = new Point2D[]
 			{
-				p0.wow,
-				p1.wow,
-				p2.wow,
-				p3.wow,
-				hitPoint.wow
+				p0.XZ,
+				p1.XZ,
+				p2.XZ,
+				p3.XZ,
+				hitPoint.XZ
 			};
 		}
 		else
 		{
 			projected = new Point2D[]
 			{
-				p0.wov,
-				p1.wov,
-				p2.wov,
-				p3.wov,
-				hitPoint.wov
+				p0.XY,
+				p1.XY,
+				p2.XY,
+				p3.XY,
+				hitPoint.XY
 			};
 		}
 		// The point is inside when the cross products against all four edges share one sign. Zero

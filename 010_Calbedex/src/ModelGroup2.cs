@@ -539,14 +539,14 @@ internal sealed class ModelGroup2
                 XmlWriterExtensions.WriteElement(writer, StringResolver.ResolveString(194118045), delegate ()
                 {
                     // Each vertex takes 12 bytes, three 4-byte components written in the order
-                    // nvq, nvr, nvs.
+                    // FloatX, FloatY, FloatZ.
                     var length = stream.Reserve(this.Vertices.Count * 12, BufferWriter.BufferKind.Vertices);
                     refs.AccessorId = BufferWriter.WriteAccessor(writer, stream, this.Vertices.Count, StringResolver.ResolveString(194122338), length, 12);
                     foreach (var vert in this.Vertices)
                     {
-                        stream.EntryAt(length).Writer.Write(vert.nvq);
-                        stream.EntryAt(length).Writer.Write(vert.nvr);
-                        stream.EntryAt(length).Writer.Write(vert.nvs);
+                        stream.EntryAt(length).Writer.Write(vert.FloatX);
+                        stream.EntryAt(length).Writer.Write(vert.FloatY);
+                        stream.EntryAt(length).Writer.Write(vert.FloatZ);
                     }
                 });
             });

@@ -479,8 +479,8 @@ internal sealed class ModelPart
                 for (int k = 0; k < 2; k++)
                 {
                     Vector33 corner = origin + new Vector33(corners[i].X, corners[j].Y, corners[k].Z);
-                    min = Vector33.iih(min, corner);
-                    max = Vector33.iii(max, corner);
+                    min = Vector33.Min(min, corner);
+                    max = Vector33.Max(max, corner);
                 }
             }
         }

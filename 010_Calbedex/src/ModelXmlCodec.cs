@@ -215,11 +215,11 @@ internal sealed partial class ModelXmlCodec {
 				} else {
 					normal = new Vector32((packed >> 4 & 7) / 3.5f - 1f, (packed >> 11 & 7) / 3.5f - 1f, 0f);
 				}
-				float lengthSquared = Vector32.nxq(normal, normal);
+				float lengthSquared = Vector32.FloatDot(normal, normal);
 				if (lengthSquared >= 1f) {
 					normal.nxs();
 				} else {
-					normal.nvs = (float)(Math.Sqrt(1f - lengthSquared) * (((packed & 16384) != 0) ? (-1f) : 1f));
+					normal.FloatZ = (float)(Math.Sqrt(1f - lengthSquared) * (((packed & 16384) != 0) ? (-1f) : 1f));
 				}
 				values[i] = normal;
 			}
@@ -346,17 +346,17 @@ internal sealed partial class ModelXmlCodec {
 		if (mode == LoadMode.Sphere) {
 			if (node.Attributes[StringResolver.ResolveString(194118053)] != null) {
 				SphereQuery sphere = default(SphereQuery);
-				sphere.Center = Vector32.nxx(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194118053)));
+				sphere.Center = Vector32.ParseFloats(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194118053)));
 				sphere.Radius = float.Parse(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194117970)));
 				result = new SphereQuery?(sphere);
 			}
 		} else if (node.Attributes[StringResolver.ResolveString(194121779)] != null && node.Attributes[StringResolver.ResolveString(194121767)] != null) {
-			Vector32 min = Vector32.nxx(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194121779)));
-			Vector32 max = Vector32.nxx(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194121767)));
+			Vector32 min = Vector32.ParseFloats(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194121779)));
+			Vector32 max = Vector32.ParseFloats(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194121767)));
 			Vector32 size = max - min;
 			SphereQuery item = new SphereQuery {
 				Center = (max + min) * 0.5f,
-				Radius = (float)(Math.Max(size.nvq, Math.Max(size.nvr, size.nvs)) * 0.5)
+				Radius = (float)(Math.Max(size.FloatX, Math.Max(size.FloatY, size.FloatZ)) * 0.5)
 			};
 			result = new SphereQuery?(item);
 		}
@@ -410,17 +410,17 @@ internal sealed partial class ModelXmlCodec {
 		Vector33 translation = new Vector33(0.0, 0.0, 0.0);
 		MeasurePlane rotation = new MeasurePlane(0.0, 0.0, 0.0, 1.0);
 		if (xmlNode.Attributes[StringResolver.ResolveString(194118662)] != null) {
-			translation = Vector33.ieb(xmlNode.Attributes[StringResolver.ResolveString(194118662)].Value);
+			translation = Vector33.ParseDoubles(xmlNode.Attributes[StringResolver.ResolveString(194118662)].Value);
 		}
 		if (xmlNode.Attributes[StringResolver.ResolveString(194118704)] != null) {
 			rotation = MeasurePlane.qyi(xmlNode.Attributes[StringResolver.ResolveString(194118704)].Value);
 		}
 		if (xmlNode.Attributes[StringResolver.ResolveString(194122715)] != null) {
-			scale = Vector33.ieb(xmlNode.Attributes[StringResolver.ResolveString(194122715)].Value);
+			scale = Vector33.ParseDoubles(xmlNode.Attributes[StringResolver.ResolveString(194122715)].Value);
 		}
 		if (convertRotation) {
 			scaleSigns = new Vector32(Math.Sign(scale.X), Math.Sign(scale.Y), Math.Sign(scale.Z));
-			mirrored = (scaleSigns.nvq * scaleSigns.nvr * scaleSigns.nvs < 0f);
+			mirrored = (scaleSigns.FloatX * scaleSigns.FloatY * scaleSigns.FloatZ < 0f);
 			if (mirrored) {
 				scale = new Vector33(Math.Abs(scale.X), Math.Abs(scale.Y), Math.Abs(scale.Z));
 			}
@@ -494,7 +494,7 @@ internal sealed partial class ModelXmlCodec {
 			if (bounds.HasValue) {
 				for (int i = 0; i < positions.Length; i++) {
 					if (mirrored) {
-						result[i] = new Vector32(scaleSigns.nvq * positions[i].nvq, scaleSigns.nvr * positions[i].nvr, scaleSigns.nvs * positions[i].nvs);
+						result[i] = new Vector32(scaleSigns.FloatX * positions[i].FloatX, scaleSigns.FloatY * positions[i].FloatY, scaleSigns.FloatZ * positions[i].FloatZ);
 					}
 					result[i] = transform.lfd(positions[i] * bounds.Value.Radius + bounds.Value.Center);
 				}
@@ -502,7 +502,7 @@ internal sealed partial class ModelXmlCodec {
 		} else {
 			for (int j = 0; j < positions.Length; j++) {
 				if (mirrored) {
-					result[j] = new Vector32(scaleSigns.nvq * positions[j].nvq, scaleSigns.nvr * positions[j].nvr, scaleSigns.nvs * positions[j].nvs);
+					result[j] = new Vector32(scaleSigns.FloatX * positions[j].FloatX, scaleSigns.FloatY * positions[j].FloatY, scaleSigns.FloatZ * positions[j].FloatZ);
 				}
 				result[j] = transform.lfd(positions[j]);
 			}
@@ -660,7 +660,7 @@ internal sealed partial class ModelXmlCodec {
 			return;
 		}
 		writer.WriteStartElement(StringResolver.ResolveString(194118681));
-		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.nvq.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.nvr.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.nvs.ToString(Culture.rao));
+		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.FloatX.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatY.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatZ.ToString(Culture.rao));
 		writer.WriteEndElement();
 	}
 
@@ -679,7 +679,7 @@ internal sealed partial class ModelXmlCodec {
 		if (1E-06 < Math.Max(Math.Abs(scaleX - 1.0), Math.Max(Math.Abs(scaleY - 1.0), Math.Abs(scaleZ - 1.0)))) {
 			writer.WriteAttributeString(StringResolver.ResolveString(194122715), scaleX.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + scaleY.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + scaleZ.ToString(Culture.rao));
 		}
-		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.nvq.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.nvr.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.nvs.ToString(Culture.rao));
+		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.FloatX.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatY.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatZ.ToString(Culture.rao));
 		matrix = Matrix4.lew(1.0 / scaleX, 1.0 / scaleY, 1.0 / scaleZ) * matrix;
 		double trace = matrix.M11 + matrix.M22 + matrix.M33;
 		double qw;
@@ -735,9 +735,9 @@ internal sealed partial class ModelXmlCodec {
 		int streamIndex = buffers.Reserve(vectors.Count * 12, BufferWriter.BufferKind.Vector);
 		BufferWriter.WriteAccessor(writer, buffers, vectors.Count, StringResolver.ResolveString(194122338), streamIndex, 12);
 		foreach (Vector32 current in vectors) {
-			buffers.EntryAt(streamIndex).Writer.Write(current.nvq);
-			buffers.EntryAt(streamIndex).Writer.Write(current.nvr);
-			buffers.EntryAt(streamIndex).Writer.Write(current.nvs);
+			buffers.EntryAt(streamIndex).Writer.Write(current.FloatX);
+			buffers.EntryAt(streamIndex).Writer.Write(current.FloatY);
+			buffers.EntryAt(streamIndex).Writer.Write(current.FloatZ);
 		}
 		writer.WriteEndElement();
 	}
@@ -783,7 +783,7 @@ internal sealed partial class ModelXmlCodec {
 		bool hasNormals = mesh.Normals != null;
 		writer.WriteAttributeString(StringResolver.ResolveString(194203258), hasNormals.ToString());
 		Vector32 size = max - min;
-		float halfExtent = (float)Math.Max(size.nvq, Math.Max(size.nvr, size.nvs)) * 0.5f;
+		float halfExtent = (float)Math.Max(size.FloatX, Math.Max(size.FloatY, size.FloatZ)) * 0.5f;
 		PackingMode mode = (halfExtent >= 80f) ? PackingMode.High : PackingMode.Medium;
 		switch (mode) {
 		case PackingMode.Medium:
@@ -803,9 +803,9 @@ internal sealed partial class ModelXmlCodec {
 		float scale = ((1 << bits - 1) - 1) / (halfExtent * step);
 		for (int i = 0; i < mesh.Vertices.Length; i++) {
 			Vector32 local = (mesh.Vertices[i] - center) * scale;
-			int x = (int)Math.Round((double)local.nvq) * step;
-			int y = (int)Math.Round((double)local.nvr) * step;
-			int z = (int)Math.Round((double)local.nvs) * step;
+			int x = (int)Math.Round((double)local.FloatX) * step;
+			int y = (int)Math.Round((double)local.FloatY) * step;
+			int z = (int)Math.Round((double)local.FloatZ) * step;
 			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, x >> shift)));
 			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, y >> shift)));
 			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, z >> shift)));
@@ -815,18 +815,18 @@ internal sealed partial class ModelXmlCodec {
 			}
 			int extra = 0;
 			if (mode == PackingMode.Medium) {
-				int normalX = (int)Math.Round((double)normal.nvq);
-				int normalY = (int)Math.Round((double)normal.nvr);
+				int normalX = (int)Math.Round((double)normal.FloatX);
+				int normalY = (int)Math.Round((double)normal.FloatY);
 				extra = (x & 1) + (normalX << 1);
 				extra += ((y & 1) << 7) + (normalY << 8);
-				extra += ((normal.nvs < 31.5 & hasNormals) ? 16384 : 0) + ((z & 1) << 15);
+				extra += ((normal.FloatZ < 31.5 & hasNormals) ? 16384 : 0) + ((z & 1) << 15);
 			} else if (mode == PackingMode.High) {
-				int normalX = (int)Math.Round((double)normal.nvq);
-				int normalY = (int)Math.Round((double)normal.nvr);
+				int normalX = (int)Math.Round((double)normal.FloatX);
+				int normalY = (int)Math.Round((double)normal.FloatY);
 				extra = (y & 1) + ((x & 7) << 1);
 				extra += (normalX << 4) + ((z & 3) << 7) + ((y & 7) >> 1 << 9);
 				extra += normalY << 11;
-				extra += ((normal.nvs < 3.5 & hasNormals) ? 16384 : 0) + ((z >> 2 & 1) << 15);
+				extra += ((normal.FloatZ < 3.5 & hasNormals) ? 16384 : 0) + ((z >> 2 & 1) << 15);
 			}
 			buffers.EntryAt(streamIndex).Writer.Write((short)extra);
 		}
@@ -840,7 +840,7 @@ internal sealed partial class ModelXmlCodec {
 		short mask = 0;
 		float tolerance = 0.0008f;
 		Vector32 size = max - min;
-		float halfExtent = (float)Math.Max(size.nvq, Math.Max(size.nvr, size.nvs)) * 0.5f;
+		float halfExtent = (float)Math.Max(size.FloatX, Math.Max(size.FloatY, size.FloatZ)) * 0.5f;
 		Vector32 center = (max + min) * 0.5f;
 		int iterations;
 		for (iterations = 0; iterations < 15 && mask * halfExtent / 32767f * 2f < tolerance; mask = (short)(mask * 2 + 1), iterations++) {
@@ -850,9 +850,9 @@ internal sealed partial class ModelXmlCodec {
 		for (int i = 0; i < vertices.Vertices.Length; i++) {
 			if (highPrecision) {
 				Vector32 local = (vertices.Vertices[i] - center) * (1f / halfExtent) * 1.048575E+06f;
-				int x = (int)local.nvq;
-				int y = (int)local.nvr;
-				int z = (int)local.nvs;
+				int x = (int)local.FloatX;
+				int y = (int)local.FloatY;
+				int z = (int)local.FloatZ;
 				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, x >> 5)));
 				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, y >> 5)));
 				buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, z >> 5)));
@@ -862,9 +862,9 @@ internal sealed partial class ModelXmlCodec {
 				buffers.EntryAt(streamIndex).Writer.Write(Math.Min((short)32767, Math.Max((short)(-32768), (short)(lowX | lowY | lowZ))));
 			} else {
 				Vector32 local = (vertices.Vertices[i] - center) * 32767f * (1f / halfExtent);
-				int x = (int)local.nvq;
-				int y = (int)local.nvr;
-				int z = (int)local.nvs;
+				int x = (int)local.FloatX;
+				int y = (int)local.FloatY;
+				int z = (int)local.FloatZ;
 				x &= mask;
 				y &= mask;
 				z &= mask;

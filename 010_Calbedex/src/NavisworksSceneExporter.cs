@@ -1103,7 +1103,7 @@ public sealed partial class NavisworksSceneExporter
         {
             // The points for the bounds come from the built batch output, gathered across all
             // batches with a shared set of seen values.
-            System.Numerics.Vector3[] vertices = batch.output.Vertices.Select(vertex => new System.Numerics.Vector3(vertex.nvq, vertex.nvr, vertex.nvs)).ToArray<System.Numerics.Vector3>();
+            System.Numerics.Vector3[] vertices = batch.output.Vertices.Select(vertex => new System.Numerics.Vector3(vertex.FloatX, vertex.FloatY, vertex.FloatZ)).ToArray<System.Numerics.Vector3>();
             this.AddQuantizedPoints(vertices, points, 1f, seen);
         }
         Vector33 scaledOffset = new Vector33(offset.X * scale, offset.Y * scale, offset.Z * scale);
@@ -1192,13 +1192,13 @@ public sealed partial class NavisworksSceneExporter
         {
             size = Vector33.ibv();
         }
-        first = StringResolver.ResolveString(194196236) + center.ibz(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196260) + size.ibz(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196187) + bestAngle.ToString(StringResolver.ResolveString(194196272), CultureInfo.InvariantCulture) + StringResolver.ResolveString(194196166);
+        first = StringResolver.ResolveString(194196236) + center.Format(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196260) + size.Format(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196187) + bestAngle.ToString(StringResolver.ResolveString(194196272), CultureInfo.InvariantCulture) + StringResolver.ResolveString(194196166);
         // The second description adds the scaled offset in swizzled (Y, Z, X) order and turns the
         // centre and the angle by another quarter turn. Both strings describe the same box in two
         // axis conventions.
         center = Matrix4.ley(1.5707963267948966).lfd(new Vector33(offset.Y, offset.Z, offset.X) + center);
         bestAngle += 1.5707963267948966;
-        second = StringResolver.ResolveString(194196236) + center.ibz(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196260) + size.ibz(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196187) + bestAngle.ToString(StringResolver.ResolveString(194196272), CultureInfo.InvariantCulture) + StringResolver.ResolveString(194196166);
+        second = StringResolver.ResolveString(194196236) + center.Format(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196260) + size.Format(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196187) + bestAngle.ToString(StringResolver.ResolveString(194196272), CultureInfo.InvariantCulture) + StringResolver.ResolveString(194196166);
     }
 
     /// <summary>

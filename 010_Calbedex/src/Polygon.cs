@@ -223,9 +223,9 @@ internal sealed class Polygon
 		// The corners go Min, (Min.X, Max.Y), Max, (Max.X, Min.Y), so the edges follow the
 		// rectangle's outline.
 		var rectanglePolygon = new Polygon();
-		rectanglePolygon.AddVertex(rectangle.Min.wov);
+		rectanglePolygon.AddVertex(rectangle.Min.XY);
 		rectanglePolygon.AddVertex(new Point2D(rectangle.Min.X, rectangle.Max.Y));
-		rectanglePolygon.AddVertex(rectangle.Max.wov);
+		rectanglePolygon.AddVertex(rectangle.Max.XY);
 		rectanglePolygon.AddVertex(new Point2D(rectangle.Max.X, rectangle.Min.Y));
 
 		return GetOverlapState(rectanglePolygon);

@@ -456,7 +456,7 @@ internal sealed partial class TriangleMesh
 			Vector32 axis;
 			this.ChooseSplitAxes(bounds, out axis, out _);
 			center = bounds.ddk();
-			float dot = Vector32.nxq(axis, center.ica());
+			float dot = Vector32.FloatDot(axis, center.ica());
 			List<int> firstTriangles = new List<int>();
 			List<int> secondTriangles = new List<int>();
 			List<int> firstGroups = (this.FaceGroups != null) ? new List<int>() : null;
@@ -468,9 +468,9 @@ internal sealed partial class TriangleMesh
 				int index0 = this.Triangles[j];
 				int index1 = this.Triangles[j + 1];
 				int index2 = this.Triangles[j + 2];
-				float dot0 = Vector32.nxq(axis, this.Vertices[index0]);
-				float dot1 = Vector32.nxq(axis, this.Vertices[index1]);
-				float dot2 = Vector32.nxq(axis, this.Vertices[index2]);
+				float dot0 = Vector32.FloatDot(axis, this.Vertices[index0]);
+				float dot1 = Vector32.FloatDot(axis, this.Vertices[index1]);
+				float dot2 = Vector32.FloatDot(axis, this.Vertices[index2]);
 				float min = Math.Min(dot0, Math.Min(dot1, dot2));
 				float max = Math.Max(dot0, Math.Max(dot1, dot2));
 				// A triangle goes first when more of its extent along the axis lies below the

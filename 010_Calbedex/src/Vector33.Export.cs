@@ -3,16 +3,16 @@ using System.Globalization;
 
 /// <summary>
 /// Members of Vector33 (= Vector32) that the 010 export code (ModelGroup2, ModelXmlCodec, the scene
-/// exporter) calls: nvq/nvr/nvs are the components as the 4-byte floats the buffers hold, nvw/ica
+/// exporter) calls: FloatX/FloatY/FloatZ are the components as the 4-byte floats the buffers hold, nvw/ica
 /// the same vector under the other name.
 /// </summary>
 public partial struct Vector33
 {
-    public float nvq { get => (float)X; set => X = value; }
+    public float FloatX { get => (float)X; set => X = value; }
 
-    public float nvr { get => (float)Y; set => Y = value; }
+    public float FloatY { get => (float)Y; set => Y = value; }
 
-    public float nvs { get => (float)Z; set => Z = value; }
+    public float FloatZ { get => (float)Z; set => Z = value; }
 
     public Vector33 nvw() => this;
 
@@ -47,7 +47,7 @@ public partial struct Vector33
 
     public bool iea() => IsValidCoordinate();
 
-    public static float nxq(Vector33 a, Vector33 b) => (float)ids(a, b);
+    public static float FloatDot(Vector33 a, Vector33 b) => (float)ids(a, b);
 
     public static Vector33 nxr(Vector33 a, Vector33 b) => idt(a, b);
 
@@ -61,9 +61,9 @@ public partial struct Vector33
     public static Vector33 nxs(Vector33 v) => v.Normalized;
 
     /// <summary>Reads three components written with the archive's separator (see BufferWriter.FormatVector).</summary>
-    public static Vector33 nxx(string text) => BufferWriter.ParseVector(text);
+    public static Vector33 ParseFloats(string text) => BufferWriter.ParseVector(text);
 
-    public static Vector33 ieb(string text)
+    public static Vector33 ParseDoubles(string text)
     {
         string[] parts = text.Split(new[] { StringResolver.ResolveString(194124230) }, StringSplitOptions.RemoveEmptyEntries);
         return new Vector33(double.Parse(parts[0], CultureInfo.InvariantCulture), double.Parse(parts[1], CultureInfo.InvariantCulture), double.Parse(parts[2], CultureInfo.InvariantCulture));
@@ -72,10 +72,10 @@ public partial struct Vector33
     /// <summary>The components reordered to (Y, Z, X), the Z-up to Y-up order the exporters write.</summary>
     public Vector33 Swizzled => new Vector33(Y, Z, X);
 
-    /// <summary>Projections onto the coordinate planes: wov drops Z, wow drops Y, woy drops X.</summary>
-    public Point2D wov => new Point2D(X, Y);
+    /// <summary>Projections onto the coordinate planes: XY drops Z, XZ drops Y, YZ drops X.</summary>
+    public Point2D XY => new Point2D(X, Y);
 
-    public Point2D wow => new Point2D(X, Z);
+    public Point2D XZ => new Point2D(X, Z);
 
-    public Point2D woy => new Point2D(Y, Z);
+    public Point2D YZ => new Point2D(Y, Z);
 }

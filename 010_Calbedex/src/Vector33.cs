@@ -31,7 +31,7 @@ public partial struct Vector33
     public static double ids(Vector33 a, Vector33 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
 
     /// <summary>The three components in the given number format, invariant culture, comma-separated.</summary>
-    public string ibz(string format) =>
+    public string Format(string format) =>
         X.ToString(format, CultureInfo.InvariantCulture) + "," + Y.ToString(format, CultureInfo.InvariantCulture) + "," + Z.ToString(format, CultureInfo.InvariantCulture);
 
     public static Vector33 operator +(Vector33 a, Vector33 b) => new Vector33(a.X + b.X, a.Y + b.Y, a.Z + b.Z);

@@ -342,8 +342,8 @@ internal sealed class VoxelGrid
 		normInvDir.Z = 1.0 / B.Z;
 		Vector33 invOrigin = InvApply(Min - A, normInvDir);
 		Vector33 invOrigin2 = InvApply(Max - A, normInvDir);
-		Vector33 invOrigin3 = Vector33.iih(invOrigin, invOrigin2);
-		invOrigin2 = Vector33.iii(invOrigin, invOrigin2);
+		Vector33 invOrigin3 = Vector33.Min(invOrigin, invOrigin2);
+		invOrigin2 = Vector33.Max(invOrigin, invOrigin2);
 		invOrigin = invOrigin3;
 		double val = System.Math.Min(System.Math.Min(invOrigin2.X, invOrigin2.Y), invOrigin2.Z);
 		double num = System.Math.Max(System.Math.Max(invOrigin.X, invOrigin.Y), invOrigin.Z);
