@@ -34,7 +34,7 @@ internal abstract class BaseShape : IDisposable
             Scale = float.Parse(transform.Attribute(StringResolver.ResolveString(194122715)).Value, CultureInfo.InvariantCulture);
         }
 
-        Transform = Matrix4.lfc(new Vector33(Bounds.uif.X, Bounds.uif.Y, 0));
+        Transform = Matrix4.lfc(new Vector33(Bounds.MinXY.X, Bounds.MinXY.Y, 0));
     }
 
     internal BaseShape(Point2D origin, double scale)
@@ -57,10 +57,10 @@ internal abstract class BaseShape : IDisposable
     public void UpdateOutline(Matrix4 matrix)
     {
         outline = new BoundingBox2();
-        var first = matrix.lfd(new Vector33(Bounds.uif.X, Bounds.uif.Y, 0));
-        var second = matrix.lfd(new Vector33(Bounds.uig.X, Bounds.uig.Y, 0));
-        var third = matrix.lfd(new Vector33(Bounds.uif.X, Bounds.uig.Y, 0));
-        var fourth = matrix.lfd(new Vector33(Bounds.uig.X, Bounds.uif.Y, 0));
+        var first = matrix.lfd(new Vector33(Bounds.MinXY.X, Bounds.MinXY.Y, 0));
+        var second = matrix.lfd(new Vector33(Bounds.MaxXY.X, Bounds.MaxXY.Y, 0));
+        var third = matrix.lfd(new Vector33(Bounds.MinXY.X, Bounds.MaxXY.Y, 0));
+        var fourth = matrix.lfd(new Vector33(Bounds.MaxXY.X, Bounds.MinXY.Y, 0));
         outline.ddt(first);
         outline.ddt(second);
         outline.ddt(third);

@@ -46,13 +46,13 @@ internal sealed partial class BoundingBox2
     public Vector33 ddk() => GetCenter();
 
     /// <summary>Extent along X, Y and Z.</summary>
-    public double ddn() => Max.X - Min.X;
+    public double SizeX() => Max.X - Min.X;
 
-    public double ddo() => Max.Y - Min.Y;
+    public double SizeY() => Max.Y - Min.Y;
 
-    public double ddp() => Max.Z - Min.Z;
+    public double SizeZ() => Max.Z - Min.Z;
 
-    public void ddt(BoundingBox2 other)
+    public void Include(BoundingBox2 other)
     {
         Include(other.Min);
         Include(other.Max);

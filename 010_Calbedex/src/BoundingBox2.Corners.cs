@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed partial class BoundingBox2
 {
-    public IEnumerable<Vector33> dea()
+    public IEnumerable<Vector33> Corners()
     {
         foreach (double x in new[] { Min.X, Max.X })
             foreach (double y in new[] { Min.Y, Max.Y })

@@ -77,7 +77,7 @@ internal sealed class ContourSet
         var halfTolerance = new Point2D(tolerance / 2d, tolerance / 2d);
         for (int i = 0; i < contours.Count; i++)
         {
-            expandedBounds[i] = new BoundingBox2(contours[i].Bounds.uif - halfTolerance, contours[i].Bounds.uig + halfTolerance);
+            expandedBounds[i] = new BoundingBox2(contours[i].Bounds.MinXY - halfTolerance, contours[i].Bounds.MaxXY + halfTolerance);
         }
 
         var snapped = new Dictionary<(int, int, int), bool>();
@@ -242,11 +242,11 @@ internal sealed class ContourSet
         // The rectangle is listed as a closed ring, with its first corner repeated at the end.
         clip.Add(GeometryOps.ivz(new double[]
         {
-            box.uif.X, box.uif.Y,
-            box.uig.X, box.uif.Y,
-            box.uig.X, box.uig.Y,
-            box.uif.X, box.uig.Y,
-            box.uif.X, box.uif.Y
+            box.MinXY.X, box.MinXY.Y,
+            box.MaxXY.X, box.MinXY.Y,
+            box.MaxXY.X, box.MaxXY.Y,
+            box.MinXY.X, box.MaxXY.Y,
+            box.MinXY.X, box.MinXY.Y
         }));
 
         ItemList overlap = GeometryOps.iuq(Loops, clip, ClipMode.NonZero, 2);

@@ -419,7 +419,7 @@ internal sealed partial class CsgMesh
     {
         // The cell extent is the largest box side plus 3 percent plus 10, so a flat or empty-size
         // box still gives a usable hash; the cell size is at least 0.001.
-        float size = (float)Math.Max(box.ddn(), Math.Max(box.ddo(), box.ddp())) * 1.03f + 10f;
+        float size = (float)Math.Max(box.SizeX(), Math.Max(box.SizeY(), box.SizeZ())) * 1.03f + 10f;
         vertexHash = new SpatialHash<Vertex>(size, box.GetCenter(), Math.Max(0.001f, size * 0.001f));
     }
 

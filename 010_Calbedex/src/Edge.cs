@@ -28,6 +28,6 @@ internal struct Edge
     public Point2D FootOf(Point2D point) => PointAt(ParameterOf(point));
 
     public bool Overlaps(BoundingBox2 box) =>
-        System.Math.Max(Start.X, End.X) >= box.uif.X && System.Math.Min(Start.X, End.X) <= box.uig.X &&
-        System.Math.Max(Start.Y, End.Y) >= box.uif.Y && System.Math.Min(Start.Y, End.Y) <= box.uig.Y;
+        System.Math.Max(Start.X, End.X) >= box.MinXY.X && System.Math.Min(Start.X, End.X) <= box.MaxXY.X &&
+        System.Math.Max(Start.Y, End.Y) >= box.MinXY.Y && System.Math.Min(Start.Y, End.Y) <= box.MaxXY.Y;
 }

@@ -491,7 +491,7 @@ internal sealed partial class Frustum
 	/// </summary>
 	public bool ContainsAllPoints(BoundingBox2 box)
 	{
-		foreach (Vector33 item in box.dea())
+		foreach (Vector33 item in box.Corners())
 		{
 			if (!ContainsPoint(item))
 			{

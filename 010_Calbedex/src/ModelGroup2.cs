@@ -158,7 +158,7 @@ internal sealed class ModelGroup2
             {
                 // Instanced groups contribute only their transformed part vertices; their
                 // submeshes are skipped.
-                bounds.ddt(CollectAllVertices(pair.Value.Primitives, pair.Value));
+                bounds.Include(CollectAllVertices(pair.Value.Primitives, pair.Value));
                 continue;
             }
             foreach (MeshPart part in pair.Value.Parts)

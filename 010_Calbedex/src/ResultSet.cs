@@ -104,7 +104,7 @@ internal sealed class ResultSet
         {
             // The first polygon is merged a second time, which changes nothing because merging a
             // box with itself leaves it unchanged.
-            averagePosition.ddt(pos.GetBounds());
+            averagePosition.Include(pos.GetBounds());
         }
 
         return averagePosition;

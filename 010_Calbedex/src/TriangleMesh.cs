@@ -388,25 +388,25 @@ internal sealed partial class TriangleMesh
 	}
 
 	/// <summary>
-	/// The primary axis is the largest of ddn, ddo and ddp, and the secondary is the larger of the
+	/// The primary axis is the largest of SizeX, SizeY and SizeZ, and the secondary is the larger of the
 	/// other two; Z wins ties.
 	/// </summary>
 	private void ChooseSplitAxes(BoundingBox2 bounds, out Vector32 primary, out Vector32 secondary)
 	{
 		primary = new Vector32(0f, 0f, 1f);
-		if (bounds.ddn() > bounds.ddo() && bounds.ddn() > bounds.ddp())
+		if (bounds.SizeX() > bounds.SizeY() && bounds.SizeX() > bounds.SizeZ())
 		{
 			primary = new Vector32(1f, 0f, 0f);
-			secondary = ((bounds.ddo() > bounds.ddp()) ? new Vector32(0f, 1f, 0f) : new Vector32(0f, 0f, 1f));
+			secondary = ((bounds.SizeY() > bounds.SizeZ()) ? new Vector32(0f, 1f, 0f) : new Vector32(0f, 0f, 1f));
 			return;
 		}
-		if (bounds.ddo() > bounds.ddp())
+		if (bounds.SizeY() > bounds.SizeZ())
 		{
 			primary = new Vector32(0f, 1f, 0f);
-			secondary = ((bounds.ddn() > bounds.ddp()) ? new Vector32(1f, 0f, 0f) : new Vector32(0f, 0f, 1f));
+			secondary = ((bounds.SizeX() > bounds.SizeZ()) ? new Vector32(1f, 0f, 0f) : new Vector32(0f, 0f, 1f));
 			return;
 		}
-		secondary = ((bounds.ddn() > bounds.ddo()) ? new Vector32(1f, 0f, 0f) : new Vector32(0f, 1f, 0f));
+		secondary = ((bounds.SizeX() > bounds.SizeY()) ? new Vector32(1f, 0f, 0f) : new Vector32(0f, 1f, 0f));
 	}
 
 	/// <summary>
