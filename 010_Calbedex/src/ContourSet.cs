@@ -88,9 +88,9 @@ internal sealed class ContourSet
             {
                 for (int loopA = 0; loopA < contours[a].Loops.Count; loopA++)
                 {
-                    // Only loops that pass GeometryOps.ivb are considered; ContainsPoint treats
+                    // Only loops that pass GeometryOps.IsPositive are considered; ContainsPoint treats
                     // the others as holes.
-                    if (!GeometryOps.ivb(contours[a].Loops[loopA]))
+                    if (!GeometryOps.IsPositive(contours[a].Loops[loopA]))
                         continue;
 
                     TokenList pointsA = contours[a].Loops[loopA];
@@ -109,7 +109,7 @@ internal sealed class ContourSet
 
                         for (int loopB = 0; loopB < contours[b].Loops.Count; loopB++)
                         {
-                            if (!GeometryOps.ivb(contours[b].Loops[loopB]))
+                            if (!GeometryOps.IsPositive(contours[b].Loops[loopB]))
                                 continue;
 
                             TokenList pointsB = contours[b].Loops[loopB];
@@ -213,7 +213,7 @@ internal sealed class ContourSet
 
         foreach (TokenList loop in Loops)
         {
-            bool isHole = !GeometryOps.ivb(loop);
+            bool isHole = !GeometryOps.IsPositive(loop);
             PointInPolygonResult position = GeometryOps.iwq(probe, loop, 2);
 
             if (position == PointInPolygonResult.IsInside && isHole)
@@ -240,7 +240,7 @@ internal sealed class ContourSet
 
         var clip = new ItemList(0);
         // The rectangle is listed as a closed ring, with its first corner repeated at the end.
-        clip.Add(GeometryOps.ivz(new double[]
+        clip.Add(GeometryOps.MakePath(new double[]
         {
             box.MinXY.X, box.MinXY.Y,
             box.MaxXY.X, box.MinXY.Y,
@@ -249,8 +249,8 @@ internal sealed class ContourSet
             box.MinXY.X, box.MinXY.Y
         }));
 
-        ItemList overlap = GeometryOps.iuq(Loops, clip, ClipMode.NonZero, 2);
-        area = GeometryOps.iva(overlap);
+        ItemList overlap = GeometryOps.Intersect(Loops, clip, ClipMode.NonZero, 2);
+        area = GeometryOps.Area(overlap);
         return area != 0d;
     }
 

@@ -45,29 +45,29 @@ internal static class GeometryOps
     }
 
     /// <summary>Positive orientation (counter-clockwise): an outer loop, not a hole.</summary>
-    public static bool ivb(TokenList path) => Clipper.IsPositive(ToPath(path));
+    public static bool IsPositive(TokenList path) => Clipper.IsPositive(ToPath(path));
 
-    public static bool ivb(SeparatedList path) => Clipper.IsPositive(ToPath(path));
+    public static bool IsPositive(SeparatedList path) => Clipper.IsPositive(ToPath(path));
 
-    public static SeparatedList ivw(SeparatedList path) => ToList(Clipper.ReversePath(ToPath(path)));
+    public static SeparatedList ReversePath(SeparatedList path) => ToList(Clipper.ReversePath(ToPath(path)));
 
-    public static double iva(TokenList path) => Clipper.Area(ToPath(path));
+    public static double Area(TokenList path) => Clipper.Area(ToPath(path));
 
-    public static double iva(ItemList paths) => Clipper.Area(ToPaths(paths));
+    public static double Area(ItemList paths) => Clipper.Area(ToPaths(paths));
 
     public static double Measure(SeparatedList path) => Clipper.Area(ToPath(path));
 
-    public static TokenList ivz(double[] coordinates) => ToTokens(Clipper.MakePath(coordinates));
+    public static TokenList MakePath(double[] coordinates) => ToTokens(Clipper.MakePath(coordinates));
 
-    public static TokenList ivo(SeparatedList path, double scale) => ToTokens(Clipper.ScalePathD(ToPath(path), scale));
+    public static TokenList ScalePathD(SeparatedList path, double scale) => ToTokens(Clipper.ScalePathD(ToPath(path), scale));
 
-    public static SeparatedList ivm(TokenList path, double scale) => ToList(Clipper.ScalePath64(ToPath(path), scale));
+    public static SeparatedList ScalePath64(TokenList path, double scale) => ToList(Clipper.ScalePath64(ToPath(path), scale));
 
-    public static ItemList ivp(PartList paths, double scale) => ToItems(Clipper.ScalePathsD(ToPaths(paths), scale));
+    public static ItemList ScalePathsD(PartList paths, double scale) => ToItems(Clipper.ScalePathsD(ToPaths(paths), scale));
 
-    public static PartList iur(PartList paths, ClipMode fillRule) => ToParts(Clipper.Union(ToPaths(paths), (FillRule)fillRule));
+    public static PartList Union(PartList paths, ClipMode fillRule) => ToParts(Clipper.Union(ToPaths(paths), (FillRule)fillRule));
 
-    public static ItemList iuq(ItemList subject, ItemList clip, ClipMode fillRule, int precision) =>
+    public static ItemList Intersect(ItemList subject, ItemList clip, ClipMode fillRule, int precision) =>
         ToItems(Clipper.Intersect(ToPaths(subject), ToPaths(clip), (FillRule)fillRule, precision));
 
     public static PointInPolygonResult iwq(Vector2 point, TokenList path, int precision) =>

@@ -38,7 +38,7 @@ internal partial class Segment : TreeNode3
         copy.SetLength(Length());
         // The boundary is scaled by the inverse of the length, for example 0.25 for a length of 4;
         // a length of 0 gives infinity.
-        copy.SetBoundary(GeometryOps.ivo(list, 1d / Length()));
+        copy.SetBoundary(GeometryOps.ScalePathD(list, 1d / Length()));
         // The copy is added to this segment's children, not the copy's, and it is returned so
         // calls can be chained.
         children.Add(copy);
@@ -71,7 +71,7 @@ internal partial class Segment : TreeNode3
     public double TotalLength()
     {
         // A segment with no boundary adds 0, so it still totals its children.
-        var result = Boundary() == null ? 0d : GeometryOps.iva(Boundary());
+        var result = Boundary() == null ? 0d : GeometryOps.Area(Boundary());
 
         foreach (Segment child in children)
         {

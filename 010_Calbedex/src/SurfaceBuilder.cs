@@ -51,10 +51,10 @@ internal sealed class SurfaceBuilder
                     rings[previousRing][j]
                 };
 
-                // Quads that fail ivb are passed through ivw first, so all quads come out in one
-                // form.
-                if (!GeometryOps.ivb(quad))
-                    result.Add(GeometryOps.ivw(quad));
+                // Quads that fail IsPositive are passed through ReversePath first, so all quads come
+                // out in one form.
+                if (!GeometryOps.IsPositive(quad))
+                    result.Add(GeometryOps.ReversePath(quad));
                 else
                     result.Add(quad);
 
@@ -68,7 +68,7 @@ internal sealed class SurfaceBuilder
 
     public static PartList CreateClosedSurface(SeparatedList profile, SeparatedList path, bool closed)
     {
-        return GeometryOps.iur(BuildSurface(profile, path, true, closed), ClipMode.NonZero);
+        return GeometryOps.Union(BuildSurface(profile, path, true, closed), ClipMode.NonZero);
     }
 
     public static ItemList CreateRoundedSurface(TokenList profile, TokenList path, bool closed, int decimals)
@@ -76,17 +76,17 @@ internal sealed class SurfaceBuilder
         // Coordinates are scaled by 10^decimals before the union and scaled back by 1/scale. For
         // example, 2 decimals gives 100.
         double scale = Math.Pow(10, decimals);
-        return GeometryOps.ivp(GeometryOps.iur(BuildSurface(GeometryOps.ivm(profile, scale), GeometryOps.ivm(path, scale), true, closed), ClipMode.NonZero), 1 / scale);
+        return GeometryOps.ScalePathsD(GeometryOps.Union(BuildSurface(GeometryOps.ScalePath64(profile, scale), GeometryOps.ScalePath64(path, scale), true, closed), ClipMode.NonZero), 1 / scale);
     }
 
     public static PartList CreateOpenSurface(SeparatedList profile, SeparatedList path, bool closed)
     {
-        return GeometryOps.iur(BuildSurface(profile, path, false, closed), ClipMode.NonZero);
+        return GeometryOps.Union(BuildSurface(profile, path, false, closed), ClipMode.NonZero);
     }
 
     public static ItemList CreateRoundedOpenSurface(TokenList profile, TokenList path, bool closed, int decimals)
     {
         double scale = Math.Pow(10, decimals);
-        return GeometryOps.ivp(GeometryOps.iur(BuildSurface(GeometryOps.ivm(profile, scale), GeometryOps.ivm(path, scale), false, closed), ClipMode.NonZero), 1 / scale);
+        return GeometryOps.ScalePathsD(GeometryOps.Union(BuildSurface(GeometryOps.ScalePath64(profile, scale), GeometryOps.ScalePath64(path, scale), false, closed), ClipMode.NonZero), 1 / scale);
     }
 }

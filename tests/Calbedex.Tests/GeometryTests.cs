@@ -64,7 +64,7 @@ public class PolygonGeometryTests
     {
         ItemList surface = SurfaceBuilder.CreateRoundedSurface(Loop(-1, -1, 1, -1, 1, 1, -1, 1), Loop(0, 0, 10, 0), closed, 2);
         Assert.Single(surface);
-        Assert.Equal(area, Math.Abs(GeometryOps.iva(surface)), 6);
+        Assert.Equal(area, Math.Abs(GeometryOps.Area(surface)), 6);
     }
 
     [Fact]
