@@ -4,15 +4,15 @@
 /// </summary>
 public partial struct Matrix4
 {
-    public static Matrix4 lew(Vector33 scale) => lew(scale.X, scale.Y, scale.Z);
+    public static Matrix4 CreateScale(Vector33 scale) => CreateScale(scale.X, scale.Y, scale.Z);
 
-    public static Matrix4 lew(double x, double y, double z) => new Matrix4 { M11 = x, M22 = y, M33 = z, M44 = 1.0 };
+    public static Matrix4 CreateScale(double x, double y, double z) => new Matrix4 { M11 = x, M22 = y, M33 = z, M44 = 1.0 };
 
     /// <summary>
     /// Rotation from a unit quaternion, the inverse of the quaternion that
     /// ModelXmlCodec.WriteTransformMatrix takes out of a matrix.
     /// </summary>
-    internal static Matrix4 lfb(ModelXmlCodec.MeasurePlane q)
+    internal static Matrix4 CreateFromQuaternion(ModelXmlCodec.MeasurePlane q)
     {
         double x = q.X, y = q.Y, z = q.Z, w = q.W;
         return new Matrix4
@@ -25,6 +25,6 @@ public partial struct Matrix4
     }
 
     /// <summary>Determinant of the linear (3 x 3) part; negative when the matrix mirrors.</summary>
-    public double lfj() =>
+    public double Determinant3() =>
         M11 * (M22 * M33 - M23 * M32) - M12 * (M21 * M33 - M23 * M31) + M13 * (M21 * M32 - M22 * M31);
 }

@@ -649,7 +649,7 @@ internal sealed class ModelPart
                 Vector33 position = center + origin;
                 // Scale is applied before translation, so the unit shape is sized and then moved
                 // to the world centre.
-                part.Transform = Matrix4.lew(new Vector32((float)scale, (float)scale, (float)scale)) * Matrix4.CreateTranslation(position.ToVector32());
+                part.Transform = Matrix4.CreateScale(new Vector32((float)scale, (float)scale, (float)scale)) * Matrix4.CreateTranslation(position.ToVector32());
             }
 
             if (geometry.Attribute(StringResolver.ResolveString(194121779)) != null)
@@ -671,7 +671,7 @@ internal sealed class ModelPart
                 Vector33 center = (min + max) * 0.5;
                 double extent = Math.Max(Math.Max(max.X - min.X, max.Y - min.Y), max.Z - min.Z) * 0.5;
                 Vector33 position = center + origin;
-                part.Transform = Matrix4.lew(new Vector32((float)extent, (float)extent, (float)extent)) * Matrix4.CreateTranslation(position.ToVector32());
+                part.Transform = Matrix4.CreateScale(new Vector32((float)extent, (float)extent, (float)extent)) * Matrix4.CreateTranslation(position.ToVector32());
             }
 
             parts.Add(part);

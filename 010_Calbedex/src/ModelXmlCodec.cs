@@ -429,7 +429,7 @@ internal sealed partial class ModelXmlCodec {
 			double cos = Math.Cos(halfAngle);
 			rotation = new MeasurePlane(rotation.X * sin, rotation.Y * sin, rotation.Z * sin, cos);
 		}
-		return Matrix4.lew(scale) * Matrix4.lfb(rotation) * Matrix4.lfc(translation);
+		return Matrix4.CreateScale(scale) * Matrix4.CreateFromQuaternion(rotation) * Matrix4.lfc(translation);
 	}
 
 	private static void LoadInstances(XmlNode node, DataAccessor indexAccessor, DataAccessor positionAccessor, List<BinaryReader> readers, Matrix4 transform, Action<DrawCall> onDrawCall, List<MeshGroup> groups, ref int drawIndex, bool boxBounds) {
@@ -673,14 +673,14 @@ internal sealed partial class ModelXmlCodec {
 		double scaleY = axis.idp();
 		axis = new Vector33(matrix.M31, matrix.M32, matrix.M33);
 		double scaleZ = axis.idp();
-		if (matrix.lfj() < 0.0) {
+		if (matrix.Determinant3() < 0.0) {
 			scaleZ = -scaleZ;
 		}
 		if (1E-06 < Math.Max(Math.Abs(scaleX - 1.0), Math.Max(Math.Abs(scaleY - 1.0), Math.Abs(scaleZ - 1.0)))) {
 			writer.WriteAttributeString(StringResolver.ResolveString(194122715), scaleX.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + scaleY.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + scaleZ.ToString(Culture.rao));
 		}
 		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.FloatX.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatY.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatZ.ToString(Culture.rao));
-		matrix = Matrix4.lew(1.0 / scaleX, 1.0 / scaleY, 1.0 / scaleZ) * matrix;
+		matrix = Matrix4.CreateScale(1.0 / scaleX, 1.0 / scaleY, 1.0 / scaleZ) * matrix;
 		double trace = matrix.M11 + matrix.M22 + matrix.M33;
 		double qw;
 		double qx;
