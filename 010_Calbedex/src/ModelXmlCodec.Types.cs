@@ -23,7 +23,7 @@ internal sealed partial class ModelXmlCodec
         }
 
         /// <summary>Reads the four values WriteTransformMatrix writes, with the same separator.</summary>
-        public static MeasurePlane qyi(string text)
+        public static MeasurePlane Parse(string text)
         {
             string[] parts = text.Split(new[] { StringResolver.ResolveString(194124230) }, StringSplitOptions.RemoveEmptyEntries);
             return new MeasurePlane(double.Parse(parts[0], CultureInfo.InvariantCulture), double.Parse(parts[1], CultureInfo.InvariantCulture), double.Parse(parts[2], CultureInfo.InvariantCulture), double.Parse(parts[3], CultureInfo.InvariantCulture));

@@ -413,7 +413,7 @@ internal sealed partial class ModelXmlCodec {
 			translation = Vector33.ParseDoubles(xmlNode.Attributes[StringResolver.ResolveString(194118662)].Value);
 		}
 		if (xmlNode.Attributes[StringResolver.ResolveString(194118704)] != null) {
-			rotation = MeasurePlane.qyi(xmlNode.Attributes[StringResolver.ResolveString(194118704)].Value);
+			rotation = MeasurePlane.Parse(xmlNode.Attributes[StringResolver.ResolveString(194118704)].Value);
 		}
 		if (xmlNode.Attributes[StringResolver.ResolveString(194122715)] != null) {
 			scale = Vector33.ParseDoubles(xmlNode.Attributes[StringResolver.ResolveString(194122715)].Value);

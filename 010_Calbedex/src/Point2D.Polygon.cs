@@ -3,7 +3,7 @@ using System.Globalization;
 
 /// <summary>
 /// Point2D members the 010 plane polygons call (Polygon, ResultSet). Parse reads the "x, separator,
-/// y" text Polygon.ParseXml joins (the separator ModelXmlCodec.MeasurePlane.qyi splits on, invariant
+/// y" text Polygon.ParseXml joins (the separator ModelXmlCodec.MeasurePlane.Parse splits on, invariant
 /// culture).
 /// </summary>
 public partial struct Point2D
