@@ -27,11 +27,11 @@ internal sealed class LevelDescriptor
 
         LevelDescriptor scheme = new LevelDescriptor();
         scheme.LevelName = level.Attribute(XName.Get(StringTable.Get(319343151))).Value;
-        scheme.ZoomLevel = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347571))).Value, Culture.rao);
-        scheme.Columns = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347553))).Value, Culture.rao);
-        scheme.Rows = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347536))).Value, Culture.rao);
-        scheme.TileSize = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347522))).Value, Culture.rao);
-        scheme.BorderSize = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347634))).Value, Culture.rao);
+        scheme.ZoomLevel = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347571))).Value, Culture.Invariant);
+        scheme.Columns = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347553))).Value, Culture.Invariant);
+        scheme.Rows = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347536))).Value, Culture.Invariant);
+        scheme.TileSize = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347522))).Value, Culture.Invariant);
+        scheme.BorderSize = int.Parse(level.Attribute(XName.Get(StringTable.Get(319347634))).Value, Culture.Invariant);
         scheme.Extension = level.Attribute(XName.Get(StringTable.Get(319347619))).Value;
         scheme.IsEnabled = bool.Parse(level.Attribute(XName.Get(StringTable.Get(319342256))).Value);
         // Parsed with the current culture, unlike the other integers above.
@@ -57,16 +57,16 @@ internal sealed class LevelDescriptor
     {
         LevelDescriptor scheme = new LevelDescriptor();
         scheme.LevelName = levelNode.Attribute(XName.Get(StringTable.Get(319347603))).Value;
-        scheme.ZoomLevel = int.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347476))).Value, Culture.rao);
-        scheme.Columns = int.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347585))).Value, Culture.rao);
-        scheme.Rows = int.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347597))).Value, Culture.rao);
-        scheme.TileSize = int.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347704))).Value, Culture.rao);
-        scheme.BorderSize = int.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347689))).Value, Culture.rao);
+        scheme.ZoomLevel = int.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347476))).Value, Culture.Invariant);
+        scheme.Columns = int.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347585))).Value, Culture.Invariant);
+        scheme.Rows = int.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347597))).Value, Culture.Invariant);
+        scheme.TileSize = int.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347704))).Value, Culture.Invariant);
+        scheme.BorderSize = int.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347689))).Value, Culture.Invariant);
         scheme.Extension = levelNode.Attribute(XName.Get(StringTable.Get(319347670))).Value;
         scheme.IsEnabled = bool.Parse(levelNode.Attribute(XName.Get(StringTable.Get(319347654))).Value);
 
-        Point2 min = new Point2(double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347413))).Value, Culture.rao), double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347393))).Value, Culture.rao));
-        Point2 max = new Point2(double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347405))).Value, Culture.rao), double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347513))).Value, Culture.rao));
+        Point2 min = new Point2(double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347413))).Value, Culture.Invariant), double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347393))).Value, Culture.Invariant));
+        Point2 max = new Point2(double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347405))).Value, Culture.Invariant), double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347513))).Value, Culture.Invariant));
 
         BoundingBox2 bounds = new BoundingBox2(min, max);
         // Zero columns gives an infinite or NaN resolution rather than an exception, since this is
@@ -97,10 +97,10 @@ internal sealed class LevelDescriptor
         /// </summary>
         public TileGeometry(XElement geometryNode)
         {
-            Point2 min = new Point2(double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347413))).Value, Culture.rao), double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347393))).Value, Culture.rao));
-            Point2 max = new Point2(double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347405))).Value, Culture.rao), double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347513))).Value, Culture.rao));
-            int columns = int.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347493))).Value, Culture.rao);
-            int zoomLevel = int.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347476))).Value, Culture.rao);
+            Point2 min = new Point2(double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347413))).Value, Culture.Invariant), double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347393))).Value, Culture.Invariant));
+            Point2 max = new Point2(double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347405))).Value, Culture.Invariant), double.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347513))).Value, Culture.Invariant));
+            int columns = int.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347493))).Value, Culture.Invariant);
+            int zoomLevel = int.Parse(geometryNode.Attribute(XName.Get(StringTable.Get(319347476))).Value, Culture.Invariant);
 
             Origin = new BoundingBox2(min, max);
             Resolution = (max.X - min.X) / columns * Math.Pow(2.0, zoomLevel);

@@ -33,7 +33,7 @@ internal sealed class SurfaceStyle
                 // locale.
                 if (this.Transparency > 0.0f)
                 {
-                    writer.WriteAttributeString("EyeOpacity", this.Transparency.ToString(Culture.rao));
+                    writer.WriteAttributeString("EyeOpacity", this.Transparency.ToString(Culture.Invariant));
                     writer.WriteAttributeString("HasOpacityImage", "true");
                 }
             });

@@ -39,7 +39,7 @@ internal sealed partial class ModelXmlCodec
 /// <summary>Number formats of the archive writers (invariant culture).</summary>
 internal static class Culture
 {
-    public static readonly CultureInfo rao = CultureInfo.InvariantCulture;
+    public static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
 }
 
 /// <summary>Precision of packed normals: Medium (17 bits) or High (19 bits), chosen by size.</summary>

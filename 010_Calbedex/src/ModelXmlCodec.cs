@@ -57,10 +57,10 @@ internal sealed partial class ModelXmlCodec {
 			int separator = location.IndexOf(StringResolver.ResolveString(194175799));
 			if (separator >= 0) {
 				accessor.StreamIndex = int.Parse(location.Substring(0, separator));
-				int.TryParse(location.Substring(separator + 1), NumberStyles.Integer, Culture.rao, out accessor.Offset);
+				int.TryParse(location.Substring(separator + 1), NumberStyles.Integer, Culture.Invariant, out accessor.Offset);
 			} else {
 				accessor.StreamIndex = 0;
-				int.TryParse(location, NumberStyles.Integer, Culture.rao, out accessor.Offset);
+				int.TryParse(location, NumberStyles.Integer, Culture.Invariant, out accessor.Offset);
 			}
 			accessor.Count = int.Parse(xmlNode.Attributes[StringResolver.ResolveString(194122553)].Value);
 			accessor.ComponentType = GetAttributeOrEmpty(xmlNode, StringResolver.ResolveString(194122579));
@@ -440,7 +440,7 @@ internal sealed partial class ModelXmlCodec {
 			int? groupId = null;
 			if (xmlNode.Attributes[StringResolver.ResolveString(194203376)] != null) {
 				int value;
-				if (int.TryParse(xmlNode.Attributes[StringResolver.ResolveString(194203376)].Value, NumberStyles.Integer, Culture.rao, out value))
+				if (int.TryParse(xmlNode.Attributes[StringResolver.ResolveString(194203376)].Value, NumberStyles.Integer, Culture.Invariant, out value))
 				{
 					groupId = new int?(value);
 				}
@@ -660,7 +660,7 @@ internal sealed partial class ModelXmlCodec {
 			return;
 		}
 		writer.WriteStartElement(StringResolver.ResolveString(194118681));
-		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.FloatX.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatY.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatZ.ToString(Culture.rao));
+		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.FloatX.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + translation.FloatY.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + translation.FloatZ.ToString(Culture.Invariant));
 		writer.WriteEndElement();
 	}
 
@@ -677,9 +677,9 @@ internal sealed partial class ModelXmlCodec {
 			scaleZ = -scaleZ;
 		}
 		if (1E-06 < Math.Max(Math.Abs(scaleX - 1.0), Math.Max(Math.Abs(scaleY - 1.0), Math.Abs(scaleZ - 1.0)))) {
-			writer.WriteAttributeString(StringResolver.ResolveString(194122715), scaleX.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + scaleY.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + scaleZ.ToString(Culture.rao));
+			writer.WriteAttributeString(StringResolver.ResolveString(194122715), scaleX.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + scaleY.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + scaleZ.ToString(Culture.Invariant));
 		}
-		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.FloatX.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatY.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + translation.FloatZ.ToString(Culture.rao));
+		writer.WriteAttributeString(StringResolver.ResolveString(194118662), translation.FloatX.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + translation.FloatY.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + translation.FloatZ.ToString(Culture.Invariant));
 		matrix = Matrix4.CreateScale(1.0 / scaleX, 1.0 / scaleY, 1.0 / scaleZ) * matrix;
 		double trace = matrix.M11 + matrix.M22 + matrix.M33;
 		double qw;
@@ -715,7 +715,7 @@ internal sealed partial class ModelXmlCodec {
 		double sinHalf = Math.Sqrt(1.0 - qw * qw);
 		if (sinHalf != 0.0) {
 			Vector33 rotationAxis = new Vector33(qx / sinHalf, qy / sinHalf, qz / sinHalf);
-			writer.WriteAttributeString(StringResolver.ResolveString(194118704), rotationAxis.X.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + rotationAxis.Y.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + rotationAxis.Z.ToString(Culture.rao) + StringResolver.ResolveString(194124230) + angle.ToString(Culture.rao));
+			writer.WriteAttributeString(StringResolver.ResolveString(194118704), rotationAxis.X.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + rotationAxis.Y.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + rotationAxis.Z.ToString(Culture.Invariant) + StringResolver.ResolveString(194124230) + angle.ToString(Culture.Invariant));
 		}
 		writer.WriteEndElement();
 	}

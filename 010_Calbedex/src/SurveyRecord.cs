@@ -26,11 +26,11 @@ internal sealed class SurveyRecord
         var record = new SurveyRecord();
 
         record.Label = tile.Attribute(StringResolver.ResolveString(194122178)).Value;
-        record.Zoom = int.Parse(tile.Attribute(StringResolver.ResolveString(194117790)).Value, Culture.rao);
-        record.Count = int.Parse(tile.Attribute(StringResolver.ResolveString(194117772)).Value, Culture.rao);
-        record.Offset = int.Parse(tile.Attribute(StringResolver.ResolveString(194117821)).Value, Culture.rao);
-        record.Rank = int.Parse(tile.Attribute(StringResolver.ResolveString(194117807)).Value, Culture.rao);
-        record.Level = int.Parse(tile.Attribute(StringResolver.ResolveString(194117727)).Value, Culture.rao);
+        record.Zoom = int.Parse(tile.Attribute(StringResolver.ResolveString(194117790)).Value, Culture.Invariant);
+        record.Count = int.Parse(tile.Attribute(StringResolver.ResolveString(194117772)).Value, Culture.Invariant);
+        record.Offset = int.Parse(tile.Attribute(StringResolver.ResolveString(194117821)).Value, Culture.Invariant);
+        record.Rank = int.Parse(tile.Attribute(StringResolver.ResolveString(194117807)).Value, Culture.Invariant);
+        record.Level = int.Parse(tile.Attribute(StringResolver.ResolveString(194117727)).Value, Culture.Invariant);
         record.Tag = tile.Attribute(StringResolver.ResolveString(194117710)).Value;
         record.IsActive = bool.Parse(tile.Attribute(StringResolver.ResolveString(194125149)).Value);
         record.Sequence = int.Parse(tile.Attribute(StringResolver.ResolveString(194122899)).Value);
@@ -57,22 +57,22 @@ internal sealed class SurveyRecord
     {
         var record = new SurveyRecord();
         record.Label = root.Attribute(StringResolver.ResolveString(194117758)).Value;
-        record.Zoom = int.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117881)).Value, Culture.rao);
-        record.Count = int.Parse(root.Attribute(StringResolver.ResolveString(194117740)).Value, Culture.rao);
-        record.Offset = int.Parse(root.Attribute(StringResolver.ResolveString(194117728)).Value, Culture.rao);
-        record.Rank = int.Parse(root.Attribute(StringResolver.ResolveString(194117653)).Value, Culture.rao);
-        record.Level = int.Parse(root.Attribute(StringResolver.ResolveString(194117636)).Value, Culture.rao);
+        record.Zoom = int.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117881)).Value, Culture.Invariant);
+        record.Count = int.Parse(root.Attribute(StringResolver.ResolveString(194117740)).Value, Culture.Invariant);
+        record.Offset = int.Parse(root.Attribute(StringResolver.ResolveString(194117728)).Value, Culture.Invariant);
+        record.Rank = int.Parse(root.Attribute(StringResolver.ResolveString(194117653)).Value, Culture.Invariant);
+        record.Level = int.Parse(root.Attribute(StringResolver.ResolveString(194117636)).Value, Culture.Invariant);
         record.Tag = root.Attribute(StringResolver.ResolveString(194117691)).Value;
         record.IsActive = bool.Parse(root.Attribute(StringResolver.ResolveString(194117675)).Value);
 
-        // The corners are read as separate X and Y attributes and parsed with Culture.rao, so the
+        // The corners are read as separate X and Y attributes and parsed with Culture.Invariant, so the
         // decimal separator does not depend on the machine's locale.
         var min = new Point2D(
-            double.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117944)).Value, Culture.rao),
-            double.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117932)).Value, Culture.rao));
+            double.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117944)).Value, Culture.Invariant),
+            double.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117932)).Value, Culture.Invariant));
         var max = new Point2D(
-            double.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117920)).Value, Culture.rao),
-            double.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117844)).Value, Culture.rao));
+            double.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117920)).Value, Culture.Invariant),
+            double.Parse(primaryTile.Attribute(StringResolver.ResolveString(194117844)).Value, Culture.Invariant));
         var bounds = new BoundingBox2(min, max);
         double scale = (max.X - min.X) / record.Count * Math.Pow(2d, record.Zoom);
         record.Position = new SurveyPosition(bounds, scale);
@@ -98,13 +98,13 @@ internal sealed class SurveyRecord
         public SurveyPosition(XElement element)
         {
             var min = new Point2D(
-                double.Parse(element.Attribute(StringResolver.ResolveString(194117944)).Value, Culture.rao),
-                double.Parse(element.Attribute(StringResolver.ResolveString(194117932)).Value, Culture.rao));
+                double.Parse(element.Attribute(StringResolver.ResolveString(194117944)).Value, Culture.Invariant),
+                double.Parse(element.Attribute(StringResolver.ResolveString(194117932)).Value, Culture.Invariant));
             var max = new Point2D(
-                double.Parse(element.Attribute(StringResolver.ResolveString(194117920)).Value, Culture.rao),
-                double.Parse(element.Attribute(StringResolver.ResolveString(194117844)).Value, Culture.rao));
-            int count = int.Parse(element.Attribute(StringResolver.ResolveString(194117832)).Value, Culture.rao);
-            int zoom = int.Parse(element.Attribute(StringResolver.ResolveString(194117881)).Value, Culture.rao);
+                double.Parse(element.Attribute(StringResolver.ResolveString(194117920)).Value, Culture.Invariant),
+                double.Parse(element.Attribute(StringResolver.ResolveString(194117844)).Value, Culture.Invariant));
+            int count = int.Parse(element.Attribute(StringResolver.ResolveString(194117832)).Value, Culture.Invariant);
+            int zoom = int.Parse(element.Attribute(StringResolver.ResolveString(194117881)).Value, Culture.Invariant);
 
             Location = new BoundingBox2(min, max);
             Scale = (max.X - min.X) / count * Math.Pow(2d, zoom);

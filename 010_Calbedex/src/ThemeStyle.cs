@@ -100,7 +100,7 @@ internal sealed class ThemeStyle
             {
                 // Uses the same culture every time, so the output does not depend on the user's
                 // locale.
-                this.Writer.WriteAttributeString(global::StringResolver.ResolveString(194119562), this.Style.LineWidth.ToString(global::Culture.rao));
+                this.Writer.WriteAttributeString(global::StringResolver.ResolveString(194119562), this.Style.LineWidth.ToString(global::Culture.Invariant));
                 this.Writer.WriteAttributeString(global::StringResolver.ResolveString(194119581), global::StringResolver.ResolveString(194165428));
             }
         }
