@@ -15,6 +15,6 @@ internal static class ProjectSelector
         var host = new SessionHost(owner.Handle);
         ISession session = host.CreateSession();
         host.Attach(session);
-        host.RegisterCommands(session, page.GetCommands(), new Uri(page.qvd()));
+        host.RegisterCommands(session, page.GetCommands(), new Uri(page.GetAddress()));
     }
 }

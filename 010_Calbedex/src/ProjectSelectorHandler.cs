@@ -28,13 +28,13 @@ internal sealed class ProjectSelectorHandler : global::ISessionProvider
     public global::Command GetSessionInfo()
     {
         global::Command command = new global::Command();
-        command.quu(725);
-        command.quq(750);
-        command.quo(global::StringResolver.ResolveString(194147043));
-        command.qve(new global::System.Uri(this.baseUrl + global::StringResolver.ResolveString(194146952)).ToString());
+        command.SetWidth(725);
+        command.SetHeight(750);
+        command.SetTitle(global::StringResolver.ResolveString(194147043));
+        command.SetAddress(new global::System.Uri(this.baseUrl + global::StringResolver.ResolveString(194146952)).ToString());
         // Logs the address just set, before the registries are attached.
-        global::Logger.LogDebug(global::StringResolver.ResolveString(194146990) + command.qvd(), null);
-        command.qvg(new global::System.Collections.Generic.List<global::CommandRegistryBase>() { this.commands });
+        global::Logger.LogDebug(global::StringResolver.ResolveString(194146990) + command.GetAddress(), null);
+        command.SetCommands(new global::System.Collections.Generic.List<global::CommandRegistryBase>() { this.commands });
         return command;
     }
 
