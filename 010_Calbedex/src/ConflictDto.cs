@@ -8,12 +8,12 @@ internal sealed class ConflictDto
 
     private string externalId;
 
-    public void pgy(long value)
+    public void SetConflictingModelId(long value)
     {
         conflictingModelId = value;
     }
 
-    public void pha(string value)
+    public void SetExternalId(string value)
     {
         externalId = value;
     }

@@ -18,8 +18,8 @@ internal static class ConflictExtensions
 
         // The record copies only the conflicting model id and the external id.
         var record = new ConflictDto();
-        record.pgy(conflict.ConflictingModelId);
-        record.pha(conflict.ExternalId);
+        record.SetConflictingModelId(conflict.ConflictingModelId);
+        record.SetExternalId(conflict.ExternalId);
         return record;
     }
 }
