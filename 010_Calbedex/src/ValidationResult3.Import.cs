@@ -10,9 +10,9 @@ public sealed partial class ValidationResult3
     private List<string> errors;
     private List<string> warnings;
 
-    public void des(long value) => buildingModelId = value;
+    public void SetBuildingModelId(long value) => buildingModelId = value;
 
-    public void deu(List<string> value) => errors = value;
+    public void SetErrors(List<string> value) => errors = value;
 
-    public void dew(List<string> value) => warnings = value;
+    public void SetWarnings(List<string> value) => warnings = value;
 }

@@ -7,9 +7,9 @@ internal static class ValidationResultMapper
         if (result == null)
             return null;
         var model = new ValidationResult3();
-        model.des(result.BuildingModelId);
-        model.deu(result.Errors);
-        model.dew(result.Warnings);
+        model.SetBuildingModelId(result.BuildingModelId);
+        model.SetErrors(result.Errors);
+        model.SetWarnings(result.Warnings);
         return model;
     }
 }
