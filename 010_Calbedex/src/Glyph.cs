@@ -8,9 +8,9 @@ internal sealed class Glyph
     public GridPoint Offset;
     public GridPoint Size;
 
-    public int mgk() => Advance;
+    public int GetAdvance() => Advance;
 
-    public GridPoint mge() => Offset;
+    public GridPoint GetOffset() => Offset;
 
-    public GridPoint mgc() => Size;
+    public GridPoint GetSize() => Size;
 }

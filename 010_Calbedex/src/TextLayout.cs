@@ -353,7 +353,7 @@ internal sealed class TextLayout : IEnumerable<Glyph>
                 if (this.GetGlyphs().TryGetValue(ch, out glyph))
                 {
                     glyph = this[ch];
-                    int advance = glyph.mgk() + (previous.HasValue ? this.GetKerning(previous.Value, ch) : 0);
+                    int advance = glyph.GetAdvance() + (previous.HasValue ? this.GetKerning(previous.Value, ch) : 0);
                     // Wrapping clears previous, so the first glyph of a new line gets no kerning
                     // against the last glyph of the line before.
                     if (availableWidth != -1.0 && lineWidth + advance >= availableWidth)
@@ -365,11 +365,11 @@ internal sealed class TextLayout : IEnumerable<Glyph>
                         previous = new char?();
                     }
                     if (!previous.HasValue)
-                        drawingSize.X = Math.Min(drawingSize.X, glyph.mge().X);
+                        drawingSize.X = Math.Min(drawingSize.X, glyph.GetOffset().X);
                     if (lineHeights.Count == 0)
-                        drawingSize.Y = Math.Min(drawingSize.Y, glyph.mge().Y);
+                        drawingSize.Y = Math.Min(drawingSize.Y, glyph.GetOffset().Y);
                     lineWidth += advance;
-                    currentLineHeight = Math.Max(currentLineHeight, glyph.mgc().Y + glyph.mge().Y);
+                    currentLineHeight = Math.Max(currentLineHeight, glyph.GetSize().Y + glyph.GetOffset().Y);
                     previous = new char?(ch);
                 }
             }
