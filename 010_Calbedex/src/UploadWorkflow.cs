@@ -77,7 +77,7 @@ internal sealed class UploadWorkflow : IDocumentGateway
         if (!servicesConnected)
         {
             // When the status service gives no project, its id falls back to 0.
-            EntityId projectId = (EntityId)(view.GetStatusService().maa()?.Id ?? 0L);
+            EntityId projectId = (EntityId)(view.GetStatusService().GetProject()?.Id ?? 0L);
             accessLevel = view.GetSettings().CurrentProduct;
             string title = accessLevel.GetTitle();
             // The settings title is passed as the first ProjectServicesClient argument, while

@@ -7,7 +7,7 @@
 /// </summary>
 public sealed class StatusService
 {
-    public UploadJob maa()
+    public UploadJob GetProject()
     {
         return FeatureFlags.GetProject();
     }
