@@ -53,10 +53,10 @@ internal sealed class MeasuredFeature
     public void LoadDetails(SourceRecord source)
     {
         BoundingBox4 details = new BoundingBox4();
-        details.MaxX = source.kik();
-        details.IsValid = source.kim();
-        details.MinY = source.kig();
-        details.MinX = source.kii();
+        details.MaxX = source.GetMaxX();
+        details.IsValid = source.GetIsValid();
+        details.MinY = source.GetMinY();
+        details.MinX = source.GetMinX();
         Details = details;
     }
 

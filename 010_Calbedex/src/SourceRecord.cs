@@ -1,6 +1,6 @@
 /// <summary>
-/// The record a MeasuredFeature loads its details from: kii/kig the offset (MinX/MinY), kik the scale
-/// (MaxX), kim the axis-swap flag (IsValid).
+/// The record a MeasuredFeature loads its details from: MinX/MinY the offset, MaxX the scale,
+/// IsValid the axis-swap flag.
 /// </summary>
 internal sealed class SourceRecord
 {
@@ -9,11 +9,11 @@ internal sealed class SourceRecord
     public double MaxX;
     public bool IsValid;
 
-    public double kii() => MinX;
+    public double GetMinX() => MinX;
 
-    public double kig() => MinY;
+    public double GetMinY() => MinY;
 
-    public double kik() => MaxX;
+    public double GetMaxX() => MaxX;
 
-    public bool kim() => IsValid;
+    public bool GetIsValid() => IsValid;
 }
