@@ -6,14 +6,14 @@ using System;
 internal static partial class ImportErrors
 {
     /// <summary>
-    /// The server refused the request; ErrorCode holds its error code, gyf and gyg the request and
+    /// The server refused the request; ErrorCode holds its error code, Request and Answer the request and
     /// the server's answer that the log writes out with the error.
     /// </summary>
     internal class ImportException : Exception
     {
         public string ErrorCode;
-        public string gyf;
-        public string gyg;
+        public string Request;
+        public string Answer;
 
         public ImportException()
         {
@@ -22,8 +22,8 @@ internal static partial class ImportErrors
         public ImportException(string message, string errorCode, string request, string answer) : base(message)
         {
             ErrorCode = errorCode;
-            gyf = request;
-            gyg = answer;
+            Request = request;
+            Answer = answer;
         }
     }
 

@@ -562,8 +562,8 @@ internal sealed partial class Logger
                 bool flag6 = ex != null;
                 if (flag6)
                 {
-                    stringBuilder.AppendLine(StringResolver.ResolveString(194141985) + ex.gyf + StringResolver.ResolveString(194142026));
-                    stringBuilder.AppendLine(StringResolver.ResolveString(194141896) + ex.gyg + StringResolver.ResolveString(194142026));
+                    stringBuilder.AppendLine(StringResolver.ResolveString(194141985) + ex.Request + StringResolver.ResolveString(194142026));
+                    stringBuilder.AppendLine(StringResolver.ResolveString(194141896) + ex.Answer + StringResolver.ResolveString(194142026));
                 }
                 stringBuilder.AppendLine(StringResolver.ResolveString(194141937));
                 stringBuilder.AppendLine(StringResolver.ResolveString(194141974));
