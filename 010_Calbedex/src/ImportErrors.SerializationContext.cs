@@ -4,7 +4,7 @@ internal static partial class ImportErrors
 {
     /// <summary>
     /// One row of an import report: its name, its level in the report and how many columns it
-    /// spans, with the named values gya adds to it.
+    /// spans, with the named values AddValue adds to it.
     /// </summary>
     internal sealed class SerializationContext
     {
@@ -20,7 +20,7 @@ internal static partial class ImportErrors
             Span = span;
         }
 
-        public void gya(string name, string value)
+        public void AddValue(string name, string value)
         {
             Values[name] = value;
         }

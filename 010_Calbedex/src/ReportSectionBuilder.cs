@@ -18,8 +18,8 @@ internal sealed class ReportSectionBuilder : UserServiceClientBase
     protected ImportErrors.SerializationContext CreateReportRow(string name)
     {
         ImportErrors.SerializationContext row = new ImportErrors.SerializationContext(name, this.level, 1);
-        row.gya(StringResolver.ResolveString(194212408), this.primaryLabel);
-        row.gya(StringResolver.ResolveString(194215388), this.secondaryLabel);
+        row.AddValue(StringResolver.ResolveString(194212408), this.primaryLabel);
+        row.AddValue(StringResolver.ResolveString(194215388), this.secondaryLabel);
         return row;
     }
 }
