@@ -2,18 +2,18 @@ using System.Collections.Generic;
 using Calbedex.Plugins.Core.Shared.Models;
 
 /// <summary>
-/// A plug-in asset: a model or drawing with its source model guid (wts), sheet number (wtt),
-/// specification and its sheets (nzl(), null for a model).
+/// A plug-in asset: a model or drawing with its source model guid, sheet number, specification and
+/// its sheets (GetSheets(), null for a model).
 /// </summary>
 internal sealed class AssetEntry2 : Plugin_AbstractData
 {
     private List<PluginData> sheets;
 
-    public string wts;
+    public string SourceModelGuid;
 
-    public string wtt;
+    public string SheetNumber;
 
     public string Specification;
 
-    public List<PluginData> nzl() => sheets;
+    public List<PluginData> GetSheets() => sheets;
 }

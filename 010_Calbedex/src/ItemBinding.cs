@@ -46,14 +46,14 @@ internal sealed class ItemBinding
         {
             return text2 == text;
         }
-        // Without a wtt value an AssetEntry2 falls back to plain equality, like any other entity.
-        if (string.IsNullOrEmpty(asset.wtt))
+        // Without a SheetNumber value an AssetEntry2 falls back to plain equality, like any other entity.
+        if (string.IsNullOrEmpty(asset.SheetNumber))
         {
             return text2 == text;
         }
-        string text3 = ClashUtilities.SanitizeFileName(asset.wtt);
-        // With wtt present, the issue title only needs to equal one of the combinations of the
-        // entity name and wtt.
+        string text3 = ClashUtilities.SanitizeFileName(asset.SheetNumber);
+        // With SheetNumber present, the issue title only needs to equal one of the combinations of the
+        // entity name and SheetNumber.
         return NameCombinator.CombinePairs(text, text3).Contains(text2);
     }
 }
