@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// The archive library beside the add-in, loaded for its COM objects: the library is loaded on
 /// construction (a missing library throws), and its CreateObject export makes the reader
-/// (CreateStore) or writer (msx) of an archive format, by the format's class id.
+/// (CreateStore) or writer (CreateSink) of an archive format, by the format's class id.
 /// </summary>
 internal sealed class ArchiveFactory : IDisposable
 {
@@ -31,7 +31,7 @@ internal sealed class ArchiveFactory : IDisposable
 
     public INativeFileStore CreateStore(Guid classId) => (INativeFileStore)Create(classId, typeof(INativeFileStore).GUID);
 
-    public INativeCommandSink msx(Guid classId) => (INativeCommandSink)Create(classId, typeof(INativeCommandSink).GUID);
+    public INativeCommandSink CreateSink(Guid classId) => (INativeCommandSink)Create(classId, typeof(INativeCommandSink).GUID);
 
     private object Create(Guid classId, Guid interfaceId)
     {

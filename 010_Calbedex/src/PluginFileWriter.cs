@@ -70,7 +70,7 @@ internal sealed class PluginFileWriter
         {
             // The sink is a COM object and is released in the finally block, whether or not Attach
             // throws.
-            INativeCommandSink sink = factory.msx(this.archiveId);
+            INativeCommandSink sink = factory.CreateSink(this.archiveId);
 
             try
             {
