@@ -29,5 +29,5 @@ internal static class KeyFactory
 
     public static Guid rxv(ArchiveKey key) => GetClassId(key);
 
-    public static Dictionary<string, string> rxw(ArchiveKey key, ProjectSettings settings) => new Dictionary<string, string>();
+    public static Dictionary<string, string> GetWriterParameters(ArchiveKey key, ProjectSettings settings) => new Dictionary<string, string>();
 }

@@ -78,7 +78,7 @@ internal sealed class PluginFileWriter
                 {
                     // Parameters are applied before Attach, so the sink already has them when the
                     // sources are attached.
-                    this.ApplyParameters(sink, KeyFactory.rxw(this.archiveKey, this.settings));
+                    this.ApplyParameters(sink, KeyFactory.GetWriterParameters(this.archiveKey, this.settings));
                     ErrorHelper.ThrowForHResult(sink.Attach(managedStream, (uint)source.Count, source));
                 }
             }
