@@ -90,7 +90,7 @@ internal sealed class PointCloudSet : IDisposable
         {
             guards[guardKey] = new ReaderWriterGuard();
         }
-        guards[guardKey].pme(() =>
+        guards[guardKey].Read(() =>
         {
         });
 
@@ -216,7 +216,7 @@ internal sealed class PointCloudSet : IDisposable
             return;
         }
 
-        guards[guardKey].pmf(() =>
+        guards[guardKey].Write(() =>
         {
             GetController().Dispose();
         });
@@ -244,7 +244,7 @@ internal sealed class PointCloudSet : IDisposable
         // once.
         if (!IsLoadQueued())
         {
-            guards[guardKey].pmf(() =>
+            guards[guardKey].Write(() =>
             {
                 GetController().Dispose();
 
