@@ -270,7 +270,7 @@ internal sealed class PointCloudSet : IDisposable
     /// </summary>
     public void ForEachPoint(Action<PointCloudNode> ele)
     {
-        Clouds.ToList().ForEach(ex => ex.GetCells().qvq(cell => cell.GetChildren(), point =>
+        Clouds.ToList().ForEach(ex => ex.GetCells().Traverse(cell => cell.GetChildren(), point =>
         {
             ele(point);
         }, true));
@@ -409,7 +409,7 @@ internal sealed class PointCloudSet : IDisposable
             // Moves each extent by its offset relative to the origin, then moves node bounds and
             // spheres into that shared frame before the corners are gathered.
             e.identity = e.identity * Matrix4.lfc(e.GetProcessingData().GlobalOffset.ToDouble3() - geolocStart);
-            e.GetCells().qvq(cell => cell.GetChildren(), node =>
+            e.GetCells().Traverse(cell => cell.GetChildren(), node =>
             {
                 node.Bounds.Max = e.identity.lfd(node.Bounds.Max);
                 node.Bounds.Min = e.identity.lfd(node.Bounds.Min);

@@ -7,13 +7,13 @@ using System.Collections.Generic;
 /// </summary>
 internal static class TreeAggregates
 {
-    public static void qvq<T>(this IEnumerable<T> roots, Func<T, IEnumerable<T>> children, Action<T> action, bool recursive)
+    public static void Traverse<T>(this IEnumerable<T> roots, Func<T, IEnumerable<T>> children, Action<T> action, bool recursive)
     {
         if (roots == null) return;
         foreach (T node in roots)
         {
             action(node);
-            if (recursive) children(node).qvq(children, action, true);
+            if (recursive) children(node).Traverse(children, action, true);
         }
     }
 }
