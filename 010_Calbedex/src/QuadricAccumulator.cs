@@ -130,21 +130,21 @@ internal sealed class QuadricAccumulator
 		double m03 = totalMat.M01 * totalMat.M12 - totalMat.M02 * totalMat.M11;
 
 		// Determinant of A expanded along the first row.
-		double rtr = totalMat.M00 * det + totalMat.M01 * m02 + totalMat.M02 * m03;
-		if (rtr < 0.0)
+		double determinant = totalMat.M00 * det + totalMat.M01 * m02 + totalMat.M02 * m03;
+		if (determinant < 0.0)
 		{
-			rtr = -rtr;
+			determinant = -determinant;
 		}
 
 		// A near-singular matrix, e.g. from coplanar samples, has no stable minimiser, so null is
 		// returned. The negated test also rejects NaN.
-		if (!(rtr > 0.01))
+		if (!(determinant > 0.01))
 		{
 			return null;
 		}
 
 		double m01, m11, m12, inv;
-		inv = 1.0 / rtr;
+		inv = 1.0 / determinant;
 		det *= inv;
 		m02 *= inv;
 		m03 *= inv;
