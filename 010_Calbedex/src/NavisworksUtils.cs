@@ -89,8 +89,8 @@ public static class NavisworksUtils
     {
         // Position is scaled from document units to metres before conversion, while the normal is
         // not scaled because it is a direction.
-        double mlu = UnitConversion2.ToMetres(Autodesk.Navisworks.Api.Application.ActiveDocument.Units);
-        Vector33 navLocation = CollectionHelper.ConvertToLHCoordinate(position * mlu);
+        double metresPerUnit = UnitConversion2.ToMetres(Autodesk.Navisworks.Api.Application.ActiveDocument.Units);
+        Vector33 navLocation = CollectionHelper.ConvertToLHCoordinate(position * metresPerUnit);
         Vector33 navNormal = CollectionHelper.ConvertToLHCoordinate(normal);
         // The stored direction is the negated normal, so callers pass the facing direction and
         // receive the opposite one in the model.
@@ -337,7 +337,7 @@ public static class NavisworksUtils
             PluginCore.RPC.Models.BaseProjection output = null;
             // Document units are converted to metres; only the orthographic scale is multiplied by
             // this factor.
-            double mlu = UnitConversion2.ToMetres(Autodesk.Navisworks.Api.Application.ActiveDocument.Units);
+            double metresPerUnit = UnitConversion2.ToMetres(Autodesk.Navisworks.Api.Application.ActiveDocument.Units);
             if (input.CameraProjectionType == ProjectionType.Orthogonal)
             {
                 Vector33 vpUp = input.UpVector;
@@ -345,7 +345,7 @@ public static class NavisworksUtils
                 Vector33 vpDirection = input.Direction;
                 // A missing aspect ratio falls back to 1 and a missing orthographic scale to 100.
                 double vpAspectRatio = input.AspectRatio ?? 1;
-                double vpOrthoScale = mlu * (input.ViewToWorldScale ?? 100);
+                double vpOrthoScale = metresPerUnit * (input.ViewToWorldScale ?? 100);
 
                 output = new PluginCore.RPC.Models.OrthogonalProjection(vpUp.ToPoint3D().ToVector3D(), vpPoint.ToPoint3D().ToVector3D(), vpDirection.ToPoint3D().ToVector3D(), vpOrthoScale) { AspectRatio = vpAspectRatio };
             }
