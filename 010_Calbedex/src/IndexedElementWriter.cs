@@ -13,9 +13,9 @@ internal sealed class IndexedElementWriter : LinkedFile
     /// <summary>
     /// Construct the writer from the parameters.
     /// </summary>
-    /// <param name="kdf">Value passed on to the base class.</param>
+    /// <param name="filePath">Value passed on to the base class.</param>
     /// <param name="productIndentationLevels">The value to write.</param>
-    public IndexedElementWriter(string kdf, int productIndentationLevels) : base(kdf)
+    public IndexedElementWriter(string filePath, int productIndentationLevels) : base(filePath)
     {
         // The value is stored as given; despite the field name, nothing is subtracted from it.
         indentationLevelsMinus1 = productIndentationLevels;
