@@ -2,19 +2,10 @@ using System;
 using System.Globalization;
 
 /// <summary>
-/// Members of Vector33 (= Vector32) that the 005 geometry and archive code calls;
-/// ige/iib/iic/iik are the 005 names of the same operations.
+/// Members of Vector33 (= Vector32) that the 005 geometry and archive code calls.
 /// </summary>
 public partial struct Vector33
 {
-    public static Vector33 ige() => Zero();
-
-    public static double iib(Vector33 a, Vector33 b) => ids(a, b);
-
-    public static Vector33 iic(Vector33 a, Vector33 b) => idt(a, b);
-
-    public static Vector33 Cross(Vector33 a, Vector33 b) => idt(a, b);
-
     /// <summary>Component-wise minimum.</summary>
     public static Vector33 Min(Vector33 a, Vector33 b) => new Vector33(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Min(a.Z, b.Z));
 
@@ -27,8 +18,6 @@ public partial struct Vector33
         string[] parts = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         return new Vector33(double.Parse(parts[0], CultureInfo.InvariantCulture), double.Parse(parts[1], CultureInfo.InvariantCulture), double.Parse(parts[2], CultureInfo.InvariantCulture));
     }
-
-    public static Vector33 iik(string text) => Parse(text);
 }
 
 public partial struct Vector33
@@ -37,5 +26,5 @@ public partial struct Vector33
     public bool IsValidCoordinate() => !double.IsNaN(X) && !double.IsNaN(Y) && !double.IsNaN(Z) && !double.IsInfinity(X) && !double.IsInfinity(Y) && !double.IsInfinity(Z);
 
     /// <summary>Length of the bare components (no unit conversion).</summary>
-    public double GetLengthNoUnit() => ido();
+    public double GetLengthNoUnit() => Length();
 }

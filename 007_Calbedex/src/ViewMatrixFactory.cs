@@ -38,9 +38,9 @@ internal sealed class ViewMatrixFactory
         matrix.M32 = yAxis.Z;
         matrix.M33 = zAxis.Z;
         matrix.M34 = 0d;
-        matrix.M41 = -xAxis.ids(eye);
-        matrix.M42 = -yAxis.ids(eye);
-        matrix.M43 = -zAxis.ids(eye);
+        matrix.M41 = -xAxis.Dot(eye);
+        matrix.M42 = -yAxis.Dot(eye);
+        matrix.M43 = -zAxis.Dot(eye);
         matrix.M44 = 1d;
         return matrix;
     }

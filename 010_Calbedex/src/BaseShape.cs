@@ -66,7 +66,7 @@ internal abstract class BaseShape : IDisposable
         outline.ddt(third);
         outline.ddt(fourth);
         center = (first + second) * 0.5;
-        radius = Math.Max((first - second).idp(), (third - fourth).idp()) * 0.5;
+        radius = Math.Max((first - second).Length(), (third - fourth).Length()) * 0.5;
     }
 
     /// <summary>

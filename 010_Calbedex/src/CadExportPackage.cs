@@ -321,7 +321,7 @@ public sealed class CadExportPackage : IDisposable
         storage.Add(transform);
         transform.SetAttributeValue(StringResolver.ResolveString(194164884), ProjectName.Replace((char) 31, (char) 32));
         transform.SetAttributeValue(StringResolver.ResolveString(194123649), fileTitle);
-        transform.SetAttributeValue(StringResolver.ResolveString(194166325), Vector33.ibv());
+        transform.SetAttributeValue(StringResolver.ResolveString(194166325), Vector33.Zero());
         transform.SetAttributeValue(StringResolver.ResolveString(194118704), StringResolver.ResolveString(194124102));
         transform.SetAttributeValue(StringResolver.ResolveString(194164906), StringResolver.ResolveString(194124044));
         transform.SetAttributeValue(StringResolver.ResolveString(194164785), IsDraft);

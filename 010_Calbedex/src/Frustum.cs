@@ -135,7 +135,7 @@ internal sealed partial class Frustum
 	{
 		// A view direction nearly parallel to up would give a zero-length side vector in
 		// UpdateBasis. Nudging up.X keeps the basis defined.
-		if (Vector33.idt(Vector33.Normalize(target - eye), Vector33.Normalize(up)).idp() < 0.0001)
+		if (Vector33.Cross(Vector33.Normalize(target - eye), Vector33.Normalize(up)).Length() < 0.0001)
 		{
 			up.X += 0.01;
 		}
@@ -149,7 +149,7 @@ internal sealed partial class Frustum
 	public void LookAt(Matrix4 view)
 	{
 		Matrix4 inverse = Matrix4.Invert(view);
-		Vector33 position = inverse.lfd(Vector33.ibv());
+		Vector33 position = inverse.lfd(Vector33.Zero());
 		// The eye is the transformed origin. Target and up are built from a forward offset along
 		// -Z and an up offset along +Y, so their lengths do not matter.
 		LookAt(position, inverse.MultiplyDirection(new Vector33(0.0, 0.0, -100.0)) + position, inverse.MultiplyDirection(new Vector33(0.0, 10.0, 0.0)));
@@ -158,15 +158,15 @@ internal sealed partial class Frustum
 	private void UpdateBasis()
 	{
 		forward = Target - Eye;
-		forward.idu();
+		forward.Normalize();
 		upward = Up;
-		upward.idu();
-		side = Vector33.idt(forward, upward);
-		side.idu();
+		upward.Normalize();
+		side = Vector33.Cross(forward, upward);
+		side.Normalize();
 		// upward is rebuilt from side and forward so the three basis vectors stay mutually
 		// perpendicular even when Up was not perpendicular to the view direction.
-		upward = Vector33.idt(side, forward);
-		upward.idu();
+		upward = Vector33.Cross(side, forward);
+		upward.Normalize();
 	}
 
 	public List<Vector33> GetCorners()
@@ -200,52 +200,52 @@ internal sealed partial class Frustum
 		// The operand order of each pair decides which way the normal faces. All six are meant to
 		// point out of the volume, which is what the "dot greater than distance means outside"
 		// tests rely on.
-		leftNormal = Vector33.idt(farTopLeft - nearTopLeft, nearBottomLeft - nearTopLeft);
-		leftNormal.idu();
-		rightNormal = Vector33.idt(nearBottomRight - nearTopRight, farTopRight - nearTopRight);
-		rightNormal.idu();
-		bottomNormal = Vector33.idt(nearBottomLeft - nearBottomRight, farBottomRight - nearBottomRight);
-		bottomNormal.idu();
-		topNormal = Vector33.idt(nearTopRight - nearTopLeft, farTopLeft - nearTopLeft);
-		topNormal.idu();
+		leftNormal = Vector33.Cross(farTopLeft - nearTopLeft, nearBottomLeft - nearTopLeft);
+		leftNormal.Normalize();
+		rightNormal = Vector33.Cross(nearBottomRight - nearTopRight, farTopRight - nearTopRight);
+		rightNormal.Normalize();
+		bottomNormal = Vector33.Cross(nearBottomLeft - nearBottomRight, farBottomRight - nearBottomRight);
+		bottomNormal.Normalize();
+		topNormal = Vector33.Cross(nearTopRight - nearTopLeft, farTopLeft - nearTopLeft);
+		topNormal.Normalize();
 		// Each plane offset is the larger of the dot products at two of its corners. A point
 		// counts as outside only when its dot with the outward normal exceeds this offset.
-		nearDistance = Math.Max(Vector33.ids(nearNormal, nearBottomLeft), Vector33.ids(nearNormal, nearTopRight));
-		farDistance = Math.Max(Vector33.ids(farNormal, farBottomLeft), Vector33.ids(farNormal, farTopRight));
-		leftDistance = Math.Max(Vector33.ids(leftNormal, nearBottomLeft), Vector33.ids(leftNormal, farTopLeft));
-		rightDistance = Math.Max(Vector33.ids(rightNormal, nearBottomRight), Vector33.ids(rightNormal, farTopRight));
-		topDistance = Math.Max(Vector33.ids(topNormal, nearTopLeft), Vector33.ids(topNormal, farTopRight));
-		bottomDistance = Math.Max(Vector33.ids(bottomNormal, nearBottomLeft), Vector33.ids(bottomNormal, farBottomRight));
+		nearDistance = Math.Max(Vector33.Dot(nearNormal, nearBottomLeft), Vector33.Dot(nearNormal, nearTopRight));
+		farDistance = Math.Max(Vector33.Dot(farNormal, farBottomLeft), Vector33.Dot(farNormal, farTopRight));
+		leftDistance = Math.Max(Vector33.Dot(leftNormal, nearBottomLeft), Vector33.Dot(leftNormal, farTopLeft));
+		rightDistance = Math.Max(Vector33.Dot(rightNormal, nearBottomRight), Vector33.Dot(rightNormal, farTopRight));
+		topDistance = Math.Max(Vector33.Dot(topNormal, nearTopLeft), Vector33.Dot(topNormal, farTopRight));
+		bottomDistance = Math.Max(Vector33.Dot(bottomNormal, nearBottomLeft), Vector33.Dot(bottomNormal, farBottomRight));
 	}
 
 	public bool ContainsPoint(Vector33 point)
 	{
-		if (Vector33.ids(nearNormal, point) > nearDistance)
+		if (Vector33.Dot(nearNormal, point) > nearDistance)
 		{
 			return false;
 		}
 
-		if (Vector33.ids(farNormal, point) > farDistance)
+		if (Vector33.Dot(farNormal, point) > farDistance)
 		{
 			return false;
 		}
 
-		if (Vector33.ids(leftNormal, point) > leftDistance)
+		if (Vector33.Dot(leftNormal, point) > leftDistance)
 		{
 			return false;
 		}
 
-		if (Vector33.ids(rightNormal, point) > rightDistance)
+		if (Vector33.Dot(rightNormal, point) > rightDistance)
 		{
 			return false;
 		}
 
-		if (Vector33.ids(topNormal, point) > topDistance)
+		if (Vector33.Dot(topNormal, point) > topDistance)
 		{
 			return false;
 		}
 
-		if (Vector33.ids(bottomNormal, point) > bottomDistance)
+		if (Vector33.Dot(bottomNormal, point) > bottomDistance)
 		{
 			return false;
 		}
@@ -255,12 +255,12 @@ internal sealed partial class Frustum
 
 	public bool IntersectsSphere(Vector33 center, double radius)
 	{
-		if (Vector33.ids(nearNormal, center - (nearBottomRight + nearNormal * radius)) > 0.0)
+		if (Vector33.Dot(nearNormal, center - (nearBottomRight + nearNormal * radius)) > 0.0)
 		{
 			return false;
 		}
 
-		if (Vector33.ids(farNormal, center - (farBottomRight + farNormal * radius)) > 0.0)
+		if (Vector33.Dot(farNormal, center - (farBottomRight + farNormal * radius)) > 0.0)
 		{
 			return false;
 		}
@@ -270,22 +270,22 @@ internal sealed partial class Frustum
 		// sphere's distance from the eye. depth is 0 at near and 1 at far.
 		if (Math.Abs(near) > 5.0)
 		{
-			if (Vector33.ids(leftNormal, center - (nearBottomLeft + leftNormal * radius)) > 0.0)
+			if (Vector33.Dot(leftNormal, center - (nearBottomLeft + leftNormal * radius)) > 0.0)
 			{
 				return false;
 			}
 
-			if (Vector33.ids(rightNormal, center - (nearBottomRight + rightNormal * radius)) > 0.0)
+			if (Vector33.Dot(rightNormal, center - (nearBottomRight + rightNormal * radius)) > 0.0)
 			{
 				return false;
 			}
 
-			if (Vector33.ids(topNormal, center - (nearTopRight + topNormal * radius)) > 0.0)
+			if (Vector33.Dot(topNormal, center - (nearTopRight + topNormal * radius)) > 0.0)
 			{
 				return false;
 			}
 
-			if (Vector33.ids(bottomNormal, center - (nearBottomRight + bottomNormal * radius)) > 0.0)
+			if (Vector33.Dot(bottomNormal, center - (nearBottomRight + bottomNormal * radius)) > 0.0)
 			{
 				return false;
 			}
@@ -294,22 +294,22 @@ internal sealed partial class Frustum
 		{
 			double depth = (center.Distance(Eye) - near) / (far - near);
 			double remainder = 1.0 - depth;
-			if (Vector33.ids(leftNormal, center - (farBottomLeft * depth + nearBottomLeft * remainder + leftNormal * radius)) > 0.0)
+			if (Vector33.Dot(leftNormal, center - (farBottomLeft * depth + nearBottomLeft * remainder + leftNormal * radius)) > 0.0)
 			{
 				return false;
 			}
 
-			if (Vector33.ids(rightNormal, center - (farBottomRight * depth + nearBottomRight * remainder + rightNormal * radius)) > 0.0)
+			if (Vector33.Dot(rightNormal, center - (farBottomRight * depth + nearBottomRight * remainder + rightNormal * radius)) > 0.0)
 			{
 				return false;
 			}
 
-			if (Vector33.ids(topNormal, center - (farTopRight * depth + nearTopRight * remainder + topNormal * radius)) > 0.0)
+			if (Vector33.Dot(topNormal, center - (farTopRight * depth + nearTopRight * remainder + topNormal * radius)) > 0.0)
 			{
 				return false;
 			}
 
-			if (Vector33.ids(bottomNormal, center - (farBottomRight * depth + nearBottomRight * remainder + bottomNormal * radius)) > 0.0)
+			if (Vector33.Dot(bottomNormal, center - (farBottomRight * depth + nearBottomRight * remainder + bottomNormal * radius)) > 0.0)
 			{
 				return false;
 			}
@@ -318,26 +318,26 @@ internal sealed partial class Frustum
 		// This applies only to volumes with far under 1000, and only when the centre lies past the
 		// far plane. The nearest far-face edge is chosen, and the sphere is rejected when its
 		// distance from that edge's line exceeds the radius.
-		if (far < 1000.0 && Vector33.ids(farNormal, center - farBottomRight) > 0.0)
+		if (far < 1000.0 && Vector33.Dot(farNormal, center - farBottomRight) > 0.0)
 		{
 			Vector33 edgeStart = farBottomRight;
 			Vector33 edgeEnd = farBottomRight;
-			if (Vector33.ids(leftNormal, center - farBottomLeft) > 0.0)
+			if (Vector33.Dot(leftNormal, center - farBottomLeft) > 0.0)
 			{
 				edgeStart = farBottomLeft;
 				edgeEnd = farTopLeft;
 			}
-			else if (Vector33.ids(rightNormal, center - farBottomRight) > 0.0)
+			else if (Vector33.Dot(rightNormal, center - farBottomRight) > 0.0)
 			{
 				edgeEnd = farTopRight;
 			}
 
-			if (Vector33.ids(topNormal, center - farTopLeft) > 0.0)
+			if (Vector33.Dot(topNormal, center - farTopLeft) > 0.0)
 			{
 				edgeStart = farTopLeft;
 				edgeEnd = farTopRight;
 			}
-			else if (Vector33.ids(bottomNormal, center - farBottomLeft) > 0.0)
+			else if (Vector33.Dot(bottomNormal, center - farBottomLeft) > 0.0)
 			{
 				edgeEnd = farBottomLeft;
 			}
@@ -345,7 +345,7 @@ internal sealed partial class Frustum
 			double edgeLength = edgeStart.Distance(edgeEnd);
 			// |(c-a)×(c-b)| / |a-b| is the distance from the centre to the line through the edge.
 			// A zero-length edge skips the test.
-			if (edgeLength > 0.0 && Vector33.idt(center - edgeStart, center - edgeEnd).idp() / edgeLength > radius)
+			if (edgeLength > 0.0 && Vector33.Cross(center - edgeStart, center - edgeEnd).Length() / edgeLength > radius)
 			{
 				return false;
 			}
@@ -366,14 +366,14 @@ internal sealed partial class Frustum
 			// nearest is the box corner with the smallest dot along the normal. If even that
 			// corner lies beyond the plane, the whole box is outside.
 			Vector33 nearest = new Vector33((normal.X < 0.0) ? max.X : min.X, (normal.Y < 0.0) ? max.Y : min.Y, (normal.Z < 0.0) ? max.Z : min.Z);
-			if (normal.ids(nearest) - distance > 0.0)
+			if (normal.Dot(nearest) - distance > 0.0)
 			{
 				return Visibility2.Outside;
 			}
 
 			// min + max - nearest is the opposite corner, the one furthest along the normal. If it
 			// lies beyond the plane, the box crosses that plane.
-			intersects |= (normal.ids(min + max - nearest) - distance > 0.0) ? true : false;
+			intersects |= (normal.Dot(min + max - nearest) - distance > 0.0) ? true : false;
 		}
 
 		// A box can straddle several planes yet still miss the volume near its edges. When all
@@ -518,10 +518,10 @@ internal sealed partial class Frustum
 			double distance = distances[i];
 			List<Vector33> clipped = new List<Vector33>();
 			Vector33 previous = list[list.Count - 1];
-			double previousSide = previous.ids(normal) - distance;
+			double previousSide = previous.Dot(normal) - distance;
 			foreach (Vector33 current in list)
 			{
-				double currentSide = current.ids(normal) - distance;
+				double currentSide = current.Dot(normal) - distance;
 				// An intersection is added only when the edge ends lie strictly on opposite sides.
 				// A vertex lying on the plane is kept by the next test without a duplicate. For
 				// sides 2 and -2, t is 0.5, the edge midpoint.

@@ -28,7 +28,7 @@ internal sealed class GeometryChecker
         var fromEnd = point - end;
         // Both dot products must be non-negative, which keeps the point between the two endpoints
         // instead of anywhere on the infinite line.
-        if (fromStart.ids(direction) < 0d || fromEnd.ids(-direction) < 0d)
+        if (fromStart.Dot(direction) < 0d || fromEnd.Dot(-direction) < 0d)
             return false;
         return IsNearLine(point, start, end);
     }
@@ -105,12 +105,12 @@ internal sealed class GeometryChecker
         if (start == end) return false;
         var offset = point - start;
         var direction = end - start;
-        var projection = offset.ids(direction);
-        var directionLength = direction.ido();
+        var projection = offset.Dot(direction);
+        var directionLength = direction.Length();
         // Squared projection over the squared length gives the squared along-line part;
         // subtracting it leaves the squared distance from the line.
         var projected = Math.Pow(projection, 2) / directionLength;
         // Example: tolerance 0.01 and scale 1 accept squared distances below 0.0001.
-        return (offset.ido() - projected) * Math.Pow(scale, 2) < Math.Pow(tolerance, 2);
+        return (offset.Length() - projected) * Math.Pow(scale, 2) < Math.Pow(tolerance, 2);
     }
 }

@@ -10,14 +10,14 @@ public struct Matrix3
 
     public Matrix3(Vector33 x, Vector33 y, Vector33 z)
     {
-        // All three axes must pass iea before the magnitude check runs.
-        if (!x.iea() || !y.iea() || !z.iea())
+        // All three axes must pass IsValidCoordinate before the magnitude check runs.
+        if (!x.IsValidCoordinate() || !y.IsValidCoordinate() || !z.IsValidCoordinate())
         {
             throw new ArgumentException(string.Format(StringResolver.ResolveString(194133597), x, y, z));
         }
-        // Only y and z are checked against the 0.001 lower bound; x is accepted as long as iea
-        // passes.
-        if (z.idp() <= 0.001 || y.idp() <= 0.001)
+        // Only y and z are checked against the 0.001 lower bound; x is accepted as long as
+        // IsValidCoordinate passes.
+        if (z.Length() <= 0.001 || y.Length() <= 0.001)
         {
             throw new ArgumentException(string.Format(StringResolver.ResolveString(194133514), y, z));
         }
@@ -62,16 +62,16 @@ public struct Matrix3
     }
 
     /// <summary>
-    /// Repeats the iea check from the constructor, which a default-constructed struct skips because
-    /// its axes are never validated.
+    /// Repeats the IsValidCoordinate check from the constructor, which a default-constructed struct
+    /// skips because its axes are never validated.
     /// </summary>
     public bool IsValid()
     {
-        if (this.GetXAxis().iea())
+        if (this.GetXAxis().IsValidCoordinate())
         {
-            if (this.GetYAxis().iea())
+            if (this.GetYAxis().IsValidCoordinate())
             {
-                return this.GetZAxis().iea();
+                return this.GetZAxis().IsValidCoordinate();
             }
             return false;
         }

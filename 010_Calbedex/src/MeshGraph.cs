@@ -404,13 +404,13 @@ internal sealed partial class MeshGraph
       var third = this.Mesh.GetVertex(triangle.Third());
       // The cross product length is twice the triangle area; the score is a ratio, so the factor
       // cancels.
-      var cross = Vector33.idt(second - first, third - first);
-      var area = cross.idp();
+      var cross = Vector33.Cross(second - first, third - first);
+      var area = cross.Length();
       if (triangle.IsQuad())
       {
         var fourth = this.Mesh.GetVertex(triangle.Fourth());
-        cross = Vector33.idt(third - first, fourth - first);
-        area = area + cross.idp();
+        cross = Vector33.Cross(third - first, fourth - first);
+        area = area + cross.Length();
       }
 
       return area;

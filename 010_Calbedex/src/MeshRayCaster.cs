@@ -140,20 +140,20 @@ internal sealed class MeshRayCaster
 		Vector33 p1 = this.vertices[face.Second()];
 		Vector33 p2 = this.vertices[face.Third()];
 		Vector33 p3 = this.vertices[face.Fourth()];
-		Vector33 normal = Vector33.idt(p1 - p0, p2 - p0) + Vector33.idt(p2 - p0, p3 - p0);
-		double length = normal.idp();
+		Vector33 normal = Vector33.Cross(p1 - p0, p2 - p0) + Vector33.Cross(p2 - p0, p3 - p0);
+		double length = normal.Length();
 		if (length == 0.0)
 		{
 			return null;
 		}
 		normal *= 1.0 / length;
-		double denominator = normal.ids(origin);
+		double denominator = normal.Dot(origin);
 		if (Math.Abs(denominator) < 1E-20)
 		{
 			return null;
 		}
 		Vector33 toVertex = p0 - direction;
-		double distance = toVertex.ids(normal) / denominator;
+		double distance = toVertex.Dot(normal) / denominator;
 		if (distance < 0.0)
 		{
 			return null;
@@ -222,7 +222,7 @@ internal sealed class MeshRayCaster
 	/// </summary>
 	public static bool CastRay(List<Vector33> vertices, List<TriangleMesh2.Triangle> triangles, Vector33 origin, Vector33 direction, out MeshRayCaster.RayHit[] hits, bool parallel)
 	{
-		if (!direction.iea() || !origin.iea())
+		if (!direction.IsValidCoordinate() || !origin.IsValidCoordinate())
 		{
 			hits = new MeshRayCaster.RayHit[0];
 			return false;
@@ -240,7 +240,7 @@ internal sealed class MeshRayCaster
 		// Each distance is then divided by the same value, so for example a hit 10 units out along
 		// a vector scaled down by 5 comes back as 2. A zero value here gives infinities and NaNs
 		// rather than an exception.
-		double length = context.origin.idp();
+		double length = context.origin.Length();
 		context.origin *= 1.0 / length;
 		int chunkSize = 40000;
 		// Meshes under 40000 faces, or calls with parallel off, run on the calling thread, and

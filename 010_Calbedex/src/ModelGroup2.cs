@@ -142,7 +142,7 @@ internal sealed class ModelGroup2
             {
                 foreach (Vector32 vertex in part.Vertices)
                 {
-                    bounds.ddt(primitive.rdt.lfd(vertex.nvw()));
+                    bounds.ddt(primitive.rdt.lfd(vertex.ToVector33()));
                 }
             }
         }
@@ -199,7 +199,7 @@ internal sealed class ModelGroup2
             }
         }
         // Returned when no group holds any vertex.
-        return Vector32.nvu();
+        return Vector32.Zero();
     }
 
     public static int CountPartVertices(Dictionary<string, ModelGroup2> groups)
@@ -482,7 +482,7 @@ internal sealed class ModelGroup2
             for (int a = 0; a < Primitives.VertexCount(); ++a)
             {
                 var v = Matrix.lfd(Primitives.GetVertex(a));
-                this.Vertices.Add(v.ica());
+                this.Vertices.Add(v.ToVector32());
             }
             foreach (TriangleMesh2.Triangle triangle in Primitives.GetTriangles())
             {
@@ -616,7 +616,7 @@ internal sealed class ModelGroup2
         {
             var mV = Matrix.lfd(V);
             this.UniqueVertices.ddt(mV);
-            this.Vertices.Add(mV.ica());
+            this.Vertices.Add(mV.ToVector32());
             this.Flags.Add(ObjectId);
         }
 

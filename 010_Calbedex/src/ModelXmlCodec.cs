@@ -656,7 +656,7 @@ internal sealed partial class ModelXmlCodec {
 	}
 
 	public static void WriteTranslation(XmlWriter writer, Vector32 translation) {
-		if (translation.nxn() == 0f) {
+		if (translation.Magnitude() == 0f) {
 			return;
 		}
 		writer.WriteStartElement(StringResolver.ResolveString(194118681));
@@ -668,11 +668,11 @@ internal sealed partial class ModelXmlCodec {
 		Vector32 translation = new Vector32((float)matrix.M41, (float)matrix.M42, (float)matrix.M43);
 		writer.WriteStartElement(StringResolver.ResolveString(194118681));
 		Vector33 axis = new Vector33(matrix.M11, matrix.M12, matrix.M13);
-		double scaleX = axis.idp();
+		double scaleX = axis.Length();
 		axis = new Vector33(matrix.M21, matrix.M22, matrix.M23);
-		double scaleY = axis.idp();
+		double scaleY = axis.Length();
 		axis = new Vector33(matrix.M31, matrix.M32, matrix.M33);
-		double scaleZ = axis.idp();
+		double scaleZ = axis.Length();
 		if (matrix.Determinant3() < 0.0) {
 			scaleZ = -scaleZ;
 		}
@@ -753,8 +753,8 @@ internal sealed partial class ModelXmlCodec {
 		}
 		writer.WriteAttributeString(StringResolver.ResolveString(194118053), BufferWriter.FormatVector(sphere.Center, StringResolver.ResolveString(194140971)));
 		writer.WriteAttributeString(StringResolver.ResolveString(194117970), sphere.Radius.ToString(format, BufferWriter.InvariantCulture));
-		string minText = BufferWriter.FormatVector(bounds.ddi.ica() - margin, format);
-		string maxText = BufferWriter.FormatVector(bounds.ddj.ica() + margin, format);
+		string minText = BufferWriter.FormatVector(bounds.ddi.ToVector32() - margin, format);
+		string maxText = BufferWriter.FormatVector(bounds.ddj.ToVector32() + margin, format);
 		min = BufferWriter.ParseVector(minText);
 		max = BufferWriter.ParseVector(maxText);
 		writer.WriteAttributeString(StringResolver.ResolveString(194121779), minText);
@@ -809,9 +809,9 @@ internal sealed partial class ModelXmlCodec {
 			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, x >> shift)));
 			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, y >> shift)));
 			buffers.EntryAt(streamIndex).Writer.Write((short)Math.Min(32767, Math.Max(-32768, z >> shift)));
-			Vector32 normal = Vector32.nvu();
-			if (hasNormals && mesh.Normals[i] != Vector32.nvu()) {
-				normal = Vector32.nxs(mesh.Normals[i]) * normalScale + normalScale;
+			Vector32 normal = Vector32.Zero();
+			if (hasNormals && mesh.Normals[i] != Vector32.Zero()) {
+				normal = mesh.Normals[i].Normalized * normalScale + normalScale;
 			}
 			int extra = 0;
 			if (mode == PackingMode.Medium) {

@@ -723,9 +723,9 @@ public sealed partial class NavisworksSceneExporter
                         {
                             Vector33 edge1 = p1 - p0;
                             Vector33 edge2 = p2 - p0;
-                            Vector33 normal = Vector33.idt(edge1, edge2);
-                            normal.idu();
-                            double facing = Vector33.ids(normal, up);
+                            Vector33 normal = Vector33.Cross(edge1, edge2);
+                            normal.Normalize();
+                            double facing = Vector33.Dot(normal, up);
                             // Solid geometry accepts a flat triangle facing either up or down,
                             // whereas open surfaces need the normal within about 25 degrees of
                             // straight up (a dot product over 0.9). The reversed copies added for
@@ -1187,10 +1187,10 @@ public sealed partial class NavisworksSceneExporter
         // becomes 10.5 by 3.5 by 4.5.
         size += new Vector33(margin, margin, margin);
         // With no points the min/max values are still at their sentinel values, so the size is
-        // replaced by Vector33.ibv(). The centre stays at default and the angle stays at 0.
+        // replaced by Vector33.Zero(). The centre stays at default and the angle stays at 0.
         if (points.Count == 0)
         {
-            size = Vector33.ibv();
+            size = Vector33.Zero();
         }
         first = StringResolver.ResolveString(194196236) + center.Format(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196260) + size.Format(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196187) + bestAngle.ToString(StringResolver.ResolveString(194196272), CultureInfo.InvariantCulture) + StringResolver.ResolveString(194196166);
         // The second description adds the scaled offset in swizzled (Y, Z, X) order and turns the

@@ -21,7 +21,7 @@ internal sealed class PlacedElement : IElementNode
         if (Guid.Empty.ToString() == name)
             throw new ArgumentException(nameof(name));
 
-        if (!rotation.iea())
+        if (!rotation.IsValidCoordinate())
             throw new ArgumentException(string.Format(StringResolver.ResolveString(194159141), StringResolver.ResolveString(194166325), rotation));
         
         // Bounds are inclusive, so -360 and 360 are both accepted.

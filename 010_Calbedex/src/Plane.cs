@@ -22,13 +22,13 @@ public sealed class Plane
     /// </summary>
     public Plane(Vector33 first, Vector33 origin, Vector33 third)
     {
-        Vector33 cross = Vector33.idt(third - origin, first - origin);
+        Vector33 cross = Vector33.Cross(third - origin, first - origin);
         // Rejects collinear or coincident points, whose cross product has near-zero length.
-        if (cross.ido() < 5e-323)
+        if (cross.Length() < 5e-323)
         {
             throw new Exception(StringResolver.ResolveString(194206057));
         }
-        cross.idu();
+        cross.Normalize();
         SetNormal(cross);
         Offset = 0.0;
         Offset = SignedDistance(origin);
@@ -56,7 +56,7 @@ public sealed class Plane
 
     public double SignedDistance(Vector33 point)
     {
-        return normal.ids(point) - Offset;
+        return normal.Dot(point) - Offset;
     }
 
     public double AbsoluteDistance(Vector33 point)

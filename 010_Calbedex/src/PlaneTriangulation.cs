@@ -27,14 +27,14 @@ internal static class PlaneTriangulation
 	{
 		// The triple product of the normals is near zero when two normals are parallel or all
 		// three share a plane, so no single point exists.
-		double denominator = Vector33.ids(Vector33.idt(first.GetNormal(), second.GetNormal()), third.GetNormal());
+		double denominator = Vector33.Dot(Vector33.Cross(first.GetNormal(), second.GetNormal()), third.GetNormal());
 		if (Math.Abs(denominator) < 9.999999747378752E-05)
 		{
-			point = Vector33.ibv();
+			point = Vector33.Zero();
 			return false;
 		}
 		// Three-plane intersection: P = -(d1(n2×n3) + d2(n3×n1) + d3(n1×n2)) / (n1·(n2×n3)).
-		point = UnitConversion.ScalePoint(-(first.Offset * Vector33.idt(second.GetNormal(), third.GetNormal())) - second.Offset * Vector33.idt(third.GetNormal(), first.GetNormal()) - third.Offset * Vector33.idt(first.GetNormal(), second.GetNormal()), 1.0 / denominator);
+		point = UnitConversion.ScalePoint(-(first.Offset * Vector33.Cross(second.GetNormal(), third.GetNormal())) - second.Offset * Vector33.Cross(third.GetNormal(), first.GetNormal()) - third.Offset * Vector33.Cross(first.GetNormal(), second.GetNormal()), 1.0 / denominator);
 		return true;
 	}
 	/// <summary>

@@ -33,7 +33,7 @@ internal sealed class SpacingValidator : GraphEdge
                     Vector33 normal = triangle.ComputeNormal();
                     // Skips near-degenerate normals whose magnitude is at most about 1e-8 so they
                     // are not normalised.
-                    if (normal.idp() > 9.99999993922529E-09)
+                    if (normal.Length() > 9.99999993922529E-09)
                     {
                         normals.Add(Vector33.Normalize(normal));
                     }
@@ -56,7 +56,7 @@ internal sealed class SpacingValidator : GraphEdge
                 {
                     // Keeps the most opposed pair: -dot is 1 for normals facing exactly opposite
                     // ways.
-                    spacing = Math.Max(spacing, -Vector33.ids(normals[i], normals[j]));
+                    spacing = Math.Max(spacing, -Vector33.Dot(normals[i], normals[j]));
                 }
             }
             // Maps opposition through 0.1 to 1 roughly onto 0 to 1, clamped. For example, a -dot

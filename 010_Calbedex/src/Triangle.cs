@@ -93,12 +93,12 @@ internal sealed class Triangle
 
 	public Vector33 ComputeNormal()
 	{
-		return Vector33.idt(second.GetRoot() - first.GetRoot(), third.GetRoot() - first.GetRoot());
+		return Vector33.Cross(second.GetRoot() - first.GetRoot(), third.GetRoot() - first.GetRoot());
 	}
 
 	public double ComputeArea()
 	{
-		return ComputeNormal().idp() / 2.0;
+		return ComputeNormal().Length() / 2.0;
 	}
 
 	public bool ContainsEdge(SpacingValidator edge)

@@ -77,7 +77,7 @@ internal sealed partial class TriangleMesh
 		}
 		for (int i = 0; i < this.Normals.Length; i++)
 		{
-			this.Normals[i] = Vector32.nvu();
+			this.Normals[i] = Vector32.Zero();
 		}
 		int j = 0;
 		while (j < this.Triangles.Length)
@@ -87,7 +87,7 @@ internal sealed partial class TriangleMesh
 			int index2 = this.Triangles[j + 2];
 			// The cross product of (v1 - v0) and (v2 - v0) sets the direction, so winding order
 			// decides which side the normal points to.
-			Vector32 cross = Vector32.nxr(this.Vertices[index1] - this.Vertices[index0], this.Vertices[index2] - this.Vertices[index0]);
+			Vector32 cross = Vector32.Cross(this.Vertices[index1] - this.Vertices[index0], this.Vertices[index2] - this.Vertices[index0]);
 			Vector32 normal = cross.nxs();
 			this.Normals[index0] += normal;
 			this.Normals[index1] += normal;
@@ -361,7 +361,7 @@ internal sealed partial class TriangleMesh
 				{
 					for (int k = 0; k < part.Value.Vertices.Length; k++)
 					{
-						merged.Normals[k + vertexCount] = Vector32.nxs(part.Key.MultiplyDirection(part.Value.Normals[k]));
+						merged.Normals[k + vertexCount] = part.Key.MultiplyDirection(part.Value.Normals[k]).Normalized;
 					}
 				}
 			}
@@ -456,7 +456,7 @@ internal sealed partial class TriangleMesh
 			Vector32 axis;
 			this.ChooseSplitAxes(bounds, out axis, out _);
 			center = bounds.ddk();
-			float dot = Vector32.FloatDot(axis, center.ica());
+			float dot = Vector32.FloatDot(axis, center.ToVector32());
 			List<int> firstTriangles = new List<int>();
 			List<int> secondTriangles = new List<int>();
 			List<int> firstGroups = (this.FaceGroups != null) ? new List<int>() : null;
@@ -598,7 +598,7 @@ internal sealed partial class TriangleMesh
 	public bool Intersect(Vector32 origin, Vector32 direction, ref float distance, out int faceIndex, bool testBackFaces)
 	{
 		MeshRayCaster.RayHit[] hits;
-		if (MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.nvw(), direction.nvw(), out hits, testBackFaces))
+		if (MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.ToVector33(), direction.ToVector33(), out hits, testBackFaces))
 		{
 			if (hits.Length > 1)
 			{
@@ -622,7 +622,7 @@ internal sealed partial class TriangleMesh
 	public bool Intersect(Vector32 origin, Vector32 direction, ref float distance, bool testBackFaces)
 	{
 		MeshRayCaster.RayHit[] hits;
-		if (MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.nvw(), direction.nvw(), out hits, testBackFaces))
+		if (MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.ToVector33(), direction.ToVector33(), out hits, testBackFaces))
 		{
 			if (hits.Length > 1)
 			{
@@ -642,12 +642,12 @@ internal sealed partial class TriangleMesh
 
 	public bool Intersect(Vector32 origin, Vector32 direction, bool testBackFaces)
 	{
-		return MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.nvw(), direction.nvw(), out _, testBackFaces);
+		return MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.ToVector33(), direction.ToVector33(), out _, testBackFaces);
 	}
 
 	public bool Intersect(Vector32 origin, Vector32 direction, out MeshRayCaster.RayHit[] hits, bool testBackFaces)
 	{
-		return MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.nvw(), direction.nvw(), out hits, testBackFaces);
+		return MeshRayCaster.CastRay(TriangleMesh.ToPoints(this.Vertices), TriangleMesh.ToTriangles(this.Triangles), origin.ToVector33(), direction.ToVector33(), out hits, testBackFaces);
 	}
 
 	/// <summary>
@@ -668,7 +668,7 @@ internal sealed partial class TriangleMesh
 		List<Vector33> list = new List<Vector33>();
 		foreach (Vector32 vertex in vertices)
 		{
-			list.Add(vertex.nvw());
+			list.Add(vertex.ToVector33());
 		}
 		return list;
 	}

@@ -13,9 +13,9 @@ public partial struct Vector33 : IEnumerable<double>
 
     public bool IsZero() => X == 0.0 && Y == 0.0 && Z == 0.0;
 
-    public static double DotProduct(Vector33 a, Vector33 b) => ids(a, b);
+    public static double DotProduct(Vector33 a, Vector33 b) => Dot(a, b);
 
-    public static Vector33 CrossProduct(Vector33 a, Vector33 b) => idt(a, b);
+    public static Vector33 CrossProduct(Vector33 a, Vector33 b) => Cross(a, b);
 
     public IEnumerator<double> GetEnumerator()
     {

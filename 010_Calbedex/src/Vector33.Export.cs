@@ -3,8 +3,8 @@ using System.Globalization;
 
 /// <summary>
 /// Members of Vector33 (= Vector32) that the 010 export code (ModelGroup2, ModelXmlCodec, the scene
-/// exporter) calls: FloatX/FloatY/FloatZ are the components as the 4-byte floats the buffers hold, nvw/ica
-/// the same vector under the other name.
+/// exporter) calls: FloatX/FloatY/FloatZ are the components as the 4-byte floats the buffers hold,
+/// ToVector32/ToVector33 the same vector under the other name.
 /// </summary>
 public partial struct Vector33
 {
@@ -14,27 +14,17 @@ public partial struct Vector33
 
     public float FloatZ { get => (float)Z; set => Z = value; }
 
-    public Vector33 nvw() => this;
-
-    public Vector33 ica() => this;
-
     public Vector33 ToVector32() => this;
-
-    public static Vector33 nvu() => Zero();
 
     public Vector33 ToVector33() => this;
 
     /// <summary>Length as the float-vector code (MeshUtils) reads it.</summary>
     public float Magnitude() => (float)Length();
 
-    public double Dot(Vector33 other) => ids(this, other);
+    public double Dot(Vector33 other) => Dot(this, other);
 
     /// <summary>Adds the scalar to each component.</summary>
     public static Vector33 operator +(Vector33 a, double s) => new Vector33(a.X + s, a.Y + s, a.Z + s);
-
-    public double idp() => Length();
-
-    public float nxn() => (float)Length();
 
     public double LengthSquared() => X * X + Y * Y + Z * Z;
 
@@ -45,11 +35,7 @@ public partial struct Vector33
 
     public bool IsValid() => IsValidCoordinate();
 
-    public bool iea() => IsValidCoordinate();
-
-    public static float FloatDot(Vector33 a, Vector33 b) => (float)ids(a, b);
-
-    public static Vector33 nxr(Vector33 a, Vector33 b) => idt(a, b);
+    public static float FloatDot(Vector33 a, Vector33 b) => (float)Dot(a, b);
 
     /// <summary>Normalizes in place and returns the result (a zero vector stays zero).</summary>
     public Vector33 nxs()
@@ -57,8 +43,6 @@ public partial struct Vector33
         this = Normalized;
         return this;
     }
-
-    public static Vector33 nxs(Vector33 v) => v.Normalized;
 
     /// <summary>Reads three components written with the archive's separator (see BufferWriter.FormatVector).</summary>
     public static Vector33 ParseFloats(string text) => BufferWriter.ParseVector(text);

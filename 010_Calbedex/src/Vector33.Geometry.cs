@@ -1,35 +1,26 @@
 using System;
 
 /// <summary>
-/// The members the plane and sphere geometry call; the obfuscated names (ido, idu, ids) and the
-/// plain ones are the same operations.
+/// The members the plane and sphere geometry call.
 /// </summary>
 public partial struct Vector33
 {
     /// <summary>Length.</summary>
-    public double ido() => Math.Sqrt(X * X + Y * Y + Z * Z);
-
-    public double Length() => ido();
+    public double Length() => Math.Sqrt(X * X + Y * Y + Z * Z);
 
     /// <summary>Scales this vector to unit length.</summary>
-    public void idu()
+    public void Normalize()
     {
-        double length = ido();
+        double length = Length();
         X /= length;
         Y /= length;
         Z /= length;
     }
 
-    public void Normalize() => idu();
-
     public static Vector33 Normalize(Vector33 v)
     {
-        v.idu();
+        v.Normalize();
         return v;
     }
 
-    /// <summary>Dot product with another vector.</summary>
-    public double ids(Vector33 other) => ids(this, other);
-
-    public static double Dot(Vector33 a, Vector33 b) => ids(a, b);
 }

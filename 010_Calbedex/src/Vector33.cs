@@ -20,15 +20,12 @@ public partial struct Vector33
 
     public static Vector33 Zero() => new Vector33(0.0, 0.0, 0.0);
 
-    /// <summary>The zero vector, under the name the exporter and package code call.</summary>
-    public static Vector33 ibv() => Zero();
-
     /// <summary>Cross product.</summary>
-    public static Vector33 idt(Vector33 a, Vector33 b) =>
+    public static Vector33 Cross(Vector33 a, Vector33 b) =>
         new Vector33(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
 
     /// <summary>Dot product.</summary>
-    public static double ids(Vector33 a, Vector33 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
+    public static double Dot(Vector33 a, Vector33 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
 
     /// <summary>The three components in the given number format, invariant culture, comma-separated.</summary>
     public string Format(string format) =>

@@ -33,9 +33,9 @@ internal sealed class ViewMatrices
     var direction = eye - target;
     var zAxis = Vector33.Normalize(direction);
     // The side axis is normalized because up need not be perpendicular to the view direction.
-    var side = Vector33.idt(up, zAxis);
+    var side = Vector33.Cross(up, zAxis);
     var xAxis = Vector33.Normalize(side);
-    var yAxis = Vector33.idt(zAxis, xAxis);
+    var yAxis = Vector33.Cross(zAxis, xAxis);
     matrix.M11 = xAxis.X;
     matrix.M12 = yAxis.X;
     matrix.M13 = zAxis.X;
@@ -49,9 +49,9 @@ internal sealed class ViewMatrices
     matrix.M33 = zAxis.Z;
     matrix.M34 = 0d;
     // The translation row expresses the eye in camera axes, so the eye maps to the origin.
-    matrix.M41 = -xAxis.ids(eye);
-    matrix.M42 = -yAxis.ids(eye);
-    matrix.M43 = -zAxis.ids(eye);
+    matrix.M41 = -xAxis.Dot(eye);
+    matrix.M42 = -yAxis.Dot(eye);
+    matrix.M43 = -zAxis.Dot(eye);
     matrix.M44 = 1d;
     return matrix;
   }
