@@ -27,8 +27,8 @@ internal abstract class BaseShape : IDisposable
     internal BaseShape(XElement transform, bool readScale = true)
     {
         Bounds = new BoundingBox2();
-        Bounds.uio(Point2D.Parse(transform.Attribute(StringResolver.ResolveString(194121779)).Value));
-        Bounds.uio(Point2D.Parse(transform.Attribute(StringResolver.ResolveString(194121767)).Value));
+        Bounds.Include(Point2D.Parse(transform.Attribute(StringResolver.ResolveString(194121779)).Value));
+        Bounds.Include(Point2D.Parse(transform.Attribute(StringResolver.ResolveString(194121767)).Value));
         if (readScale)
         {
             Scale = float.Parse(transform.Attribute(StringResolver.ResolveString(194122715)).Value, CultureInfo.InvariantCulture);
@@ -61,10 +61,10 @@ internal abstract class BaseShape : IDisposable
         var second = matrix.lfd(new Vector33(Bounds.MaxXY.X, Bounds.MaxXY.Y, 0));
         var third = matrix.lfd(new Vector33(Bounds.MinXY.X, Bounds.MaxXY.Y, 0));
         var fourth = matrix.lfd(new Vector33(Bounds.MaxXY.X, Bounds.MinXY.Y, 0));
-        outline.ddt(first);
-        outline.ddt(second);
-        outline.ddt(third);
-        outline.ddt(fourth);
+        outline.Include(first);
+        outline.Include(second);
+        outline.Include(third);
+        outline.Include(fourth);
         center = (first + second) * 0.5;
         radius = Math.Max((first - second).Length(), (third - fourth).Length()) * 0.5;
     }
@@ -79,7 +79,7 @@ internal abstract class BaseShape : IDisposable
 
     public void UpdateOutsideFlag(BoundingBox2 region)
     {
-        IsOutside = !Bounds.uiq(region);
+        IsOutside = !Bounds.Intersects(region);
     }
 
     /// <summary>

@@ -25,25 +25,13 @@ internal sealed partial class BoundingBox2
         Max = new Vector33(Math.Max(Max.X, point.X), Math.Max(Max.Y, point.Y), Math.Max(Max.Z, point.Z));
     }
 
-    public void ddt(Vector33 point) => Include(point);
-
-    public void ddu(Vector33 point) => Include(point);
-
-    public void ddt(System.Collections.Generic.IEnumerable<Vector33> points) => AddPoints(points);
-
     public void AddPoints(System.Collections.Generic.IEnumerable<Vector33> points)
     {
         foreach (Vector33 point in points)
             Include(point);
     }
 
-    public Vector33 ddi => Min;
-
-    public Vector33 ddj => Max;
-
     public Vector33 GetSize() => Max - Min;
-
-    public Vector33 ddk() => GetCenter();
 
     /// <summary>Extent along X, Y and Z.</summary>
     public double SizeX() => Max.X - Min.X;

@@ -23,7 +23,7 @@ internal sealed class ContourSet
         {
             foreach (Vector2 point in loop)
             {
-                Bounds.uio(new Point2D(point.X, point.Y));
+                Bounds.Include(new Point2D(point.X, point.Y));
             }
         }
 
@@ -52,7 +52,7 @@ internal sealed class ContourSet
 
             foreach (Vector2 point in loop)
             {
-                Bounds.uio(new Point2D(point.X, point.Y));
+                Bounds.Include(new Point2D(point.X, point.Y));
             }
         }
     }
@@ -232,7 +232,7 @@ internal sealed class ContourSet
     /// </summary>
     public bool TryMeasureOverlap(BoundingBox2 box, out double area)
     {
-        if (!Bounds.uiq(box))
+        if (!Bounds.Intersects(box))
         {
             area = 0d;
             return false;
@@ -259,7 +259,7 @@ internal sealed class ContourSet
     /// </summary>
     public bool ContainsPoint(Point2D point)
     {
-        if (!Bounds.uit(point))
+        if (!Bounds.Contains(point))
             return false;
 
         return TouchesBoundary(point);

@@ -478,7 +478,7 @@ internal sealed partial class Frustum
 
 	public Visibility2 Classify(BoundingBox2 box)
 	{
-		return Classify(box.ddi, box.ddj);
+		return Classify(box.Min, box.Max);
 	}
 
 	public bool IsVisible(BoundingBox2 box)

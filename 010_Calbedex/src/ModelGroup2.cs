@@ -142,7 +142,7 @@ internal sealed class ModelGroup2
             {
                 foreach (Vector32 vertex in part.Vertices)
                 {
-                    bounds.ddt(primitive.rdt.lfd(vertex.ToVector33()));
+                    bounds.Include(primitive.rdt.lfd(vertex.ToVector33()));
                 }
             }
         }
@@ -165,14 +165,14 @@ internal sealed class ModelGroup2
             {
                 foreach (Vector32 vertex in part.Vertices)
                 {
-                    bounds.ddt(vertex);
+                    bounds.Include(vertex);
                 }
             }
             foreach (SubMesh subMesh in pair.Value.SubMeshes)
             {
                 foreach (Vector32 vertex in subMesh.Vertices)
                 {
-                    bounds.ddt(vertex);
+                    bounds.Include(vertex);
                 }
             }
         }
@@ -615,7 +615,7 @@ internal sealed class ModelGroup2
         private void AddVertex(Vector33 V, uint ObjectId, Matrix4 Matrix)
         {
             var mV = Matrix.lfd(V);
-            this.UniqueVertices.ddt(mV);
+            this.UniqueVertices.Include(mV);
             this.Vertices.Add(mV.ToVector32());
             this.Flags.Add(ObjectId);
         }

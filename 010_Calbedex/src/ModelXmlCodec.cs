@@ -744,7 +744,7 @@ internal sealed partial class ModelXmlCodec {
 
 	public static void WriteBoundsAttributes(XmlWriter writer, Vector32[] points, ref string format, out Vector32 min, out Vector32 max) {
 		BoundingBox2 bounds = new BoundingBox2();
-		bounds.ddt(points);
+		bounds.AddPoints(points);
 		SphereQuery sphere = MeshUtils.ComputeBoundingSphere(bounds, points);
 		Vector32 margin = new Vector32(0.005f, 0.005f, 0.005f);
 		if (sphere.Radius < 100f) {
@@ -753,8 +753,8 @@ internal sealed partial class ModelXmlCodec {
 		}
 		writer.WriteAttributeString(StringResolver.ResolveString(194118053), BufferWriter.FormatVector(sphere.Center, StringResolver.ResolveString(194140971)));
 		writer.WriteAttributeString(StringResolver.ResolveString(194117970), sphere.Radius.ToString(format, BufferWriter.InvariantCulture));
-		string minText = BufferWriter.FormatVector(bounds.ddi.ToVector32() - margin, format);
-		string maxText = BufferWriter.FormatVector(bounds.ddj.ToVector32() + margin, format);
+		string minText = BufferWriter.FormatVector(bounds.Min.ToVector32() - margin, format);
+		string maxText = BufferWriter.FormatVector(bounds.Max.ToVector32() + margin, format);
 		min = BufferWriter.ParseVector(minText);
 		max = BufferWriter.ParseVector(maxText);
 		writer.WriteAttributeString(StringResolver.ResolveString(194121779), minText);

@@ -404,7 +404,7 @@ internal sealed class PointCloudSet : IDisposable
         }
         Vector33 geolocStart = offset == null ? extents.First().GetProcessingData().GlobalOffset.ToDouble3() : offset.Value;
 
-        total2.ddt(extents.Aggregate(new List<Vector33>(), (corners, e) =>
+        total2.AddPoints(extents.Aggregate(new List<Vector33>(), (corners, e) =>
         {
             // Moves each extent by its offset relative to the origin, then moves node bounds and
             // spheres into that shared frame before the corners are gathered.

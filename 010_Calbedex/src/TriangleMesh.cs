@@ -451,11 +451,11 @@ internal sealed partial class TriangleMesh
 			BoundingBox2 secondBounds = new BoundingBox2();
 			foreach (Vector32 vertex in this.Vertices)
 			{
-				bounds.ddu(vertex);
+				bounds.Include(vertex);
 			}
 			Vector32 axis;
 			this.ChooseSplitAxes(bounds, out axis, out _);
-			center = bounds.ddk();
+			center = bounds.GetCenter();
 			float dot = Vector32.FloatDot(axis, center.ToVector32());
 			List<int> firstTriangles = new List<int>();
 			List<int> secondTriangles = new List<int>();
@@ -477,9 +477,9 @@ internal sealed partial class TriangleMesh
 				// center than above it.
 				if (dot - min > max - dot)
 				{
-					firstBounds.ddu(this.Vertices[index0]);
-					firstBounds.ddu(this.Vertices[index1]);
-					firstBounds.ddu(this.Vertices[index2]);
+					firstBounds.Include(this.Vertices[index0]);
+					firstBounds.Include(this.Vertices[index1]);
+					firstBounds.Include(this.Vertices[index2]);
 					firstTriangles.Add(index0);
 					firstTriangles.Add(index1);
 					firstTriangles.Add(index2);
@@ -494,9 +494,9 @@ internal sealed partial class TriangleMesh
 				}
 				else
 				{
-					secondBounds.ddu(this.Vertices[index0]);
-					secondBounds.ddu(this.Vertices[index1]);
-					secondBounds.ddu(this.Vertices[index2]);
+					secondBounds.Include(this.Vertices[index0]);
+					secondBounds.Include(this.Vertices[index1]);
+					secondBounds.Include(this.Vertices[index2]);
 					secondTriangles.Add(index0);
 					secondTriangles.Add(index1);
 					secondTriangles.Add(index2);
