@@ -304,7 +304,7 @@ internal sealed partial class BinaryDataReference
                 }
                 // Every packed vector passes through the converter after scaling; float vectors
                 // are returned unconverted.
-                array[j] = converter.lfd(array[j]);
+                array[j] = converter.TransformPoint(array[j]);
             }
         }
         else

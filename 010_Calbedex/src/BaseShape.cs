@@ -34,12 +34,12 @@ internal abstract class BaseShape : IDisposable
             Scale = float.Parse(transform.Attribute(StringResolver.ResolveString(194122715)).Value, CultureInfo.InvariantCulture);
         }
 
-        Transform = Matrix4.lfc(new Vector33(Bounds.MinXY.X, Bounds.MinXY.Y, 0));
+        Transform = Matrix4.CreateTranslation(new Vector33(Bounds.MinXY.X, Bounds.MinXY.Y, 0));
     }
 
     internal BaseShape(Point2D origin, double scale)
     {
-        Transform = Matrix4.lfc(new Vector33(origin.X, origin.Y, 0));
+        Transform = Matrix4.CreateTranslation(new Vector33(origin.X, origin.Y, 0));
         Scale = (float)scale;
     }
 
@@ -57,10 +57,10 @@ internal abstract class BaseShape : IDisposable
     public void UpdateOutline(Matrix4 matrix)
     {
         outline = new BoundingBox2();
-        var first = matrix.lfd(new Vector33(Bounds.MinXY.X, Bounds.MinXY.Y, 0));
-        var second = matrix.lfd(new Vector33(Bounds.MaxXY.X, Bounds.MaxXY.Y, 0));
-        var third = matrix.lfd(new Vector33(Bounds.MinXY.X, Bounds.MaxXY.Y, 0));
-        var fourth = matrix.lfd(new Vector33(Bounds.MaxXY.X, Bounds.MinXY.Y, 0));
+        var first = matrix.TransformPoint(new Vector33(Bounds.MinXY.X, Bounds.MinXY.Y, 0));
+        var second = matrix.TransformPoint(new Vector33(Bounds.MaxXY.X, Bounds.MaxXY.Y, 0));
+        var third = matrix.TransformPoint(new Vector33(Bounds.MinXY.X, Bounds.MaxXY.Y, 0));
+        var fourth = matrix.TransformPoint(new Vector33(Bounds.MaxXY.X, Bounds.MinXY.Y, 0));
         outline.Include(first);
         outline.Include(second);
         outline.Include(third);

@@ -261,8 +261,8 @@ public sealed class CadExportPackage : IDisposable
         transform.SetAttributeValue(StringResolver.ResolveString(194123649), fileTitle);
         // The written origin is Origin minus Offset rotated by Rotation. For example, with Origin
         // (10,0,0), Offset (1,0,0) and a rotation that maps x to y, the result is (10,-1,0),
-        // provided ley and lfd behave as rotation and transform.
-        var minBox = Origin - Matrix4.ley(Rotation).lfd(Offset);
+        // provided RotationY and TransformPoint behave as rotation and transform.
+        var minBox = Origin - Matrix4.RotationY(Rotation).TransformPoint(Offset);
         transform.SetAttributeValue(StringResolver.ResolveString(194166325), minBox.Format(StringResolver.ResolveString(194164870)));
         // Formatted with the invariant culture so the decimal separator does not depend on the
         // machine locale.
@@ -393,7 +393,7 @@ public sealed class CadExportPackage : IDisposable
         var storage = new XDocument(new XDeclaration(StringResolver.ResolveString(194164980), StringResolver.ResolveString(194164974), StringResolver.ResolveString(194164962)));
         var transform = new XElement(StringResolver.ResolveString(194165715));
         transform.SetAttributeValue(StringResolver.ResolveString(194165720), fileTitle);
-        var minBox = Origin - Matrix4.ley(Rotation).lfd(Offset);
+        var minBox = Origin - Matrix4.RotationY(Rotation).TransformPoint(Offset);
         transform.SetAttributeValue(StringResolver.ResolveString(194166325), minBox.Format(StringResolver.ResolveString(194164870)));
         transform.SetAttributeValue(StringResolver.ResolveString(194118704), Rotation.ToString(StringResolver.ResolveString(194164923), CultureInfo.InvariantCulture));
         transform.SetAttributeValue(StringResolver.ResolveString(194122178), Guid);

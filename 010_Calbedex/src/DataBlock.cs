@@ -360,7 +360,7 @@ internal sealed class DataBlock
                 }
                 
                 // Each vector is passed through the transform only after it has been scaled.
-                arr[j] = transform.lfd(arr[j]);
+                arr[j] = transform.TransformPoint(arr[j]);
             }
         }
         else

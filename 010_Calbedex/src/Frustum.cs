@@ -96,8 +96,8 @@ internal sealed partial class Frustum
 	public void SetFrustum(Matrix4 projection)
 	{
 		Matrix4 inverse = Matrix4.Invert(projection);
-		double nearDepth = inverse.lfd(new Vector33(0.0, 0.0, 0.0)).Z;
-		double farDepth = inverse.lfd(new Vector33(0.0, 0.0, 1.0)).Z;
+		double nearDepth = inverse.TransformPoint(new Vector33(0.0, 0.0, 0.0)).Z;
+		double farDepth = inverse.TransformPoint(new Vector33(0.0, 0.0, 1.0)).Z;
 		// When the inverse maps depth 0 further from the eye than depth 1, the projection runs
 		// depth backwards. The two depths are swapped so nearDepth is always the closer plane, and
 		// nearZ and farZ pick the matching clip-space depth for the edge samples.
@@ -111,11 +111,11 @@ internal sealed partial class Frustum
 
 		double nearZ = (swapped ? 1 : 0);
 		double farZ = (swapped ? 0 : 1);
-		double nearLeft = inverse.lfd(new Vector33(-1.0, 0.0, nearZ)).X;
-		double nearRight = inverse.lfd(new Vector33(1.0, 0.0, nearZ)).X;
-		double nearBottom = inverse.lfd(new Vector33(0.0, -1.0, nearZ)).Y;
-		double nearTop = inverse.lfd(new Vector33(0.0, 1.0, nearZ)).Y;
-		double farLeft = inverse.lfd(new Vector33(-1.0, 0.0, farZ)).X;
+		double nearLeft = inverse.TransformPoint(new Vector33(-1.0, 0.0, nearZ)).X;
+		double nearRight = inverse.TransformPoint(new Vector33(1.0, 0.0, nearZ)).X;
+		double nearBottom = inverse.TransformPoint(new Vector33(0.0, -1.0, nearZ)).Y;
+		double nearTop = inverse.TransformPoint(new Vector33(0.0, 1.0, nearZ)).Y;
+		double farLeft = inverse.TransformPoint(new Vector33(-1.0, 0.0, farZ)).X;
 		// A far depth that is not a finite negative value below 1e10 in size, such as one from an
 		// infinite projection, is replaced by -1e10. The far half-width is then scaled by depth.
 		// For example, nearLeft -0.5 at nearDepth -1 gives farLeft -0.5 * -1e10 / -1 = -5e9.
@@ -149,7 +149,7 @@ internal sealed partial class Frustum
 	public void LookAt(Matrix4 view)
 	{
 		Matrix4 inverse = Matrix4.Invert(view);
-		Vector33 position = inverse.lfd(Vector33.Zero());
+		Vector33 position = inverse.TransformPoint(Vector33.Zero());
 		// The eye is the transformed origin. Target and up are built from a forward offset along
 		// -Z and an up offset along +Y, so their lengths do not matter.
 		LookAt(position, inverse.MultiplyDirection(new Vector33(0.0, 0.0, -100.0)) + position, inverse.MultiplyDirection(new Vector33(0.0, 10.0, 0.0)));

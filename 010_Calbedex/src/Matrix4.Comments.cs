@@ -14,8 +14,6 @@ public partial struct Matrix4
         return m;
     }
 
-    public static Matrix4 RotationY(double angle) => ley(angle);
-
     public static Matrix4 RotationZ(double angle)
     {
         var m = Identity();
@@ -24,9 +22,7 @@ public partial struct Matrix4
         return m;
     }
 
-    public Vector33 MultiplyPoint(Vector33 p) => lfd(p);
-
-    public Vector33 TransformPoint(Vector33 p) => lfd(p);
+    public Vector33 MultiplyPoint(Vector33 p) => TransformPoint(p);
 
     public Vector33 MultiplyDirection(Vector33 d) => new Vector33(
         d.X * M11 + d.Y * M21 + d.Z * M31,

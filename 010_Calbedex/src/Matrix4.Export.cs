@@ -1,5 +1,5 @@
 /// <summary>
-/// Members of Matrix4 that ModelXmlCodec calls; row vectors, as in lfd and CreateTranslation
+/// Members of Matrix4 that ModelXmlCodec calls; row vectors, as in TransformPoint and CreateTranslation
 /// (translation in M41..M43).
 /// </summary>
 public partial struct Matrix4

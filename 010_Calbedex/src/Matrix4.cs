@@ -14,9 +14,6 @@ public partial struct Matrix4
 
     public static Matrix4 Identity() => new Matrix4 { M11 = 1.0, M22 = 1.0, M33 = 1.0, M44 = 1.0 };
 
-    /// <summary>Identity, under the name the exporter calls.</summary>
-    public static Matrix4 lem() => Identity();
-
     public static Matrix4 Copy(Matrix4 m) => m;
 
     public static Matrix4 CreateTranslation(Vector33 offset)
@@ -28,11 +25,8 @@ public partial struct Matrix4
         return m;
     }
 
-    /// <summary>Translation, under the name the exporter calls.</summary>
-    public static Matrix4 lfc(Vector33 offset) => CreateTranslation(offset);
-
     /// <summary>Rotation by angle (radians) about the Y axis.</summary>
-    public static Matrix4 ley(double angle)
+    public static Matrix4 RotationY(double angle)
     {
         var m = Identity();
         double c = Math.Cos(angle), s = Math.Sin(angle);
@@ -44,7 +38,7 @@ public partial struct Matrix4
     }
 
     /// <summary>Transforms a point (row vector times matrix, w = 1).</summary>
-    public Vector33 lfd(Vector33 p) => new Vector33(
+    public Vector33 TransformPoint(Vector33 p) => new Vector33(
         p.X * M11 + p.Y * M21 + p.Z * M31 + M41,
         p.X * M12 + p.Y * M22 + p.Z * M32 + M42,
         p.X * M13 + p.Y * M23 + p.Z * M33 + M43);

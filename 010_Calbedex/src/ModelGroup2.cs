@@ -142,7 +142,7 @@ internal sealed class ModelGroup2
             {
                 foreach (Vector32 vertex in part.Vertices)
                 {
-                    bounds.Include(primitive.rdt.lfd(vertex.ToVector33()));
+                    bounds.Include(primitive.rdt.TransformPoint(vertex.ToVector33()));
                 }
             }
         }
@@ -481,7 +481,7 @@ internal sealed class ModelGroup2
             int offset = this.Vertices.Count;
             for (int a = 0; a < Primitives.VertexCount(); ++a)
             {
-                var v = Matrix.lfd(Primitives.GetVertex(a));
+                var v = Matrix.TransformPoint(Primitives.GetVertex(a));
                 this.Vertices.Add(v.ToVector32());
             }
             foreach (TriangleMesh2.Triangle triangle in Primitives.GetTriangles())
@@ -614,7 +614,7 @@ internal sealed class ModelGroup2
         }
         private void AddVertex(Vector33 V, uint ObjectId, Matrix4 Matrix)
         {
-            var mV = Matrix.lfd(V);
+            var mV = Matrix.TransformPoint(V);
             this.UniqueVertices.Include(mV);
             this.Vertices.Add(mV.ToVector32());
             this.Flags.Add(ObjectId);

@@ -429,7 +429,7 @@ internal sealed partial class ModelXmlCodec {
 			double cos = Math.Cos(halfAngle);
 			rotation = new MeasurePlane(rotation.X * sin, rotation.Y * sin, rotation.Z * sin, cos);
 		}
-		return Matrix4.CreateScale(scale) * Matrix4.CreateFromQuaternion(rotation) * Matrix4.lfc(translation);
+		return Matrix4.CreateScale(scale) * Matrix4.CreateFromQuaternion(rotation) * Matrix4.CreateTranslation(translation);
 	}
 
 	private static void LoadInstances(XmlNode node, DataAccessor indexAccessor, DataAccessor positionAccessor, List<BinaryReader> readers, Matrix4 transform, Action<DrawCall> onDrawCall, List<MeshGroup> groups, ref int drawIndex, bool boxBounds) {
@@ -496,7 +496,7 @@ internal sealed partial class ModelXmlCodec {
 					if (mirrored) {
 						result[i] = new Vector32(scaleSigns.FloatX * positions[i].FloatX, scaleSigns.FloatY * positions[i].FloatY, scaleSigns.FloatZ * positions[i].FloatZ);
 					}
-					result[i] = transform.lfd(positions[i] * bounds.Value.Radius + bounds.Value.Center);
+					result[i] = transform.TransformPoint(positions[i] * bounds.Value.Radius + bounds.Value.Center);
 				}
 			}
 		} else {
@@ -504,7 +504,7 @@ internal sealed partial class ModelXmlCodec {
 				if (mirrored) {
 					result[j] = new Vector32(scaleSigns.FloatX * positions[j].FloatX, scaleSigns.FloatY * positions[j].FloatY, scaleSigns.FloatZ * positions[j].FloatZ);
 				}
-				result[j] = transform.lfd(positions[j]);
+				result[j] = transform.TransformPoint(positions[j]);
 			}
 		}
 		return result;

@@ -302,7 +302,7 @@ public sealed partial class NavisworksSceneExporter
 
     private Matrix4 ToMatrix(Transform3D transform)
     {
-        Matrix4 matrix = Matrix4.lem();
+        Matrix4 matrix = Matrix4.Identity();
         matrix.M11 = transform.Linear.Get(0, 0);
         matrix.M12 = transform.Linear.Get(0, 1);
         matrix.M13 = transform.Linear.Get(0, 2);
@@ -616,7 +616,7 @@ public sealed partial class NavisworksSceneExporter
                     builder.ReadTransform(fragment.GetLocalToWorldMatrix());
                     fragment.GenerateSimplePrimitives(Autodesk.Navisworks.Api.Interop.ComApi.nwEVertexProperty.eNORMAL, builder);
                     builder.BuildTriangles();
-                    builder.MeshBuilder.Transform(Matrix4.lfc(builder.Origin));
+                    builder.MeshBuilder.Transform(Matrix4.CreateTranslation(builder.Origin));
                     List<int> indices = new List<int>();
                     Dictionary<long, int> seenTriangles = new Dictionary<long, int>();
                     foreach (TriangleMesh2.Triangle triangle in builder.MeshBuilder.GetTriangles())
@@ -1122,12 +1122,12 @@ public sealed partial class NavisworksSceneExporter
         // degrees.
         for (float angle = 0f; angle < 1.5707963267948966; angle += 0.1f)
         {
-            Matrix4 rotation = Matrix4.ley(-angle);
+            Matrix4 rotation = Matrix4.RotationY(-angle);
             Point2D min = new Point2D(3.4028234663852886E+38, 3.4028234663852886E+38);
             Point2D max = new Point2D(-3.4028234663852886E+38, -3.4028234663852886E+38);
             foreach (System.Numerics.Vector3 point in points)
             {
-                Vector33 rotated = rotation.lfd(new Vector33(point.X, point.Y, point.Z));
+                Vector33 rotated = rotation.TransformPoint(new Vector33(point.X, point.Y, point.Z));
                 if (rotated.X < min.X)
                 {
                     min.X = rotated.X;
@@ -1154,7 +1154,7 @@ public sealed partial class NavisworksSceneExporter
                 bestAngle = angle;
                 // The box centre is found in rotated space and turned back by the opposite angle,
                 // so the stored centre is in unrotated coordinates.
-                center = Matrix4.ley(angle).lfd(new Vector33((min.X + max.X) / 2.0, 0.0, (min.Y + max.Y) / 2.0));
+                center = Matrix4.RotationY(angle).TransformPoint(new Vector33((min.X + max.X) / 2.0, 0.0, (min.Y + max.Y) / 2.0));
             }
         }
         double maxY = double.MinValue;
@@ -1196,7 +1196,7 @@ public sealed partial class NavisworksSceneExporter
         // The second description adds the scaled offset in swizzled (Y, Z, X) order and turns the
         // centre and the angle by another quarter turn. Both strings describe the same box in two
         // axis conventions.
-        center = Matrix4.ley(1.5707963267948966).lfd(new Vector33(offset.Y, offset.Z, offset.X) + center);
+        center = Matrix4.RotationY(1.5707963267948966).TransformPoint(new Vector33(offset.Y, offset.Z, offset.X) + center);
         bestAngle += 1.5707963267948966;
         second = StringResolver.ResolveString(194196236) + center.Format(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196260) + size.Format(StringResolver.ResolveString(194196272)) + StringResolver.ResolveString(194196187) + bestAngle.ToString(StringResolver.ResolveString(194196272), CultureInfo.InvariantCulture) + StringResolver.ResolveString(194196166);
     }

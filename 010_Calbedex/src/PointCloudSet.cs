@@ -408,15 +408,15 @@ internal sealed class PointCloudSet : IDisposable
         {
             // Moves each extent by its offset relative to the origin, then moves node bounds and
             // spheres into that shared frame before the corners are gathered.
-            e.identity = e.identity * Matrix4.lfc(e.GetProcessingData().GlobalOffset.ToDouble3() - geolocStart);
+            e.identity = e.identity * Matrix4.CreateTranslation(e.GetProcessingData().GlobalOffset.ToDouble3() - geolocStart);
             e.GetCells().Traverse(cell => cell.GetChildren(), node =>
             {
-                node.Bounds.Max = e.identity.lfd(node.Bounds.Max);
-                node.Bounds.Min = e.identity.lfd(node.Bounds.Min);
-                node.BoundingSphere = new MeasurePlane(e.identity.lfd(node.BoundingSphere.Center), node.BoundingSphere.W);
+                node.Bounds.Max = e.identity.TransformPoint(node.Bounds.Max);
+                node.Bounds.Min = e.identity.TransformPoint(node.Bounds.Min);
+                node.BoundingSphere = new MeasurePlane(e.identity.TransformPoint(node.BoundingSphere.Center), node.BoundingSphere.W);
             }, true);
-            corners.Add(e.identity.lfd(e.GetProcessingData().Min.ToDouble3()));
-            corners.Add(e.identity.lfd(e.GetProcessingData().Max.ToDouble3()));
+            corners.Add(e.identity.TransformPoint(e.GetProcessingData().Min.ToDouble3()));
+            corners.Add(e.identity.TransformPoint(e.GetProcessingData().Max.ToDouble3()));
             return corners;
         }));
 

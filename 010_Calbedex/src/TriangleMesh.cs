@@ -355,7 +355,7 @@ internal sealed partial class TriangleMesh
 				{
 					// Unless keepCoordinates is set, each part's points go through its Transform
 					// and its normals are transformed and normalized again.
-					merged.Vertices[j + vertexCount] = part.Key.lfd(part.Value.Vertices[j]);
+					merged.Vertices[j + vertexCount] = part.Key.TransformPoint(part.Value.Vertices[j]);
 				}
 				if (part.Value.Normals != null)
 				{

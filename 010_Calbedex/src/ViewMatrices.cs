@@ -29,7 +29,7 @@ internal sealed class ViewMatrices
   /// <returns>The view matrix.</returns>
   public static Matrix4 CreateLookAt(Vector33 eye, Vector33 target, Vector33 up)
   {
-    var matrix = Matrix4.lem();
+    var matrix = Matrix4.Identity();
     var direction = eye - target;
     var zAxis = Vector33.Normalize(direction);
     // The side axis is normalized because up need not be perpendicular to the view direction.
@@ -87,7 +87,7 @@ internal sealed class ViewMatrices
   /// <returns>The projection matrix.</returns>
   public static Matrix4 CreateFrustum(double aspectRatio, double focalLength, double nearPlane, double farPlane)
   {
-    var matrix = Matrix4.lem();
+    var matrix = Matrix4.Identity();
     // The frustum is symmetric, so the offsets below are always zero; a focal length of 1 and a
     // near plane of 0.1 give top 0.1.
     var top = nearPlane * (1d / focalLength);
