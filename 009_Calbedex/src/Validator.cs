@@ -9,7 +9,7 @@ internal static partial class Validator
     public static bool CheckFlag(bool condition, string message)
     {
         if(!condition)
-            Diagnostics2.lej(@"(listed in Annex II)" + message + ")", null);
+            Diagnostics2.LogDebug(@"(listed in Annex II)" + message + ")", null);
 
         return condition;
     }
@@ -20,7 +20,7 @@ internal static partial class Validator
     public static bool CheckNotNull(object value, string message)
     {
         if(value == null)
-            Diagnostics2.lej(@"(listed in Annex II)" + message + ")", null);
+            Diagnostics2.LogDebug(@"(listed in Annex II)" + message + ")", null);
 
         return value != null;
     }
