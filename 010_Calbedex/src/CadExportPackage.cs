@@ -159,7 +159,7 @@ public sealed class CadExportPackage : IDisposable
             var isLabel = FeatureFlags.gba() && entry.GetType() != typeof(EmbeddedFileReference) && entry.GetType() == typeof(LabelMarker);
             // When the PurePdfState setting is 2, files with the filtered extension are left out
             // unless they are labels.
-            var skipPdf = ConfigStore.iyi(PluginConfigKey.PurePdfState) == 2 && !isLabel;
+            var skipPdf = ConfigStore.GetValue(PluginConfigKey.PurePdfState) == 2 && !isLabel;
             if (!(Path.GetExtension(path) == StringResolver.ResolveString(194166674) && skipPdf))
             {
                 storage.skg(Path.Combine(WorkingDirectory, path), path);

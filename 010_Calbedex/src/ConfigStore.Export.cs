@@ -7,6 +7,4 @@ internal static partial class ConfigStore
     {
         return config?.GetInt(key) ?? 0;
     }
-
-    public static int iyi(PluginConfigKey key) => GetValue(key);
 }
