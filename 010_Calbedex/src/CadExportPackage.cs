@@ -156,7 +156,7 @@ public sealed class CadExportPackage : IDisposable
             var path = entry.FilePath;
             // With the feature flag on, only entries whose runtime type is exactly LabelMarker
             // count as labels; subclasses do not.
-            var isLabel = FeatureFlags.gba() && entry.GetType() != typeof(EmbeddedFileReference) && entry.GetType() == typeof(LabelMarker);
+            var isLabel = FeatureFlags.IsCloudEnvironment() && entry.GetType() != typeof(EmbeddedFileReference) && entry.GetType() == typeof(LabelMarker);
             // When the PurePdfState setting is 2, files with the filtered extension are left out
             // unless they are labels.
             var skipPdf = ConfigStore.GetValue(PluginConfigKey.PurePdfState) == 2 && !isLabel;
