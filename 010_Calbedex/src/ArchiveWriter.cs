@@ -4,7 +4,7 @@ using System.IO.Compression;
 
 /// <summary>
 /// The uncompressed archive of the model writers (ModelXmlCodec names it ArchiveWriter,
-/// CadExportPackage ZipWriter with skg = WriteFile and skf = Flush). Entries are collected and
+/// CadExportPackage ZipWriter). Entries are collected and
 /// written as one zip, stored without compression, at Flush.
 /// </summary>
 internal sealed class ArchiveWriter : OutputFileBase
@@ -42,8 +42,4 @@ internal sealed class ArchiveWriter : OutputFileBase
                     stream.Value.CopyTo(entry);
         }
     }
-
-    public void skg(string filePath, string entryName) => WriteFile(filePath, entryName);
-
-    public void skf() => Flush();
 }

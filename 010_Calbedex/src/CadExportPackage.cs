@@ -162,12 +162,12 @@ public sealed class CadExportPackage : IDisposable
             var skipPdf = ConfigStore.GetValue(PluginConfigKey.PurePdfState) == 2 && !isLabel;
             if (!(Path.GetExtension(path) == StringResolver.ResolveString(194166674) && skipPdf))
             {
-                storage.skg(Path.Combine(WorkingDirectory, path), path);
+                storage.WriteFile(Path.Combine(WorkingDirectory, path), path);
             }
         }
         // The manifest goes into the archive last, after all the data files.
-        storage.skg(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194165088)), StringResolver.ResolveString(194165088));
-        storage.skf();
+        storage.WriteFile(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194165088)), StringResolver.ResolveString(194165088));
+        storage.Flush();
     }
 
     /// <summary>
@@ -184,16 +184,16 @@ public sealed class CadExportPackage : IDisposable
         var main = Items.Find(x => x.FilePath == StringResolver.ResolveString(194165137));
         if (main != null)
         {
-            storage.skg(Path.Combine(WorkingDirectory, main.FilePath), main.FilePath);
+            storage.WriteFile(Path.Combine(WorkingDirectory, main.FilePath), main.FilePath);
         }
-        storage.skg(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194165088)), StringResolver.ResolveString(194165088));
+        storage.WriteFile(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194165088)), StringResolver.ResolveString(194165088));
         var nestedPath = Path.ChangeExtension(Path.Combine(WorkingDirectory, Path.GetRandomFileName()), StringResolver.ResolveString(194164997));
         var storage2 = new ZipWriter(nestedPath, true);
         foreach (var entry in Items.Where(x => !(x is NamedItem)))
         {
-            storage2.skg(Path.Combine(WorkingDirectory, entry.FilePath), entry.FilePath);
+            storage2.WriteFile(Path.Combine(WorkingDirectory, entry.FilePath), entry.FilePath);
         }
-        storage2.skf();
+        storage2.Flush();
         archiveFileName = Path.GetFileName(nestedPath);
         // The counters are reset here only; the other export routes leave them as they are.
         ErrorCount = 0;
@@ -201,7 +201,7 @@ public sealed class CadExportPackage : IDisposable
         SkippedCount = 0;
         // The outer archive is finished after the nested one is written, but the nested archive is
         // never added to it; only its file name is recorded.
-        storage.skf();
+        storage.Flush();
     }
 
     /// <summary>
@@ -216,23 +216,23 @@ public sealed class CadExportPackage : IDisposable
         var main = Items.Find(x => x.FilePath == StringResolver.ResolveString(194165137));
         if (main != null)
         {
-            storage.skg(Path.Combine(WorkingDirectory, main.FilePath), main.FilePath);
+            storage.WriteFile(Path.Combine(WorkingDirectory, main.FilePath), main.FilePath);
         }
         // The sections file on disk is stored under the standard manifest entry name, so readers
         // find it under the same name as in the other layouts.
-        storage.skg(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194165050)), StringResolver.ResolveString(194165088));
-        storage.skf();
+        storage.WriteFile(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194165050)), StringResolver.ResolveString(194165088));
+        storage.Flush();
         // The index is written after the first archive is finished because it hashes the data
         // files, which must already exist in the working directory.
         WriteIndexXml();
         tempListingPath = Path.ChangeExtension(Path.Combine(WorkingDirectory, Path.GetRandomFileName()), StringResolver.ResolveString(194165025));
         var storage2 = new ZipWriter(tempListingPath, true);
-        storage2.skg(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194164944)), StringResolver.ResolveString(194165088));
+        storage2.WriteFile(Path.Combine(WorkingDirectory, StringResolver.ResolveString(194164944)), StringResolver.ResolveString(194165088));
         foreach (var entry in Items.Where(x => !(x is NamedItem)))
         {
-            storage2.skg(Path.Combine(WorkingDirectory, entry.FilePath), entry.FilePath);
+            storage2.WriteFile(Path.Combine(WorkingDirectory, entry.FilePath), entry.FilePath);
         }
-        storage2.skf();
+        storage2.Flush();
         archiveFileName = Path.GetFileName(tempListingPath);
     }
 
