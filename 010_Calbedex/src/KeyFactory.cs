@@ -27,7 +27,5 @@ internal static class KeyFactory
 {
     public static Guid GetClassId(ArchiveKey key) => new Guid("23170F69-40C1-278A-1000-000110010000");
 
-    public static Guid rxv(ArchiveKey key) => GetClassId(key);
-
     public static Dictionary<string, string> GetWriterParameters(ArchiveKey key, ProjectSettings settings) => new Dictionary<string, string>();
 }

@@ -17,7 +17,7 @@ internal sealed class PluginFileWriter
     {
         this.archiveKey = archiveKey;
         this.settings = settings;
-        this.archiveId = KeyFactory.rxv(archiveKey);
+        this.archiveId = KeyFactory.GetClassId(archiveKey);
     }
 
 
