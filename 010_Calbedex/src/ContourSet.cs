@@ -214,7 +214,7 @@ internal sealed class ContourSet
         foreach (TokenList loop in Loops)
         {
             bool isHole = !GeometryOps.IsPositive(loop);
-            PointInPolygonResult position = GeometryOps.iwq(probe, loop, 2);
+            PointInPolygonResult position = GeometryOps.PointInPolygon(probe, loop, 2);
 
             if (position == PointInPolygonResult.IsInside && isHole)
                 return false;

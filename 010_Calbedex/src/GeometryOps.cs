@@ -70,6 +70,6 @@ internal static class GeometryOps
     public static ItemList Intersect(ItemList subject, ItemList clip, ClipMode fillRule, int precision) =>
         ToItems(Clipper.Intersect(ToPaths(subject), ToPaths(clip), (FillRule)fillRule, precision));
 
-    public static PointInPolygonResult iwq(Vector2 point, TokenList path, int precision) =>
+    public static PointInPolygonResult PointInPolygon(Vector2 point, TokenList path, int precision) =>
         Clipper.PointInPolygon(new PointD(point.X, point.Y), ToPath(path), precision);
 }
