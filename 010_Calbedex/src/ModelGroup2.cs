@@ -142,7 +142,7 @@ internal sealed class ModelGroup2
             {
                 foreach (Vector32 vertex in part.Vertices)
                 {
-                    bounds.Include(primitive.rdt.TransformPoint(vertex.ToVector33()));
+                    bounds.Include(primitive.Transform.TransformPoint(vertex.ToVector33()));
                 }
             }
         }
@@ -417,10 +417,10 @@ internal sealed class ModelGroup2
             {
                 continue;
             }
-            ThemeStyle shared = group.Primitives.First().rdr;
+            ThemeStyle shared = group.Primitives.First().Material;
             // When every instance shares one style, it is written once on the group; otherwise
             // each instance writes its own style.
-            bool sameMaterial = group.Primitives.All(primitive => primitive.rdr.Equals(shared));
+            bool sameMaterial = group.Primitives.All(primitive => primitive.Material.Equals(shared));
             writer.WriteStartElement(StringResolver.ResolveString(194118757));
             writer.WriteAttributeString(StringResolver.ResolveString(194120453), pair.Key);
             if (sameMaterial)
@@ -439,20 +439,20 @@ internal sealed class ModelGroup2
                     // The instance counter runs across every primitive and every part, so each
                     // emitted element receives a distinct suffix.
                     writer.WriteAttributeString(StringResolver.ResolveString(194120453), StringResolver.ResolveString(194202361) + (instanceIndex++).ToString());
-                    ModelXmlCodec.WriteTransformMatrix(writer, primitive.rdt);
+                    ModelXmlCodec.WriteTransformMatrix(writer, primitive.Transform);
                     if (!sameMaterial)
                     {
-                        primitive.rdr.WriteXml(writer);
+                        primitive.Material.WriteXml(writer);
                     }
                     // Only the first instance writes the real buffers for each part; later
                     // instances point to those same buffer IDs through WriteAccessorRef.
                     if (refs.Count <= partIndex)
                     {
-                        refs.Add(part.WriteAccessor(writer, stream, primitive.rds));
+                        refs.Add(part.WriteAccessor(writer, stream, primitive.Index));
                     }
                     else
                     {
-                        part.WriteAccessorRef(writer, primitive.rds, refs[partIndex]);
+                        part.WriteAccessorRef(writer, primitive.Index, refs[partIndex]);
                     }
                     writer.WriteEndElement();
                     partIndex++;

@@ -1,13 +1,12 @@
 /// <summary>
-/// One placed instance of a material group: its transform (rdt), its material (rdr) and its index
-/// (rds).
+/// One placed instance of a material group: its transform, its material and its index.
 /// </summary>
 internal static class bmr
 {
     public sealed class Primitive
     {
-        public Matrix4 rdt;
-        public ThemeStyle rdr;
-        public int rds;
+        public Matrix4 Transform;
+        public ThemeStyle Material;
+        public int Index;
     }
 }
