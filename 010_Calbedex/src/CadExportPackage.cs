@@ -52,7 +52,7 @@ public sealed class CadExportPackage : IDisposable
     {
         // The generated path is deleted first so construct can create a directory in its place;
         // otherwise construct would throw because the path already exists.
-        var absPath = TempPaths.qjg();
+        var absPath = TempPaths.GetTempFileName();
         File.Delete(absPath);
         construct(absPath);
     }
@@ -147,7 +147,7 @@ public sealed class CadExportPackage : IDisposable
     private void ExportFullPackage(CADVersion version, string programVersion)
     {
         WriteModelXml(version, programVersion);
-        tempArchivePath = TempPaths.qjg();
+        tempArchivePath = TempPaths.GetTempFileName();
         // The generated path is removed so the zip writer starts from an absent file.
         File.Delete(tempArchivePath);
         var storage = new ZipWriter(tempArchivePath, true);

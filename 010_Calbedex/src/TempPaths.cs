@@ -6,5 +6,5 @@ using System.IO;
 /// </summary>
 internal static class TempPaths
 {
-    public static string qjg() => Path.GetTempFileName();
+    public static string GetTempFileName() => Path.GetTempFileName();
 }
