@@ -56,7 +56,7 @@ internal sealed class UploadWorkflow : IDocumentGateway
             {
                 // This needs the session claims set above; if they or their User are null, the
                 // exception is caught and logged, and the fallback runs.
-                SetCadDocument(DocumentLookup.rxg(GetSessionClaims().User.Guid, hostName, view.GetSettings()));
+                SetCadDocument(DocumentLookup.GetDocument(GetSessionClaims().User.Guid, hostName, view.GetSettings()));
                 if (GetCadDocument() != null)
                 {
                     IProjectServices services = GetCadDocument().GetServices();

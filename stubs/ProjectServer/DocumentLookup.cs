@@ -10,7 +10,7 @@ internal static class DocumentLookup
     /// <summary>
     /// The user's document, or null when none is registered.
     /// </summary>
-    public static ICadDocument rxg(string userGuid, string hostName, EnvironmentConfig settings)
+    public static ICadDocument GetDocument(string userGuid, string hostName, EnvironmentConfig settings)
     {
         return userGuid != null && Documents.TryGetValue(userGuid, out ICadDocument document) ? document : null;
     }
