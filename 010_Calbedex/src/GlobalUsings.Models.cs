@@ -1,2 +1,2 @@
-// Part 010 (files M–Z): one class under several names (callers name these by their other names).
+// Part 010: one class under several names (callers name these by their other names).
 global using ElementDefinition = ProjectNode;
