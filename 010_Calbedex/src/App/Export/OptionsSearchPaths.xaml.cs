@@ -123,8 +123,8 @@ namespace App.Export
 
 		void IWizardPage.Initialize()
 		{
-			// The page completes as soon as the wizard initializes it, before the user clicks
-			// Finish.
+			// The wizard calls Initialize when the user clicks Next on this page
+			// (ActivateCurrentStep), so that click completes the options.
 			this.Complete();
 		}
 
