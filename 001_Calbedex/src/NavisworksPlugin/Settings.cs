@@ -109,8 +109,8 @@ namespace NavisworksPlugin
                     // The last subclass found is used, so its extra fields are serialized too; it
                     // must have a public parameterless constructor.
                     if (type.IsSubclassOf(typeof(Settings)) && type != typeof(Settings)) {
-                        scType = type;
                         type.GetConstructor(new Type[] { }).Invoke(new object[] { });
+                        scType = type;
                     }
                 }
                 catch (Exception) {

@@ -128,8 +128,8 @@ namespace NavisworksPlugin
           // parameterless constructor exists.
           if (type1.IsSubclassOf(typeof (Settings)) && type1 != typeof (Settings))
           {
-            settingsType1 = type1;
             type1.GetConstructor(new Type[0]).Invoke(new object[0]);
+            settingsType1 = type1;
           }
         }
         catch (Exception ex)

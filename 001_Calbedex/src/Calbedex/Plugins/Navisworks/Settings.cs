@@ -33,11 +33,10 @@ namespace Calbedex.Plugins.Navisworks
                 {
                     if (t.IsSubclassOf(typeof(Settings)) && t != typeof(Settings))
                     {
-                        type = t;
                         // Constructing the subclass tests that it has a public parameterless
-                        // constructor; if this throws, the catch skips the assignment-free path
-                        // only after type was already set.
+                        // constructor; if this throws, the catch skips the assignment.
                         t.GetConstructor(Array.Empty<Type>()).Invoke(Array.Empty<object>());
+                        type = t;
                     }
                 }
                 catch (Exception)

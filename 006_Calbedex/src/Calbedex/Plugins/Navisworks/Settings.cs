@@ -112,12 +112,11 @@ namespace Calbedex.Plugins.Navisworks
                 try
                 {
                     // The last matching subclass found wins; the test invocation makes one without
-                    // a usable parameterless constructor be skipped by the catch, though type was
-                    // already assigned.
+                    // a usable parameterless constructor be skipped by the catch.
                     if (candidate.IsSubclassOf(typeof(Settings)) && candidate != typeof(Settings))
                     {
-                       type=candidate;
                        candidate.GetConstructor(Type.EmptyTypes).Invoke(new object[] { });
+                       type=candidate;
                     }
                 }
                 catch (Exception) { }

@@ -155,11 +155,11 @@ namespace Calbedex.Plugins.Navisworks
 				try
 				{
 					// With several subclasses the last one enumerated wins; constructing it here
-					// proves it can be created, and if that throws the type is still kept.
+					// proves it can be created, and if that throws the type is skipped.
 					if (type2.IsSubclassOf(typeof(Settings)) && type2 != typeof(Settings))
 					{
-						type = type2;
 						type2.GetConstructor(new Type[0]).Invoke(new object[0]);
+						type = type2;
 					}
 				}
 				catch (Exception)
