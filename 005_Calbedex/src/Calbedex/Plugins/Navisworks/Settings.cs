@@ -152,8 +152,8 @@ namespace Calbedex.Plugins.Navisworks
                     bool flag = type2.IsSubclassOf(typeof(Settings)) && type2 != typeof(Settings);
                     if (flag)
                     {
-                        type = type2;
                         type2.GetConstructor(new Type[0]).Invoke(new object[0]);
+                        type = type2;
                     }
                 }
                 catch (Exception)
