@@ -20,15 +20,10 @@ namespace PluginCore.Shared.Services
             _host.FormsManager.ShowProjectList();
         }
 
-        /// <summary>
-        /// Calls close twice: once honouring refreshParent, then once more without refresh, so two
-        /// windows close.
-        /// </summary>
         [CommandInformations("Closes the top most Plugin Window. If optional parameter refreshParent is set to 'true', parent window will be refreshed automatically.")]
         public void CloseWindow(bool refreshParent = false)
         {
             _host.FormsManager.CloseTopMostWindow(refreshParent);
-            _host.FormsManager.CloseTopMostWindow();
         }
         #endregion
     }
