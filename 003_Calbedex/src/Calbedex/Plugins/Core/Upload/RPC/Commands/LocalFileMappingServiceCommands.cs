@@ -19,7 +19,7 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
 
         public override string CommandsNamespace
         {
-            get { return CalbedexPluginBind.BridgeNamespace; }
+            get { return "LocalFileMappingService"; }
         }
 
         public List<PluginWeb_LocalFileMappingData> Initialize()

@@ -21,7 +21,7 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
         /// <summary>
         /// The namespace when this is called in the web app
         /// </summary>
-        public override string CommandsNamespace => Namespaces.LevelCreation;
+        public override string CommandsNamespace => "LocalFileMappingService";
 
         /// <summary>
         /// Supplies the mapping rows the web view shows before any edit.

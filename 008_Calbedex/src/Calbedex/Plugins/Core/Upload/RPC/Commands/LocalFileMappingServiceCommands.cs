@@ -17,7 +17,7 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
         {
             _instance = instance;
         }
-        public override string CommandsNamespace => nameof(ClientWPF_RPCCommand.DisciplineMapping);
+        public override string CommandsNamespace => "LocalFileMappingService";
 
         public List<PluginWeb_LocalFileMappingData> Initialize()
         {

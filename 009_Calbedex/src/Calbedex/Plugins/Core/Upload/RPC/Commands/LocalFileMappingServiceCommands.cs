@@ -18,8 +18,7 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
 
 		public override string CommandsNamespace
 		{
-			// Same namespace as the other mapping commands, so method names must not clash.
-			get => "disciplineMapping";
+			get => "LocalFileMappingService";
 		}
 
 		public List<PluginWeb_LocalFileMappingData> Initialize()
