@@ -102,6 +102,14 @@ internal sealed class IfcExportService : IDataSourceProvider
 		return service.session.GetAuthenticator().wst.urg();
 	}
 
+    /// <summary>
+    /// The IFC file's configuration, which SetIfcConfiguration sets; null when there is no IFC file.
+    /// </summary>
+    public string GetIfcConfiguration()
+	{
+		return this.session.GetAuthenticator().oik(IfcExportService.IfcCache.Instance.IsIfcFile)?.IFCConfiguration;
+	}
+
 	[Serializable]
 	private sealed class IfcCache
 	{

@@ -38,11 +38,11 @@ namespace Calbedex.Plugins.Core.Upload.RPC.Commands
         }
 
         /// <summary>
-        /// Returns GetProjectName from the export service as the current selection.
+        /// Returns the IFC file's configuration from the export service as the current selection.
         /// </summary>
         public string GetCurrentlySelectedIFCConfig()
         {
-            return _instance.GetProjectName();
+            return _instance.GetIfcConfiguration();
         }
     }
 }
