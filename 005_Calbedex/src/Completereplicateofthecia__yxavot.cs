@@ -96,7 +96,6 @@ internal sealed class ProcessConverter : ProcessHelper
 
     public static byte[] RunQuietlyForBytes(string sourcePath)
     {
-        sourcePath = QuoteArgument(sourcePath);
         // The timeout and memory limit are passed through unchanged to ExecuteWithTimeout. Both
         // entry points share the same values and differ only in quiet.
         return RunProcessForBytes(sourcePath, true, 1200, 20000000000.0);
@@ -104,7 +103,6 @@ internal sealed class ProcessConverter : ProcessHelper
 
     public static byte[] RunForBytes(string sourcePath)
     {
-        sourcePath = QuoteArgument(sourcePath);
         return RunProcessForBytes(sourcePath, false, 1200, 20000000000.0);
     }
 
