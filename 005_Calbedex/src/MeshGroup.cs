@@ -222,9 +222,11 @@ internal sealed class MeshGroup {
                     destination.Materials.AddRange(source.Materials);
                 }
             } else {
-                // The first layer seen for a key is kept as the merge target and is modified in
-                // place as later layers merge into it.
-                merged[key] = layer;
+                // A copy of the first layer seen for a key is kept as the merge target, so later
+                // layers merge into the copy and the caller's layer is left as it was.
+                merged[key] = new MeshGroup(layer.Name, style) {
+                    PrimitiveGroups = layer.PrimitiveGroups.ConvertAll(group => new MeshGroup.PrimitiveGroup { Scale = group.Scale, Items = new System.Collections.Generic.List<Vector3F>(group.Items), Indices = new System.Collections.Generic.List<int>(group.Indices), Materials = new System.Collections.Generic.List<int>(group.Materials) })
+                };
             }
         }
         return new System.Collections.Generic.List<MeshGroup>(merged.Values);

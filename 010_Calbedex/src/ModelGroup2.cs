@@ -262,8 +262,9 @@ internal sealed class ModelGroup2
                 continue;
             }
             ModelGroup2 group = pair.Value;
-            // The group's name is overwritten with its dictionary key, and the first group seen
-            // for a key receives the parts of every later group that shares that key.
+            // The group's name is overwritten with its dictionary key, and a copy of the first
+            // group seen for a key receives the parts of every later group that shares that key,
+            // so the caller's groups keep their own parts.
             group.Name = pair.Key;
             ThemeStyle style = group.Material;
             // The merge key is built from line width, a separator and three colours, each ANDed
@@ -280,7 +281,10 @@ internal sealed class ModelGroup2
             ModelGroup2 target;
             if (!merged.TryGetValue(key, out target))
             {
-                merged[key] = group;
+                merged[key] = new ModelGroup2(group.Name, style)
+                {
+                    Parts = group.Parts.ConvertAll(part => new MeshPart { Scale = part.Scale, Vertices = new List<Vector32>(part.Vertices), Indices = new List<int>(part.Indices), FaceIds = new List<int>(part.FaceIds) })
+                };
                 continue;
             }
             foreach (MeshPart part in group.Parts)
