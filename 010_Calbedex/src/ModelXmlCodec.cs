@@ -493,10 +493,11 @@ internal sealed partial class ModelXmlCodec {
 			SphereQuery? bounds = ReadBoundingSphere(node, boxBounds ? LoadMode.Box : LoadMode.Sphere);
 			if (bounds.HasValue) {
 				for (int i = 0; i < positions.Length; i++) {
+					result[i] = positions[i] * bounds.Value.Radius + bounds.Value.Center;
 					if (mirrored) {
-						result[i] = new Vector32(scaleSigns.FloatX * positions[i].FloatX, scaleSigns.FloatY * positions[i].FloatY, scaleSigns.FloatZ * positions[i].FloatZ);
+						result[i] = new Vector32(scaleSigns.FloatX * result[i].FloatX, scaleSigns.FloatY * result[i].FloatY, scaleSigns.FloatZ * result[i].FloatZ);
 					}
-					result[i] = transform.TransformPoint(positions[i] * bounds.Value.Radius + bounds.Value.Center);
+					result[i] = transform.TransformPoint(result[i]);
 				}
 			}
 		} else {
@@ -504,7 +505,7 @@ internal sealed partial class ModelXmlCodec {
 				if (mirrored) {
 					result[j] = new Vector32(scaleSigns.FloatX * positions[j].FloatX, scaleSigns.FloatY * positions[j].FloatY, scaleSigns.FloatZ * positions[j].FloatZ);
 				}
-				result[j] = transform.TransformPoint(positions[j]);
+				result[j] = transform.TransformPoint(mirrored ? result[j] : positions[j]);
 			}
 		}
 		return result;
