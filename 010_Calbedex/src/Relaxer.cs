@@ -166,9 +166,9 @@ internal sealed class Relaxer : Visitor
             if (flag)
                 sn.SetEnabled(false);
         }
-        // The holder stores the shared accumulator instance itself, so later resets of that field
-        // also change this node's data.
-        sn.SetStyle(new Relaxer.AccumulatorHolder(this.accumulator));
+        // The holder gets a copy of the shared scratch accumulator, so later resets of that field
+        // leave this node's data as it is.
+        sn.SetStyle(new Relaxer.AccumulatorHolder(new QuadricAccumulator(this.accumulator)));
     }
 
     private QuadricAccumulator ComputeFaceQuadric(Triangle face)
