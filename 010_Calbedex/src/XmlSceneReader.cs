@@ -82,8 +82,9 @@ internal sealed class XmlSceneReader
                 }
 
                 var attr = element.Attribute(StringResolver.ResolveString(194194736));
-                // Top-level segments with no clipper attribute default to clipper id 0.
-                var clipperId = attr == null ? 0 : int.Parse(attr.Value);
+                // Top-level segments with no clipper attribute get clipper id -1, which no clipping
+                // plane has (their ids start at 0).
+                var clipperId = attr == null ? -1 : int.Parse(attr.Value);
                 var segment = SegmentBase.CreateFromXElement(element, clipperId);
                 if (segment != null)
                 {
