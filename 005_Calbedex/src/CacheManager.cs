@@ -344,7 +344,7 @@ internal sealed class CacheManager
                 // failure is the lock between processes.
                 f = new FileStream(GetIndexPath(), FileMode.OpenOrCreate, acc, FileShare.None);
             }
-            catch
+            catch (Exception ex) when (!(ex is DirectoryNotFoundException))
             {
                 var delay = BookkeepingFileHandeOpeningRetryIntervalms;
                 Thread.Sleep(delay);

@@ -395,7 +395,8 @@ sealed class DiskCache
 			{
 				// FileShare.None gives one instance exclusive use of the index at a time. An I/O
 				// failure, such as the index being held by another instance, is retried every 50 ms
-				// with no limit; other failures, such as a malformed index line, propagate.
+				// with no limit; other failures, such as a malformed index line or a missing root
+				// folder, propagate.
 				FileStream stream = new FileStream(this.GetIndexPath(), FileMode.OpenOrCreate, access, FileShare.None);
 				try
 				{
@@ -407,7 +408,7 @@ sealed class DiskCache
 					stream.Dispose();
 				}
 			}
-			catch (IOException)
+			catch (IOException ex) when (!(ex is DirectoryNotFoundException))
 			{
 				Thread.Sleep(50);
 			}

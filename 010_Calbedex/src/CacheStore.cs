@@ -394,9 +394,10 @@ internal sealed class CacheStore
                     break;
                 }
             }
-            catch (IOException)
+            catch (IOException ex) when (!(ex is DirectoryNotFoundException))
             {
-                // Just call back until the index file is released.
+                // Just call back until the index file is released; a missing root folder is not
+                // waited for.
                 Thread.Sleep(50);
             }
         }
