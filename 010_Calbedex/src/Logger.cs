@@ -180,12 +180,12 @@ internal sealed partial class Logger
     }
 
     /// <summary>
-    /// LogError uses level Trace, LogFatal uses Error and LogTrace uses Critical. The level names
-    /// and the method names do not match, so check the level argument before changing a call site.
+    /// LogError and LogFatal both use level Error, and LogTrace uses Fatal. The level names and the
+    /// method names do not all match, so check the level argument before changing a call site.
     /// </summary>
     public static Logger.LogEntry LogError(string message, Exception ex)
     {
-        return Logger.Log(message, Calbedex.Plugins.Core.Logging.LogLevel.Trace, ex);
+        return Logger.Log(message, Calbedex.Plugins.Core.Logging.LogLevel.Error, ex);
     }
 
     public static Logger.LogEntry LogDebug(string message, Exception ex)

@@ -72,6 +72,13 @@ public class ExportTests
     }
 
     [Fact]
+    public void AnErrorTheExportLogsReachesTheLogFiles()
+    {
+        // ExportHelpers.RunSafely logs the failures it catches with Logger.Error.
+        Assert.True(Logger.Error("Export failed", new IOException()).Level >= Logger.GetFileLevel());
+    }
+
+    [Fact]
     public void UploadStopsAtTheHiddenLogTextBeforeAnyChunkIsSent()
     {
         // Its first step logs a hidden string; without the payload StringResolver fails there.
