@@ -87,9 +87,10 @@ internal class ValueConverter : ValueConverterBase
                 if (v.HasValue)
                 {
                     var date = v.Value;
-                    // Milliseconds since the Unix epoch, truncated toward zero. 1970-01-02 gives
-                    // 86,400,000, and dates before 1970 are negative.
-                    var time = date.Subtract(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc));
+                    // Milliseconds since the Unix epoch, truncated toward zero. 1970-01-02 UTC gives
+                    // 86,400,000, and dates before 1970 are negative. Local and unspecified dates
+                    // are taken as local time.
+                    var time = date.ToUniversalTime().Subtract(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc));
                     converted = (long)time.TotalMilliseconds;
                 }
 

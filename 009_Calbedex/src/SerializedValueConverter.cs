@@ -92,9 +92,10 @@ internal class SerializedValueConverter : ValueConverterBase
                 {
                     dateTime = ((DateTime?) value).Value;
                 }
-                // DateTime subtraction ignores Kind, so a local value is counted as if it were
-                // UTC. For example, 1970-01-02 00:00 gives 86400000.
-                value = (long) (dateTime - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
+                // DateTime subtraction ignores Kind, so the value is turned to UTC first; local and
+                // unspecified values are taken as local time. For example, 1970-01-02 00:00 UTC
+                // gives 86400000.
+                value = (long) (dateTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
                 return;
             }
             if (type == typeof(DateTimeOffset?)

@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// The enum mappings (modules, application and product types, capture kinds), the custom property ids,
-/// the short buffer view, edge spacing and the CSV row reader.
+/// the short buffer view, edge spacing, the CSV row reader and the dates the value converter stores.
 /// </summary>
 public class MappingAndReaderTests
 {
@@ -96,6 +96,27 @@ public class MappingAndReaderTests
             var fields = new System.Collections.Generic.List<string> { "stale", "stale", "stale", "stale" };
             Assert.True(reader.ReadFields(fields));
             Assert.Equal(expected, string.Join("|", fields).Replace(System.Environment.NewLine, "\r\n"));
+        }
+    }
+
+    [Fact]
+    public void ALocalDateIsStoredAsMillisecondsSinceTheUtcEpoch()
+    {
+        // A local zone nine hours ahead of UTC, without daylight saving, for this case only.
+        string zone = System.Environment.GetEnvironmentVariable("TZ");
+        System.Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+        System.TimeZoneInfo.ClearCachedData();
+        try
+        {
+            System.Type type = typeof(System.DateTime);
+            object value = new System.DateTime(1970, 1, 2, 9, 0, 0, System.DateTimeKind.Local);
+            new SerializedValueConverter().ConvertToSerializable(ref type, ref value);
+            Assert.Equal(86400000L, value);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("TZ", zone);
+            System.TimeZoneInfo.ClearCachedData();
         }
     }
 
