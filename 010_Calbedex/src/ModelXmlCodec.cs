@@ -502,10 +502,11 @@ internal sealed partial class ModelXmlCodec {
 			}
 		} else {
 			for (int j = 0; j < positions.Length; j++) {
+				result[j] = positions[j];
 				if (mirrored) {
-					result[j] = new Vector32(scaleSigns.FloatX * positions[j].FloatX, scaleSigns.FloatY * positions[j].FloatY, scaleSigns.FloatZ * positions[j].FloatZ);
+					result[j] = new Vector32(scaleSigns.FloatX * result[j].FloatX, scaleSigns.FloatY * result[j].FloatY, scaleSigns.FloatZ * result[j].FloatZ);
 				}
-				result[j] = transform.TransformPoint(mirrored ? result[j] : positions[j]);
+				result[j] = transform.TransformPoint(result[j]);
 			}
 		}
 		return result;
