@@ -21,9 +21,9 @@ internal static class ZipExtractor
         byte[] buffer = new byte[30];
         stream.Read(buffer, 0, 30);
 
-        // The value at offset 6 is compared with 3; when it matches, the entry is treated as
-        // having 12 extra bytes after its data.
-        header.IsUnixHost = BitConverter.ToInt16(buffer, 6) == 3;
+        // Bit 3 (value 8) of the flags at offset 6 marks an entry with 12 extra bytes after its
+        // data.
+        header.IsUnixHost = (BitConverter.ToInt16(buffer, 6) & 8) != 0;
 
         if (buffer[8] == 14 && buffer[9] == 0)
         {
@@ -109,7 +109,7 @@ internal static class ZipExtractor
             {
                 // Skipping is measured from the data start; the -4 balances the 4 bytes that
                 // HasMoreEntries peeks and rewinds.
-                stream.Position += header.CompressedSize - 4;
+                stream.Position += header.CompressedSize - 4 + (header.IsUnixHost ? 12 : 0);
                 return false;
             }
 
@@ -129,7 +129,7 @@ internal static class ZipExtractor
 
             if (entryName != null && entryName != header.FileName)
             {
-                stream.Position += header.CompressedSize - 4;
+                stream.Position += header.CompressedSize - 4 + (header.IsUnixHost ? 12 : 0);
                 return false;
             }
 
@@ -199,7 +199,7 @@ internal static class ZipExtractor
 
             int nameLength = BitConverter.ToInt16(header, 26);
             int compressedSize = BitConverter.ToInt32(header, 18);
-            bool unixHost = BitConverter.ToInt16(header, 6) == 3;
+            bool unixHost = (BitConverter.ToInt16(header, 6) & 8) != 0;
             int extraLength = BitConverter.ToInt16(header, 28);
 
             // Example: a name of 8 bytes, 100 compressed bytes, no Unix host and 0 extra gives a

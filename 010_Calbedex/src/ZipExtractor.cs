@@ -22,9 +22,8 @@ internal static class ZipExtractor
 		var fileProps = new byte[30];
 		stream.Read(fileProps, 0, 30);
 
-		// General-purpose flag at offset 6; only the exact value 3 counts as having a trailing
-		// data descriptor.
-		header.HasDataDescriptor = BitConverter.ToInt16(fileProps.Skip(6).Take(2).ToArray(), 0) == 3;
+		// General-purpose flags at offset 6; bit 3 (value 8) marks a trailing data descriptor.
+		header.HasDataDescriptor = (BitConverter.ToInt16(fileProps.Skip(6).Take(2).ToArray(), 0) & 8) != 0;
 
 		// Compression method at offset 8: 14 (LZMA in the zip format) is marked IsEncrypted, 0
 		// (stored) is not, and any other method is rejected.
@@ -127,7 +126,7 @@ internal static class ZipExtractor
 			{
 				if (entryName != header.FileName)
 				{
-					master.Position += header.CompressedSize - 4;
+					master.Position += header.CompressedSize - 4 + (header.HasDataDescriptor ? 12 : 0);
 					return false;
 				}
 			}
@@ -153,7 +152,7 @@ internal static class ZipExtractor
 			{
 				if (entryName != header.FileName)
 				{
-					master.Position += header.CompressedSize - 4;
+					master.Position += header.CompressedSize - 4 + (header.HasDataDescriptor ? 12 : 0);
 					return false;
 				}
 			}
@@ -240,7 +239,7 @@ internal static class ZipExtractor
 
 			var fileNameLength = BitConverter.ToInt16(fileProps.Skip(26).Take(2).ToArray(), 0);
 			var payloadLength = BitConverter.ToInt32(fileProps.Skip(18).Take(4).ToArray(), 0);
-			var headerExt = BitConverter.ToInt16(fileProps.Skip(6).Take(2).ToArray(), 0) == 3;
+			var headerExt = (BitConverter.ToInt16(fileProps.Skip(6).Take(2).ToArray(), 0) & 8) != 0;
 			var payloadExtra = BitConverter.ToInt16(fileProps.Skip(28).Take(2).ToArray(), 0);
 			// Next header = 30 + name + compressed data + 12 for a descriptor + extra field.
 			currPosition += 30 + fileNameLength + payloadLength + (headerExt ? 12 : 0) + payloadExtra;

@@ -185,4 +185,32 @@ public class ArchiveReadTests
         decoder.CopyStreams(new MemoryStream(packed, 13, packed.Length - 13), output, packed.Length - 13, text.Length, null);
         Assert.Equal(text, System.Text.Encoding.ASCII.GetString(output.ToArray()));
     }
+
+    [Fact]
+    public void AnEntryAfterOneWithADataDescriptorIsFound()
+    {
+        // Two stored entries whose flags (8) say a 12-byte data descriptor follows the data.
+        var zip = new MemoryStream();
+        var writer = new BinaryWriter(zip);
+        var central = new MemoryStream();
+        var directory = new BinaryWriter(central);
+        foreach (var (name, text) in new[] { ("a.txt", "first"), ("b.txt", "second") })
+        {
+            byte[] nameBytes = System.Text.Encoding.ASCII.GetBytes(name), data = System.Text.Encoding.ASCII.GetBytes(text);
+            int offset = (int)zip.Position;
+            writer.Write(0x04034b50); writer.Write((short)20); writer.Write((short)8); writer.Write((short)0); writer.Write(0); writer.Write(0);
+            writer.Write(data.Length); writer.Write(data.Length); writer.Write((short)nameBytes.Length); writer.Write((short)0); writer.Write(nameBytes); writer.Write(data);
+            writer.Write(0); writer.Write(data.Length); writer.Write(data.Length);
+            directory.Write(0x02014b50); directory.Write((short)20); directory.Write((short)20); directory.Write((short)8); directory.Write((short)0); directory.Write(0); directory.Write(0);
+            directory.Write(data.Length); directory.Write(data.Length); directory.Write((short)nameBytes.Length); directory.Write(0L); directory.Write(0); directory.Write(offset); directory.Write(nameBytes);
+        }
+        int directoryOffset = (int)zip.Position;
+        writer.Write(central.ToArray());
+        writer.Write(0x06054b50); writer.Write(0); writer.Write((short)2); writer.Write((short)2); writer.Write((int)central.Length); writer.Write(directoryOffset); writer.Write((short)0);
+        string target = Path.GetTempFileName();
+        zip.Position = 0;
+        ZipExtractor.ExtractFile(zip, target, "b.txt");
+        Assert.Equal("second", File.ReadAllText(target));
+        File.Delete(target);
+    }
 }
