@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -317,8 +318,10 @@ internal sealed partial class Logger
 
     /// <summary>
     /// Holds at most 999 entries, since reaching 1000 drops the oldest one. The queue is built up
-    /// even when nothing can be sent yet.
+    /// even when nothing can be sent yet. Calls are synchronized on the single instance, since log
+    /// calls from several threads share the static queue.
     /// </summary>
+    [MethodImpl(MethodImplOptions.Synchronized)]
     private void SendLive(Logger.LogEntry entry)
     {
         Logger.liveQueue.Enqueue(entry);
