@@ -88,11 +88,21 @@ public static class CredentialHelper
         };
 
         CredentialManager.CredentialRecord nativeCredential = cred.ToNative();
-        // Returns true only on success; every failure throws with the Win32 error code.
-        if (CredentialManager.CredWriteW(ref nativeCredential, 0u)) return true;
-        int errorCode = Marshal.GetLastWin32Error();
-        throw new System.ComponentModel.Win32Exception(errorCode,
-            string.Format(StringResolver.ResolveString(194118422),
-            errorCode, target));
+        try
+        {
+            // Returns true only on success; every failure throws with the Win32 error code.
+            if (CredentialManager.CredWriteW(ref nativeCredential, 0u)) return true;
+            int errorCode = Marshal.GetLastWin32Error();
+            throw new System.ComponentModel.Win32Exception(errorCode,
+                string.Format(StringResolver.ResolveString(194118422),
+                errorCode, target));
+        }
+        finally
+        {
+            // The three strings ToNative allocated are freed whether the write succeeds or throws.
+            Marshal.FreeCoTaskMem(nativeCredential.UserName);
+            Marshal.FreeCoTaskMem(nativeCredential.TargetName);
+            Marshal.FreeCoTaskMem(nativeCredential.CredentialBlob);
+        }
     }
 }
