@@ -347,7 +347,7 @@ internal sealed partial class ModelXmlCodec {
 			if (node.Attributes[StringResolver.ResolveString(194118053)] != null) {
 				SphereQuery sphere = default(SphereQuery);
 				sphere.Center = Vector32.ParseFloats(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194118053)));
-				sphere.Radius = float.Parse(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194117970)));
+				sphere.Radius = float.Parse(BufferWriter.GetAttribute(node, StringResolver.ResolveString(194117970)), CultureInfo.InvariantCulture);
 				result = new SphereQuery?(sphere);
 			}
 		} else if (node.Attributes[StringResolver.ResolveString(194121779)] != null && node.Attributes[StringResolver.ResolveString(194121767)] != null) {
