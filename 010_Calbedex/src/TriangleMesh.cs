@@ -182,6 +182,12 @@ internal sealed partial class TriangleMesh
 		int[] triangles;
 		int[] faceGroups;
 		MeshUtils.FilterDegenerateTriangles(this.Triangles, this.FaceGroups, this.Vertices, out triangles, out faceGroups);
+		if (this.FaceMarks != null)
+		{
+			// Marks are filtered the same way, so they stay in step with the kept triangles.
+			MeshUtils.FilterDegenerateTriangles(this.Triangles, Array.ConvertAll(this.FaceMarks, mark => mark ? 1 : 0), this.Vertices, out _, out int[] marks);
+			this.FaceMarks = Array.ConvertAll(marks, mark => mark != 0);
+		}
 		this.Triangles = triangles;
 		this.FaceGroups = faceGroups;
 	}
