@@ -242,12 +242,11 @@ public sealed class ActiveDocumentManager : HostBase, IDisposable
         if (floater != null && !floater.ShouldKillManually())
             return; // a floater is only removed when it asks to be killed manually
 
-        // The host must be on the stack as well; a host only registered and never released is
-        // logged and kept.
+        // A host only registered and never released is not on the stack; it is logged, then
+        // disposed and unmapped like the others.
         if (!_clientServices.Remove(siblingCs))
         {
             Logger.Error("Error at ActiveDocumentManager: ClientService not found", null);
-            return;
         }
 
         // Disposed before being removed from the map, so a throwing Dispose leaves the entry
